@@ -1,0 +1,7 @@
+namespace ElleVo.PUControlManager
+{
+    /// <summary>
+    /// Gives the cursor position as two integer coordinates together with the sender.
+    /// </summary>
+    public delegate void EventcurPoint(object sender, int curX, int curY);
+}

@@ -1,0 +1,27 @@
+namespace SPMapFacade.SPMap.SPMapMember.SPMAPLine.SPMAPLineInfo
+{
+    public enum MAPLineColor
+    {
+         /// <summary>
+         /// Zero is the unset value; the colours after it are numbered 1 to 16 in order, so
+         /// inserting one shifts every later number.
+         /// </summary>
+         BVMAP_COLOR_INVALID = 0,
+	     BVMAP_COLOR_RED,
+	     BVMAP_COLOR_BLUE,
+	     BVMAP_COLOR_GREEN,
+	     BVMAP_COLOR_ORANGE,
+	     BVMAP_COLOR_YELLOW,
+	     BVMAP_COLOR_BLACK,
+        BVMAP_COLOR_CADETBLUE,
+        BVMAP_COLOR_GRAY,
+        BVMAP_COLOR_BROWN,
+        BVMAP_COLOR_CYAN,
+        BVMAP_COLOR_INDIANRED,
+        BVMAP_COLOR_DARKVIOLET,
+        BVMAP_COLOR_DODGERBLUE,
+        BVMAP_COLOR_LIME,
+        BVMAP_COLOR_TAN,
+        BVMAP_COLOR_GOLD
+    };
+}

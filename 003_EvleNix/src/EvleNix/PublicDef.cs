@@ -1,0 +1,7 @@
+using ImageGlass;
+
+namespace EvleNix
+{
+    //录像项点击后
+    public delegate void UcRecordItemClick(string fileFullName);
+}

@@ -1,0 +1,180 @@
+using System;
+using System.Linq;
+using System.Drawing;
+using System.Drawing.Imaging;
+
+namespace SelraRix.IndoorPositioning
+{
+    public class DeviceShape : ShapeBase
+    {
+        #region 成员变量
+
+        // 图片路径
+        private string mImagePath;
+
+        // 图片
+        private Image mImage;
+
+        // 对应地图
+        private HTTPOperation.IndoorMap mIndoorMap;
+
+        // 设备地图位置
+        private HTTPOperation.DeviceMapLocation mDeviceMapLocation;
+
+        // 设备名称
+        private String mDeviceName;
+
+        // 绘制字体
+        private Font myFont;
+
+        #endregion
+
+        #region 属性
+
+        // 设备图片
+        public Image DeviceImage
+        {
+            get { return mImage; }
+            set { mImage = value; }
+        }
+
+        // 对应地图
+        public HTTPOperation.IndoorMap MyIndoorMap
+        {
+            get { return mIndoorMap; }
+            set { mIndoorMap = value; }
+        }
+
+        // 设备地图位置
+        public HTTPOperation.DeviceMapLocation MyDeviceMapLocation
+        {
+            get { return mDeviceMapLocation; }
+            set { mDeviceMapLocation = value; }
+        }
+
+        // 设备名称
+        public String DeviceName
+        {
+            get { return mDeviceName; }
+            set { mDeviceName = value; }
+        }
+
+        #endregion
+
+        // 设备图形的中心点
+        public PointF DeviceShapeCenterPoint
+        {
+            get
+            {
+                float x = rectangle.X;
+                float y = rectangle.Y;
+                // The map position is used only when the map, the location and the image are all
+                // set; otherwise the centre comes from the shape's own rectangle.
+                if (mIndoorMap != null && mDeviceMapLocation != null && mImage != null)
+                {
+                    PointF location = site.GetDeviceShapeLocation(mIndoorMap.image_scale,
+                        mDeviceMapLocation.x, mDeviceMapLocation.y, mImage.Width, mImage.Height);
+                    x = location.X;
+                    y = location.Y;
+                }
+                // The centre is the top-left corner plus half of the shape's Width and Height, not
+                // half of the image's pixel size.
+                return new PointF(x + Width / 2f, y + Height / 2f);
+            }
+        }
+
+        public DeviceShape(GraphControl s)
+            : base(s)
+        {
+            mImage = null;
+            mIndoorMap = null;
+            mDeviceMapLocation = null;
+            mDeviceName = string.Empty;
+
+            initFont();
+        }
+
+        const string fontFamily = "宋体";
+        const string fontFamily2 = "微软雅黑";
+
+        private void initFont()
+        {
+            FontFamily family = new FontFamily(fontFamily2);
+            System.Drawing.Text.InstalledFontCollection fontCol = new System.Drawing.Text.InstalledFontCollection();
+            // If the first font family is not installed, the second family is used instead.
+            if (!fontCol.Families.Contains(family))
+                family = new FontFamily(fontFamily);
+            myFont = new Font(family, 9.0F, FontStyle.Bold);
+        }
+
+        // 绘制 shape
+        public override void Paint(Graphics g)
+        {
+            if (mImage != null)
+            {
+                // 定位的位置坐标
+                RectangleF tPaintLocationRect = rectangle;
+                if (mIndoorMap != null && mDeviceMapLocation != null && mImage != null)
+                {
+                    PointF location = site.GetDeviceShapeLocation(mIndoorMap.image_scale,
+                        mDeviceMapLocation.x, mDeviceMapLocation.y, mImage.Width, mImage.Height);
+                    // The image is drawn at the mapped position but keeps the shape's Width and
+                    // Height.
+                    tPaintLocationRect = new RectangleF(location.X, location.Y, Width, Height);
+                }
+                g.DrawImage(mImage, tPaintLocationRect);
+                StringFormat format = StringFormat.GenericTypographic;
+                format.Alignment = StringAlignment.Center;
+                SizeF sizeF = g.MeasureString(DeviceName, myFont);
+                float rectMargin = 6;
+                // The label's left edge is 8 past half the image's unscaled pixel width, measured
+                // from the centre. With a 64-pixel-wide image it starts 40 right of the centre,
+                // whatever the map scale.
+                float nameRectX = DeviceShapeCenterPoint.X + DeviceImage.Width / 2 + 8f;
+                // The label's top is placed so that its bottom edge, text height plus margin,
+                // lands exactly on the centre line.
+                float nameRectY = DeviceShapeCenterPoint.Y - sizeF.Height - rectMargin;
+                RectangleF nameRect = new RectangleF(nameRectX, nameRectY, sizeF.Width + rectMargin, sizeF.Height + rectMargin);
+                g.FillRectangle(Brushes.DarkGray, nameRect);
+                // This gives half the margin, 3, so the text sits vertically centred in the grey
+                // box.
+                float deltaY = (nameRect.Height - sizeF.Height) / 2;
+
+                RectangleF rect2 = new RectangleF(nameRect.X, nameRect.Y + deltaY, nameRect.Width,
+                    nameRect.Height - deltaY);
+                g.DrawString(DeviceName, myFont, Brushes.White, rect2, format);
+            }
+            else
+            {
+                // Without an image, a placeholder box with a fixed caption is drawn at the shape's
+                // rectangle.
+                g.FillRectangle(shapeBrush, rectangle);
+                StringFormat format = new StringFormat();
+                format.Alignment = StringAlignment.Center;
+                g.DrawString("Image shape", font, Brushes.Black,
+                    rectangle.X + rectangle.Width / 2,
+                    rectangle.Y + 3, format);
+            }
+        }
+
+        // 刷新图形周围的区域
+        public override void Invalidate()
+        {
+            RectangleF rect = rectangle;
+            // Shifting the area up and left by 5.5 and then growing it by 20 on every side covers
+            // the label drawn to the right. A 50×50 rectangle at (100,100) becomes roughly 90×90
+            // at (74.5,74.5).
+            rect.Offset(-5.5F, -5.5F);
+            rect.Inflate(new SizeF(20, 20));
+            Rectangle r = Rectangle.Round(rect);
+            site.Invalidate(r);
+        }
+
+        public override void Resize(float width, float height)
+        {
+            base.Resize(width, height);
+            // The old area is repainted after the size changes.
+            Invalidate();
+        }
+    }
+}

@@ -1,0 +1,68 @@
+namespace SelraRix
+{
+    /// <summary>
+    /// 地图区域类型
+    /// </summary>
+    public enum BVMapRegionType
+    {
+        /// <summary>
+        /// Route, region and point repeat in three groups, plain, overlay and alarm, numbered 1 to
+        /// 9; 0 is unknown.
+        /// </summary>
+        BVREGION_TYPE_UNKNOWN = 0,
+        BVREGION_TYPE_ROUTE = 1,
+        BVREGION_TYPE_REGION = 2,
+        BVREGION_TYPE_POINT = 3,
+        BVREGION_TYPE_OVERLAY_ROUTE = 4,
+        BVREGION_TYPE_OVERLAY_REGION = 5,
+        BVREGION_TYPE_OVERLAY_POINT = 6,
+        BVREGION_TYPE_ALARM_ROUTE = 7,
+        BVREGION_TYPE_ALARM_REGION = 8,
+        BVREGION_TYPE_ALARM_POINT = 9
+    }
+
+    /// <summary>
+    /// Numeric values are fixed at 0 to 2.
+    /// </summary>
+    public enum CheckResult
+    {
+        Ignore = 0,
+        Close = 1,
+        Reboot = 2
+    }
+
+    /// <summary>
+    /// 流传输路径
+    /// </summary>
+    public enum EnumStreamPathWay
+    {
+        /// <summary>
+        /// Auto is 0, so a zero-initialized value selects automatic.
+        /// </summary>
+        STREAM_PATHWAY_AUTO = 0,
+        STREAM_PATHWAY_VTDU = 1,
+        STREAM_PATHWAY_P2P = 2
+    }
+
+    public enum Event_LinkAction_Type
+    {
+        ORDINARY = 0,
+        UNKNOWN = 1,
+        BATCH = 2,
+        ALL_DEVICE_BATCH = 3
+    }
+
+    public enum MapObjectParent
+    {
+        Point_Parent_Map_Review = 0,
+        Point_Parent_Record_Play = 1
+    }
+
+    public enum MapObjectType
+    {
+        MapObjectType_UnKnow = 0,
+        MapObjectType_Point = 1,
+        MapObjectType_Line = 2,
+        MapObjectType_Point_Line = 3
+    }
+}
