@@ -1,4 +1,4 @@
-namespace ElleVo
+namespace SmartEyeManager
 {
     /// <summary>
     /// 用户组节点类型
@@ -15,7 +15,7 @@ namespace ElleVo
     }
 }
 
-namespace ElleVo.CustomControls
+namespace SmartEyeManager.CustomControls
 {
     /// <summary>
     /// 用户组节点连线类型

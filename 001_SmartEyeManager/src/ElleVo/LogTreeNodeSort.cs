@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ElleVo
+namespace SmartEyeManager
 {
     /// <summary>
     /// 树状列表排序

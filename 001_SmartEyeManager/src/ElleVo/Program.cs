@@ -4,6 +4,7 @@ using System.Threading;
 using System.Reflection;
 using Microsoft.Win32;
 using SelraRix;
+using SmartEyeManager;
 
 namespace ElleVo
 {

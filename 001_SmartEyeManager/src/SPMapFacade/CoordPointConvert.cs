@@ -1,7 +1,7 @@
 using System;
-using SPMapFacade.SPMap.SPMapEvent;
+using SPRouteMapFacade.SPRouteMap.SPMapEvent;
 
-namespace SPMapFacade
+namespace SPRouteMapFacade
 {
     /// <summary>
     /// Pairs a point to convert with the action to run afterwards; the result starts at (0,0) until

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using static SelraRix.BVMapAdapter;
 using SelraRix;
-using SPMapFacade.SPMap;
-using SPMapFacade.SPMap.SPMapMember.SPMAPLine;
-using SPMapFacade.SPMap.SPMapMember.SPMAPMedia;
-using SPMapFacade.SPMap.SPMapMember.SPMAPMedia.SPMAPMeidaInfo;
-using SmartEye.Api;
-using SPMapFacade.SPMap.SPMapMember.SPMAPArea;
-using SPMapFacade.SPMap.SPMapMember.SPMAPArea.SPMAPAreaInfo;
-using SPMapFacade.SPMap.SPMapEvent;
-using SPMapFacade.SPMap.SPMapMember.SPMAPLine.SPMAPLineInfo;
+using SPRouteMapFacade.SPRouteMap;
+using SPRouteMapFacade.SPRouteMap.SPMapMember.SPMAPLine;
+using SPRouteMapFacade.SPRouteMap.SPMapEvent;
+using SPRouteMapFacade.SPRouteMap.SPMapMember.SPMAPLine.SPMAPLineInfo;
 
-namespace SPMapFacade
+namespace SPRouteMapFacade
 {
     public class Map
     {
@@ -114,7 +109,7 @@ namespace SPMapFacade
         #region 地图处理事件
 
         //回调地图消息
-        private void Map_MapEvents(IntPtr sender, SPMapFacade.SPMap.SPMapEvent.SPMAPEventData.MAPEventData e)
+        private void Map_MapEvents(IntPtr sender, SPRouteMapFacade.SPRouteMap.SPMapEvent.SPMAPEventData.MAPEventData e)
         {
             // Appends every event to a log file, one entry per call. Point coordinates are added
             // only for right-click, double-click, mouse-move and drag events with a non-empty

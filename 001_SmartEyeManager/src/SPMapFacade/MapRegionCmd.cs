@@ -3,9 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SPMapFacade.SPMap.SPMapEvent;
+using SPRouteMapFacade.SPRouteMap.SPMapEvent;
 
-namespace SPMapFacade
+namespace SPRouteMapFacade
 {
     /// <summary>
     /// Static helpers that pull the SDK handle and the default session from GlobalParam and pass

@@ -1,4 +1,4 @@
-namespace SPMapFacade
+namespace SPRouteMapFacade
 {
     public enum LimitType
     {

@@ -8,7 +8,7 @@ using SPRouteMapFacade.SPRouteMap.SPMapMember.SPMAPLine.SPMAPLineInfo;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using SmartEyeManager.BVManager;
+using static SmartEyeManager.BVManager;
 using SelraRix;
 namespace SPRouteMapFacade
 {

@@ -10,10 +10,10 @@ namespace SmartEyeManager
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using SelraRix;
-    using SmartEye.CuSession;
-    using SmartEye.UserGroupInfo;
+    using static SelraRix.CuSession;
+    using static SelraRix.UserGroupInfo;
     using SmartEyeManager.CustomControls;
-    using SmartEye.NetworkCmdSend;
+    using static SelraRix.NetworkCmdSend;
     using SmartEyeManager.Properties;
     
     #endregion

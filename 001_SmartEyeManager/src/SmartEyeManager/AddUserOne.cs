@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.UserGroupInfo;
+using static SelraRix.UserGroupInfo;
 
 namespace SmartEyeManager
 {

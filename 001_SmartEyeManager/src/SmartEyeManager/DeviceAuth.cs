@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using SmartEye.UserGroupInfo;
-using SmartEye.CuSession;
+using static SelraRix.UserGroupInfo;
+using static SelraRix.CuSession;
 using SmartEyeManager.CustomControls;
 using SmartEyeManager.UserControlMnager;
 using SelraRix;

@@ -3,7 +3,7 @@ namespace SmartEyeManager
     using NPOI.HSSF.UserModel;
     using NPOI.SS.UserModel;
     using SelraRix;
-    using SmartEye.BVSearchLogAdapt;
+    using static SelraRix.BVSearchLogAdapt;
     using System;
     using System.ComponentModel;
     using System.Drawing;

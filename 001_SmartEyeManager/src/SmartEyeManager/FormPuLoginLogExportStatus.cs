@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using SelraRix;
-using GARNEMEX_Search_PULoginLog = SmartEye.BVSearchLogAdapt.GARNEMEX_Search_PULoginLog;
-using SmartEye.BVSDKAdapter;
+using GARNEMEX_Search_PULoginLog = SelraRix.BVSearchLogAdapt.GARNEMEX_Search_PULoginLog;
+using static SelraRix.BVSDKAdapter;
 
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

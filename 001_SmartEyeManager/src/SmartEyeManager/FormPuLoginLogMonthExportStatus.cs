@@ -6,9 +6,9 @@
   using System.Windows.Forms;
   
   using SelraRix;
-  using SmartEye.Event;
-  using GARNEMEX_Search_PULoginLog = SmartEye.BVSearchLogAdapt.GARNEMEX_Search_PULoginLog;
-  using Pu = SmartEye.CuSession.Pu;
+  using static SelraRix.Event;
+  using GARNEMEX_Search_PULoginLog = SelraRix.BVSearchLogAdapt.GARNEMEX_Search_PULoginLog;
+  using Pu = SelraRix.CuSession.Pu;
   
   using NPOI.HSSF.UserModel;
   using NPOI.HSSF.Util;

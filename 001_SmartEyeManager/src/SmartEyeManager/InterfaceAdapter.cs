@@ -5,13 +5,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 using SelraRix;
-using SmartEye.NetworkCmdSend;
-using SmartEye.CuSession;
-using SmartEye.CuDialog;
-using SmartEye.UserGroupInfo;
-using SmartEye.NruManage;
-using SmartEye.RemotePuGroup;
-using SmartEyeManagerCfg;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.CuSession;
+using static SelraRix.CuDialog;
+using static SelraRix.UserGroupInfo;
+using static SelraRix.NruManage;
+using static SelraRix.RemotePuGroup;
 using NPOI.HSSF.UserModel;
 using NPOI.HPSF;
 using NPOI.HSSF.Util;
@@ -20,7 +19,6 @@ using SmartEyeManager.PUControlManager;
 
 using EvneTra;
 using System.Security.Cryptography;
-using SmartEyeManagerCfg.DecodeManagerConfig;
 
 namespace SmartEyeManager
 {

@@ -5,9 +5,9 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.NetworkCmdSend;
-using SmartEye.CuSession;
-using SmartEye.UserGroupInfo;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.CuSession;
+using static SelraRix.UserGroupInfo;
 
 namespace SmartEyeManager
 {

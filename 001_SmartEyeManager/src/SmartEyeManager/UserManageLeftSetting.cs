@@ -7,7 +7,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.NetworkCmdSend;
 using System.Data;
 
 namespace SmartEyeManager

@@ -1,4 +1,4 @@
-namespace ElleVo.AlarmEventManager
+namespace SmartEyeManager.AlarmEventManager
 {
     partial class UserControlAction
     {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SelraRix;
 
-namespace ElleVo.AlarmEventManager
+namespace SmartEyeManager.AlarmEventManager
 {
     public partial class UserControlAction : UserControl
     {

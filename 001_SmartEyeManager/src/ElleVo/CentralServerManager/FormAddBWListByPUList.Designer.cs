@@ -1,4 +1,4 @@
-namespace ElleVo.CentralServerManager
+namespace SmartEyeManager.CentralServerManager
 {
     partial class FormAddBWListByPUList
     {

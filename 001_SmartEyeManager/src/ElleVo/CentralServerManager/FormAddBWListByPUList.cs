@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace ElleVo.CentralServerManager
+namespace SmartEyeManager.CentralServerManager
 {
     public partial class FormAddBWListByPUList : Form
     {

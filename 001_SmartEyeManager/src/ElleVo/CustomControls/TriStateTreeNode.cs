@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace ElleVo.CustomControls
+namespace SmartEyeManager.CustomControls
 {
     public class TriStateTreeNode : TreeNode
     {

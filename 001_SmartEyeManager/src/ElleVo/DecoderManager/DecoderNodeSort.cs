@@ -1,8 +1,8 @@
-using ElleVo.DecoderManager;
+using SmartEyeManager.DecoderManager;
 using System.Collections.Generic;
 using System.Collections;
 
-namespace ElleVo.DecoderManager
+namespace SmartEyeManager.DecoderManager
 {
     // 设备树节点比较
     public class DecoderNodeSort : IComparer

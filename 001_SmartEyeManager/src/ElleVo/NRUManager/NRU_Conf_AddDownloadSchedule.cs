@@ -1,15 +1,15 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using ElleVo.CustomControls;
+using SmartEyeManager.CustomControls;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SelraRix.CuSession;
-using ElleVo;
-using ElleVo.PUControlManager;
+using static SelraRix.CuSession;
+using SmartEyeManager;
+using SmartEyeManager.PUControlManager;
 
-namespace ElleVo.NRUManager
+namespace SmartEyeManager.NRUManager
 {
     /// <summary>
     /// Panel for adding or editing a download schedule for the unit. It turns the user's choices
@@ -53,7 +53,7 @@ namespace ElleVo.NRUManager
         private System.Windows.Forms.TextBox textBoxSearchPu;
         private System.Windows.Forms.Button buttonSearchPu;
         private System.Windows.Forms.Button buttonRefreshPuList;
-        private ElleVo.CustomControls.TriStateTreeView treeViewPuList;
+        private SmartEyeManager.CustomControls.TriStateTreeView treeViewPuList;
         private System.Windows.Forms.CheckBox checkBox_DownloadAll;
         private System.Windows.Forms.CheckBox checkBox_NerverEnd;
         private System.Windows.Forms.ImageList imageListPu;
@@ -65,7 +65,7 @@ namespace ElleVo.NRUManager
         private System.Windows.Forms.CheckBox checkBox_DownloadAudio;
         private System.Windows.Forms.Label labelCancelSelectAll;
         private System.Windows.Forms.Label labelSelectAll;
-        private ElleVo.PUControlManager.PuConf_TimeSlice puConf_TimeSlice_NRU_Download;
+        private SmartEyeManager.PUControlManager.PuConf_TimeSlice puConf_TimeSlice_NRU_Download;
         private System.Windows.Forms.ToolTip toolTip1;
         
         public NRU_Conf_AddDownloadSchedule(ManagerGlobalParam global)
@@ -1163,8 +1163,8 @@ namespace ElleVo.NRUManager
             this.checkBox_DownloadAudio = new System.Windows.Forms.CheckBox();
             this.labelCancelSelectAll = new System.Windows.Forms.Label();
             this.labelSelectAll = new System.Windows.Forms.Label();
-            this.treeViewPuList = new ElleVo.CustomControls.TriStateTreeView();
-            this.puConf_TimeSlice_NRU_Download = new ElleVo.PUControlManager.PuConf_TimeSlice();
+            this.treeViewPuList = new SmartEyeManager.CustomControls.TriStateTreeView();
+            this.puConf_TimeSlice_NRU_Download = new SmartEyeManager.PUControlManager.PuConf_TimeSlice();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.SuspendLayout();
             // 

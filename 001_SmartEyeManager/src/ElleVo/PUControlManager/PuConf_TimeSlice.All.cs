@@ -2,7 +2,7 @@ using System.Resources;
 using SelraRix;
 using System.Windows.Forms;
 using System;
-namespace ElleVo.PUControlManager
+namespace SmartEyeManager.PUControlManager
 {
     public partial class PuConf_TimeSlice
     {

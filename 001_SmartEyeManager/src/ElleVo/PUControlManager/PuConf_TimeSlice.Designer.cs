@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-namespace ElleVo.PUControlManager
+namespace SmartEyeManager.PUControlManager
 {
     partial class PuConf_TimeSlice
     {
@@ -34,10 +34,10 @@ namespace ElleVo.PUControlManager
             this.dateTimePicker_05End = new System.Windows.Forms.DateTimePicker();
             this.dateTimePicker_05Begin = new System.Windows.Forms.DateTimePicker();
             this.checkBox_Everyday = new System.Windows.Forms.CheckBox();
-            this.label2 = new global::ElleVo.PUControlManager.PuConf_TimeSlice.ContentLabel();
-            this.label3 = new global::ElleVo.PUControlManager.PuConf_TimeSlice.ContentLabel();
+            this.label2 = new global::SmartEyeManager.PUControlManager.PuConf_TimeSlice.ContentLabel();
+            this.label3 = new global::SmartEyeManager.PUControlManager.PuConf_TimeSlice.ContentLabel();
             this.groupBox_TimeSlice = new System.Windows.Forms.GroupBox();
-            this.puConf_TimeSliceInStance = new global::ElleVo.PUControlManager.PuConf_TimeSliceV2();
+            this.puConf_TimeSliceInStance = new global::SmartEyeManager.PUControlManager.PuConf_TimeSliceV2();
             this.comboBox_TimeDate = new System.Windows.Forms.ComboBox();
             this.comboBox_Week = new System.Windows.Forms.ComboBox();
             this.button_clear = new System.Windows.Forms.Button();
@@ -84,8 +84,8 @@ namespace ElleVo.PUControlManager
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.ePeriod = ElleVo.PUControlManager.PuConf_TimeSlice.Enum_Period.FIRST;
-            this.label2.eWeek = ElleVo.PUControlManager.PuConf_TimeSlice.Enum_Week.E_SUNDAY;
+            this.label2.ePeriod = SmartEyeManager.PUControlManager.PuConf_TimeSlice.Enum_Period.FIRST;
+            this.label2.eWeek = SmartEyeManager.PUControlManager.PuConf_TimeSlice.Enum_Week.E_SUNDAY;
             this.label2.Location = new System.Drawing.Point(205, 23);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(59, 12);
@@ -95,8 +95,8 @@ namespace ElleVo.PUControlManager
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.ePeriod = ElleVo.PUControlManager.PuConf_TimeSlice.Enum_Period.FIRST;
-            this.label3.eWeek = ElleVo.PUControlManager.PuConf_TimeSlice.Enum_Week.E_SUNDAY;
+            this.label3.ePeriod = SmartEyeManager.PUControlManager.PuConf_TimeSlice.Enum_Period.FIRST;
+            this.label3.eWeek = SmartEyeManager.PUControlManager.PuConf_TimeSlice.Enum_Week.E_SUNDAY;
             this.label3.Location = new System.Drawing.Point(337, 23);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(59, 12);

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using SelraRix;
-namespace ElleVo.PUControlManager
+namespace SmartEyeManager.PUControlManager
 {
     partial class PuConf_TimeSlice
     {

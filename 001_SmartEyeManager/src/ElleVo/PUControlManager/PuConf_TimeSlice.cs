@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
 using SelraRix;
-using RectangleWeekData = ElleVo.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
+using RectangleWeekData = SmartEyeManager.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
 
-namespace ElleVo.PUControlManager
+namespace SmartEyeManager.PUControlManager
 {
     public partial class PuConf_TimeSlice : UserControl
     {

@@ -2,8 +2,8 @@ using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SelraRix;
-using RectangleWeekData = ElleVo.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
-namespace ElleVo.PUControlManager
+using RectangleWeekData = SmartEyeManager.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
+namespace SmartEyeManager.PUControlManager
 {
     public partial class PuConf_TimeSlice//绘图区函数
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;using SelraRix;
-using RectangleWeekData = ElleVo.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
-namespace ElleVo.PUControlManager
+using RectangleWeekData = SmartEyeManager.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
+namespace SmartEyeManager.PUControlManager
 {
     public partial class PuConf_TimeSlice//show数据代码
     {

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using SelraRix;
-using RectangleWeekData = ElleVo.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
-namespace ElleVo.PUControlManager
+using RectangleWeekData = SmartEyeManager.PUControlManager.PuConf_TimeSliceV2.RectangleWeekData;
+namespace SmartEyeManager.PUControlManager
 {
     public partial class PuConf_TimeSlice//快捷操作代码
     {

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-namespace ElleVo.PUControlManager
+namespace SmartEyeManager.PUControlManager
 {
 	public class PuConf_WifiGeneral : UserControl
 	{

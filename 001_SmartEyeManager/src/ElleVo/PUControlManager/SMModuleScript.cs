@@ -1,4 +1,4 @@
-namespace ElleVo.PUControlManager
+namespace SmartEyeManager.PUControlManager
 {
     /// <summary>
     /// Gives the cursor position as two integer coordinates together with the sender.

@@ -1,4 +1,4 @@
-namespace ElleVo.PathManager
+namespace SmartEyeManager.PathManager
 {
     /// <summary>
     /// 地图区域树菜单类型

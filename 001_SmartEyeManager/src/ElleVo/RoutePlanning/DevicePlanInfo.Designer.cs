@@ -1,4 +1,4 @@
-namespace ElleVo.RoutePlanning
+namespace SmartEyeManager.RoutePlanning
 {
     partial class DevicePlanInfo
     {

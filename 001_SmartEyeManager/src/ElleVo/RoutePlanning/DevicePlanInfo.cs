@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace ElleVo.RoutePlanning
+namespace SmartEyeManager.RoutePlanning
 {
     public partial class DevicePlanInfo : UserControl
     {

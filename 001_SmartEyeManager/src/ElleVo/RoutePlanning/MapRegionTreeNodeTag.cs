@@ -1,6 +1,6 @@
 using SelraRix;
 
-namespace ElleVo.RoutePlanning {
+namespace SmartEyeManager.RoutePlanning {
     /// <summary>
     /// Tag attached to a tree node; each constructor fills one payload and leaves the others at
     /// their defaults, so read the payload that matches NodeType.

@@ -1,4 +1,4 @@
-namespace ElleVo.RoutePlanning
+namespace SmartEyeManager.RoutePlanning
 {
     /// <summary>
     /// 地图区域树菜单类型

@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using ElleVo.CustomControls;
+using SmartEyeManager.CustomControls;
 
-namespace ElleVo.UserControlMnager
+namespace SmartEyeManager.UserControlMnager
 {
     /// <summary>
     /// Comparer for tree nodes; image indexes 0/1 form one sortable kind and 2/3 another, and pairs

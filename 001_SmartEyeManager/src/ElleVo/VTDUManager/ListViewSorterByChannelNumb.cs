@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Windows.Forms;
 
-namespace ElleVo.VTDUManager
+namespace SmartEyeManager.VTDUManager
 {
     /// <summary>
     /// This class to soet the channel column in ascending order

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Windows.Forms;
 
-namespace ElleVo.VTDUManager
+namespace SmartEyeManager.VTDUManager
 {
     /// <summary>
     /// this class to sort the request column in ascending order

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Windows.Forms;
 
-namespace ElleVo.VTDUManager
+namespace SmartEyeManager.VTDUManager
 {
     /// <summary>
     /// This class to sort the request column in descending order

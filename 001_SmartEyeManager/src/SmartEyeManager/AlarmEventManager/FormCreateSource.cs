@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelraRix;
 using SmartEyeManager;
-using SmartEye.AlarmEventAction;
-using SmartEye.NruManage;
-using SmartEye.CuSession;
-using SmartEye.UserGroupInfo;
+using static SelraRix.AlarmEventAction;
+using static SelraRix.NruManage;
+using static SelraRix.CuSession;
+using static SelraRix.UserGroupInfo;
 
 namespace SmartEyeManager.AlarmEventManager
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 
-using SmartEye.AlarmEventAction;
+using static SelraRix.AlarmEventAction;
 using SelraRix;
 
 namespace SmartEyeManager.AlarmEventManager

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.AlarmEventAction;
+using static SelraRix.AlarmEventAction;
 using SmartEyeManager.CustomControls;
 
 namespace SmartEyeManager.AlarmEventManager

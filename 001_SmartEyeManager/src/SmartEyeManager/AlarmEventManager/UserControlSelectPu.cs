@@ -4,12 +4,9 @@ using System.Drawing;
 using SelraRix;
 using System.Windows.Forms;
 using SmartEyeManager.Common;
-using SmartEye.Misc;
 using SmartEyeManager.Properties;
-using SmartEye.Util;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 using SmartEyeManager.CustomControls;
-using SmartEye.Setting;
 using BrariDex;
 
 namespace SmartEyeManager.AlarmEventManager

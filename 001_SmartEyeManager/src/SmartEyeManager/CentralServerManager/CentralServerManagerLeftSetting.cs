@@ -1,7 +1,7 @@
 namespace SmartEyeManager.CentralServerManager
 {
     using SelraRix;
-    using SmartEye.Event;
+    using static SelraRix.Event;
     using System;
     using System.Collections;
     using System.ComponentModel;

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Text;
 using SelraRix;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 
 namespace SmartEyeManager.CentralServerManager
 {

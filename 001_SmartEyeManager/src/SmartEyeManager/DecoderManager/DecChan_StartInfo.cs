@@ -6,11 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.CDecoderManage;
-using SmartEye.Video;
-using SmartEye.Media;
-using SmartEye.UserGlobalConfig;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.CDecoderManage;
+using static SelraRix.NetworkCmdSend;
 
 
 namespace SmartEyeManager.DecoderManager

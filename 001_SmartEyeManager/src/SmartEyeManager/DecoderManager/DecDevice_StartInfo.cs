@@ -1,7 +1,7 @@
 namespace SmartEyeManager.DecoderManager
 {
     using SelraRix;
-    using SmartEye.NetworkCmdSend;
+    using static SelraRix.NetworkCmdSend;
     using System;
     using System.ComponentModel;
     using System.Drawing;

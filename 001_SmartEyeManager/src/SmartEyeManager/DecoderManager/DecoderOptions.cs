@@ -3,10 +3,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.NetworkCmdSend;
-using SmartEye.CDecoderManage;
-using SmartEye.Event;
-using SmartEye.CuToInterface;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.CDecoderManage;
+using static SelraRix.Event;
+using static SelraRix.CuToInterface;
 
 namespace SmartEyeManager.DecoderManager
 {

@@ -3,9 +3,9 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.Event;
-using SmartEye.CDecoderManage;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.Event;
+using static SelraRix.CDecoderManage;
+using static SelraRix.NetworkCmdSend;
 using SmartEyeManager.CustomCtrls;
 
 namespace SmartEyeManager.DecoderManager

@@ -7,9 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using SelraRix;
-using SmartEye.Interface;
-using SmartEye.NruManage;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.NruManage;
+using static SelraRix.NetworkCmdSend;
 
 namespace SmartEyeManager.NRUManager
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.NruManage;
+using static SelraRix.NruManage;
 
 namespace SmartEyeManager.NRUManager
 {

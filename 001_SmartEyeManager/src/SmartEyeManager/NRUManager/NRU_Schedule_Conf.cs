@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 using SelraRix;
 
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 
 using SmartEyeManager.CustomControls;
 

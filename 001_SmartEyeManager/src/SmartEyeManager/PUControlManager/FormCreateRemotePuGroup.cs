@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 
 namespace SmartEyeManager.PUControlManager
 {

@@ -9,9 +9,9 @@ namespace SmartEyeManager.PUControlManager
 	using System.Text;
 
 	using SelraRix;
-	using SmartEye.CuSession;
-	using SmartEye.Event;
-	using SmartEye.NetworkCmdSend;
+	using static SelraRix.CuSession;
+	using static SelraRix.Event;
+	using static SelraRix.NetworkCmdSend;
 
 	/// <summary>
 	/// 批量删除设备窗口

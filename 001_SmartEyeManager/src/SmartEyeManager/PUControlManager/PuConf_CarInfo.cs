@@ -6,9 +6,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using SmartEye.Event;
-using SmartEye.CuSession;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.Event;
+using static SelraRix.CuSession;
+using static SelraRix.NetworkCmdSend;
 using SelraRix;
 
 namespace SmartEyeManager.PUControlManager

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Threading;
 using SelraRix;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 
 namespace SmartEyeManager.PUControlManager
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 using SelraRix;
 using System.Runtime.InteropServices;
 

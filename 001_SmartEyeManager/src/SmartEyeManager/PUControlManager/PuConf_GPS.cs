@@ -6,8 +6,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using SelraRix;
-using SmartEye.CuSession;
-using SmartEye.Event;
+using static SelraRix.CuSession;
+using static SelraRix.Event;
 
 namespace SmartEyeManager.PUControlManager
 {

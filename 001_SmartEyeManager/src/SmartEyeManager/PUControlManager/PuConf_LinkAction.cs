@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using SmartEye.CuSession;
-using SmartEye.CuToInterface;
-using SmartEye.Event;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.CuSession;
+using static SelraRix.CuToInterface;
+using static SelraRix.Event;
+using static SelraRix.NetworkCmdSend;
 using SelraRix;
 using System.Runtime.InteropServices;
 

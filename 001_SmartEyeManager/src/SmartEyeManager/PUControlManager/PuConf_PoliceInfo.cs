@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 
 namespace SmartEyeManager.PUControlManager
 {

@@ -1,7 +1,7 @@
 namespace SmartEyeManager.PUControlManager
 {
     using SelraRix;
-    using SmartEye.Event;
+    using static SelraRix.Event;
     using SmartEyeManager;
     using System;
     using System.ComponentModel;

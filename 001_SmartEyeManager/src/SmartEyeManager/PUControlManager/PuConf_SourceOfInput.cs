@@ -6,9 +6,9 @@ using System.Runtime.InteropServices;
 using System.Net;
 using System.Data;
 using SelraRix;
-using SmartEye.CuSession;
-using SmartEye.NetworkCmdSend;
-using SmartEye.Event;
+using static SelraRix.CuSession;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.Event;
 
 namespace SmartEyeManager.PUControlManager
 {

@@ -8,8 +8,8 @@ using System.Text;
 using System.Net;
 
 using SelraRix;
-using SmartEye.Event;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.Event;
+using static SelraRix.NetworkCmdSend;
 
 
 namespace SmartEyeManager.PUControlManager//PU配置界面->右侧

@@ -5,11 +5,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using SelraRix;
-using SmartEye.BVUserSdkCs;
-using SmartEye.CuSession;
-using SmartEye.CuSession.Enum;
-using SmartEye.NetworkCmdSend;
-using SmartEye.Event;
+using static SelraRix.CuSession;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.Event;
 
 namespace SmartEyeManager.PUControlManager
 {

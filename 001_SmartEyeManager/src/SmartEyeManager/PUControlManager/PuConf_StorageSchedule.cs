@@ -5,8 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using SelraRix;
-using SmartEye.NetworkCmdSend;
-using SmartEye.CuSession;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.CuSession;
 
 namespace SmartEyeManager.PUControlManager
 {

@@ -1,11 +1,10 @@
-using BVManager;
+using static SmartEyeManager.BVManager;
 using CustomControl;
 using SelraRix;
-using SmartEye.Event;
-using BrariDex.Collections;
-using SPMapFacade;
-using SPMapFacade.SPMap.SPMapEvent;
-using SPMapFacade.SPMap.SPMapEvent.SPMAPEventData;
+using static SelraRix.Event;
+using SPRouteMapFacade;
+using SPRouteMapFacade.SPRouteMap.SPMapEvent;
+using SPRouteMapFacade.SPRouteMap.SPMapEvent.SPMAPEventData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

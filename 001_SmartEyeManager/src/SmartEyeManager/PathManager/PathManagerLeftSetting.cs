@@ -6,8 +6,8 @@ using System.Drawing;
 
 using SelraRix;
 using SPDebugFacade;
-using SPMapFacade;
-using SPMapFacade.SPMap.SPMapEvent;
+using SPRouteMapFacade;
+using SPRouteMapFacade.SPRouteMap.SPMapEvent;
 namespace SmartEyeManager.PathManager
 {
     public partial class PathManagerLeftSetting : UserControl

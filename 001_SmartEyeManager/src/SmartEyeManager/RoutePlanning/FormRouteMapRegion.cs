@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using BVManager;
+using static SmartEyeManager.BVManager;
 using SPRouteMapFacade;
 
 namespace SmartEyeManager.RoutePlanning

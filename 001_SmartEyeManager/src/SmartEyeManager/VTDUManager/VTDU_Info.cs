@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices; 
 using SelraRix;
-using SmartEye.Event;
+using static SelraRix.Event;
 namespace SmartEyeManager.VTDUManager
 {
     public partial class VTDU_Info : UserControl

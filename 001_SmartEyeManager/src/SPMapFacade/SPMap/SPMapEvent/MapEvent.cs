@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using SPMapFacade.SPMap.SPMapEvent.SPMAPEventData;
 namespace SPMapFacade.SPMap.SPMapEvent
 {

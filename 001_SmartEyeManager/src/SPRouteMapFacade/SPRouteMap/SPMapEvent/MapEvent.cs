@@ -1,5 +1,5 @@
 using SPRouteMapFacade.SPRouteMap.SPMapEvent.SPMAPEventData;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using System;
 
 namespace SPRouteMapFacade.SPRouteMap.SPMapEvent

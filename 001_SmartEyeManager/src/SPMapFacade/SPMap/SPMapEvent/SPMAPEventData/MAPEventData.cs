@@ -1,4 +1,4 @@
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 namespace SPMapFacade.SPMap.SPMapEvent.SPMAPEventData
 {
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using System.Runtime.InteropServices;
 namespace SPMapFacade.SPMap.SPMapEvent.SPMAPEventData
 {

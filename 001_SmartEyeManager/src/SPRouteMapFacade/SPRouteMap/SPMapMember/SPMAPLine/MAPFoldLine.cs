@@ -1,5 +1,5 @@
 using SelraRix;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using SPDebugFacade;
 using SPRouteMapFacade.SPRouteMap.SPMapEvent;
 using SPRouteMapFacade.SPRouteMap.SPMapMember.SPMAPLine.SPMAPLineInfo;

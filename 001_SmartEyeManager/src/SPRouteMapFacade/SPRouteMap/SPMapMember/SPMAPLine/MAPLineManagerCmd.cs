@@ -1,5 +1,5 @@
 using SelraRix;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using SPRouteMapFacade.SPRouteMap.SPMapEvent;
 using System;
 using System.Collections.Generic;

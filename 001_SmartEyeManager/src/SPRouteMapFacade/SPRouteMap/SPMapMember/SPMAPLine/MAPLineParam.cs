@@ -1,4 +1,4 @@
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using SPRouteMapFacade.SPRouteMap.SPMapEvent;
 using System;
 using System.Collections.Generic;

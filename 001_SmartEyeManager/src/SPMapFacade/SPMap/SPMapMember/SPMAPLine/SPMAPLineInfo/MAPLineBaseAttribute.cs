@@ -1,4 +1,4 @@
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using System.Runtime.InteropServices;
 
 namespace SPMapFacade.SPMap.SPMapMember.SPMAPLine.SPMAPLineInfo

@@ -1,5 +1,5 @@
 using System;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using System.Runtime.InteropServices;
 
 namespace SPMapFacade.SPMap.SPMapMember.SPMAPLine.SPMAPLineInfo

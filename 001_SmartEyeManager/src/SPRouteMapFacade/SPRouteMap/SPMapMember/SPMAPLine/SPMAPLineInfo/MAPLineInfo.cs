@@ -1,4 +1,4 @@
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using System;
 using System.Runtime.InteropServices;
 
