@@ -835,7 +835,7 @@ namespace SmartEyeManager
         //获取查询结果描述信息
         public override void queryResultDescribe(string describeStr)
         {
-            SmartEyeManager.MainPage.frmMainPage mainPage = m_globalParam.globalPage.mainPage;
+            BVManager mainPage = m_globalParam.globalPage.mainPage;
 
             mainPage.SetStatusStripInfo(describeStr);
         }

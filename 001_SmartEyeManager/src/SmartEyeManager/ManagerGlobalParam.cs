@@ -7,6 +7,7 @@ namespace SmartEyeManager
     {
 
         public GlobalPage globalPage;
+        public SelraRix.NruManage nruManager;
 
         public ManagerGlobalParam()
             : base(SelraRix.GlobalParam.ComponentType.MANAGER)

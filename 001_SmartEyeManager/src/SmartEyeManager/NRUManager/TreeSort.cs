@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace SmartEyeManager.NRUManager
+{
+    /// <summary>
+    /// 存储计划设备树的排序：设备在线（图标0）在前、离线（图标1）在后，同类按名称；通道按通道号（Tag）。
+    /// </summary>
+    public class TreeSort : IComparer
+    {
+        public int Compare(object x, object y)
+        {
+            TreeNode node1 = x as TreeNode;
+            TreeNode node2 = y as TreeNode;
+            if (node1 == null || node2 == null)
+            {
+                return 0;
+            }
+            if (node1.Tag is int && node2.Tag is int)
+            {
+                return ((int)node1.Tag).CompareTo((int)node2.Tag);
+            }
+            if (node1.ImageIndex != node2.ImageIndex)
+            {
+                return node1.ImageIndex - node2.ImageIndex;
+            }
+            return string.Compare(node1.Text, node2.Text, StringComparison.CurrentCulture);
+        }
+    }
+}
