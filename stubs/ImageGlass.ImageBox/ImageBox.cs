@@ -96,6 +96,7 @@ namespace ImageGlass
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            Focus();    // the wheel goes to the control that has the focus
             dragStart = e.Location;
             dragOffset = offset;
         }
