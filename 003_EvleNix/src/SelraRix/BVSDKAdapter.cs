@@ -7,7 +7,7 @@ using SmartMediaPlayer;
 
 namespace SelraRix
 {
-    public class BVSDKAdapter
+    public partial class BVSDKAdapter
     {
         /// <summary>
         /// In kilometres; GetTwoLatLngDistance converts its result to metres.
