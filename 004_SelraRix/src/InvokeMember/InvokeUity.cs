@@ -14,7 +14,7 @@ namespace InvokeMember
         /// <param name="functionName">函数名称[不为空]</param>
         /// <param name="args">参数[允许为空]</param>
         /// <returns></returns>
-        public static object InvockFunction(object instance, String functionName, Object[] args)
+        public static object InvockFunction(object instance, String functionName, params Object[] args)
         {
             //非法参数检查
             if (instance == null || functionName == null || functionName.Length == 0)

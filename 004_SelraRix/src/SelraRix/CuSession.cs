@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.Xml;
 using System.IO;
 using ProtoMessage;
-using SmartEye.Controls;
+using SelraRix;
 using System.Threading;
 using System.Text.RegularExpressions;
 using Timer = System.Threading.Timer;

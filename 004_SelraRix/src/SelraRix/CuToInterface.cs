@@ -1,14 +1,14 @@
 #region using ...
 
-using CuDialog;
-using CuSession;
-using Event;
+using static SelraRix.CuDialog;
+using static SelraRix.CuSession;
+using static SelraRix.Event;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
-using BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 using System.Runtime.InteropServices;
 using System.Threading;
 using ManagedLog;

@@ -3,7 +3,7 @@ using System.Collections;
 using SelraRix;
 using SPDebugFacade;
 using System.Windows.Forms;
-using CuSession;
+using static SelraRix.CuSession;
 
 namespace SelraRix
 {

@@ -1,5 +1,5 @@
-using SmartEye.Properties;
-using SmartEye.SessionEventHandler;
+using SelraRix;
+using static SelraRix.SessionEventHandler;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using BSBNet;
 using MapTransformation;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 
 
 namespace SelraRix

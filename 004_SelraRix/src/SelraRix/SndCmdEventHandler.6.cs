@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Collections;
 using System.Windows.Forms;
 using PrototypeWin;
-using SmartEye.UserGroupServer;
+using SelraRix;
 
 namespace SelraRix
 {

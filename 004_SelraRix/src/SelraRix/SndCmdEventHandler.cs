@@ -1,7 +1,7 @@
 using System;
 using ProtoBuf;
 using System.Windows.Forms;
-using SmartEye.DataCenter.ProtoBuf;
+using SelraRix;
 using System.Collections;
 
 namespace SelraRix

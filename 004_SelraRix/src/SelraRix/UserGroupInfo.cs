@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using SmartEye.Common;
+using SelraRix;
 
 // 信令回调：
 //1（done）请求服务器在线用户列表

@@ -1,7 +1,7 @@
 namespace spPlugInterrelate_Cmd
 {
     using SelraRix;
-    using SmartEye.Event;
+    using static SelraRix.Event;
 
     public class GARNEMEXAssistFacade:IBVCUAssistFacade
     {

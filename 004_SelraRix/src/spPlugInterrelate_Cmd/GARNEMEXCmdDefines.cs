@@ -295,6 +295,7 @@ namespace spPlugInterrelate_Cmd {
         /// IUNKNOW.
         /// </summary>
         Audio_Video = 0, // 音视频通道  
+        AudioVideo = Audio_Video, // 音视频通道 (name used by the plug-in parser)
         GPS, // GPS通道
         TSP, // TSP透明串口通道
         CUSTOM, // 自定义通道

@@ -78,7 +78,7 @@ namespace spPlugInterrelate_Event
         /// 触发
         /// </summary>
         /// <param name="args"></param>
-        protected void OnGetPuListEventListener(spPlugInterrelate_Cmd.GARNEMEXPuListArgs args)
+        protected void OnGetPuListEventListener(spPlugInterrelate_Event.GARNEMEXPuListArgs args)
         {
             for (int i = 0; i < GetPuListListenerList.Count; ++i)
             {
@@ -151,7 +151,7 @@ namespace spPlugInterrelate_Event
         /// 触发
         /// </summary>
         /// <param name="args"></param>
-        protected void OnServerEventEventListener(spPlugInterrelate_Cmd.GARNEMEXServerEventArgs args)
+        protected void OnServerEventEventListener(spPlugInterrelate_Event.GARNEMEXServerEventArgs args)
         {
             for (int i = 0; i < ServerEventListenerList.Count; ++i)
             {
@@ -219,7 +219,7 @@ namespace spPlugInterrelate_Event
         /// 触发
         /// </summary>
         /// <param name="args"></param>
-        protected void OnServerNortifyEventListener(spPlugInterrelate_Cmd.GARNEMEXServerNortifyArgs args)
+        protected void OnServerNortifyEventListener(spPlugInterrelate_Event.GARNEMEXServerNortifyArgs args)
         {
             for (int i = 0; i < ServerNortifyListenerList.Count; ++i)
             {
@@ -287,7 +287,7 @@ namespace spPlugInterrelate_Event
         /// 触发
         /// </summary>
         /// <param name="args"></param>
-        protected void OnGetUserGroupListEventListener(spPlugInterrelate_Cmd.GARNEMEXUserGroupListArgs args)
+        protected void OnGetUserGroupListEventListener(spPlugInterrelate_Event.GARNEMEXUserGroupListArgs args)
         {
             for (int i = 0; i < GetUserGroupListListenerList.Count; ++i)
             {
@@ -355,7 +355,7 @@ namespace spPlugInterrelate_Event
         /// 触发
         /// </summary>
         /// <param name="args"></param>
-        protected void OnGetUserListEventListener(spPlugInterrelate_Cmd.GARNEMEXUserListArgs args)
+        protected void OnGetUserListEventListener(spPlugInterrelate_Event.GARNEMEXUserListArgs args)
         {
             for (int i = 0; i < GetUserListListenerList.Count; ++i)
             {
@@ -422,7 +422,7 @@ namespace spPlugInterrelate_Event
         /// 触发
         /// </summary>
         /// <param name="args"></param>
-        protected void OnProtobufDataEventListener(spPlugInterrelate_Cmd.GARNEMEXProtobufDataArgs args)
+        protected void OnProtobufDataEventListener(spPlugInterrelate_Event.GARNEMEXProtobufDataArgs args)
         {
             for (int i = 0; i < ProtobufDataListenerList.Count; ++i)
             {
@@ -475,7 +475,7 @@ namespace spPlugInterrelate_Event
         /// GARNEMEXDataEvent callback. Unlike the listener classes, this runs on the caller's thread,
         /// not through the main form.
         /// </summary>
-        protected void OnDataEventListener(spPlugInterrelate_Cmd.DataEventArgs args)
+        protected void OnDataEventListener(spPlugInterrelate_Event.DataEventArgs args)
         {
             for (int i = 0; i < DataEventList.Count; ++i)
             {
