@@ -11,7 +11,8 @@ namespace EvleNix
 {
     /// <summary>
     /// 格式转换: converts a media file into another file through VideoPlayer.dll (convertformat), or
-    /// only takes out its sound as WAV; the library reports progress while it works.
+    /// only takes out its sound as WAV; the library reports progress while it works. It also opens the
+    /// waveform view (FormWave), which nothing else starts.
     /// </summary>
     public class FrmConvertFormat : Form
     {
@@ -36,14 +37,18 @@ namespace EvleNix
             this.mChkOnlyWav = new CheckBox { Location = new Point(95, 70), Size = new Size(230, 20),
                 Text = MultiLanguage.ConvertString(tFile, "Key_Convert_Only_Wav", "只提取音频(WAV)") };
             this.mProgress = new ProgressBar { Location = new Point(12, 100), Size = new Size(358, 18) };
-            this.mLabStatus = new Label { Location = new Point(12, 128), Size = new Size(270, 23), TextAlign = ContentAlignment.MiddleLeft };
+            this.mLabStatus = new Label { Location = new Point(12, 128), Size = new Size(195, 23), TextAlign = ContentAlignment.MiddleLeft };
             this.mBtnConvert = new Button { Location = new Point(295, 128), Size = new Size(75, 23),
                 Text = MultiLanguage.ConvertString(tFile, "Key_Convert_Start", "转换") };
             this.mBtnConvert.Click += new EventHandler(mBtnConvert_Click);
+            // 音频波形
+            Button btnWave = new Button { Location = new Point(214, 128), Size = new Size(75, 23),
+                Text = MultiLanguage.ConvertString(tFile, "Key_Convert_Wave", "波形") };
+            btnWave.Click += (s, e) => new FormWave().Show();
             this.Controls.AddRange(new Control[] {
                 new Label { Location = new Point(12, 15), Size = new Size(80, 20), Text = MultiLanguage.ConvertString(tFile, "Key_Convert_Input", "源文件") + ":" },
                 new Label { Location = new Point(12, 44), Size = new Size(80, 20), Text = MultiLanguage.ConvertString(tFile, "Key_Convert_Output", "输出文件") + ":" },
-                mTxtInput, btnInput, mTxtOutput, btnOutput, mChkOnlyWav, mProgress, mLabStatus, mBtnConvert });
+                mTxtInput, btnInput, mTxtOutput, btnOutput, mChkOnlyWav, mProgress, mLabStatus, btnWave, mBtnConvert });
             this.ClientSize = new Size(382, 163);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = this.MinimizeBox = false;
