@@ -3680,6 +3680,7 @@ namespace SelraRix
         {
             PLANBYPUID = 0,
             PLANBYROUTEID = 1,
+            eRouteType_Device = PLANBYPUID, eRouteType_Path = PLANBYROUTEID,
         }
 
         /// <summary>

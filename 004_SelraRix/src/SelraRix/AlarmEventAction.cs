@@ -40,6 +40,16 @@ namespace SelraRix
         }
 
         /// <summary>
+        /// 事件源及其在界面上显示的类型和对象。
+        /// </summary>
+        public class EventSource
+        {
+            public GARNEMEX_Event_Source source;
+            public string type = "";
+            public string target = "";
+        }
+
+        /// <summary>
         /// 一个联动的全部内容。
         /// </summary>
         private class LinkActionInfo
@@ -173,11 +183,25 @@ namespace SelraRix
         }
 
         /// <summary>
-        /// 批量联动与单个联动存于同一列表，按同一名字查询。
+        /// 批量联动的事件源（EventSource）；批量联动与单个联动存于同一列表，按同一名字查询。
         /// </summary>
         public ArrayList getEventSourceListForBatch(string name)
         {
-            return getEventSourceList(name);
+            ArrayList sources = getEventSourceList(name);
+            if (sources == null)
+            {
+                return null;
+            }
+            ArrayList list = new ArrayList();
+            foreach (GARNEMEX_Event_Source source in sources)
+            {
+                EventSource eventSource = new EventSource();
+                eventSource.source = source;
+                eventSource.type = EventTypeText(source.iEventType);
+                eventSource.target = source.szID;
+                list.Add(eventSource);
+            }
+            return list;
         }
 
         public ArrayList getEventActionListForBatch(string name)
@@ -185,6 +209,44 @@ namespace SelraRix
             return getEventActionList(name);
         }
         #endregion
+
+        /// <summary>
+        /// 事件源类型的名称。
+        /// </summary>
+        public static string EventTypeText(int eventType)
+        {
+            string text;
+            switch (eventType)
+            {
+                case 1: text = "磁盘错误"; break;
+                case 3: text = "人脸识别"; break;
+                case 4096: text = "视频丢失"; break;
+                case 4097: text = "移动侦测"; break;
+                case 4098: text = "视频遮挡"; break;
+                case 4099: text = "报警输入"; break;
+                case 4100: text = "定时"; break;
+                case 4101: text = "设备上线"; break;
+                case 4102: text = "设备下线"; break;
+                case 4103: text = "低温报警"; break;
+                case 4104: text = "高温报警"; break;
+                case 4105: text = "低速报警"; break;
+                case 4106: text = "超速报警"; break;
+                case 4107: text = "进入区域"; break;
+                case 4108: text = "离开区域"; break;
+                case 4109: text = "低电压报警"; break;
+                case 4110: text = "高电压报警"; break;
+                case 4111: text = "设备静止"; break;
+                case 4112: text = "设备倒置"; break;
+                case 4113: text = "电池拔出"; break;
+                case 4114: text = "设备拆卸"; break;
+                case 8192: text = "NRU上线"; break;
+                case 8193: text = "NRU下线"; break;
+                case 20480: text = "用户登录"; break;
+                case 20481: text = "用户登出"; break;
+                default: return eventType.ToString();
+            }
+            return MultiLanguage.ConvertString2("SHOW_BOX_MSG", text);
+        }
 
         #region 文字提示类型
         public string GetSoundAlertTypeText(Action_ShowMsg_SoundAlertType sound)

@@ -592,6 +592,39 @@ namespace SelraRix
         [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int ManagedLayer_VtduSetInfo(IntPtr sdkHandle, IntPtr session, IntPtr ptr);
 
+        // Calls of the manager's pages that no earlier file made: device audio, serial port, alert-in,
+        // Wi-Fi, peripheral and PTZ settings, NRU schedules and platform alarm linkages.
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuGetPuAudioIn(IntPtr sdkHandle, IntPtr session, byte[] id, int index);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuSetPuAudioIn(IntPtr sdkHandle, IntPtr session, byte[] id, int index, IntPtr value);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuGetPuAudioOut(IntPtr sdkHandle, IntPtr session, byte[] id, int index);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuSetPuAudioOut(IntPtr sdkHandle, IntPtr session, byte[] id, int index, IntPtr value);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuGetPuSerialPort(IntPtr sdkHandle, IntPtr session, byte[] id, int index);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuSetPuSerialPort(IntPtr sdkHandle, IntPtr session, byte[] id, int index, IntPtr value);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuSetPuAlertIn(IntPtr sdkHandle, IntPtr session, byte[] id, int index, IntPtr value);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuSetPuWifi(IntPtr sdkHandle, IntPtr session, byte[] id, IntPtr value);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuSetPuMiscHardwareInfo(IntPtr sdkHandle, IntPtr session, byte[] id, int count, IntPtr value);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_CuSetPuPtzAttr(IntPtr sdkHandle, IntPtr session, byte[] id, int ptzIndex, IntPtr value);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_NruGetScheduleList(IntPtr sdkHandle, IntPtr session, byte[] id);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_NruGetSchedule(IntPtr sdkHandle, IntPtr session, byte[] id, byte[] name);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_NruAddSchedule(IntPtr sdkHandle, IntPtr session, byte[] id, IntPtr schedule);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_EventGetLinkActionList(IntPtr sdkHandle, IntPtr session);
+        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern int ManagedLayer_EventGetLinkAction(IntPtr sdkHandle, IntPtr session, byte[] name);
+
 [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int ManagedLayer_BVFileTransferSetProcFunc(IntPtr sdkHandle, DeleOnTransferOpenEvent m_OnTransferOpenEvent);
 
