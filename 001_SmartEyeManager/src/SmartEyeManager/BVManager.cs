@@ -488,9 +488,15 @@ namespace SmartEyeManager
 
         public override void OnGetRouteMapRegionInfo(List<GARNEMEX_Route_Plan> routePlanList)
         {
-            if (m_globalParam.globalPage.routeLeft.formExportInfo != null)
+            // 运单查询（导出窗口）的结果给导出窗口，其余是选中设备的计划
+            RoutePlanning.RoutePlanLeftSetting routeLeft = m_globalParam.globalPage.routeLeft;
+            if (routeLeft.routePlanType == BVSDKAdapter.ERoutePlanType.eRouteType_Path && routeLeft.formExportInfo != null)
             {
-                m_globalParam.globalPage.routeLeft.formExportInfo.onGetRoutePlanInfo(routePlanList);
+                routeLeft.formExportInfo.onGetRoutePlanInfo(routePlanList);
+            }
+            else
+            {
+                routeLeft._mapRegionCreateForm.devicePlan.onGetRoutePlanInfo(routePlanList);
             }
         }
         #endregion
