@@ -593,7 +593,7 @@ namespace SelraRix
         public static extern int ManagedLayer_VtduSetInfo(IntPtr sdkHandle, IntPtr session, IntPtr ptr);
 
         // Calls of the manager's pages that no earlier file made: device audio, serial port, alert-in,
-        // Wi-Fi, peripheral and PTZ settings, NRU schedules and platform alarm linkages.
+        // Wi-Fi, peripheral and PTZ settings and NRU schedules.
         [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int ManagedLayer_CuGetPuAudioIn(IntPtr sdkHandle, IntPtr session, byte[] id, int index);
         [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
@@ -620,10 +620,6 @@ namespace SelraRix
         public static extern int ManagedLayer_NruGetSchedule(IntPtr sdkHandle, IntPtr session, byte[] id, byte[] name);
         [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int ManagedLayer_NruAddSchedule(IntPtr sdkHandle, IntPtr session, byte[] id, IntPtr schedule);
-        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int ManagedLayer_EventGetLinkActionList(IntPtr sdkHandle, IntPtr session);
-        [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int ManagedLayer_EventGetLinkAction(IntPtr sdkHandle, IntPtr session, byte[] name);
 
 [DllImport("ManagedLayer.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int ManagedLayer_BVFileTransferSetProcFunc(IntPtr sdkHandle, DeleOnTransferOpenEvent m_OnTransferOpenEvent);

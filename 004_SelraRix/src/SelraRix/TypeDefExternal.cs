@@ -564,7 +564,6 @@ namespace SelraRix
         SOUND = 1,  // 平台设备——发声一次(快捷布防使用)
         SHOCK = 2,  // 平台设备——震动一次(快捷布防使用)
         SOUND_AND_SHOCK = 3,    // 平台设备——发声并震动一次（客户端报警界面打开，才会在公告栏发声震动；否则只发一次）(快捷布防使用)
-        SoundAlert_NoSoundOnAlert = NONE, SoundAlert_PlaySound = SOUND, SoundAlert_Vibration = SHOCK,
     };
 
     /// @brief 录像存储文件格式
