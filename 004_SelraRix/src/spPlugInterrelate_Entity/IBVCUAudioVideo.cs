@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ManagedLayer;
 using SelraRix;
 using spPlugInterrelate_Cmd;
+using spPlugInterrelate_Event;
 
 #endregion
 

@@ -17,7 +17,7 @@ namespace spPlugInterrelate_Event
         /// </summary>
         /// <param name="sender">触发事件对象</param>
         /// <param name="e"></param>
-        public void OnGetUserList(object sender, spPlugInterrelate_Cmd.GARNEMEXUserListArgs e)
+        public void OnGetUserList(object sender, spPlugInterrelate_Event.GARNEMEXUserListArgs e)
         {
             // When no handler is attached, no event is raised and GlobalParam isn't read.
             if (GetUserListEvent != null)
