@@ -1,0 +1,79 @@
+/* Stand-in for ManagedLayer.dll, the SDK of the video platform and the platform server behind it.
+ * The structs below mirror the C# declarations of 004_SelraRix (GARNEMEX_SDK_Struct.cs,
+ * TypeDefExternal.cs): Pack = 1, fixed-size strings, pointers of the process's size. */
+#ifndef MANAGEDLAYER_H
+#define MANAGEDLAYER_H
+#include <stdint.h>
+
+#define EXPORT __attribute__((visibility("default")))
+#define RESULT_E_FAILED ((int)0xFFFF0000)
+#define RESULT_E_UNSUPPORTED ((int)0xFFFF0002)
+#define RESULT_E_NOTFOUND ((int)0xFFFF0005)
+#define RESULT_E_AUTHORIZE_FAILED ((int)0xFFFF0101)
+
+/* submethods, as BVSDKAdapter.GARNEMEX_SUBMETHOD / GARNEMEXDataDefine number them */
+#define SUB_PU_LIST 0x10
+#define SUB_PU_DEVICEINFO 0x10000
+#define SUB_PU_CHANNELINFO 0x10001
+#define SUB_USER_GROUPLIST 0x1000
+#define SUB_USER_GROUPINFO 0x1001
+#define SUB_USER_USERLIST 0x1002
+#define SUB_USER_USERINFO 0x1003
+#define SUB_USER_ONLINE 0x1004
+#define SUB_SEARCH_LIST 0x1800
+#define SUB_PU_DELETE 0x20001
+#define SUB_USER_ADDGROUP 0x22000
+#define SUB_USER_MODGROUP 0x22001
+#define SUB_USER_DELGROUP 0x22002
+#define SUB_USER_ADDUSER 0x22003
+#define SUB_USER_MODUSER 0x22004
+#define SUB_USER_DELUSER 0x22005
+
+#pragma pack(push, 1)
+typedef struct { int16_t iYear; uint8_t iMonth, iDay, iHour, iMinute, iSecond; } WallTime;
+typedef struct { uint16_t iType; uint16_t iPort; uint32_t s_ip; } Candidate;
+typedef struct { void *pNext; int iDataCount; void *pData; } CmdMsgContent;
+typedef struct { int errorCode; } EventCommon;
+typedef struct {
+    int iSize; char szClientID[32]; char szUserAgent[64]; char szServerAddr[128]; int iServerPort;
+    int iCmdProtoType; char szUserName[64]; char szPassword[64]; int iTimeOut; char szUkeyID[64]; char szUkeyCode[64];
+} ServerParam;
+typedef struct {
+    char szServerName[64]; char szServerID[32]; char szDomain[64]; char szServerVersion[64];
+    int iApplierID; int iOnlineStatus; int64_t iLoginTime; int iOnlineTime; ServerParam ServerParam;
+} SessionInfo;
+typedef struct {
+    int iSize; int iMethod; int iSubMethod; char szSourceID[32]; int iSourceID; char szTargetID[32];
+    int iTargetIndex; int iTimeOut; void *pUserData; CmdMsgContent stMsgContent; int iReserved[2];
+} Command;
+typedef struct {
+    int iSubMethod; char szSourceID[32]; int iSourceIndex; char szTargetID[32]; int iTargetIndex; CmdMsgContent stMsgContent;
+} NotifyMsgContent;
+typedef struct { int iChannelIndex; int iPTZIndex; int iMediaDir; char szName[64]; } PUOneChannelInfo;
+typedef struct {
+    char szPUID[32]; char szPUName[64]; int iChannelCount; void *pChannel; int iOnlineStatus; int iOnlineThrough;
+    int iLatitude; int iLongitude; int iAVCount, iVideoInCount, iAudioInCount, iAudioOutCount, iPTZCount,
+    iSerialPortCount, iAlertInCount, iAlertOutCount, iStorageCount, iGPSCount;
+    Candidate stIPAddr; WallTime stBootTime; WallTime stOnlineTime;
+} PUChannelInfo;
+typedef struct {
+    char szID[32]; char szName[64]; char szManufacturer[64]; char szProductName[64]; char szSoftwareVersion[64];
+    char szHardwareVersion[64]; char szbluetoothAddr[32]; int iPUType; int iLanguage[32]; int iLanguageIndex;
+    int iWIFICount, iRadioCount, iChannelCount, iVideoInCount, iAudioInCount, iAudioOutCount, iPTZCount,
+    iSerialPortCount, iAlertInCount, iAlertOutCount, iStorageCount, iGPSCount;
+    int bSupportSMS, iPresetCount, iCruiseCount, iAlarmLinkActionCount, iLongitude, iLatitude;
+} DeviceInfo;
+typedef struct { char sId[32]; char sName[64]; char sGroupId[32]; } UcfgUser;
+typedef struct { char sId[32]; char sName[64]; char sParentId[32]; char sAbbreviation[64]; } UcfgUserGroup;
+typedef struct {
+    char sUserId[32]; char szUserName[64]; char szDevID[32]; char szAddr[128]; int iApplierID; int iStatus; WallTime OnlineTime;
+} UcfgUserOnline;
+#pragma pack(pop)
+typedef struct { int iResult; int iPercent; CmdMsgContent stContent; } EventSessionCmd;
+
+typedef void (*ServerOnEvent)(void *session, int eventCode, EventCommon *ev);
+typedef void (*CuOnCommand)(void *command);
+typedef void (*ServerNotify)(void *session, void *msgContent);
+typedef void (*CmdResult)(void *session, void *command, void *event);
+typedef void (*OnResponse)(int method, int subMethod, int customMethod, void *data, int length);
+#endif

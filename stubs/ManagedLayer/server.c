@@ -1,0 +1,344 @@
+/* Stand-in for ManagedLayer.dll: the SDK and the platform server behind it, for this project's
+ * tests and runs. Written from the callers in 004_SelraRix; no video, no network. It keeps a
+ * small server state read from ManagedLayer.txt (beside the library, see the README): users with
+ * passwords, user groups, devices with channels. Login, the device, user, group and online-user
+ * lists, and each device setting that a set stores and the next get returns, answer through the
+ * callbacks the caller registers, from a worker thread, as the real SDK does. */
+#define _GNU_SOURCE
+#include <dlfcn.h>
+#include <pthread.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <time.h>
+#include <unistd.h>
+#include "ManagedLayer.h"
+
+#define MAX_ITEMS 64
+#define MAX_CHANNELS 16
+#define MAX_CONFIGS 256
+
+typedef struct { char id[32], name[64], password[64], group[32]; } User;
+typedef struct { char id[32], name[64], parent[32]; } Group;
+typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; } Device;
+typedef struct { char pu[32]; int sub, index, size; unsigned char *data; } Config;
+typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; ServerParam param; } Session;
+
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+static char serverId[32] = "CMS_0001", serverName[64] = "Platform", serverVersion[64] = "1.0";
+static User users[MAX_ITEMS]; static int userCount;
+static Group groups[MAX_ITEMS]; static int groupCount;
+static Device devices[MAX_ITEMS]; static int deviceCount;
+static Config configs[MAX_CONFIGS]; static int configCount;
+static Session sessions[MAX_ITEMS]; static int sessionCount, nextSession = 1;
+static ServerNotify notifyCb; static CmdResult queryCb, controlCb; static OnResponse responseCb;
+static int loaded;
+
+static void copy(char *dst, const char *src, size_t n) { size_t len = src ? strnlen(src, n - 1) : 0; memcpy(dst, src, len); dst[len] = 0; }
+
+/* Degrees as the SDK carries them: times 10^7, rounded. */
+static int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v < 0 ? v - 0.5 : v + 0.5); }
+
+/* The data file sits beside the library: found through the library's own path. */
+static void load(void)
+{
+    Dl_info dl; char path[1024] = "ManagedLayer.txt", line[512];
+    if (loaded) return;
+    loaded = 1;
+    if (dladdr((void *)load, &dl) && dl.dli_fname) {
+        copy(path, dl.dli_fname, sizeof path);
+        char *slash = strrchr(path, '/');
+        if (slash) strcpy(slash + 1, "ManagedLayer.txt"); else strcpy(path, "ManagedLayer.txt");
+    }
+    FILE *f = fopen(path, "r");
+    if (!f) { fprintf(stderr, "ManagedLayer stand-in: no data file %s\n", path); return; }
+    while (fgets(line, sizeof line, f)) {
+        char *t[8] = {0}; int n = 0;
+        for (char *p = strtok(line, "\t\r\n"); p && n < 8; p = strtok(NULL, "\t\r\n")) t[n++] = p;
+        if (n == 0 || t[0][0] == '#') continue;
+        if (!strcmp(t[0], "server") && n >= 4) { copy(serverId, t[1], 32); copy(serverName, t[2], 64); copy(serverVersion, t[3], 64); }
+        else if (!strcmp(t[0], "group") && n >= 3 && groupCount < MAX_ITEMS) {
+            Group *g = &groups[groupCount++]; copy(g->id, t[1], 32); copy(g->name, t[2], 64); copy(g->parent, n > 3 ? t[3] : "", 32);
+        } else if (!strcmp(t[0], "user") && n >= 5 && userCount < MAX_ITEMS) {
+            User *u = &users[userCount++]; copy(u->id, t[1], 32); copy(u->password, t[2], 64); copy(u->group, t[3], 32); copy(u->name, t[4], 64);
+        } else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
+            Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
+            copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
+            d->info.iLongitude = degrees(t[4]); d->info.iLatitude = degrees(t[5]);
+            copy(d->info.szManufacturer, "stand-in", 64); copy(d->info.szProductName, "camera", 64);
+            copy(d->info.szSoftwareVersion, "1.0", 64); copy(d->info.szHardwareVersion, "1.0", 64);
+        } else if (!strcmp(t[0], "channel") && n >= 5) {
+            for (int i = 0; i < deviceCount; i++) if (!strcmp(devices[i].info.szID, t[1]) && devices[i].count < MAX_CHANNELS) {
+                PUOneChannelInfo *c = &devices[i].ch[devices[i].count++];
+                c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = -1;
+                devices[i].info.iChannelCount = devices[i].info.iVideoInCount = devices[i].count;
+            }
+        }
+    }
+    fclose(f);
+}
+
+/* Ids come as UTF-8 bytes with no terminator: match the longest known id they start with. */
+static Device *findDevice(const char *raw)
+{
+    Device *best = NULL; size_t bestLen = 0;
+    if (!raw) return NULL;
+    for (int i = 0; i < deviceCount; i++) {
+        size_t len = strlen(devices[i].info.szID);
+        if (len > bestLen && !strncmp(raw, devices[i].info.szID, len)) { best = &devices[i]; bestLen = len; }
+    }
+    return best;
+}
+
+static Session *findSession(void *h)
+{
+    for (int i = 0; i < sessionCount; i++) if (sessions[i].id == (int)(intptr_t)h) return &sessions[i];
+    return NULL;
+}
+
+/* ---- answers, from a worker thread ---- */
+typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code; size_t itemSize;
+    char target[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
+enum { JOB_EVENT, JOB_QUERY, JOB_CONTROL };
+
+static void *run(void *arg)
+{
+    Job *j = arg;
+    usleep(20000);
+    if (j->kind == JOB_EVENT) {
+        EventCommon ev = { j->code };
+        if (j->onEvent) j->onEvent(j->session, j->sub, &ev);
+    } else {
+        Command cmd; EventSessionCmd ev;
+        memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
+        cmd.iSize = sizeof cmd; cmd.iSubMethod = j->sub; cmd.iTargetIndex = j->index; cmd.pUserData = j->userData;
+        copy(cmd.szSourceID, serverId, 32); copy(cmd.szTargetID, j->target, 32);
+        ev.iResult = j->result; ev.iPercent = j->percent; ev.stContent.iDataCount = j->count; ev.stContent.pData = j->data;
+        CmdResult cb = j->kind == JOB_QUERY ? queryCb : controlCb;
+        if (cb) cb(j->session, &cmd, &ev);
+    }
+    free(j->data); free(j);
+    return NULL;
+}
+
+static void post(Job *j)
+{
+    pthread_t t;
+    if (pthread_create(&t, NULL, run, j) == 0) pthread_detach(t); else { free(j->data); free(j); }
+}
+
+static void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
+    j->result = result; j->percent = 100; j->count = count;
+    copy(j->target, target, 32);
+    if (count > 0 && size > 0) { j->data = malloc(count * size); memcpy(j->data, items, count * size); }
+    post(j);
+}
+
+/* ---- session ---- */
+EXPORT int ManagedLayer_Init(void **sdkHandle)
+{
+    pthread_mutex_lock(&lock); load(); pthread_mutex_unlock(&lock);
+    *sdkHandle = (void *)&loaded;
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuSetServerOntify(void *sdk, ServerNotify cb) { notifyCb = cb; return 0; }
+EXPORT int ManagedLayer_CuSetPuQueryResultProcFunc(void *sdk, CmdResult cb) { queryCb = cb; return 0; }
+EXPORT int ManagedLayer_CuSetPuControlResultProcFunc(void *sdk, CmdResult cb) { controlCb = cb; return 0; }
+EXPORT int ManagedLayer_CuSetOnResponseCallBack(void *sdk, OnResponse cb) { responseCb = cb; return 0; }
+
+EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, ServerOnEvent onEvent, CuOnCommand onCommand)
+{
+    int code = RESULT_E_AUTHORIZE_FAILED;
+    pthread_mutex_lock(&lock);
+    load();
+    if (!strcmp(param->szServerAddr, "127.0.0.1") || !strcmp(param->szServerAddr, "localhost")) {
+        for (int i = 0; i < userCount; i++)
+            if (!strcmp(users[i].id, param->szUserName) && !strcmp(users[i].password, param->szPassword)) code = 0;
+    } else code = RESULT_E_NOTFOUND;
+    int id = nextSession++;
+    if (code == 0 && sessionCount < MAX_ITEMS) {
+        Session *s = &sessions[sessionCount++];
+        memset(s, 0, sizeof *s);
+        s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->param = *param;
+        copy(s->user, param->szUserName, 32); copy(s->client, param->szClientID, 32); copy(s->addr, param->szServerAddr, 128);
+    }
+    pthread_mutex_unlock(&lock);
+    *session = (void *)(intptr_t)id;
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_EVENT; j->session = *session; j->sub = 1; j->code = code; j->onEvent = onEvent;
+    post(j);
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuLogout(void *sdk, void *session)
+{
+    ServerOnEvent onEvent = NULL;
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < sessionCount; i++) if (sessions[i].id == (int)(intptr_t)session) {
+        onEvent = sessions[i].onEvent; sessions[i] = sessions[--sessionCount]; break;
+    }
+    pthread_mutex_unlock(&lock);
+    if (!onEvent) return RESULT_E_NOTFOUND;
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_EVENT; j->session = session; j->sub = 2; j->onEvent = onEvent;
+    post(j);
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuGetSessionInfo(void *sdk, void *session, SessionInfo *info)
+{
+    int ret = RESULT_E_NOTFOUND;
+    pthread_mutex_lock(&lock);
+    Session *s = findSession(session);
+    if (s) {
+        memset(info, 0, sizeof *info);
+        copy(info->szServerName, serverName, 64); copy(info->szServerID, serverId, 32);
+        copy(info->szDomain, serverName, 64); copy(info->szServerVersion, serverVersion, 64);
+        info->iApplierID = s->applier; info->iOnlineStatus = 1;
+        info->iLoginTime = (int64_t)s->login * 1000; info->iOnlineTime = (int)(time(NULL) - s->login);
+        info->ServerParam = s->param;
+        ret = 0;
+    }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+/* ---- lists ---- */
+EXPORT int ManagedLayer_CuGetPuList(void *sdk, void *session, int userData)
+{
+    pthread_mutex_lock(&lock);
+    int n = deviceCount, i;
+    /* one block: the PUChannelInfo array, then each device's channels */
+    size_t size = n * sizeof(PUChannelInfo);
+    for (i = 0; i < n; i++) size += devices[i].count * sizeof(PUOneChannelInfo);
+    unsigned char *block = calloc(1, size ? size : 1), *chans = block + n * sizeof(PUChannelInfo);
+    for (i = 0; i < n; i++) {
+        PUChannelInfo *p = (PUChannelInfo *)block + i; Device *d = &devices[i];
+        copy(p->szPUID, d->info.szID, 32); copy(p->szPUName, d->info.szName, 64);
+        p->iChannelCount = d->count; p->pChannel = chans; p->iOnlineStatus = d->online; p->iOnlineThrough = 2;
+        p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->count;
+        memcpy(chans, d->ch, d->count * sizeof(PUOneChannelInfo)); chans += d->count * sizeof(PUOneChannelInfo);
+    }
+    pthread_mutex_unlock(&lock);
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_QUERY; j->session = session; j->sub = SUB_PU_LIST; j->userData = (void *)(intptr_t)userData;
+    j->percent = 100; j->count = n; j->data = block; copy(j->target, serverId, 32);
+    post(j);
+    return 0;
+}
+
+/* The searching list query is not supported: the caller falls back to CuGetPuList / CuGetUserList. */
+EXPORT int ManagedLayer_Search_PUListV2(void *sdk, void *session, void *request, void *userData)
+{
+    answer(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, RESULT_E_UNSUPPORTED, NULL, 0, 0);
+    return 0;
+}
+
+EXPORT int ManagedLayer_Search_UserList(void *sdk, void *session, void *request, void *userData)
+{
+    answer(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, RESULT_E_UNSUPPORTED, NULL, 0, 0);
+    return 0;
+}
+
+static int userList(void *session, int userData, int all)
+{
+    UcfgUser list[MAX_ITEMS];
+    pthread_mutex_lock(&lock);
+    int n = userCount;
+    for (int i = 0; i < n; i++) { memset(&list[i], 0, sizeof list[i]); copy(list[i].sId, users[i].id, 32); copy(list[i].sName, users[i].name, 64); copy(list[i].sGroupId, users[i].group, 32); }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, SUB_USER_USERLIST, serverId, all, (void *)(intptr_t)userData, 0, list, n, sizeof(UcfgUser));
+    return 0;
+}
+EXPORT int ManagedLayer_CuGetUserList(void *sdk, void *session, int userData) { return userList(session, userData, 0); }
+EXPORT int ManagedLayer_CuGetUserListAll(void *sdk, void *session, int flag) { return userList(session, 0, flag); }
+
+EXPORT int ManagedLayer_CuGetGroupList(void *sdk, void *session, int userData)
+{
+    UcfgUserGroup list[MAX_ITEMS];
+    pthread_mutex_lock(&lock);
+    int n = groupCount;
+    for (int i = 0; i < n; i++) { memset(&list[i], 0, sizeof list[i]); copy(list[i].sId, groups[i].id, 32); copy(list[i].sName, groups[i].name, 64); copy(list[i].sParentId, groups[i].parent, 32); }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, SUB_USER_GROUPLIST, serverId, 0, (void *)(intptr_t)userData, 0, list, n, sizeof(UcfgUserGroup));
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuGetOnlineUserList(void *sdk, void *session)
+{
+    UcfgUserOnline list[MAX_ITEMS];
+    pthread_mutex_lock(&lock);
+    int n = sessionCount;
+    for (int i = 0; i < n; i++) {
+        Session *s = &sessions[i]; struct tm tm; gmtime_r(&s->login, &tm);
+        memset(&list[i], 0, sizeof list[i]);
+        copy(list[i].sUserId, s->user, 32); copy(list[i].szUserName, s->user, 64); copy(list[i].szDevID, s->client, 32);
+        copy(list[i].szAddr, s->addr, 128); list[i].iApplierID = s->applier; list[i].iStatus = 1;
+        list[i].OnlineTime.iYear = tm.tm_year + 1900; list[i].OnlineTime.iMonth = tm.tm_mon + 1; list[i].OnlineTime.iDay = tm.tm_mday;
+        list[i].OnlineTime.iHour = tm.tm_hour; list[i].OnlineTime.iMinute = tm.tm_min; list[i].OnlineTime.iSecond = tm.tm_sec;
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, SUB_USER_ONLINE, serverId, 0, NULL, 0, list, n, sizeof(UcfgUserOnline));
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuDeletePu(void *sdk, void *session, const char *puId)
+{
+    int ret = RESULT_E_NOTFOUND; char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) { copy(id, d->info.szID, 32); *d = devices[--deviceCount]; ret = 0; }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, SUB_PU_DELETE, id, 0, NULL, ret, NULL, 0, 0);
+    return 0;
+}
+
+/* ---- device settings: a set stores the struct it was sent, the next get returns it ---- */
+static Config *findConfig(const char *pu, int sub, int index, int create, int size)
+{
+    for (int i = 0; i < configCount; i++)
+        if (configs[i].sub == sub && configs[i].index == index && !strcmp(configs[i].pu, pu)) return &configs[i];
+    if (!create || configCount >= MAX_CONFIGS) return NULL;
+    Config *c = &configs[configCount++];
+    copy(c->pu, pu, 32); c->sub = sub; c->index = index; c->size = size; c->data = calloc(1, size);
+    return c;
+}
+
+int configGet(void *session, const char *puId, int sub, int index, int size, void *userData)
+{
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (!d) { pthread_mutex_unlock(&lock); answer(JOB_QUERY, session, sub, "", index, userData, RESULT_E_NOTFOUND, NULL, 0, 0); return 0; }
+    char id[32]; copy(id, d->info.szID, 32);
+    unsigned char *data = malloc(size);
+    if (sub == SUB_PU_DEVICEINFO) memcpy(data, &d->info, size);
+    else memcpy(data, findConfig(id, sub, index, 1, size)->data, size);
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, sub, id, index, userData, 0, data, 1, size);
+    free(data);
+    return 0;
+}
+
+int configSet(void *session, const char *puId, int sub, int index, int size, const void *value)
+{
+    int ret = RESULT_E_NOTFOUND; char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d && value) {
+        copy(id, d->info.szID, 32);
+        if (sub == SUB_PU_DEVICEINFO) { DeviceInfo v = *(const DeviceInfo *)value; copy(v.szID, id, 32); d->info = v; }
+        else {
+            unsigned char *data = findConfig(id, sub, index, 1, size)->data;
+            memcpy(data, value, size);
+            if (sub == 0x10008) memset(data + 68, 0, size - 68); /* the encoder channel's stream list is the caller's memory */
+        }
+        ret = 0;
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, sub, id, index, NULL, ret, NULL, 0, 0);
+    return 0;
+}
