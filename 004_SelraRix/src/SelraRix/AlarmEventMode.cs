@@ -10,11 +10,11 @@ namespace SelraRix
     public class AlarmEventMode
     {
         private GlobalParam m_globalParam;
-        private delegate void OnDeviceFlicker(UtilityProject.VideoLib.GARNEMEX_Event_Source source);
-        private delegate void OnInsertAlarmList(UtilityProject.VideoLib.GARNEMEX_Event_Source source);
-        private delegate void OnMapFlicker(UtilityProject.VideoLib.GARNEMEX_Event_Source source);
+        private delegate void OnDeviceFlicker(GARNEMEX_Event_Source source);
+        private delegate void OnInsertAlarmList(GARNEMEX_Event_Source source);
+        private delegate void OnMapFlicker(GARNEMEX_Event_Source source);
         private delegate void OnPlayAudio(string audioFile);
-        private delegate void OnShowMessage(UtilityProject.VideoLib.GARNEMEX_Event_Source source);
+        private delegate void OnShowMessage(GARNEMEX_Event_Source source);
         private OnDeviceFlicker delegateOnDeviceFlicker;
         private OnInsertAlarmList delegateOnInserAlarmList;
         private OnMapFlicker delegateOnMapFlicker;
@@ -37,7 +37,7 @@ namespace SelraRix
         /// iEventSourceParam is a bit mask: 1 device flicker, 2 audio, 4 map flicker, 8 alarm list,
         /// 0x10 message. A negative value does nothing.
         /// </summary>
-        private void AlertEvent(int iEventSourceParam, UtilityProject.VideoLib.GARNEMEX_Event_Source source, string audioFile)
+        private void AlertEvent(int iEventSourceParam, GARNEMEX_Event_Source source, string audioFile)
         {
             if (iEventSourceParam >= 0)
             {
@@ -190,7 +190,7 @@ namespace SelraRix
         /// Runs on the UI thread. It flickers only a device tree node, so the event types below
         /// return early and never flicker the tree.
         /// </summary>
-        private void procDeviceFlicker(UtilityProject.VideoLib.GARNEMEX_Event_Source source)
+        private void procDeviceFlicker(GARNEMEX_Event_Source source)
         {
             if ((0x1005 == source.iEventType) || (0x1006 == source.iEventType))
             {
@@ -234,12 +234,12 @@ namespace SelraRix
             }
         }
 
-        private void procInsertAlarmList(UtilityProject.VideoLib.GARNEMEX_Event_Source source)
+        private void procInsertAlarmList(GARNEMEX_Event_Source source)
         {
             this.m_globalParam.cuToInterface.InsertAlarmList(source);
         }
 
-        private void procMapFlicker(UtilityProject.VideoLib.GARNEMEX_Event_Source source)
+        private void procMapFlicker(GARNEMEX_Event_Source source)
         {
             this.m_globalParam.cuToInterface.MapNodeFlicker(source);
         }
@@ -249,7 +249,7 @@ namespace SelraRix
             this.m_globalParam.cuToInterface.PlayAudio(audioFile);
         }
 
-        private void procShowAlarmEventMessage(UtilityProject.VideoLib.GARNEMEX_Event_Source source)
+        private void procShowAlarmEventMessage(GARNEMEX_Event_Source source)
         {
             this.m_globalParam.cuToInterface.ShowAlarmEventMessage(source);
         }
@@ -258,7 +258,7 @@ namespace SelraRix
         /// Entry point for one alarm event. It finds the configured mode mask and tone for the
         /// event's type, then raises the reactions.
         /// </summary>
-        public void StartAlertToUser(UtilityProject.VideoLib.GARNEMEX_Event_Source source)
+        public void StartAlertToUser(GARNEMEX_Event_Source source)
         {
             int eventSourceTypeIndex = this.GetEventSourceTypeIndex(source.iEventType);
             if (eventSourceTypeIndex >= 0)

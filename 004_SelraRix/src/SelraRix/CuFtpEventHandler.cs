@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using LogResource;
+using static SelraRix.Event;
 using spPlugInterrelate_Cmd;
 
 namespace SelraRix
@@ -46,7 +46,7 @@ namespace SelraRix
                     
                     strMsg += "\n" + MultiLanguage.ConvertString2("SHOW_BOX_MSG", "当前有其他客户正在正在上传此固件，请稍后重试！");
 
-                    m_globalParam.cuToInterface.showMessageBox(new LogResource.Event.EventRecord(strMsg), CuToInterface.SHOW_MSG_TYPE.SHOW);
+                    m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(strMsg), CuToInterface.SHOW_MSG_TYPE.SHOW);
                 }
                 else
                 {
@@ -166,7 +166,7 @@ namespace SelraRix
             {
                 string strMsgStyle = MultiLanguage.ConvertDynamicString("RESULT_E_CONNECTFAILED");
                 
-                m_globalParam.cuToInterface.showMessageBox(new LogResource.Event.EventRecord(strMsgStyle), CuToInterface.SHOW_MSG_TYPE.SHOW);
+                m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(strMsgStyle), CuToInterface.SHOW_MSG_TYPE.SHOW);
                 
                 m_globalParam.cuToInterface.onFtpLoginFailed(hFtpSession);
 
@@ -269,7 +269,7 @@ namespace SelraRix
             {
                 strMsgStyle += "\n " + MultiLanguage.ConvertString2("SHOW_BOX_MSG", "由于查询到的条目太多无法显示，请缩小查询范围");
             }
-            m_globalParam.cuToInterface.showMessageBox(new LogResource.Event.EventRecord(strMsgStyle), CuToInterface.SHOW_MSG_TYPE.SHOW);
+            m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(strMsgStyle), CuToInterface.SHOW_MSG_TYPE.SHOW);
             
             // Only a failed CMD_GET_DIR_RECORD_FILE is forwarded to the interface beyond the
             // message box.

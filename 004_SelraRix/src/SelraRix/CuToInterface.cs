@@ -38,6 +38,27 @@ namespace SelraRix
             SHOW_WRITE
         }
 
+        /// <summary>
+        /// Sub types of the server's system events in the event log (Event.SystemEvent).
+        /// </summary>
+        public enum SERVERCLICK_TYPE
+        {
+            PU_ONLINE = Event.SystemEvent.PuOnline,
+            PU_OFFLINE = Event.SystemEvent.PuOffline,
+            SERVER_RINNING_CONNECT = Event.SystemEvent.Login,
+            SERVER_OFFLINE = Event.SystemEvent.Logout,
+            SERVER_DISCONNECT = Event.SystemEvent.ServerDisconnect
+        }
+
+        /// <summary>
+        /// Sub types of the operations the client does by itself in the event log (Event.OperationEvent).
+        /// </summary>
+        public enum LOCALCLICK_TYPE
+        {
+            PU_UPDATEMEDIADIR = Event.OperationEvent.ModifyPuDialog,
+            PU_ONLINENOTIFY = Event.OperationEvent.ReOpenDialog
+        }
+
         private delegate void OnStringInDelegate(EventRecord record, SHOW_MSG_TYPE type);
 
         #endregion

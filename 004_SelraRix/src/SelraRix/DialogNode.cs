@@ -894,7 +894,7 @@ namespace SelraRix
 
             Event.EventRecord even = new Event.EventRecord(MultiLanguage.ConvertDynamicString("OpenChannelSuccess") + GetDialogString());
             even.mainType = Event.MainEventType.LocalOperation;
-            even.subType = (int)Event.EventSubType.LocalOperation_OpenChannel;
+            even.subType = (int)Event.OperationEvent.OpenPuDialog;
             even.sessionName = m_globalParam.garnemexSession.DefaultSessionName;
             even.source = Event.EventSource.Local;
             even.usrName = m_globalParam.config.LoginUsrName;
@@ -922,7 +922,7 @@ namespace SelraRix
                             MultiLanguage.ConvertDynamicString("OpenChannelFail") + GetDialogString()
                             + "\n" + BVSDKAdapter.ConvertResultToString(iErrorCode, BVSDKAdapter.EScenes.ON_OPEN_CHANNEL));
                         even.mainType = Event.MainEventType.LocalOperation;
-                        even.subType = (int)Event.EventSubType.LocalOperation_OpenChannel;
+                        even.subType = (int)Event.OperationEvent.OpenPuDialog;
                         if (null != m_globalParam.garnemexSession)
                         {
                             even.sessionName = m_globalParam.garnemexSession.DefaultSessionName;
@@ -962,7 +962,7 @@ namespace SelraRix
             even.mainType = Event.MainEventType.LocalOperation;
             even.sessionName = m_globalParam.garnemexSession.DefaultSessionName;
             even.source = Event.EventSource.Local;
-            even.subType = (int)Event.EventSubType.LocalOperation_CloseChannel;
+            even.subType = (int)Event.OperationEvent.ClosePuDialog;
             even.usrName = m_globalParam.config.LoginUsrName;
             m_globalParam.cuToInterface.showMessageBox(even, CuToInterface.SHOW_MSG_TYPE.SHOW_WRITE);
 
@@ -1026,7 +1026,7 @@ namespace SelraRix
                 Event.EventRecord even = new Event.EventRecord(
                     MultiLanguage.ConvertDynamicString("DevTranStateChange") + GetDialogString());
                 even.mainType = Event.MainEventType.LocalOperation;
-                even.subType = (int)Event.EventSubType.LocalOperation_UpdateDialog;
+                even.subType = (int)Event.OperationEvent.ModifyPuDialog;
                 even.sessionName = m_globalParam.garnemexSession.DefaultSessionName;
                 even.source = Event.EventSource.Local;
                 even.usrName = m_globalParam.config.LoginUsrName;
@@ -1132,7 +1132,7 @@ namespace SelraRix
             even.mainType = Event.MainEventType.System;
             even.sessionName = m_globalParam.garnemexSession.DefaultSessionName;
             even.source = Event.EventSource.Local;
-            even.subType = (int)Event.EventSubType.System_StorageFileError;
+            even.subType = (int)Event.SystemEvent.StorageError;
             even.usrName = m_globalParam.config.LoginUsrName;
             m_globalParam.cuToInterface.showMessageBox(even, CuToInterface.SHOW_MSG_TYPE.SHOW_WRITE);
         }

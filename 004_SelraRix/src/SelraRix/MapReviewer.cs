@@ -206,7 +206,7 @@ namespace SelraRix
             // dropped. The timestamp is only recorded for point and line events. A map click fired
             // just after a marker click is therefore swallowed, but marker events are never
             // throttled.
-            if (handleType == BVMapAdapter.BVMAP_Handle_Type.BVMAP_HANDLE_TYPE_MAP)
+            if (handleType == BVMapAdapter.BVMAP_HandleType.BVMAP_HANDLE_TYPE_MAP)
             {
                 TimeSpan timeSpan = thisTime - mLastMapEventTime;
                 if (timeSpan.TotalMilliseconds < 5)         //单位毫秒
@@ -236,19 +236,19 @@ namespace SelraRix
 
                         if (m_globalParam.mainForm != null && m_globalParam.mainForm.IsHandleCreated)
                         {
-                            if (handleType == BVMapAdapter.BVMAP_Handle_Type.BVMAP_HANDLE_TYPE_MAP)
+                            if (handleType == BVMapAdapter.BVMAP_HandleType.BVMAP_HANDLE_TYPE_MAP)
                             {
                                 if (null == deleOnRButtonClick)
                                     deleOnRButtonClick = new OnPointRClick(procOnRButtonClick);
                                 m_globalParam.mainForm.BeginInvoke(deleOnRButtonClick, handle, m_currentMousePoint);
                             }
-                            else if (handleType == BVMapAdapter.BVMAP_Handle_Type.BVMAP_HANDLE_TYPE_POINT)
+                            else if (handleType == BVMapAdapter.BVMAP_HandleType.BVMAP_HANDLE_TYPE_POINT)
                             {
                                 if (null == deleOnPointRButtonClick)
                                     deleOnPointRButtonClick = new OnPointRClick(procOnPointRButtionClick);
                                 m_globalParam.mainForm.BeginInvoke(deleOnPointRButtonClick, handle, m_currentMousePoint);
                             }
-                            else if (handleType == BVMapAdapter.BVMAP_Handle_Type.BVMAP_HANDLE_TYPR_LINE)
+                            else if (handleType == BVMapAdapter.BVMAP_HandleType.BVMAP_HANDLE_TYPE_LINE)
                             {
                                 if (null == deleOnLineRClick)
                                     deleOnLineRClick = new OnLineRClick(proOnLineRClick);
@@ -266,7 +266,7 @@ namespace SelraRix
                     }
                     break;
                 case 4:     //拖动
-                    if (message != IntPtr.Zero && handleType == BVMapAdapter.BVMAP_Handle_Type.BVMAP_HANDLE_TYPE_POINT)
+                    if (message != IntPtr.Zero && handleType == BVMapAdapter.BVMAP_HandleType.BVMAP_HANDLE_TYPE_POINT)
                     {
                         BVMapAdapter.BVMAP_Message mapMsg = (BVMapAdapter.BVMAP_Message)System.Runtime.InteropServices.Marshal.PtrToStructure(message, typeof(BVMapAdapter.BVMAP_Message));
                         BVMapAdapter.BVMAP_DragData dragData = (BVMapAdapter.BVMAP_DragData)System.Runtime.InteropServices.Marshal.PtrToStructure(mapMsg.pData,
@@ -328,7 +328,7 @@ namespace SelraRix
                 // 点击了多个点
                 case 7:
                     {
-                        if (message != IntPtr.Zero && handleType == BVMapAdapter.BVMAP_Handle_Type.BVMAP_HANDLE_TYPE_MAP)
+                        if (message != IntPtr.Zero && handleType == BVMapAdapter.BVMAP_HandleType.BVMAP_HANDLE_TYPE_MAP)
                         {
                             BVMapAdapter.BVMAP_Message mapMsg = (BVMapAdapter.BVMAP_Message)System.Runtime.InteropServices.Marshal.PtrToStructure(message, typeof(BVMapAdapter.BVMAP_Message));
                             for(int i=0;i<mapMsg.iCount;i++)

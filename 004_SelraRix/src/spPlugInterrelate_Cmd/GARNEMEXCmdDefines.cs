@@ -186,6 +186,8 @@ namespace spPlugInterrelate_Cmd {
     /// </summary>
     public enum FtpMethod {
         GARNEMEX_FTP_METHOD_SEARCH_RECORDFILE = 1,
+        CMD_GET_DIR_RECORD_FILE = GARNEMEX_FTP_METHOD_SEARCH_RECORDFILE, // names the FTP handler uses
+        CMD_TRANSFER_CLOSE = 8,
         GARNEMEX_FTP_METHOD_SEARCH_FILE = 2,
         GARNEMEX_FTP_METHOD_DEL_RECORDFILE = 3,
         GARNEMEX_FTP_METHOD_DEL_FILE = 4,
@@ -229,8 +231,12 @@ namespace spPlugInterrelate_Cmd {
         /// same list.
         /// </summary>
         GARNEMEX_EVENT_DIALOG_OPEN = 1, // 对话框打开事件, 打开事件应返回BVCU_EVENTACK_DIALOG_OPEN
+        REQUEST = GARNEMEX_EVENT_DIALOG_OPEN, // names the dialog, GPS, serial and FTP handlers use
+        DIALOG_EVENT_OPEN = GARNEMEX_EVENT_DIALOG_OPEN,
         GARNEMEX_EVENT_DIALOG_UPDATE, // 对话框更新事件, 更新事件应返回BVCU_EVENTACK_DIALOG_UPDATE
         GARNEMEX_EVENT_DIALOG_CLOSE, // 对话框关闭事件, 关闭事件应返回BVCU_EVENTACK_DIALOG_CLOSE
+        CLOSE = GARNEMEX_EVENT_DIALOG_CLOSE,
+        DIALOG_EVENT_CLOSE = GARNEMEX_EVENT_DIALOG_CLOSE,
         GARNEMEX_EVENT_STORAGE_FILE_REQUIRENAME, // 文件需要改名
         GARNEMEX_EVENT_STORAGE_FILE_OPEN, // 文件打开
         GARNEMEX_EVENT_STORAGE_FILE_CLOSE, // 文件关闭
