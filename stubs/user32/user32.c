@@ -1,5 +1,5 @@
-/* Stand-in for the user32.dll functions the code calls through DllImport and Mono lacks. Mono's
- * Windows Forms has no native windows to find or flash, so these answer as for a desktop with no
+/* Stand-in for the user32.dll functions the code calls through DllImport and Mono lacks (beside
+ * Win32.c, the player's). Mono's Windows Forms has no native windows to find or flash, so these answer as for a desktop with no
  * other window, no key held and no message handled. */
 #include <stdint.h>
 
@@ -12,9 +12,6 @@ int ShowWindow(intptr_t hwnd, int cmd) { return 0; }
 int SetForegroundWindow(intptr_t hwnd) { return 1; }
 int FlashWindowEx(void *info) { return 0; }
 short GetAsyncKeyState(int key) { return 0; }
-unsigned int GetDoubleClickTime(void) { return 500; }
-int ReleaseCapture(void) { return 1; }
 int SetCursorPos(int x, int y) { return 1; }
-intptr_t SendMessage(intptr_t hwnd, unsigned int msg, intptr_t wParam, intptr_t lParam) { return 0; }
 intptr_t SendMessageA(intptr_t hwnd, unsigned int msg, intptr_t wParam, intptr_t lParam) { return 0; }
 intptr_t SendMessageW(intptr_t hwnd, unsigned int msg, intptr_t wParam, intptr_t lParam) { return 0; }
