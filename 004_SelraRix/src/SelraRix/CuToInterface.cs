@@ -43,11 +43,11 @@ namespace SelraRix
         /// </summary>
         public enum SERVERCLICK_TYPE
         {
-            PU_ONLINE = Event.SystemEvent.PuOnline,
-            PU_OFFLINE = Event.SystemEvent.PuOffline,
-            SERVER_RINNING_CONNECT = Event.SystemEvent.Login,
-            SERVER_OFFLINE = Event.SystemEvent.Logout,
-            SERVER_DISCONNECT = Event.SystemEvent.ServerDisconnect
+            PU_ONLINE = (int)Event.SystemEvent.PuOnline,
+            PU_OFFLINE = (int)Event.SystemEvent.PuOffline,
+            SERVER_RINNING_CONNECT = (int)Event.SystemEvent.Login,
+            SERVER_OFFLINE = (int)Event.SystemEvent.Logout,
+            SERVER_DISCONNECT = (int)Event.SystemEvent.ServerDisconnect
         }
 
         /// <summary>
@@ -55,8 +55,8 @@ namespace SelraRix
         /// </summary>
         public enum LOCALCLICK_TYPE
         {
-            PU_UPDATEMEDIADIR = Event.OperationEvent.ModifyPuDialog,
-            PU_ONLINENOTIFY = Event.OperationEvent.ReOpenDialog
+            PU_UPDATEMEDIADIR = (int)Event.OperationEvent.ModifyPuDialog,
+            PU_ONLINENOTIFY = (int)Event.OperationEvent.ReOpenDialog
         }
 
         private delegate void OnStringInDelegate(EventRecord record, SHOW_MSG_TYPE type);
