@@ -342,3 +342,19 @@ int configSet(void *session, const char *puId, int sub, int index, int size, con
     answer(JOB_CONTROL, session, sub, id, index, NULL, ret, NULL, 0, 0);
     return 0;
 }
+
+/* The size of each struct this library shares with the C# declarations, so that a test can
+ * compare the two layouts. */
+EXPORT int ManagedLayer_SizeOf(const char *name)
+{
+    static const struct { const char *name; int size; } sizes[] = {
+        { "GARNEMEX_ServerParam", sizeof(ServerParam) }, { "GARNEMEX_SessionInfo", sizeof(SessionInfo) },
+        { "GARNEMEX_Command", sizeof(Command) }, { "GARNEMEX_Event_SessionCmd", sizeof(EventSessionCmd) },
+        { "GARNEMEX_NotifyMsgContent", sizeof(NotifyMsgContent) }, { "GARNEMEX_PUChannelInfo", sizeof(PUChannelInfo) },
+        { "GARNEMEX_PUOneChannelInfo", sizeof(PUOneChannelInfo) }, { "GARNEMEX_PUCFG_DeviceInfo", sizeof(DeviceInfo) },
+        { "GARNEMEX_UCFG_User", sizeof(UcfgUser) }, { "GARNEMEX_UCFG_UserGroup", sizeof(UcfgUserGroup) },
+        { "GARNEMEX_UCFG_User_Online", sizeof(UcfgUserOnline) }, { "GARNEMEX_Event_Common", sizeof(EventCommon) },
+    };
+    for (size_t i = 0; i < sizeof sizes / sizeof sizes[0]; i++) if (!strcmp(sizes[i].name, name)) return sizes[i].size;
+    return -1;
+}

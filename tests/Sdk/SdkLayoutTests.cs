@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using SelraRix;
+using Xunit;
+
+namespace Tests.Sdk
+{
+    /// <summary>
+    /// The structs the SDK stand-in (bin/libManagedLayer.so) reads and fills must have the layout of
+    /// the C# declarations the library marshals, byte for byte.
+    /// </summary>
+    public class SdkLayoutTests
+    {
+        [DllImport("ManagedLayer.dll")]
+        private static extern int ManagedLayer_SizeOf(string name);
+
+        static SdkLayoutTests()
+        {
+            // The stand-in is found beside the assembly that imports it.
+            string here = Path.GetDirectoryName(typeof(SdkLayoutTests).Assembly.Location);
+            string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin");
+            foreach (string name in new[] { "libManagedLayer.so", "ManagedLayer.txt" })
+            {
+                foreach (string dir in new[] { here, Path.GetDirectoryName(typeof(BVSDKAdapter).Assembly.Location) })
+                {
+                    if (!File.Exists(Path.Combine(dir, name)))
+                        File.Copy(Path.Combine(built, name), Path.Combine(dir, name));
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(GARNEMEX_ServerParam))]
+        [InlineData(typeof(GARNEMEX_SessionInfo))]
+        [InlineData(typeof(GARNEMEX_Command))]
+        [InlineData(typeof(GARNEMEX_Event_SessionCmd))]
+        [InlineData(typeof(GARNEMEX_NotifyMsgContent))]
+        [InlineData(typeof(GARNEMEX_PUChannelInfo))]
+        [InlineData(typeof(GARNEMEX_PUOneChannelInfo))]
+        [InlineData(typeof(GARNEMEX_PUCFG_DeviceInfo))]
+        [InlineData(typeof(GARNEMEX_UCFG_User))]
+        [InlineData(typeof(GARNEMEX_UCFG_UserGroup))]
+        [InlineData(typeof(GARNEMEX_UCFG_User_Online))]
+        [InlineData(typeof(GARNEMEX_Event_Common))]
+        public void StandInSharesTheLayout(Type type)
+        {
+            Assert.Equal(Marshal.SizeOf(type), ManagedLayer_SizeOf(type.Name));
+        }
+    }
+}
