@@ -110,42 +110,96 @@ namespace SelraRix
             IniFile ini = Load(fileName);
             lock (ini)
             {
-                int sectionLine, end;
-                int i = FindKey(ini, section, key, out sectionLine, out end);
-                string line = key + "=" + value;
-                if (i >= 0)
+                SetLine(ini, section, key, value);
+                return Save(ini, fileName);
+            }
+        }
+
+        /// <summary>
+        /// Every key and value of a section (empty when the file or the section is absent).
+        /// </summary>
+        public static Dictionary<string, string> GetIniSection(string section, string fileName)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            IniFile ini = Load(fileName);
+            lock (ini)
+            {
+                bool inSection = false;
+                foreach (string line in ini.lines)
                 {
-                    ini.lines[i] = line;
-                }
-                else if (sectionLine >= 0)
-                {
-                    while (end > sectionLine + 1 && ini.lines[end - 1].Trim().Length == 0)
+                    string t = line.Trim();
+                    if (t.StartsWith("["))
                     {
-                        end--;
+                        inSection = IsSection(t, section);
+                        continue;
                     }
-                    ini.lines.Insert(end, line);
-                }
-                else
-                {
-                    ini.lines.Add("[" + section + "]");
-                    ini.lines.Add(line);
-                }
-                try
-                {
-                    string dir = Path.GetDirectoryName(fileName);
-                    if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
+                    int eq = t.IndexOf('=');
+                    if (inSection && eq > 0 && !t.StartsWith(";"))
                     {
-                        Directory.CreateDirectory(dir);
+                        values[t.Substring(0, eq).Trim()] = t.Substring(eq + 1).Trim();
                     }
-                    File.WriteAllLines(fileName, ini.lines.ToArray(), Encoding.UTF8);
-                    ini.lastWrite = File.GetLastWriteTimeUtc(fileName);
-                    return true;
                 }
-                catch (Exception e)
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// Sets every key of values in section, in one write of the file.
+        /// </summary>
+        public static bool WriteIniSection(string section, Dictionary<string, string> values, string fileName)
+        {
+            IniFile ini = Load(fileName);
+            lock (ini)
+            {
+                foreach (KeyValuePair<string, string> item in values)
                 {
-                    Console.WriteLine(e.Message);
-                    return false;
+                    SetLine(ini, section, item.Key, item.Value);
                 }
+                return Save(ini, fileName);
+            }
+        }
+
+        private static void SetLine(IniFile ini, string section, string key, string value)
+        {
+            int sectionLine, end;
+            int i = FindKey(ini, section, key, out sectionLine, out end);
+            string line = key + "=" + value;
+            if (i >= 0)
+            {
+                ini.lines[i] = line;
+            }
+            else if (sectionLine >= 0)
+            {
+                while (end > sectionLine + 1 && ini.lines[end - 1].Trim().Length == 0)
+                {
+                    end--;
+                }
+                ini.lines.Insert(end, line);
+            }
+            else
+            {
+                ini.lines.Add("[" + section + "]");
+                ini.lines.Add(line);
+            }
+        }
+
+        private static bool Save(IniFile ini, string fileName)
+        {
+            try
+            {
+                string dir = Path.GetDirectoryName(fileName);
+                if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
+                {
+                    Directory.CreateDirectory(dir);
+                }
+                File.WriteAllLines(fileName, ini.lines.ToArray(), Encoding.UTF8);
+                ini.lastWrite = File.GetLastWriteTimeUtc(fileName);
+                return true;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+                return false;
             }
         }
     }
