@@ -237,6 +237,7 @@ namespace EvleNix
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            mUpdateSizeLocation(false);
 
             // 初始化播放
             mParam.Player.Init();
