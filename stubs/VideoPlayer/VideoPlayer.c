@@ -14,7 +14,8 @@
  *     stereo samples (after a RIFF header if any) and describes them in JSON.
  *   - mp_jpg_cryption leaves the data as it is: encrypted snapshot images are not decoded.
  *   - AAC: open_aac/close_aac report play/close/EOF; aac_record_* create an empty file (no microphone).
- * Paths may come with backslashes; they are read with '/'. Ini files: see IniFile.c. unistd.h and
+ * File names come as C# byte[] (UTF-8), some without a terminating 0: a name ends at the array's length
+ * (see arg_name). Paths may come with backslashes; they are read with '/'. Ini files: see IniFile.c. unistd.h and
  * fcntl.h stay out: the exports open/close/pause take the engine's signatures, not libc's.
  */
 #include <pthread.h>
@@ -53,10 +54,24 @@ char *vp_path(const char *p)
     return s;
 }
 
-static int64_t file_size(const char *given)
+/* a file name passed as a C# byte[]: the array is passed pinned, and both Mono and .NET keep its length
+ * in the 8 bytes before the data, so a name ends there when the caller left out the 0 */
+static char *arg_name(const char *p)
+{
+    return p ? strndup(p, *(const uint32_t *)(p - 8)) : strdup("");
+}
+
+static char *arg_path(const char *p)
+{
+    char *name = arg_name(p), *path = vp_path(name);
+    free(name);
+    return path;
+}
+
+static int64_t file_size(const char *arg)
 {
     struct stat st;
-    char *p = vp_path(given);
+    char *p = arg_path(arg);
     int r = stat(p, &st);
     free(p);
     return r == 0 && S_ISREG(st.st_mode) ? (int64_t)st.st_size : -1;
@@ -134,7 +149,9 @@ int open(const char *filename, void *hwnd)
     playing = 0;
     pos_us = 0;
     opened = size >= 0;
-    int video = opened && !has_ext(filename, ".aac") && !has_ext(filename, ".wav");
+    char *name = arg_name(filename);
+    int video = opened && !has_ext(name, ".aac") && !has_ext(name, ".wav");
+    free(name);
     int64_t sec = size / BYTES_PER_SEC + 1;
     duration_us = opened ? sec * 1000000 : 0;
     pthread_mutex_unlock(&lock);
@@ -240,18 +257,19 @@ int snapshot(const char *filename, int quality)
     (void)quality;
     if (!opened || !filename) return -1;
     const int w = 64, h = 36, row = w * 3;
-    char *path = vp_path(filename);
+    char *path = arg_path(filename), *name = arg_name(filename);
     vp_make_parents(path);
     FILE *f = fopen(path, "wb");
     free(path);
-    if (!f) return -1;
+    if (!f) { free(name); return -1; }
     fputs("BM", f);
     put32(f, 54 + row * h); put32(f, 0); put32(f, 54);
     put32(f, 40); put32(f, w); put32(f, h); put16(f, 1); put16(f, 24);
     put32(f, 0); put32(f, row * h); put32(f, 2835); put32(f, 2835); put32(f, 0); put32(f, 0);
     for (int i = 0; i < row * h; i++) fputc(0, f);
     fclose(f);
-    report(EV_SNAPSHOT, filename);
+    report(EV_SNAPSHOT, name);
+    free(name);
     return 0;
 }
 
@@ -260,13 +278,14 @@ int convertformat(const char *input, const char *output, int only_get_wav, conve
     (void)only_get_wav;
     int64_t total = file_size(input);
     if (total < 0 || !output) return -1;
-    char *in_path = vp_path(input), *out_path = vp_path(output);
+    char *in_path = arg_path(input), *out_path = arg_path(output), *out_name = arg_name(output);
     FILE *in = fopen(in_path, "rb"), *out = fopen(out_path, "wb");
     free(in_path);
     free(out_path);
     if (!in || !out) {
         if (in) fclose(in);
         if (out) fclose(out);
+        free(out_name);
         return -1;
     }
     char buf[65536];
@@ -275,11 +294,12 @@ int convertformat(const char *input, const char *output, int only_get_wav, conve
     while ((n = fread(buf, 1, sizeof buf, in)) > 0) {
         fwrite(buf, 1, n, out);
         curr += n;
-        if (progress) progress(output, (int)strlen(output), curr, total);
+        if (progress) progress(out_name, (int)strlen(out_name), curr, total);
     }
     fclose(in);
     fclose(out);
-    if (progress && total == 0) progress(output, (int)strlen(output), 0, 0);
+    if (progress && total == 0) progress(out_name, (int)strlen(out_name), 0, 0);
+    free(out_name);
     return 0;
 }
 
@@ -294,7 +314,7 @@ int open_wave(const char *filename, wave_open_callback cb)
     wave_frames = 0;
     if (!filename) return 0;
     char json[512];
-    char *path = vp_path(filename);
+    char *path = arg_path(filename);
     FILE *f = fopen(path, "rb");
     free(path);
     if (!f) {
@@ -369,10 +389,12 @@ int open_aac(const char *filename, void *userdata)
 {
     (void)userdata;
     if (file_size(filename) < 0) return -1;
+    char *name = arg_name(filename);
     aac_open = 1;
-    if (on_aac) on_aac(AAC_PLAY, filename);
+    if (on_aac) on_aac(AAC_PLAY, name);
     aac_open = 0; /* nothing to decode: the message ends at once */
-    if (on_aac) on_aac(AAC_EOF, filename);
+    if (on_aac) on_aac(AAC_EOF, name);
+    free(name);
     return 0;
 }
 
@@ -386,7 +408,7 @@ int close_aac(void)
 int aac_record_start(const char *filename)
 {
     if (aac_record || !filename) return -1;
-    char *path = vp_path(filename);
+    char *path = arg_path(filename);
     vp_make_parents(path);
     aac_record = fopen(path, "wb");
     free(path);
