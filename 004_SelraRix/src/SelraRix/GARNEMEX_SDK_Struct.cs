@@ -1522,8 +1522,72 @@ namespace SelraRix
         public GARNEMEX_Region_Base stBase;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)]
         public GARNEMEX_DayTimeSlice_OneDay[] stWeek;
+        /// <summary>iPathCount paths, each a GARNEMEX_Path_Base, its coordinate count and its coordinates.</summary>
         public int iPathCount;
         public IntPtr pPath;
+
+        private static readonly Dictionary<string, List<GARNEMEX_Path_Info>> paths = new Dictionary<string, List<GARNEMEX_Path_Info>>();
+
+        /// <summary>The region's paths, as the last Copy() of this region read them.</summary>
+        public List<GARNEMEX_Path_Info> PathInfoList
+        {
+            get
+            {
+                lock (paths)
+                {
+                    List<GARNEMEX_Path_Info> list;
+                    return paths.TryGetValue(stBase.szID ?? "", out list) ? list : new List<GARNEMEX_Path_Info>();
+                }
+            }
+        }
+
+        /// <summary>Reads the paths out of the native reply while it is still valid; returns the region.</summary>
+        public GARNEMEX_Region_Info Copy()
+        {
+            List<GARNEMEX_Path_Info> list = new List<GARNEMEX_Path_Info>();
+            IntPtr p = pPath;
+            for (int i = 0; i < iPathCount && p != IntPtr.Zero; i++)
+            {
+                GARNEMEX_Path_Info path = new GARNEMEX_Path_Info();
+                path.szBase = (GARNEMEX_Path_Base)Marshal.PtrToStructure(p, typeof(GARNEMEX_Path_Base));
+                p = IntPtr.Add(p, Marshal.SizeOf(typeof(GARNEMEX_Path_Base)));
+                int count = Marshal.ReadInt32(p);
+                IntPtr coords = Marshal.ReadIntPtr(p, 4);
+                for (int j = 0; j < count; j++)
+                {
+                    path.CoordPointList.Add((GARNEMEX_Path_Coord)Marshal.PtrToStructure(IntPtr.Add(coords, j * Marshal.SizeOf(typeof(GARNEMEX_Path_Coord))), typeof(GARNEMEX_Path_Coord)));
+                }
+                p = IntPtr.Add(p, 4 + IntPtr.Size);
+                list.Add(path);
+            }
+            lock (paths)
+            {
+                paths[stBase.szID ?? ""] = list;
+            }
+            return this;
+        }
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct GARNEMEX_Path_Base
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+        public string szID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string szPathName;
+        public int bEnable;
+        public int iActionType;
+        public int iWidth;
+        public int iMaxSpeed;
+        public int iMinSpeed;
+        public int iBufferTime;
+    }
+
+    /// <summary>A path of a region with its coordinates (managed; see GARNEMEX_Region_Info.Copy).</summary>
+    public class GARNEMEX_Path_Info
+    {
+        public GARNEMEX_Path_Base szBase;
+        public List<GARNEMEX_Path_Coord> CoordPointList = new List<GARNEMEX_Path_Coord>();
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -1564,6 +1628,125 @@ namespace SelraRix
     public struct GARNEMEX_File_GlobalParam
     {
         public int iBandwidthLimit;
+    }
+
+    public enum GARNEMEX_RESULT
+    {
+        GARNEMEX_RESULT_S_OK = 0,
+    }
+
+    public static class GARNEMEX_Result
+    {
+        public const int GARNEMEX_RESULT_OK = 0;
+        public const int GARNEMEX_RESULT_UNKNOW = -2;
+        public const int BVC_E_UNKOWNERROR = unchecked((int)0xFFFF0000);
+    }
+
+    /// <summary>Command types of the requests these results close (NetCommand.commandType).</summary>
+    public static class GARNEMEX_Method
+    {
+        public const int GARNEMEX_METHOD_REGION_QUERY = BVSDKAdapter.GARNEMEX_SUBMETHOD.REGION_GET;
+        public const int GARNEMEX_METHOD_EVENT_LINKACTION_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.LINKACTION_GET;
+    }
+
+    /// <summary>GARNEMEX_Event_Action.iAction: the kind of a linked action.</summary>
+    public static class GARNEMEX_LinkAction
+    {
+        public const int GARNEMEX_EVENT_ACTION_PUMANUALREC = 1;
+        public const int GARNEMEX_EVENT_ACTION_ALARMOUTPUT = 2;
+        public const int GARNEMEX_EVENT_ACTION_SNAPSHOT = 3;
+        public const int GARNEMEX_EVENT_ACTION_PTZSTART = 4;
+        public const int GARNEMEX_EVENT_ACTION_VOICEPLAY = 5;
+        public const int GARNEMEX_EVENT_ACTION_SMS = 6;
+        public const int GARNEMEX_EVENT_ACTION_EMAIL = 7;
+        public const int GARNEMEX_EVENT_ACTION_WINTEXT = 8;
+        public const int GARNEMEX_EVENT_ACTION_EVENTRECORD = 9;
+        public const int GARNEMEX_EVENT_ACTION_OPENDIALOG = 10;
+    }
+
+    public enum GARNEMEX_Event_ActionType
+    {
+        GARNEMEX_EVENT_ACTION_PU_RECORD = 1,
+        GARNEMEX_EVENT_ACTION_ALARM_OUT,
+        GARNEMEX_EVENT_ACTION_SNAPSHOT,
+        GARNEMEX_EVENT_ACTION_CTRL_PTZ,
+        GARNEMEX_EVENT_ACTION_SEND_AUDEO,
+        GARNEMEX_EVENT_ACTION_SEND_SMS,
+        GARNEMEX_EVENT_ACTION_SEND_EMAIL,
+        GARNEMEX_EVENT_ACTION_SHOW_MSG,
+        GARNEMEX_EVENT_ACTION_CU_RECORD,
+        GARNEMEX_EVENT_ACTION_OPEN_DLG,
+    }
+
+    /// <summary>The user and group commands of a control result, numbered as GARNEMEX_SUBMETHOD.</summary>
+    public enum GARNEMEX_UserConfigMethod
+    {
+        GCFG_METHOD_FIND_GROUPINFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_GROUPINFO,
+        QCFG_METHOD_GET_TIME_TRAFFIC = 0x00001007,
+        GCFG_METHOD_ADD_ONE_GROUPINFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_ADDGROUP,
+        GCFG_METHOD_MOD_ONE_GROUPINFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_MODGROUP,
+        GCFG_METHOD_DEL_ONE_GROUP = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_DELGROUP,
+        UCFG_METHOD_ADD_ONE_USERINFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_ADDUSER,
+        UCFG_METHOD_MOD_ONE_USERINFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_MODUSER,
+        UCFG_METHOD_DEL_ONE_USER = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_DELUSER,
+        UCFG_METHOD_USER_MOD_PASSWD = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_MODPASSWD,
+    }
+
+    public enum GARNEMEX_QueryControlMethod
+    {
+        CTRL_METHOD_QUERY_INFO = 0x00003001,
+        CTRL_METHOD_QUERY_STATE = 0x00003002,
+        CTRL_METHOD_REFRESH_DIALOG_RESULT = 0x00003003,
+        CTRL_METHOD_LOGIN_INFO = 0x00003004,
+        CTRL_METHOD_GET_DEFAULT_STRATEGY = 0x00003005,
+    }
+
+    public enum GARNEMEX_SvrMethod
+    {
+        GARNEMEX_SUBMETHOD_PUCFG_OPENDIALOG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_OPENDIALOG,
+        GARNEMEX_SUBMETHOD_CMSCFG_BW_LIST_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_BWLIST_GET,
+    }
+
+    public enum GARNEMEX_ConferenceMethod
+    {
+        CONF_METHOD_GET_UPDATE = 0x00011203,
+    }
+
+    public enum GARNEMEX_SXFileEx
+    {
+        GARNEMEX_SXFILEEX_SEARCH = 0x00001801,
+    }
+
+    /// <summary>PTZ commands whose control result changes the presets or cruises (values of GARNEMEX_PTZ.COMMAND).</summary>
+    public enum GARNEMEX_PU_PTZ_CommandType
+    {
+        GARNEMEX_PU_PTZ_PRE_ADD = BVSDKAdapter.GARNEMEX_PTZ.COMMAND.PRESET_SET,
+        GARNEMEX_PU_PTZ_PRE_RENAME = BVSDKAdapter.GARNEMEX_PTZ.COMMAND.PRESET_SETNAME,
+        GARNEMEX_PU_PTZ_PRE_DEL = BVSDKAdapter.GARNEMEX_PTZ.COMMAND.PRESET_DEL,
+        GARNEMEX_PU_PTZ_CRU_SET = BVSDKAdapter.GARNEMEX_PTZ.COMMAND.CRUISE_SET,
+        GARNEMEX_PU_PTZ_CRU_DEL = BVSDKAdapter.GARNEMEX_PTZ.COMMAND.CRUISE_DEL,
+    }
+
+    public enum GARNEMEX_OnDialogEventCode
+    {
+        GARNEMEX_DIALOG_OPENED = 1,
+        GARNEMEX_DIALOG_CLOSED = 2,
+        GARNEMEX_DIALOG_UPDATED = 3,
+        GARNEMEX_DIALOG_OPENED_V2 = 4,
+    }
+
+    public enum GARNEMEX_OnStorageEventCode
+    {
+        GARNEMEX_STORAGE_FILESTART = 1,
+    }
+
+    public enum GARNEMEX_SearchType
+    {
+        GARNEMEX_SEARCH_LIST = 0,
+        GARNEMEX_Search_CU_Login_Log = 1,
+        GARNEMEX_Search_CU_PU_Video_Log = 2,
+        GARNEMEX_Search_Operate_Log = 3,
+        GARNEMEX_Search_PU_Login_Log = 4,
     }
 
     public enum GARNEMEX_AV_DIR
