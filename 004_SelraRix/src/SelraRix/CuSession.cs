@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Xml;
 using System.IO;
-using ProtoMessage;
+using SelraRix;
 using SelraRix;
 using System.Threading;
 using System.Text.RegularExpressions;
@@ -2779,7 +2779,7 @@ namespace SelraRix
         /// </summary>
         /// <param name="session"></param>
         /// <param name="searchResponse"></param>
-        public void OnGetSearchPUList(IntPtr session, CETCSDKMsg.BVSearchResponse searchResponse)
+        public void OnGetSearchPUList(IntPtr session, BVSearchResponse searchResponse)
         {
             if (searchResponse == null)
             {

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using static SelraRix.BVMapAdapter;
 using System.Runtime.InteropServices;
 using System.Threading;
-using ManagedLog;
+using SelraRix;
 using System.Drawing;
 #endregion
 

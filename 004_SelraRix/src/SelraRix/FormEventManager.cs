@@ -5,9 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
-using PopBoxClientAdapter;
-using SearchLogAdapter;
-using BVPcuSDKAdptPolice;
+using SelraRix;
+using SelraRix;
+using SelraRix;
 using NPOI.HSSF.UserModel;
 
 namespace SelraRix

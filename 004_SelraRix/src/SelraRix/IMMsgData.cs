@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ProtocolType;
-using Entity_GARNEMEX;
+using SelraRix;
+using SelraRix;
 
 namespace SelraRix
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using PS.util;
+using SelraRix;
 
 namespace SelraRix
 {

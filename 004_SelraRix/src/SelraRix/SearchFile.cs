@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using spPlugin_Entity;
+using SelraRix;
 using BVSearchLogAdapt;
 using spPlugInterrelate_Cmd;
 using GARNEMEX;

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using BSBNet;
-using MapTransformation;
+using SelraRix;
+using SelraRix;
 using static SelraRix.CuSession;
 
 

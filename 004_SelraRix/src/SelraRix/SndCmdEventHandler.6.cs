@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Collections;
 using System.Windows.Forms;
-using PrototypeWin;
+using SelraRix;
 using SelraRix;
 
 namespace SelraRix
