@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using static SelraRix.BVMapAdapter;
 using System.Runtime.InteropServices;
 using System.Threading;
-using ManagedLog;
+using SelraRix;
 using System.Drawing;
 #endregion
 
@@ -36,6 +36,27 @@ namespace SelraRix
             SHOW,
             /// 记录日志和显示界面
             SHOW_WRITE
+        }
+
+        /// <summary>
+        /// Sub types of the server's system events in the event log (Event.SystemEvent).
+        /// </summary>
+        public enum SERVERCLICK_TYPE
+        {
+            PU_ONLINE = (int)Event.SystemEvent.PuOnline,
+            PU_OFFLINE = (int)Event.SystemEvent.PuOffline,
+            SERVER_RINNING_CONNECT = (int)Event.SystemEvent.Login,
+            SERVER_OFFLINE = (int)Event.SystemEvent.Logout,
+            SERVER_DISCONNECT = (int)Event.SystemEvent.ServerDisconnect
+        }
+
+        /// <summary>
+        /// Sub types of the operations the client does by itself in the event log (Event.OperationEvent).
+        /// </summary>
+        public enum LOCALCLICK_TYPE
+        {
+            PU_UPDATEMEDIADIR = (int)Event.OperationEvent.ModifyPuDialog,
+            PU_ONLINENOTIFY = (int)Event.OperationEvent.ReOpenDialog
         }
 
         private delegate void OnStringInDelegate(EventRecord record, SHOW_MSG_TYPE type);
