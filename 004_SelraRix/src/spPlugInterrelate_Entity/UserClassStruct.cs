@@ -6,7 +6,7 @@ namespace spPlugInterrelate_Entity
     /// </summary>
     public class Search_SearchInfo
     {
-        public spPlugInterrelate_Cmd.Search_Type iType { get; set; }
+        public Search_Type iType { get; set; }
         public uint iPostition { get; set; }
         public uint iCount { get; set; }
         public uint iTotalCount { get; set; }
