@@ -173,7 +173,7 @@ namespace SelraRix
             // 列样式
             m_CellStyle = m_xlsWorkBook.CreateCellStyle();
             // 水平垂直居中
-            m_CellStyle.Alignment = HorizontalAlignment.Center;
+            m_CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             m_CellStyle.VerticalAlignment = VerticalAlignment.Center;
 
             // 创建第一行

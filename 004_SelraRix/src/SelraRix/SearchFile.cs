@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using SelraRix;
-using BVSearchLogAdapt;
+using static SelraRix.BVSearchLogAdapt;
 using spPlugInterrelate_Cmd;
 using GARNEMEX;
 

@@ -281,14 +281,14 @@ namespace SelraRix
 
                 case 139264:
                 case 139265:
-                    m_globalParam.userGroupInfo.UserGroupEventHandler.notify_GroupInfo(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount);
+                    m_globalParam.userGroupInfo.UserGroupEventHandler.notify_GroupInfo(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount, IntPtr.Zero);
                     break;
                 case 139266:
                     m_globalParam.userGroupInfo.UserGroupEventHandler.notify_DelGroup(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount);
                     break;
                 case 139267:
                 case 139268:
-                    m_globalParam.userGroupInfo.UserGroupEventHandler.notify_UserInfo(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount);
+                    m_globalParam.userGroupInfo.UserGroupEventHandler.notify_UserInfo(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount, IntPtr.Zero);
                     break;
                 case 139269:
                     m_globalParam.userGroupInfo.UserGroupEventHandler.notify_DelUser(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount);

@@ -561,8 +561,11 @@ namespace SelraRix
         /// SHOCK.
         /// </summary>
         NONE = 0,   // 平台设备——不发声(发送给平台时,SOUND会被转换为NONE)
+        SoundAlert_NoSoundOnAlert = NONE, // names the alarm action forms use
         SOUND = 1,  // 平台设备——发声一次(快捷布防使用)
+        SoundAlert_PlaySound = SOUND,
         SHOCK = 2,  // 平台设备——震动一次(快捷布防使用)
+        SoundAlert_Vibration = SHOCK,
         SOUND_AND_SHOCK = 3,    // 平台设备——发声并震动一次（客户端报警界面打开，才会在公告栏发声震动；否则只发一次）(快捷布防使用)
     };
 

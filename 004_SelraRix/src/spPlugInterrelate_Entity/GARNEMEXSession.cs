@@ -132,6 +132,19 @@ namespace spPlugInterrelate_Entity
             InvokeUity.InvockFunction(this.EventListener, "OnServerEventEventListener", new object[] { args });
         }
 
+        /// <summary>
+        /// Sends a protobuf request on this session for the plug-in.
+        /// </summary>
+        public ResultValue SendRequest(GARNEMEXPlugInformation info, int method, int subMethod, byte[] data)
+        {
+            GlobalParam globalData = GlobalParam.GetInstance();
+            if (globalData != null)
+            {
+                return globalData.mainForm.GARNEMEXCmd.SendCmd_Request(this.Handle, info, method, subMethod, data);
+            }
+            return ResultValue.GARNEMEX_RESULT_E_FAILED;
+        }
+
         public ResultValue SearchPuList(GARNEMEXPlugInformation info, int iOnlineStatus, string idOrName, string groupId, int page, int pageSize)
         {
             GlobalParam globalData = GlobalParam.GetInstance();
