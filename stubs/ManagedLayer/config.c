@@ -32,8 +32,8 @@ EXPORT int ManagedLayer_CuGetPuStorageRule(void *sdk, void *session, const char 
 EXPORT int ManagedLayer_CuSetPuStorageRule(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10011, index, 28, value); }
 EXPORT int ManagedLayer_CuGetPuStorageFormat(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10012, index, 8, NULL); }
 EXPORT int ManagedLayer_CuSetPuStorageFormat(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10012, index, 8, value); }
-EXPORT int ManagedLayer_CuGetPuOnlineControl(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10013, 0, 1092, NULL); }
-EXPORT int ManagedLayer_CuSetPuOnlineControl(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10013, 0, 1092, value); }
+EXPORT int ManagedLayer_CuGetPuOnlineControl(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10013, 0, 1572, NULL); }
+EXPORT int ManagedLayer_CuSetPuOnlineControl(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10013, 0, 1572, value); }
 EXPORT int ManagedLayer_CuGetPuSnapshotParam(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10014, index, 100, NULL); }
 EXPORT int ManagedLayer_CuSetPuSnapshotParam(void *sdk, void *session, const char *puId, int index, const void *value, void * extra2) { return configSet(session, puId, 0x10014, index, 100, value); }
 EXPORT int ManagedLayer_CuGetPuPowerInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10015, 0, 300, NULL); }

@@ -17,7 +17,7 @@ namespace SPRouteMapFacade
         {
             ConvertPoint = convertPoint;
             Operate = operate;
-            ResultPoint = new MAPPoint(0, 0);
+            ResultPoint = new MAPPoint(0m, 0m);
         }
         public MAPPoint ConvertPoint
         {

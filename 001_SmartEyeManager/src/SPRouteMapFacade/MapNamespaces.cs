@@ -3,3 +3,5 @@
 global using SPRouteMap = SPRouteMapFacade.SPRouteMap;
 global using SPMapEvent = SPRouteMapFacade.SPRouteMap.SPMapEvent;
 global using SPMAPEventData = SPRouteMapFacade.SPRouteMap.SPMapEvent.SPMAPEventData;
+// BVMapManager is the library's BVMapAdapter.
+global using BVMapManager = SelraRix.BVMapAdapter;

@@ -420,7 +420,7 @@ namespace SPRouteMapFacade
             this.PointList.Clear();
             foreach (SPMapEvent.MAPPoint point in pointList)
             {
-                this.PointList.Add(new PointMapping(point, new MAPPoint(0, 0)));
+                this.PointList.Add(new PointMapping(point, new MAPPoint(0m, 0m)));
             }
         }
         /// <summary>

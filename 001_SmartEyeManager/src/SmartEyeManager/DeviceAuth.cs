@@ -1314,7 +1314,7 @@ namespace SmartEyeManager
         private void treeViewManager_AfterCheck(object sender, TreeViewEventArgs e)
         {
             TriStateTreeNode node = (TriStateTreeNode)e.Node;
-            if (TriStateTreeNode.CheckedState.Unchecked == node.CheckState)
+            if (CheckState.Unchecked == node.CheckState)
             {
                 configToBrowse(node);
             }

@@ -124,7 +124,7 @@ namespace SmartEyeManager
             // exported.
             m_Sheet = this.m_xlsWorkBook.CreateSheet(m_ShowLogResult.MyTabControl.SelectedTab.Text);
             m_CellStyle = m_xlsWorkBook.CreateCellStyle();
-            m_CellStyle.Alignment = HorizontalAlignment.Center;
+            m_CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             m_CellStyle.VerticalAlignment = VerticalAlignment.Center;
             IRow row = m_Sheet.CreateRow(m_RowNumber);
             // The header takes row 0, so data rows start at 1. The sequence column written from

@@ -74,8 +74,8 @@
               m_Sheet = m_xlsWorkBook.CreateSheet("设备在线时长月度报表");
   
               m_CellStyle = m_xlsWorkBook.CreateCellStyle();
-              m_CellStyle.Alignment = HorizontalAlignment.CENTER;
-              m_CellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+              m_CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+              m_CellStyle.VerticalAlignment = VerticalAlignment.Center;
   
               IRow headRow = m_Sheet.CreateRow(m_RowNumber);
               m_RowNumber++;
@@ -88,7 +88,7 @@
           private void createHeadCell(IRow row, int columnIndex, string text)
           {
               ICellStyle headStyle = m_xlsWorkBook.CreateCellStyle();
-              headStyle.Alignment = HorizontalAlignment.CENTER;
+              headStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
               IFont headFont = m_xlsWorkBook.CreateFont();
               headFont.Boldweight = 18;
               headFont.FontHeightInPoints = 14;
@@ -511,10 +511,10 @@
               // Only the label cell of the month row uses this left-aligned red style. The other
               // cells share the centred style.
               ICellStyle cellStyle = m_xlsWorkBook.CreateCellStyle();
-              cellStyle.Alignment = HorizontalAlignment.LEFT;
-              cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+              cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+              cellStyle.VerticalAlignment = VerticalAlignment.Center;
               IFont headFont = m_xlsWorkBook.CreateFont();
-              headFont.Color = HSSFColor.RED.index;
+              headFont.Color = HSSFColor.Red.Index;
               cellStyle.SetFont(headFont);
               addCell(row, 0, m_CellStyle, m_RowNumber.ToString());
               addCell(row, 1, cellStyle, "全月在线总时长");

@@ -30,7 +30,8 @@ namespace SmartEyeManager
             SESSION = 0,
             REMOTE_PU_GROUP = 1,
             PU = 2,
-            PU_DEVICE = 3
+            PU_DEVICE = 3,
+            ROOT = SESSION
         };
 
         private ManagerGlobalParam m_globalParam;

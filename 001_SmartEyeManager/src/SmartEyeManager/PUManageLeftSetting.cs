@@ -153,7 +153,8 @@ namespace SmartEyeManager
                 ALERT_IN,
                 ALERT_OUT,
                 STORAGE,
-                DEVICE_END
+                DEVICE_END,
+                EVECA_PVD_EXTERNAL_DEVICE
             };
             private PU_DEVICE_TYPE m_type;
             /// <summary>
@@ -2979,10 +2980,10 @@ namespace SmartEyeManager
                 // On success, a DEVICE_RESTART system event with the login user is logged without
                 // a popup window. On failure, a warning naming the PU is shown.
                 Event.EventRecord ev = new Event.EventRecord(MultiLanguage.ConvertString("String", "DEV_REBOOT", "重启设备") + " " + pu.Name);
-                ev.mainType = Event.MainEventType.SYSTEM;
+                ev.mainType = Event.MainEventType.LocalOperation;
                 ev.sessionName = m_globalParam.garnemexSession.DefaultSessionName;
                 ev.source = Event.EventSource.LOCAL;
-                ev.subType = (int)Event.SystemControlSubEventType.DEVICE_RESTART;
+                ev.subType = (int)Event.OperationEvent.RebootPu;
                 ev.usrName = m_globalParam.config.LoginUsrName;
                 m_globalParam.cuToInterface.showMessageBox(ev, CuToInterface.SHOW_MSG_TYPE.CUSTOM_SHOW_MSG_WARNING_NOPOPUP_WIN);
             }
@@ -3014,10 +3015,10 @@ namespace SmartEyeManager
                             else
                             {
                                 Event.EventRecord ev = new Event.EventRecord(MultiLanguage.ConvertString("String", "DEV_Shutdown", "关闭设备") + " " + pu.Name);
-                                ev.mainType = Event.MainEventType.SYSTEM;
+                                ev.mainType = Event.MainEventType.LocalOperation;
                                 ev.sessionName = m_globalParam.garnemexSession.DefaultSessionName;
                                 ev.source = Event.EventSource.LOCAL;
-                                ev.subType = (int)Event.SystemControlSubEventType.DEVICE_SHUTDONW;
+                                ev.subType = (int)Event.OperationEvent.Shutdown;
                                 if (m_globalParam.config != null)
                                     ev.usrName = m_globalParam.config.LoginUsrName;
                                 if (m_globalParam.cuToInterface != null)

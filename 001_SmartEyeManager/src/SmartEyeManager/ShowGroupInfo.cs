@@ -611,9 +611,9 @@ namespace SmartEyeManager
             t_gi.sDescription = m_groupInfo.description;
 
             
-            var ret = GetGroupResourceV2(ref t_gi.pResource, ds);
+            var resourceCount = GetGroupResourceV2(ref t_gi.pResource, ds);
             // -1 comes only from a null m_groupInfo. An empty result is not an error here.
-            if(ret == -1 )
+            if(resourceCount == -1 )
             {
                 string szRet = MultiLanguage.ConvertString("ShowGroupInfo", "ImportError", "导入失败");
                 CuToInterface.showWinMsgBox(
@@ -621,7 +621,7 @@ namespace SmartEyeManager
                 return;
             }
 
-            t_gi.iResource = (uint)ret;
+            t_gi.iResource = (uint)resourceCount;
 
             IntPtr pUserGroupInfo = Marshal.AllocHGlobal(Marshal.SizeOf(t_gi));
             System.Runtime.InteropServices.Marshal.StructureToPtr(t_gi, pUserGroupInfo, false);

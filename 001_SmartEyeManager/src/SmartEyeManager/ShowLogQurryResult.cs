@@ -1849,9 +1849,9 @@ namespace SmartEyeManager
 
             ICellStyle cellStyle = workBook.CreateCellStyle();
             //水平位置
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
+            cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             //垂直位置
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER; 
+            cellStyle.VerticalAlignment = VerticalAlignment.Center; 
             //设置表头信息
 
             IRow tableHeadRow = workSheet.CreateRow(0);

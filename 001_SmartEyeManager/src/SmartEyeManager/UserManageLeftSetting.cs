@@ -24,7 +24,8 @@ namespace SmartEyeManager
             {
                 Server,
                 UserGroup,
-                User
+                User,
+                UserSystem = Server
             }
 
             private UserNodeType m_type;

@@ -1335,6 +1335,9 @@ namespace SelraRix
             ///  解说认证列表
             /// </summary>
             GARNEMEX_SEARCH_TYPE_UALIST = 10,
+            // The manager's names for the log searches; a channel log is the dialog log.
+            SEARCH_CU_LOGIN_LOG = 2, GARNEMEX_SEARCH_CU_LOGIN_LOG = 2, SEARCH_PU_LOGIN_LOG = 3, GARNEMEX_SEARCH_PU_LOGIN_LOG = 3, GARNEMEX_SEARCH_PULOGIN = 3,
+            SEARCH_OPERATE_LOG = 4, GARNEMEX_SEARCH_OPERATE_LOG = 4, SEARCH_CHANNEL_LOG = 5, GARNEMEX_SEARCH_DIALOG_LOG = 5,
         }
         /// <summary>
         /// 节目类型

@@ -11,6 +11,9 @@ namespace SelraRix
     public class EventSource
     {
         public GARNEMEX_Event_Source source;
+        public string type = "", target = "";
+
+        public EventSource() { }
 
         public EventSource(GARNEMEX_Event_Source source)
         {
@@ -44,6 +47,7 @@ namespace SelraRix
             public string type = "";
             public string target = "";
             public string others = "";
+            public string channelInfo = "";
             public int iCount;
             public int iDelay;
             public int iInterval;

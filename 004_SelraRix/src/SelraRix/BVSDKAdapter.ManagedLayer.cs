@@ -650,6 +650,9 @@ namespace SelraRix
             public bool bIsUpload;
             public ReTransferType reTransferType;
             public IntPtr pUserData;
+
+            /// <summary>Forgets the session and user data once the transfer is over.</summary>
+            public void Release() { hSession = IntPtr.Zero; pUserData = IntPtr.Zero; }
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -823,6 +826,9 @@ namespace SelraRix
         {
             return AVDirection.convertAVDir(GetAVDirectionInt(dir));
         }
+
+        /// <summary>A channel's media directions as the SDK's bit set.</summary>
+        public static int GetAVDirection(CuSession.Channel channel) { return GetAVDirectionInt(channel.avDirection); }
 
         public static int GetAVDirectionInt(AVDirection dir)
         {

@@ -24,7 +24,7 @@ namespace SelraRix
         {
             public class CDataChannelInfo
             {
-                public int enable;
+                public bool enable;
                 public int dataChannelType;
                 public StChannelParam channelParam;
                 public GARNEMEX_DECCFG_DataChanStatus stStatus;
@@ -33,6 +33,7 @@ namespace SelraRix
             public int decoderChannelIndex;
             public int decoderEnable;
             public int poolTime;
+            public int dataChannelMaxCount;
             public int decoderStatus;
             public List<CDataChannelInfo> dataChannelInfoList = new List<CDataChannelInfo>();
         }
@@ -59,13 +60,13 @@ namespace SelraRix
         {
             public string deviceId = "";
             public string decoderName = "";
-            public int onlineStatus;
+            public bool onlineStatus;
             public string manufacturer = "";
             public string productName = "";
             public string softwareVersion = "";
             public string hardwareVersion = "";
             public int puType;
-            public int language;
+            public int[] language = new int[0];
             public int languageIndex;
             public int onlineThrough;
             /// <summary>
@@ -168,13 +169,13 @@ namespace SelraRix
             foreach (GARNEMEX_DECCFG_BaseInfo baseInfo in decoderDeviceList)
             {
                 CDecoderDevice device = getDecoderDevice(baseInfo.szDeviceID) ?? new CDecoderDevice();
-                if (device.onlineStatus == 0 && baseInfo.iOnlineStatus != 0)
+                if (!device.onlineStatus && baseInfo.iOnlineStatus != 0)
                 {
                     device.onlineTime = ToWallTime(DateTime.UtcNow);
                 }
                 device.deviceId = baseInfo.szDeviceID;
                 device.decoderName = baseInfo.szName;
-                device.onlineStatus = baseInfo.iOnlineStatus;
+                device.onlineStatus = baseInfo.iOnlineStatus != 0;
                 list.Add(device);
             }
             m_decoderDeviceList = list;
@@ -195,7 +196,7 @@ namespace SelraRix
             device.softwareVersion = info.szSoftwareVersion;
             device.hardwareVersion = info.szHardwareVersion;
             device.puType = info.iPUType;
-            device.language = info.iLanguage;
+            device.language = info.iLanguage ?? new int[0];
             device.languageIndex = info.iLanguageIndex;
             device.onlineThrough = info.iOnlineThrough;
             device.bootduration = info.iBootDuration;
@@ -230,6 +231,7 @@ namespace SelraRix
             CDecoderChannelParam param = device.getDecoderChannelParam(decChanIndex);
             param.decoderEnable = decoderParam.bDecodeEnable;
             param.poolTime = decoderParam.iPoolTime;
+            param.dataChannelMaxCount = decoderParam.iDataChanMaxCount;
             param.decoderStatus = decoderParam.iDecodeStatus;
             param.dataChannelInfoList.Clear();
             IntPtr cur = decoderParam.pDataChanInfo;
@@ -237,7 +239,7 @@ namespace SelraRix
             {
                 GARNEMEX_DECCFG_DataChanInfo info = (GARNEMEX_DECCFG_DataChanInfo)Marshal.PtrToStructure(cur, typeof(GARNEMEX_DECCFG_DataChanInfo));
                 CDecoderChannelParam.CDataChannelInfo item = new CDecoderChannelParam.CDataChannelInfo();
-                item.enable = info.bEnable;
+                item.enable = info.bEnable != 0;
                 item.dataChannelType = info.iDataChanType;
                 item.channelParam = info.stChannelParam;
                 item.stStatus = info.stStatus;

@@ -11,6 +11,9 @@ namespace SelraRix
     /// </summary>
     public class CFtpInterface : IDisposable
     {
+        // The session events a login listener gets, and the result of a file another client is uploading.
+        public enum FtpEvent { FTP_OP_TYPE_LOGIN = BVSDKAdapter.GARNEMEX_EVENT_SESSION_OPEN, FTP_OP_TYPE_LOGOUT = BVSDKAdapter.GARNEMEX_EVENT_SESSION_CLOSE }
+        public enum FtpError { FTP_OP_RESULT_RESOURCE_BUSY = BVSDKAdapter.GARNEMEX_RESULT_E.BUSY }
 
         // Ftp
         public delegate void FTP_OnLoginEvent(IntPtr hSession, int eventCode, int iResult);

@@ -35,7 +35,14 @@ namespace SelraRix
             /// 显示到界面
             SHOW,
             /// 记录日志和显示界面
-            SHOW_WRITE
+            SHOW_WRITE,
+            // The manager's names: each shows and logs, except the one without a pop-up, which only logs.
+            CUSTOM_SHOW_MSG_WARNING = SHOW_WRITE, MB_ICONERROR = SHOW_WRITE, MSGBOX_FAILURE = SHOW_WRITE, MSGBOX_TYPE_ERROR = SHOW_WRITE, MSG_BOX_CRITICAL = SHOW_WRITE,
+            MSG_BOX_SHOW = SHOW_WRITE, MSG_ERROR = SHOW_WRITE, MSG_TYPE_TOOLTIP = SHOW_WRITE, NORMAL = SHOW_WRITE, NOTE = SHOW_WRITE, RESULT_ERROR = SHOW_WRITE,
+            SHOW_ERROR = SHOW_WRITE, SHOW_MESSAGEBOX = SHOW_WRITE, SHOW_MSG_ERROR = SHOW_WRITE, SHOW_MSG_INFO = SHOW_WRITE, SHOW_MSG_INFORMATION = SHOW_WRITE,
+            SHOW_MSG_TYPE_ERR = SHOW_WRITE, SHOW_MSG_TYPE_ERROR = SHOW_WRITE, SHOW_MSG_TYPE_NORMAL = SHOW_WRITE, SHOW_MSG_TYPE_STATUS = SHOW_WRITE, SHOW_MSG_WARN = SHOW_WRITE,
+            SMT_ERROR = SHOW_WRITE, SMT_ERROR_INFO = SHOW_WRITE, SMT_WARNING = SHOW_WRITE, UP_RIGHT = SHOW_WRITE, USER_MESSAGE = SHOW_WRITE, WARNING = SHOW_WRITE,
+            WINDOW_MSG_BIG_NO_INFOMATION = SHOW_WRITE, WORK_RECORD = SHOW_WRITE, msg_show_box_err = SHOW_WRITE, CUSTOM_SHOW_MSG_WARNING_NOPOPUP_WIN = WRITE,
         }
 
         /// <summary>
@@ -340,7 +347,7 @@ namespace SelraRix
         }
 
         //显示提示消息
-        public static DialogResult showWinMsgBox(string message, MessageBoxIcon icon, MessageBoxButtons button)
+        public static DialogResult showWinMsgBox(string message, MessageBoxIcon icon, MessageBoxButtons button = MessageBoxButtons.OK)
         {
             // The dialog is modal: the caller blocks until the user closes it.
             WinMsgBox form = new WinMsgBox(message, icon, button);

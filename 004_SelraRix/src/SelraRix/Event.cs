@@ -24,7 +24,8 @@ namespace SelraRix
             LocalOperation = 0,
             RemoteOperation = 1,
             Alarm = 2,
-            System = 3
+            System = 3,
+            IMPORTANT_EVENT = Alarm
         }
         /// <summary>
         /// 操作事件子类型
@@ -61,7 +62,8 @@ namespace SelraRix
         {
             Server = 0,
             Local = 1,
-            Remote = 2
+            Remote = 2,
+            LOCAL = Local, REALTIME_EVENT = Server
         }
 
         public static String[] MAIN_EVENT_TYPE_STR = {"本地操作","远端操作","报警","系统日志"};

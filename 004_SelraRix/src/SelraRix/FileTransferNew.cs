@@ -7,6 +7,8 @@ namespace SelraRix
 {
     public class FileTransferNew
     {
+        // The transfer events procTransferOpenEvent passes on: 1 starts the transfer, 3 ends it.
+        public enum FILE_TRANS_EVENT { OP_START_TRANSFER = 1, OP_END_FILE_TRANS = 3 }
 
         private static bool isInit = false;
         //Constructor

@@ -960,7 +960,8 @@ namespace SelraRix
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string szHardwareVersion;
         public int iPUType;
-        public int iLanguage;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
+        public int[] iLanguage;
         public int iLanguageIndex;
         public int iOnlineThrough;
         public int iBootDuration;
@@ -992,7 +993,7 @@ namespace SelraRix
     public struct GARNEMEX_DECCFG_BVDataChanInfo
     {
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-        public string szID;
+        public string szPUID;
         public int iChannelIndex;
     }
 
@@ -1088,6 +1089,9 @@ namespace SelraRix
         public string szName;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
         public GARNEMEX_PUCFG_CruisePoint[] stPoints;
+
+        /// <summary>An empty route with room for its 32 points.</summary>
+        public void init() { szName = ""; stPoints = new GARNEMEX_PUCFG_CruisePoint[32]; }
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -1449,11 +1453,19 @@ namespace SelraRix
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct GARNEMEX_OnlineControl_SMS
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-            public string szCardNum;
+            /// <summary>Up to 16 phone numbers the wake-up messages may come from.</summary>
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            public GARNEMEX_CardNum[] szCardNum;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
             public string szContent;
             public int bReply;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct GARNEMEX_CardNum
+        {
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+            public string szCardNum_One;
         }
 
         public int bPowerOnOnline;
@@ -1479,7 +1491,7 @@ namespace SelraRix
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct GARNEMEX_Route_Path
+    public partial struct GARNEMEX_Route_Path
     {
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
         public string szID;
@@ -1493,7 +1505,7 @@ namespace SelraRix
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct GARNEMEX_Route_Plan
+    public partial struct GARNEMEX_Route_Plan
     {
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
         public string szID;
@@ -1510,7 +1522,7 @@ namespace SelraRix
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct GARNEMEX_Region_Info
+    public partial struct GARNEMEX_Region_Info
     {
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct GARNEMEX_DayTimeSlice_OneDay
@@ -1544,6 +1556,10 @@ namespace SelraRix
         /// <summary>Reads the paths out of the native reply while it is still valid; returns the region.</summary>
         public GARNEMEX_Region_Info Copy()
         {
+            if (pPath == IntPtr.Zero)
+            {
+                return this;
+            }
             List<GARNEMEX_Path_Info> list = new List<GARNEMEX_Path_Info>();
             IntPtr p = pPath;
             for (int i = 0; i < iPathCount && p != IntPtr.Zero; i++)
@@ -1564,12 +1580,14 @@ namespace SelraRix
             {
                 paths[stBase.szID ?? ""] = list;
             }
-            return this;
+            GARNEMEX_Region_Info copy = this;
+            copy.pPath = IntPtr.Zero;
+            return copy;
         }
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct GARNEMEX_Path_Base
+    public partial struct GARNEMEX_Path_Base
     {
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
         public string szID;
@@ -1584,7 +1602,7 @@ namespace SelraRix
     }
 
     /// <summary>A path of a region with its coordinates (managed; see GARNEMEX_Region_Info.Copy).</summary>
-    public class GARNEMEX_Path_Info
+    public partial class GARNEMEX_Path_Info
     {
         public GARNEMEX_Path_Base szBase;
         public List<GARNEMEX_Path_Coord> CoordPointList = new List<GARNEMEX_Path_Coord>();
@@ -1781,10 +1799,16 @@ namespace SelraRix
         END,
     }
 
-    public enum GARNEMEX_Event_Type
+    /// <summary>Link action kinds (GARNEMEX_EVTYPE_*) and event source codes, which callers compare with ints.</summary>
+    public static class GARNEMEX_Event_Type
     {
-        GARNEMEX_EVTYPE_ALL = 0,
-        GARNEMEX_EVTYPE_PU = 1,
+        public const int GARNEMEX_EVTYPE_ALL = 0;
+        public const int GARNEMEX_EVTYPE_PU = 1;
+        public const int GARNEMEX_EVENT_TYPE_VIDEO_LOST = BVSDKAdapter.GARNEMEX_EVENT_TYPE.VIDEOLOST, GARNEMEX_EVENT_TYPE_MOTION_DETECTION = BVSDKAdapter.GARNEMEX_EVENT_TYPE.VIDEOMD;
+        public const int GARNEMEX_EVENT_TYPE_VIDEO_BLIND = BVSDKAdapter.GARNEMEX_EVENT_TYPE.VIDEOOCCLUSION, GARNEMEX_EVENT_TYPE_ALERT_IN = BVSDKAdapter.GARNEMEX_EVENT_TYPE.ALERTIN;
+        public const int GARNEMEX_EVENT_TYPE_ALERT_LOW_TEMPERATURE = 0x1007, GARNEMEX_EVENT_TYPE_ALERT_HIGH_TEMPERATURE = 0x1008, GARNEMEX_EVENT_TYPE_ALERT_LOW_VELOCITY = 0x1009;
+        public const int GARNEMEX_EVENT_TYPE_ALERT_HIGH_VELOCITY = 0x100A, GARNEMEX_EVENT_TYPE_ALERT_IN_AREA = 0x100B, GARNEMEX_EVENT_TYPE_ALERT_OUT_AREA = 0x100C;
+        public const int GARNEMEX_EVENT_TYPE_ALERT_LOW_VOLTAGE = 0x100D, GARNEMEX_EVENT_TYPE_ALERT_HIGH_VOLTAGE = 0x100E;
     }
 
     public enum GARNEMEX_IM_CTRL_TYPE

@@ -28,5 +28,9 @@ namespace SelraRix
         public byte cHourEnd;
         public byte cMinuteEnd;
         public byte cSecondEnd;
+
+        /// <summary>The slice's begin and end as times of 1970-01-01 (the week grid's day).</summary>
+        public System.DateTime begin { get { return new System.DateTime(1970, 1, 1).AddHours(cHourBegin).AddMinutes(cMinuteBegin).AddSeconds(cSecondBegin); } }
+        public System.DateTime end { get { return new System.DateTime(1970, 1, 1).AddHours(cHourEnd).AddMinutes(cMinuteEnd).AddSeconds(cSecondEnd); } }
     }
 }

@@ -109,6 +109,14 @@ namespace SelraRix
         }
 
         /// <summary>
+        /// A status number looked up as its text; the number itself when the key is absent.
+        /// </summary>
+        public static string ConvertString(string section, int key, int defaultValue)
+        {
+            return ConvertString(section, key.ToString(), defaultValue.ToString());
+        }
+
+        /// <summary>
         /// The text is its own key.
         /// </summary>
         public static string ConvertString2(string section, string text)

@@ -104,8 +104,14 @@ namespace SelraRix
                 DELETE_DEVICE
             }
 
+            // The manager's device settings page: its command kinds, the operation of its progress
+            // report, and queued commands (operation OPER_QUEUE).
+            public enum CommandType { CU_SETTING_DEVICE_INFO = 0x5100, CU_SETTING_DEVICE_REBOOT, CU_SETTING_DEVICE_OFF, CU_SETTING_GET_UPDATE_REPORT }
+            public enum CommandOper { COMMON_REPORT = 1 }
+            public const int OPER_QUEUE = 2;
+
             public object commandData;
-            public object pu;
+            public CuSession.Pu pu;
             public int commandType;
             public int commandOper;
             public object userData;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelraRix;
 using static SelraRix.AlarmEventAction;
+using static SmartEyeManager.AlarmEventManager.AlarmConstant;
 
 namespace SmartEyeManager.AlarmEventManager
 {

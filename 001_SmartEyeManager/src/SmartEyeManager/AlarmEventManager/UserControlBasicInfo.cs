@@ -34,6 +34,44 @@ namespace SmartEyeManager.AlarmEventManager
             LinkRecord = AlarmEventAction.AlarmAction.TYPE_EVT_RECORD,
             User = AlarmEventAction.AlarmAction.TYPE_OPEN_DIALOG,
         }
+
+        /// <summary>
+        /// 事件源类型的名称（GARNEMEX_Event_Source.iEventType）。
+        /// </summary>
+        public static string EventTypeText(int eventType)
+        {
+            string text;
+            switch (eventType)
+            {
+                case 1: text = "磁盘错误"; break;
+                case 3: text = "人脸识别"; break;
+                case 4096: text = "视频丢失"; break;
+                case 4097: text = "移动侦测"; break;
+                case 4098: text = "视频遮挡"; break;
+                case 4099: text = "报警输入"; break;
+                case 4100: text = "定时"; break;
+                case 4101: text = "设备上线"; break;
+                case 4102: text = "设备下线"; break;
+                case 4103: text = "低温报警"; break;
+                case 4104: text = "高温报警"; break;
+                case 4105: text = "低速报警"; break;
+                case 4106: text = "超速报警"; break;
+                case 4107: text = "进入区域"; break;
+                case 4108: text = "离开区域"; break;
+                case 4109: text = "低电压报警"; break;
+                case 4110: text = "高电压报警"; break;
+                case 4111: text = "设备静止"; break;
+                case 4112: text = "设备倒置"; break;
+                case 4113: text = "电池拔出"; break;
+                case 4114: text = "设备拆卸"; break;
+                case 8192: text = "NRU上线"; break;
+                case 8193: text = "NRU下线"; break;
+                case 20480: text = "用户登录"; break;
+                case 20481: text = "用户登出"; break;
+                default: return eventType.ToString();
+            }
+            return MultiLanguage.ConvertString2("SHOW_BOX_MSG", text);
+        }
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ namespace SmartEyeManager.CustomControls
         /// <summary>
         /// 设置节点的勾选状态（子节点和父节点随之改变）；raiseEvent为true时随后引发AfterCheck。
         /// </summary>
-        public void SetNodeState(TriStateTreeNode node, bool check, bool raiseEvent)
+        public void SetNodeState(TriStateTreeNode node, bool check, bool raiseEvent = false)
         {
             if (node == null)
             {

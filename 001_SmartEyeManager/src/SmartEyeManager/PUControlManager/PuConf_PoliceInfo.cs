@@ -410,7 +410,7 @@ namespace SmartEyeManager.PUControlManager
             cmd.commandData = pu;
             cmd.pu = pu;
             cmd.sendFunction = new NetworkCmdSend.NetCommand.SndCommandFunc(getPuZFYInfo);
-            cmd.commandType = (int)SelraRix.BVSDKAdapter.GARNEMEX_EVENT_TYPE.GARNEMEX_EVENT_GET_ZFYINFO;
+            cmd.commandType = SelraRix.BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ZFYINFO;
             cmd.commandOper = -2;
 
             m_globalParam.netCmdSender.sendCmdImmediate(cmd);

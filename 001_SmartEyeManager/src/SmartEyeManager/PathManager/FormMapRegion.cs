@@ -719,13 +719,13 @@ namespace SmartEyeManager.PathManager
 			{
 			case 0:
 				//添加一个线路.
-                regionApp.MapPathAppManage.AddPath(strText, strID);
+                regionApp.MapPathAppManage.AddPath(strText, strID, false, 2.0, 0);
 				pathPanel.EnableLinkage();
                 pathPanel.selectAnItemInListview(strID);
 				break;
 			case 1:
 				//添加一个围栏.
-				regionApp.MapPathAppManage.AddPath(strText, strID);
+				regionApp.MapPathAppManage.AddPath(strText, strID, false, 2.0, 0);
 				fencePanel.EnableLinkage();
                 fencePanel.selectAnItemInListview(strID);
 				break;
@@ -1112,7 +1112,7 @@ namespace SmartEyeManager.PathManager
                     }
                     //根据目的CMSid更改.
                     string pathGuid = line.Id.Replace(line.Id.Substring(0, 8), this._currentCtrlMapRegion.ID.Substring(0, 8));
-                    if (_currentCtrlMapRegion.MapPathAppManage.AddPath(line.Name, pathGuid, false,2.0, line.PointList))//将标记文件的Line加入到路径规划中.
+                    if (_currentCtrlMapRegion.MapPathAppManage.AddPath(line.Name, pathGuid, false,2.0, line.PointList, 0))//将标记文件的Line加入到路径规划中.
                     {
                         switch (comboBoxType.SelectedIndex)
                         {
@@ -1143,7 +1143,7 @@ namespace SmartEyeManager.PathManager
 
                 //message确定框.
                 eRecord.message = string.Format("{0} paths add success",countItems);
-                m_globalParam.cuToInterface.showMessageBox(eRecord);
+                m_globalParam.cuToInterface.showMessageBox(eRecord, CuToInterface.SHOW_MSG_TYPE.SHOW_WRITE);
             }
 
         }

@@ -535,7 +535,7 @@ namespace SmartEyeManager.RoutePlanning
                     for (int n = 0; n < _pathPlanningMapPath.PointList.Count; n++)
                     {
                         // The constructor takes latitude first, then longitude.
-                        GARNEMEX_Path_Coord coord = new GARNEMEX_Path_Coord(_pathPlanningMapPath.PointList[n].MapPoint.Lat, _pathPlanningMapPath.PointList[n].MapPoint.Lng);
+                        GARNEMEX_Path_Coord coord = new GARNEMEX_Path_Coord((double)_pathPlanningMapPath.PointList[n].MapPoint.Lat, (double)_pathPlanningMapPath.PointList[n].MapPoint.Lng);
                         Marshal.StructureToPtr(coord, coords + n * Marshal.SizeOf(typeof(GARNEMEX_Path_Coord)), false);
                     }
                     routePathInfo.iCoordSize = _pathPlanningMapPath.PointList.Count;

@@ -10,6 +10,8 @@ namespace SPRouteMapFacade.SPRouteMap.SPMapEvent
         /// </summary>
         MAP = 0,
         POINT = 1,
-        LINE = 2
+        LINE = 2,
+        // The map itself (no point or line) under the names the path and route pages use.
+        NONE = MAP, REGION = MAP
     }
 }
