@@ -827,9 +827,6 @@ namespace SelraRix
             return AVDirection.convertAVDir(GetAVDirectionInt(dir));
         }
 
-        /// <summary>A channel's media directions as the SDK's bit set.</summary>
-        public static int GetAVDirection(CuSession.Channel channel) { return GetAVDirectionInt(channel.avDirection); }
-
         public static int GetAVDirectionInt(AVDirection dir)
         {
             return (dir.videoSnd ? GARNEMEX_MEDIADIR_VIDEOSEND : 0) | (dir.videoRecv ? GARNEMEX_MEDIADIR_VIDEORECV : 0)

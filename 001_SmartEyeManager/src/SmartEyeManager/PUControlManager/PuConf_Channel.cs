@@ -280,7 +280,7 @@ namespace SmartEyeManager.PUControlManager
                 {
                     onePUChannelInfo.szName = deviceInfo.channelName;
                 }
-                onePUChannelInfo.iMediaDir = SelraRix.BVSDKAdapter.GetAVDirection(deviceInfo);
+                onePUChannelInfo.iMediaDir = SelraRix.BVSDKAdapter.GetAVDirectionInt(deviceInfo.avDirection);
                 onePUChannelInfo.iPTZIndex = (byte)deviceInfo.PTZIdx;
 
                 Marshal.StructureToPtr(onePUChannelInfo, ptr, false);
