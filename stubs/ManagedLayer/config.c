@@ -46,3 +46,13 @@ EXPORT int ManagedLayer_CuGetPuZFYInfo(void *sdk, void *session, const char *puI
 EXPORT int ManagedLayer_CuSetPuZFYInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x1001A, 0, 740, value); }
 EXPORT int ManagedLayer_CuGetPuMiscHardwareInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x1001B, 0, 260, NULL); }
 EXPORT int ManagedLayer_CuGetPuUpdateStatus(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x16, 0, 15, NULL); }
+/* The manager's settings pages (audio in/out, serial port, Wi-Fi, PTZ, peripherals). */
+EXPORT int ManagedLayer_CuGetPuAudioIn(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x1000A, index, 184, NULL); }
+EXPORT int ManagedLayer_CuSetPuAudioIn(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000A, index, 184, value); }
+EXPORT int ManagedLayer_CuGetPuAudioOut(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x1000B, index, 56, NULL); }
+EXPORT int ManagedLayer_CuSetPuAudioOut(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000B, index, 56, value); }
+EXPORT int ManagedLayer_CuGetPuSerialPort(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x1000E, index, 28, NULL); }
+EXPORT int ManagedLayer_CuSetPuSerialPort(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000E, index, 28, value); }
+EXPORT int ManagedLayer_CuSetPuWifi(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10005, 0, 492, value); }
+EXPORT int ManagedLayer_CuSetPuPtzAttr(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10007, index, 18720, value); }
+EXPORT int ManagedLayer_CuSetPuMiscHardwareInfo(void *sdk, void *session, const char *puId, int count, const void *value) { return configSet(session, puId, 0x1001B, 0, 260, count > 0 ? value : NULL); }

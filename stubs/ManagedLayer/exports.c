@@ -101,6 +101,7 @@ EXPORT int ManagedLayer_CuGetDeleteConfList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
 EXPORT int ManagedLayer_CuGetGroupInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuAlertIn(void) { return 0; }
+EXPORT int ManagedLayer_CuSetPuAlertIn(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuChannelInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuDeviceTime(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuRadioNet(void) { return 0; }
@@ -162,6 +163,9 @@ EXPORT int ManagedLayer_NruDelSchedule(void) { return 0; }
 EXPORT int ManagedLayer_NruDelete(void) { return 0; }
 EXPORT int ManagedLayer_NruGetInfo(void) { return 0; }
 EXPORT int ManagedLayer_NruGetList(void) { return 0; }
+EXPORT int ManagedLayer_NruGetSchedule(void) { return 0; }
+EXPORT int ManagedLayer_NruGetScheduleList(void) { return 0; }
+EXPORT int ManagedLayer_NruAddSchedule(void) { return 0; }
 EXPORT int ManagedLayer_NruSetInfo(void) { return 0; }
 EXPORT int ManagedLayer_OpenDialog(void) { return 0; }
 EXPORT int ManagedLayer_PlayRemoteRecord(void) { return 0; }
