@@ -1345,6 +1345,7 @@ namespace SelraRix
             /// 状态未知
             /// </summary>
             GARNEMEX_POLICETYPE_UNKNOWN = 0,
+            GARNEMEX_POLICETYPE_NULL = GARNEMEX_POLICETYPE_UNKNOWN,
             /// <summary>
             /// 交管
             /// </summary>

@@ -4,15 +4,21 @@ using System.Runtime.InteropServices;
 namespace SelraRix
 {
     /// <summary>
-    /// This struct has no Pack setting and holds managed strings and a nested struct, so its native
-    /// layout follows default marshalling and differs from the packed structs around it.
+    /// The common part of a linkage rule: its name, the device it belongs to (empty for the
+    /// server's rules), kind, switch, version and period of validity.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct GARNEMEX_Event_LinkAction_Base
     {
-        public string RuleName;
-        public string Description;
-        public EventRule eventRule;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+        public string szName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+        public string szID;
+        public int iType;
+        public int bEnable;
+        public int iVersion;
+        public GARNEMEX_WallTime stBegin;
+        public GARNEMEX_WallTime stEnd;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

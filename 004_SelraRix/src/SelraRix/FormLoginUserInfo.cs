@@ -94,7 +94,7 @@ namespace SelraRix
                 return;
             }
 
-            BVSDKAdapter.GARNEMEX_SessionInfo szSessionInfo = new BVSDKAdapter.GARNEMEX_SessionInfo();
+            GARNEMEX_SessionInfo szSessionInfo = new GARNEMEX_SessionInfo();
             if (BVSDKAdapter.SUCCEEDED(BVSDKAdapter.ManagedLayer_CuGetSessionInfo(param.garnemexSdkHandle, param.garnemexSession.DefaultSession.session, ref szSessionInfo)))
             {
                 // The online time arrives in milliseconds and is kept in whole seconds, e.g.

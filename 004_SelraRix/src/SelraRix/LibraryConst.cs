@@ -31,6 +31,20 @@ namespace SelraRix
         GARNEMEX_SEARCH_UA_DEVICE = 10
     }
 
+    /// <summary>
+    /// Search kinds of the log and event searches, numbered as BVSDKAdapter.GARNEMEX_SEARCH_TYPE.
+    /// </summary>
+    public enum GARNEMEX_SEARCH_TYPE
+    {
+        GARNEMEX_SEARCH_CU_LOGIN_LOG = 2,
+        GARNEMEX_SEARCH_PU_LOGIN_LOG = 3,
+        GARNEMEX_SEARCH_PULOGIN = GARNEMEX_SEARCH_PU_LOGIN_LOG,
+        GARNEMEX_SEARCH_OPERATE_LOG = 4,
+        GARNEMEX_SEARCH_DIALOG_LOG = 5,
+        GARNEMEX_SEARCH_EVENT_PROCESSED = 7,
+        GARNEMEX_SEARCH_TYPE_IMMSG = 9
+    }
+
     public enum EnumCUServiceType
     {
         GARNEMEX_SERVICE_TYPE_QUERY = 1
