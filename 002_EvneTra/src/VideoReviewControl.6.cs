@@ -12,7 +12,6 @@ using SmartEye.CuDialog;
 using SmartEye.CuSession;
 using SmartEye.alarmmsg_process;
 using EvneTra.MainLeftPanel;
-using SmartEyeManager.Common;
 using SmartEyeManager;
 using System.Threading;
 using System.Runtime.Remoting.Contexts;
