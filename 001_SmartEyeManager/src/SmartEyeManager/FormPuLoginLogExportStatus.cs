@@ -5,6 +5,7 @@ using System.IO;
 using SelraRix;
 using GARNEMEX_Search_PULoginLog = SelraRix.BVSearchLogAdapt.GARNEMEX_Search_PULoginLog;
 using static SelraRix.BVSDKAdapter;
+using GARNEMEX_SEARCH_TYPE = SelraRix.BVSDKAdapter.GARNEMEX_SEARCH_TYPE;
 
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

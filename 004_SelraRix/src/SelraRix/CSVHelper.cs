@@ -138,5 +138,50 @@ namespace SelraRix
                 }
             }
         }
+
+        // The manager's user, group and resource tables, in CSV files the user picks.
+
+        /// <summary>The table of a CSV file the user picks; null when none is picked or it cannot be read.</summary>
+        public static DataTable OpenCSV()
+        {
+            using (System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog())
+            {
+                dialog.Filter = "CSV (*.csv)|*.csv|*.*|*.*";
+                return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? OpenCSV(dialog.FileName) : null;
+            }
+        }
+
+        /// <summary>The organisation table the user picks; header names stay as written, quotes included.</summary>
+        public static DataTable OpenUserGroupCSV()
+        {
+            return OpenCSV();
+        }
+
+        /// <summary>The folder the user picks to save into; "" when none is picked.</summary>
+        public static string getOpenFilePath()
+        {
+            using (System.Windows.Forms.FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog())
+            {
+                return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dialog.SelectedPath : "";
+            }
+        }
+
+        /// <summary>Adds a row with values[i] in column columns[i], adding the columns the table lacks.</summary>
+        public static void BindDataTable(DataTable dt, string[] columns, string[] values)
+        {
+            foreach (string column in columns)
+            {
+                if (!dt.Columns.Contains(column))
+                {
+                    dt.Columns.Add(column);
+                }
+            }
+            DataRow row = dt.NewRow();
+            for (int i = 0; i < columns.Length && i < values.Length; i++)
+            {
+                row[columns[i]] = values[i];
+            }
+            dt.Rows.Add(row);
+        }
     }
 }
