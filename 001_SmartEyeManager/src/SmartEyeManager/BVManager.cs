@@ -87,7 +87,14 @@ namespace SmartEyeManager
             // 各全局对象在页面创建之前建好，页面的构造函数会用到它们
             m_globalParam.mainForm = this;
             m_globalParam.loginForm = new FormLogin(m_globalParam);
+            // 登录界面输入检查的提示图标（ok、error、find）和等待时的图片（loading）
+            m_globalParam.loginForm.ResTable.Add("ok", SystemIcons.Information);
+            m_globalParam.loginForm.ResTable.Add("error", SystemIcons.Error);
+            m_globalParam.loginForm.ResTable.Add("find", SystemIcons.Question);
+            m_globalParam.loginForm.ResTable.Add("loading", SystemIcons.Information.ToBitmap());
             m_globalParam.garnemexSession = new CuSession(m_globalParam);
+            m_globalParam.garnemexDialog = new CuDialog(m_globalParam);
+            m_globalParam.serverCurrentTime = new GetServerCurrentTime(m_globalParam);
             m_globalParam.interfaceToCu = new InterfaceToCu(m_globalParam);
             m_globalParam.cuToInterface = new InterfaceAdapter(m_globalParam, Icon.ToBitmap(), toolStripStatusLabelSystem);
             m_globalParam.userGroupInfo = new UserGroupInfo(m_globalParam);
@@ -199,6 +206,8 @@ namespace SmartEyeManager
             if (!m_globalParam.loginForm.Visible)
             {
                 m_globalParam.loginForm.ShowDialog(this);
+                // 登录成功时登录界面只是隐藏；Mono此时不恢复主界面的可用状态
+                Enabled = true;
             }
         }
 
