@@ -23,20 +23,37 @@ namespace Tests.Library
     /// </summary>
     public static class LibraryHost
     {
+        [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)]
+        private static extern int link(string oldPath, string newPath);
+
+        [System.Runtime.InteropServices.DllImport("libc", SetLastError = true)]
+        private static extern int rename(string oldPath, string newPath);
+
         static LibraryHost()
         {
+            // The test run shadow-copies each assembly into its own folder, and the SDK tests load
+            // the stand-in beside Tests.dll; the library loads it beside SelraRix.dll. Two copies of
+            // the file would be two stand-ins (the library's callbacks registered in one, its
+            // calls made in the other), so the library's is made the same file (a hard link).
+            // The SDK tests' copying ends first.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Tests.Sdk.SdkLayoutTests).TypeHandle);
             string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin");
-            string here = Path.GetDirectoryName(typeof(BVSDKAdapter).Assembly.Location);
+            string tests = Path.GetDirectoryName(typeof(LibraryHost).Assembly.Location);
+            string library = Path.GetDirectoryName(typeof(BVSDKAdapter).Assembly.Location);
             foreach (string name in new[] { "libManagedLayer.so", "ManagedLayer.txt" })
             {
-                try
+                string source = Path.Combine(tests, name);
+                if (!File.Exists(source))
+                    File.Copy(Path.Combine(built, name), source);
+                if (library == tests)
+                    continue;
+                string target = Path.Combine(library, name);
+                string temp = target + "." + Guid.NewGuid().ToString("N");
+                if (link(source, temp) != 0 || rename(temp, target) != 0)
                 {
-                    if (!File.Exists(Path.Combine(here, name)))
-                        File.Copy(Path.Combine(built, name), Path.Combine(here, name));
-                }
-                catch (IOException)
-                {
-                    // copied meanwhile by the SDK tests
+                    File.Delete(temp);
+                    if (!File.Exists(target))
+                        File.Copy(source, target);
                 }
             }
         }
@@ -55,12 +72,34 @@ namespace Tests.Library
         public class Interface : CuToInterface
         {
             public bool failed;
+            public bool puListDone;
+            public System.Collections.Generic.List<string> dialogEvents = new System.Collections.Generic.List<string>();
 
             public Interface(GlobalParam globalParam) : base(globalParam, new Bitmap(1, 1), new ToolStripStatusLabel()) { }
 
             public override void onSessionLoginFailed()
             {
                 failed = true;
+            }
+
+            public override void onGetPuListFinish(CuSession.Session session)
+            {
+                puListDone = true;
+            }
+
+            public override void onOpenCuDialog(CuDialog.Dialog cuDlg)
+            {
+                dialogEvents.Add("opened " + cuDlg.channel.parent.id);
+            }
+
+            public override void onOpenCuDialogFailed(CuDialog.Dialog cuDlg)
+            {
+                dialogEvents.Add("failed " + cuDlg.channel.parent.id);
+            }
+
+            public override void closeCuDialog(CuDialog.Dialog dialog)
+            {
+                dialogEvents.Add("closed " + dialog.channel.parent.id);
             }
         }
 

@@ -68,7 +68,8 @@ namespace SelraRix
                     int userIndex = (int)pNewCommand.pUserData;
                     // Negative values are indexes into the search file's own table. Non-negative
                     // values are treated as a native pointer to a SearchUserData structure.
-                    if (userIndex < 0)
+                    // (The whole value is tested: a 64-bit pointer cut to int may look negative.)
+                    if (pNewCommand.pUserData.ToInt64() < 0)
                     {
                         // A null entry ends the handling, so the cast below never sees null.
                         object obj = SearchFile.GetUserDataByIndex(userIndex, false);
