@@ -3,13 +3,15 @@
  * TypeDefExternal.cs): Pack = 1, fixed-size strings, pointers of the process's size. */
 #ifndef MANAGEDLAYER_H
 #define MANAGEDLAYER_H
+#include <pthread.h>
+#include <stddef.h>
 #include <stdint.h>
 
 #define EXPORT __attribute__((visibility("default")))
 #define RESULT_E_FAILED ((int)0xFFFF0000)
 #define RESULT_E_UNSUPPORTED ((int)0xFFFF0002)
 #define RESULT_E_NOTFOUND ((int)0xFFFF0005)
-#define RESULT_E_AUTHORIZE_FAILED ((int)0xFFFF0101)
+#define RESULT_E_AUTHORIZE_FAILED ((int)0xFFFF000E)
 
 /* submethods, as BVSDKAdapter.GARNEMEX_SUBMETHOD / GARNEMEXDataDefine number them */
 #define SUB_PU_LIST 0x10
@@ -28,6 +30,7 @@
 #define SUB_USER_ADDUSER 0x22003
 #define SUB_USER_MODUSER 0x22004
 #define SUB_USER_DELUSER 0x22005
+#define SUB_USER_MODPASSWD 0x22006
 
 #pragma pack(push, 1)
 typedef struct { int16_t iYear; uint8_t iMonth, iDay, iHour, iMinute, iSecond; } WallTime;
@@ -65,6 +68,18 @@ typedef struct {
 } DeviceInfo;
 typedef struct { char sId[32]; char sName[64]; char sGroupId[32]; } UcfgUser;
 typedef struct { char sId[32]; char sName[64]; char sParentId[32]; char sAbbreviation[64]; } UcfgUserGroup;
+typedef struct { char sPuID[32]; uint8_t permissions[72]; } UcfgResource;
+typedef struct {
+    char sId[32]; char sName[64]; char sPasswd[64]; char sGroupId[32]; char sAllocateId[32]; char sServerId[32];
+    char sPhone[32]; char sEmail[128]; char sPosition[64]; char sDescription[256]; int bSetPasswd;
+    struct { int iSize; uint8_t groupadmin, useradmin, devadmin, devassign, ptz, cansee, NRU, VTDU, alarmLinkage, electricFence, reserved[2]; } szSysadmin;
+    uint32_t iResource; UcfgResource *pResource;
+} UcfgUserInfo;
+typedef struct {
+    char sId[32]; char sName[64]; char sParentId[32]; char sAbbreviation[64]; char sDescription[256];
+    uint32_t iResource; UcfgResource *pResource;
+} UcfgUserGroupInfo;
+typedef struct { char sId[32]; char sPassword[64]; char sNewPassword[64]; } UcfgModPasswd;
 typedef struct {
     char sUserId[32]; char szUserName[64]; char szDevID[32]; char szAddr[128]; int iApplierID; int iStatus; WallTime OnlineTime;
 } UcfgUserOnline;
@@ -76,4 +91,19 @@ typedef void (*CuOnCommand)(void *command);
 typedef void (*ServerNotify)(void *session, void *msgContent);
 typedef void (*CmdResult)(void *session, void *command, void *event);
 typedef void (*OnResponse)(int method, int subMethod, int customMethod, void *data, int length);
+
+/* Shared between the stand-in's files (server.c keeps the state). */
+enum { JOB_EVENT, JOB_QUERY, JOB_CONTROL };
+extern pthread_mutex_t lock;
+extern char serverId[32];
+void copy(char *dst, const char *src, size_t n);
+int sessionValid(void *session);
+void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size);
+void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count);
+void notifyAll(int sub, const char *target, const void *items, int count, size_t size);
+void notifyAllBlock(int sub, const char *target, void *block, int count);
+void loadUser(char **t, int n);
+void loadGroup(char **t, int n);
+int checkPassword(const char *user, const char *password);
+void *findDeviceChannel(const char *puId, int channel, int *online);
 #endif

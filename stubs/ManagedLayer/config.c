@@ -6,17 +6,28 @@
 
 int configGet(void *session, const char *puId, int sub, int index, int size, void *userData);
 int configSet(void *session, const char *puId, int sub, int index, int size, const void *value);
+int configSetCount(void *session, const char *puId, int sub, int index, int size, int count, const void *value);
 
 EXPORT int ManagedLayer_CuGetPuDeviceInfo(void *sdk, void *session, const char *puId, int userData) { return configGet(session, puId, 0x10000, 0, 592, (void *)(intptr_t)userData); }
 EXPORT int ManagedLayer_CuSetPuDeviceInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10000, 0, 592, value); }
 EXPORT int ManagedLayer_CuGetPuEthernet(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10004, 0, 224, NULL); }
 EXPORT int ManagedLayer_CuSetPuEthernet(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10004, 0, 224, value); }
 EXPORT int ManagedLayer_CuGetPuWifi(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10005, 0, 492, NULL); }
+EXPORT int ManagedLayer_CuSetPuWifi(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10005, 0, 492, value); }
 EXPORT int ManagedLayer_CuGetPuPtzAttr(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10007, index, 18720, NULL); }
+EXPORT int ManagedLayer_CuSetPuPtzAttr(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10007, index, 18720, value); }
 EXPORT int ManagedLayer_CuGetPuEncoderChannel(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10008, index, 80, NULL); }
 EXPORT int ManagedLayer_CuSetPuEncoderChannel(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10008, index, 80, value); }
 EXPORT int ManagedLayer_CuGetPuVideoIn(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10009, index, 1394, NULL); }
 EXPORT int ManagedLayer_CuSetPuVideoIn(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10009, index, 1394, value); }
+EXPORT int ManagedLayer_CuGetPuAudioIn(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x1000A, index, 184, NULL); }
+EXPORT int ManagedLayer_CuSetPuAudioIn(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000A, index, 184, value); }
+EXPORT int ManagedLayer_CuGetPuAudioOut(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x1000B, index, 56, NULL); }
+EXPORT int ManagedLayer_CuSetPuAudioOut(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000B, index, 56, value); }
+EXPORT int ManagedLayer_CuGetPuAlertIn(void *sdk, void *session, const char *puId, int index, int userData) { return configGet(session, puId, 0x1000C, index, 12, (void *)(intptr_t)userData); }
+EXPORT int ManagedLayer_CuSetPuAlertIn(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000C, index, 12, value); }
+EXPORT int ManagedLayer_CuGetPuSerialPort(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x1000E, index, 28, NULL); }
+EXPORT int ManagedLayer_CuSetPuSerialPort(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000E, index, 28, value); }
 EXPORT int ManagedLayer_CuGetPuAlertOut(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x1000D, index, 196, NULL); }
 EXPORT int ManagedLayer_CuSetPuAlertOut(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x1000D, index, 196, value); }
 EXPORT int ManagedLayer_CuGetPuServerInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10003, 0, 1444, NULL); }
@@ -45,4 +56,10 @@ EXPORT int ManagedLayer_CuSetPuImageExposure(void *sdk, void *session, const cha
 EXPORT int ManagedLayer_CuGetPuZFYInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x1001A, 0, 740, NULL); }
 EXPORT int ManagedLayer_CuSetPuZFYInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x1001A, 0, 740, value); }
 EXPORT int ManagedLayer_CuGetPuMiscHardwareInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x1001B, 0, 260, NULL); }
+EXPORT int ManagedLayer_CuSetPuMiscHardwareInfo(void *sdk, void *session, const char *puId, int count, const void *value) { return configSetCount(session, puId, 0x1001B, 0, 260, count, value); }
 EXPORT int ManagedLayer_CuGetPuUpdateStatus(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x16, 0, 15, NULL); }
+
+/* The data file holds no NRU (recording server): its storage schedules are not found. */
+EXPORT int ManagedLayer_NruGetScheduleList(void *sdk, void *session, const char *nruId) { return RESULT_E_NOTFOUND; }
+EXPORT int ManagedLayer_NruGetSchedule(void *sdk, void *session, const char *nruId, const char *name) { return RESULT_E_NOTFOUND; }
+EXPORT int ManagedLayer_NruAddSchedule(void *sdk, void *session, const char *nruId, const void *schedule) { return RESULT_E_NOTFOUND; }

@@ -1,5 +1,5 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the entry points whose callers wait for no answer
- * (dialogs, files, conferences, maps, record play, log search, ...). Each accepts its call and
+ * (files, conferences, maps, record play, log search, ...). Each accepts its call and
  * reports success. */
 #include "ManagedLayer.h"
 
@@ -74,21 +74,16 @@ EXPORT int ManagedLayer_ConfParticipatorVolumeChange(void) { return 0; }
 EXPORT int ManagedLayer_ConfSearchHistoryMsg(void) { return 0; }
 EXPORT int ManagedLayer_ConfStart(void) { return 0; }
 EXPORT int ManagedLayer_ConfStop(void) { return 0; }
-EXPORT int ManagedLayer_CuAddGroupInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuAddPuRegion(void) { return 0; }
 EXPORT int ManagedLayer_CuAddRegion(void) { return 0; }
 EXPORT int ManagedLayer_CuAddRoutePathInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuAddRoutePlanInfo(void) { return 0; }
-EXPORT int ManagedLayer_CuAddUserInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuAfterCuCommand(void) { return 0; }
 EXPORT int ManagedLayer_CuChangeWindow(void) { return 0; }
-EXPORT int ManagedLayer_CuCloseDialog(void) { return 0; }
-EXPORT int ManagedLayer_CuDelGroupInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuDelPuRegion(void) { return 0; }
 EXPORT int ManagedLayer_CuDelRegion(void) { return 0; }
 EXPORT int ManagedLayer_CuDelRoutePathInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuDelRoutePlanInfo(void) { return 0; }
-EXPORT int ManagedLayer_CuDelUserInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogChangeSpeed(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogJump(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogPause(void) { return 0; }
@@ -99,8 +94,6 @@ EXPORT int ManagedLayer_CuGetConfList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDeleteConfList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
-EXPORT int ManagedLayer_CuGetGroupInfo(void) { return 0; }
-EXPORT int ManagedLayer_CuGetPuAlertIn(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuChannelInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuDeviceTime(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuRadioNet(void) { return 0; }
@@ -112,12 +105,8 @@ EXPORT int ManagedLayer_CuGetRegionList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetRoutePathInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuGetRoutePathList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetRoutePlanInfo(void) { return 0; }
-EXPORT int ManagedLayer_CuGetUserInfo(void) { return 0; }
-EXPORT int ManagedLayer_CuGetUserInfoV2(void) { return 0; }
-EXPORT int ManagedLayer_CuModGroupInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuModRoutePathInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuModRoutePlanInfo(void) { return 0; }
-EXPORT int ManagedLayer_CuModUserInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuPlayVolume(void) { return 0; }
 EXPORT int ManagedLayer_CuPuUpgrade(void) { return 0; }
 EXPORT int ManagedLayer_CuRebootPu(void) { return 0; }
@@ -157,7 +146,6 @@ EXPORT int ManagedLayer_GetUserOnlineInfo(void) { return 0; }
 EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }
 EXPORT int ManagedLayer_InviteOnlineUser(void) { return 0; }
 EXPORT int ManagedLayer_KickOutUser(void) { return 0; }
-EXPORT int ManagedLayer_ModfiyUserPassword(void) { return 0; }
 EXPORT int ManagedLayer_NruDelSchedule(void) { return 0; }
 EXPORT int ManagedLayer_NruDelete(void) { return 0; }
 EXPORT int ManagedLayer_NruGetInfo(void) { return 0; }

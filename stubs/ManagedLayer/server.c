@@ -1,7 +1,7 @@
 /* Stand-in for ManagedLayer.dll: the SDK and the platform server behind it, for this project's
  * tests and runs. Written from the callers in 004_SelraRix; no video, no network. It keeps a
  * small server state read from ManagedLayer.txt (beside the library, see the README): users with
- * passwords, user groups, devices with channels. Login, the device, user, group and online-user
+ * passwords, user groups (users.c), devices with channels. Login, the device and online-user
  * lists, and each device setting that a set stores and the next get returns, answer through the
  * callbacks the caller registers, from a worker thread, as the real SDK does. */
 #define _GNU_SOURCE
@@ -16,25 +16,22 @@
 
 #define MAX_ITEMS 64
 #define MAX_CHANNELS 16
-#define MAX_CONFIGS 256
+#define MAX_CONFIGS 1024
 
-typedef struct { char id[32], name[64], password[64], group[32]; } User;
-typedef struct { char id[32], name[64], parent[32]; } Group;
 typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; } Device;
-typedef struct { char pu[32]; int sub, index, size; unsigned char *data; } Config;
+typedef struct { char pu[32]; int sub, index, size, count; unsigned char *data; } Config;
 typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; ServerParam param; } Session;
 
-static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
-static char serverId[32] = "CMS_0001", serverName[64] = "Platform", serverVersion[64] = "1.0";
-static User users[MAX_ITEMS]; static int userCount;
-static Group groups[MAX_ITEMS]; static int groupCount;
+pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+char serverId[32] = "CMS_0001";
+static char serverName[64] = "Platform", serverVersion[64] = "1.0";
 static Device devices[MAX_ITEMS]; static int deviceCount;
 static Config configs[MAX_CONFIGS]; static int configCount;
 static Session sessions[MAX_ITEMS]; static int sessionCount, nextSession = 1;
 static ServerNotify notifyCb; static CmdResult queryCb, controlCb; static OnResponse responseCb;
 static int loaded;
 
-static void copy(char *dst, const char *src, size_t n) { size_t len = src ? strnlen(src, n - 1) : 0; memcpy(dst, src, len); dst[len] = 0; }
+void copy(char *dst, const char *src, size_t n) { size_t len = src ? strnlen(src, n - 1) : 0; memcpy(dst, src, len); dst[len] = 0; }
 
 /* Degrees as the SDK carries them: times 10^7, rounded. */
 static int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v < 0 ? v - 0.5 : v + 0.5); }
@@ -57,11 +54,9 @@ static void load(void)
         for (char *p = strtok(line, "\t\r\n"); p && n < 8; p = strtok(NULL, "\t\r\n")) t[n++] = p;
         if (n == 0 || t[0][0] == '#') continue;
         if (!strcmp(t[0], "server") && n >= 4) { copy(serverId, t[1], 32); copy(serverName, t[2], 64); copy(serverVersion, t[3], 64); }
-        else if (!strcmp(t[0], "group") && n >= 3 && groupCount < MAX_ITEMS) {
-            Group *g = &groups[groupCount++]; copy(g->id, t[1], 32); copy(g->name, t[2], 64); copy(g->parent, n > 3 ? t[3] : "", 32);
-        } else if (!strcmp(t[0], "user") && n >= 5 && userCount < MAX_ITEMS) {
-            User *u = &users[userCount++]; copy(u->id, t[1], 32); copy(u->password, t[2], 64); copy(u->group, t[3], 32); copy(u->name, t[4], 64);
-        } else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
+        else if (!strcmp(t[0], "group")) loadGroup(t, n);
+        else if (!strcmp(t[0], "user")) loadUser(t, n);
+        else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
             d->info.iLongitude = degrees(t[4]); d->info.iLatitude = degrees(t[5]);
@@ -96,10 +91,23 @@ static Session *findSession(void *h)
     return NULL;
 }
 
+int sessionValid(void *session) { return findSession(session) != NULL; }
+
+/* A device and, for channel >= 0, one of its channels: NULL when there is none. */
+void *findDeviceChannel(const char *puId, int channel, int *online)
+{
+    Device *d = findDevice(puId);
+    if (!d) return NULL;
+    *online = d->online;
+    if (channel < 0) return d;
+    for (int i = 0; i < d->count; i++) if (d->ch[i].iChannelIndex == channel) return &d->ch[i];
+    return NULL;
+}
+
 /* ---- answers, from a worker thread ---- */
 typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code; size_t itemSize;
     char target[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
-enum { JOB_EVENT, JOB_QUERY, JOB_CONTROL };
+enum { JOB_NOTIFY = JOB_CONTROL + 1 };
 
 static void *run(void *arg)
 {
@@ -108,6 +116,16 @@ static void *run(void *arg)
     if (j->kind == JOB_EVENT) {
         EventCommon ev = { j->code };
         if (j->onEvent) j->onEvent(j->session, j->sub, &ev);
+    } else if (j->kind == JOB_NOTIFY) {
+        /* a change of the server's data goes to every session logged in, the one that made it too */
+        NotifyMsgContent msg; void *handles[MAX_ITEMS]; int n = 0;
+        memset(&msg, 0, sizeof msg);
+        msg.iSubMethod = j->sub; copy(msg.szSourceID, serverId, 32); copy(msg.szTargetID, j->target, 32);
+        msg.stMsgContent.iDataCount = j->count; msg.stMsgContent.pData = j->data;
+        pthread_mutex_lock(&lock);
+        for (int i = 0; i < sessionCount; i++) handles[n++] = (void *)(intptr_t)sessions[i].id;
+        pthread_mutex_unlock(&lock);
+        for (int i = 0; i < n; i++) if (notifyCb) notifyCb(handles[i], &msg);
     } else {
         Command cmd; EventSessionCmd ev;
         memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
@@ -127,14 +145,31 @@ static void post(Job *j)
     if (pthread_create(&t, NULL, run, j) == 0) pthread_detach(t); else { free(j->data); free(j); }
 }
 
-static void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size)
+/* block: malloc'd data the answer owns and frees */
+void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count)
 {
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
-    j->result = result; j->percent = 100; j->count = count;
+    j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block;
     copy(j->target, target, 32);
-    if (count > 0 && size > 0) { j->data = malloc(count * size); memcpy(j->data, items, count * size); }
     post(j);
+}
+
+void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size)
+{
+    void *block = NULL;
+    if (count > 0 && size > 0) { block = malloc(count * size); memcpy(block, items, count * size); }
+    answerBlock(kind, session, sub, target, index, userData, result, block, count);
+}
+
+void notifyAll(int sub, const char *target, const void *items, int count, size_t size)
+{
+    answer(JOB_NOTIFY, NULL, sub, target, 0, NULL, 0, items, count, size);
+}
+
+void notifyAllBlock(int sub, const char *target, void *block, int count)
+{
+    answerBlock(JOB_NOTIFY, NULL, sub, target, 0, NULL, 0, block, count);
 }
 
 /* ---- session ---- */
@@ -156,8 +191,7 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     pthread_mutex_lock(&lock);
     load();
     if (!strcmp(param->szServerAddr, "127.0.0.1") || !strcmp(param->szServerAddr, "localhost")) {
-        for (int i = 0; i < userCount; i++)
-            if (!strcmp(users[i].id, param->szUserName) && !strcmp(users[i].password, param->szPassword)) code = 0;
+        if (checkPassword(param->szUserName, param->szPassword)) code = 0;
     } else code = RESULT_E_NOTFOUND;
     int id = nextSession++;
     if (code == 0 && sessionCount < MAX_ITEMS) {
@@ -244,30 +278,6 @@ EXPORT int ManagedLayer_Search_UserList(void *sdk, void *session, void *request,
     return 0;
 }
 
-static int userList(void *session, int userData, int all)
-{
-    UcfgUser list[MAX_ITEMS];
-    pthread_mutex_lock(&lock);
-    int n = userCount;
-    for (int i = 0; i < n; i++) { memset(&list[i], 0, sizeof list[i]); copy(list[i].sId, users[i].id, 32); copy(list[i].sName, users[i].name, 64); copy(list[i].sGroupId, users[i].group, 32); }
-    pthread_mutex_unlock(&lock);
-    answer(JOB_QUERY, session, SUB_USER_USERLIST, serverId, all, (void *)(intptr_t)userData, 0, list, n, sizeof(UcfgUser));
-    return 0;
-}
-EXPORT int ManagedLayer_CuGetUserList(void *sdk, void *session, int userData) { return userList(session, userData, 0); }
-EXPORT int ManagedLayer_CuGetUserListAll(void *sdk, void *session, int flag) { return userList(session, 0, flag); }
-
-EXPORT int ManagedLayer_CuGetGroupList(void *sdk, void *session, int userData)
-{
-    UcfgUserGroup list[MAX_ITEMS];
-    pthread_mutex_lock(&lock);
-    int n = groupCount;
-    for (int i = 0; i < n; i++) { memset(&list[i], 0, sizeof list[i]); copy(list[i].sId, groups[i].id, 32); copy(list[i].sName, groups[i].name, 64); copy(list[i].sParentId, groups[i].parent, 32); }
-    pthread_mutex_unlock(&lock);
-    answer(JOB_QUERY, session, SUB_USER_GROUPLIST, serverId, 0, (void *)(intptr_t)userData, 0, list, n, sizeof(UcfgUserGroup));
-    return 0;
-}
-
 EXPORT int ManagedLayer_CuGetOnlineUserList(void *sdk, void *session)
 {
     UcfgUserOnline list[MAX_ITEMS];
@@ -304,7 +314,7 @@ static Config *findConfig(const char *pu, int sub, int index, int create, int si
         if (configs[i].sub == sub && configs[i].index == index && !strcmp(configs[i].pu, pu)) return &configs[i];
     if (!create || configCount >= MAX_CONFIGS) return NULL;
     Config *c = &configs[configCount++];
-    copy(c->pu, pu, 32); c->sub = sub; c->index = index; c->size = size; c->data = calloc(1, size);
+    copy(c->pu, pu, 32); c->sub = sub; c->index = index; c->size = size; c->count = 1; c->data = calloc(1, size);
     return c;
 }
 
@@ -312,35 +322,44 @@ int configGet(void *session, const char *puId, int sub, int index, int size, voi
 {
     pthread_mutex_lock(&lock);
     Device *d = findDevice(puId);
-    if (!d) { pthread_mutex_unlock(&lock); answer(JOB_QUERY, session, sub, "", index, userData, RESULT_E_NOTFOUND, NULL, 0, 0); return 0; }
+    Config *c = d && sub != SUB_PU_DEVICEINFO ? findConfig(d->info.szID, sub, index, 1, size) : NULL;
+    if (!d || (sub != SUB_PU_DEVICEINFO && !c)) { pthread_mutex_unlock(&lock); answer(JOB_QUERY, session, sub, "", index, userData, RESULT_E_NOTFOUND, NULL, 0, 0); return 0; }
     char id[32]; copy(id, d->info.szID, 32);
-    unsigned char *data = malloc(size);
-    if (sub == SUB_PU_DEVICEINFO) memcpy(data, &d->info, size);
-    else memcpy(data, findConfig(id, sub, index, 1, size)->data, size);
+    int count = c ? c->count : 1;
+    unsigned char *data = malloc(count * size);
+    memcpy(data, c ? (void *)c->data : (void *)&d->info, count * size);
     pthread_mutex_unlock(&lock);
-    answer(JOB_QUERY, session, sub, id, index, userData, 0, data, 1, size);
-    free(data);
+    answerBlock(JOB_QUERY, session, sub, id, index, userData, 0, data, count);
     return 0;
 }
 
-int configSet(void *session, const char *puId, int sub, int index, int size, const void *value)
+/* count records of size bytes each (a list setting such as the peripherals) */
+int configSetCount(void *session, const char *puId, int sub, int index, int size, int count, const void *value)
 {
     int ret = RESULT_E_NOTFOUND; char id[32] = "";
     pthread_mutex_lock(&lock);
     Device *d = findDevice(puId);
-    if (d && value) {
+    Config *c = d && value && sub != SUB_PU_DEVICEINFO && count > 0 ? findConfig(d->info.szID, sub, index, 1, size) : NULL;
+    if (d && value && (sub == SUB_PU_DEVICEINFO || c)) {
         copy(id, d->info.szID, 32);
         if (sub == SUB_PU_DEVICEINFO) { DeviceInfo v = *(const DeviceInfo *)value; copy(v.szID, id, 32); d->info = v; }
         else {
-            unsigned char *data = findConfig(id, sub, index, 1, size)->data;
-            memcpy(data, value, size);
+            if (c->count != count) { c->data = realloc(c->data, count * size); c->count = count; }
+            unsigned char *data = c->data;
+            memcpy(data, value, count * size);
             if (sub == 0x10008) memset(data + 68, 0, size - 68); /* the encoder channel's stream list is the caller's memory */
         }
         ret = 0;
     }
     pthread_mutex_unlock(&lock);
-    answer(JOB_CONTROL, session, sub, id, index, NULL, ret, NULL, 0, 0);
+    /* the result carries the caller's buffer back: its handler reads and frees it */
+    answer(JOB_CONTROL, session, sub, id, index, (void *)value, ret, NULL, 0, 0);
     return 0;
+}
+
+int configSet(void *session, const char *puId, int sub, int index, int size, const void *value)
+{
+    return configSetCount(session, puId, sub, index, size, 1, value);
 }
 
 /* The size of each struct this library shares with the C# declarations, so that a test can

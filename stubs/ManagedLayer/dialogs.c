@@ -1,0 +1,105 @@
+/* Stand-in for ManagedLayer.dll (see server.c): the media, GPS and serial-port (TSP) dialogs of a
+ * device channel, as CuDialog opens them. No media flows: an open reports through the dialog's
+ * event callback that it opened (event 1, error 0) when the device is there and online and the
+ * channel exists, else that it failed; an update of the media direction reports event 2 with
+ * the new direction; close forgets the dialog. */
+#include <stdlib.h>
+#include <string.h>
+#include <unistd.h>
+#include "ManagedLayer.h"
+
+#define MAX_DIALOGS 64
+#define RESULT_E_PU_NOT_ONLINE ((int)0xFFFF0101)
+
+typedef void (*DialogEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);
+typedef void (*ChannelDialogEvent)(void *dialog, int eventCode, EventCommon *param);
+typedef struct { int id, mediaDir; DialogEvent onEvent; ChannelDialogEvent onChannelEvent; } Dialog;
+typedef struct { Dialog d; int eventCode, errorCode; } DialogJob;
+
+static Dialog dialogs[MAX_DIALOGS]; static int dialogCount, nextDialog = 1;
+
+static void *report(void *arg)
+{
+    DialogJob *j = arg;
+    usleep(20000);
+    void *h = (void *)(intptr_t)j->d.id;
+    if (j->d.onEvent) j->d.onEvent(h, j->eventCode, j->errorCode, j->d.mediaDir);
+    if (j->d.onChannelEvent) { EventCommon ev = { j->errorCode }; j->d.onChannelEvent(h, j->eventCode, &ev); }
+    free(j);
+    return NULL;
+}
+
+static void post(const Dialog *d, int eventCode, int errorCode)
+{
+    pthread_t t; DialogJob *j = malloc(sizeof *j);
+    j->d = *d; j->eventCode = eventCode; j->errorCode = errorCode;
+    if (pthread_create(&t, NULL, report, j) == 0) pthread_detach(t); else free(j);
+}
+
+static int openDialog(void **hDialog, void *session, const char *puId, int channel, int mediaDir, DialogEvent onEvent, ChannelDialogEvent onChannelEvent)
+{
+    int online = 0, error;
+    pthread_mutex_lock(&lock);
+    if (!sessionValid(session) || dialogCount >= MAX_DIALOGS) { pthread_mutex_unlock(&lock); return RESULT_E_NOTFOUND; }
+    void *found = findDeviceChannel(puId, channel, &online);
+    error = !found ? RESULT_E_NOTFOUND : !online ? RESULT_E_PU_NOT_ONLINE : 0;
+    Dialog *d = &dialogs[dialogCount++];
+    d->id = nextDialog++; d->mediaDir = mediaDir; d->onEvent = onEvent; d->onChannelEvent = onChannelEvent;
+    *hDialog = (void *)(intptr_t)d->id;
+    post(d, 1, error);
+    if (error) *d = dialogs[--dialogCount];
+    pthread_mutex_unlock(&lock);
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuOpenDialog(void *sdk, void **hDialog, void *session, const char *puId, int channel, void *hWnd,
+    void *rect, int mediaDir, int volume, void *network, DialogEvent onEvent, void *onStorageEvent)
+{
+    return openDialog(hDialog, session, puId, channel, mediaDir, onEvent, NULL);
+}
+
+EXPORT int ManagedLayer_CuOpenGpsDialog(void *sdk, void **hDialog, void *session, const char *puId, int channel, ChannelDialogEvent onEvent, void *onData)
+{
+    return openDialog(hDialog, session, puId, channel, 0, NULL, onEvent);
+}
+
+EXPORT int ManagedLayer_CuOpenTspDialog(void *sdk, void **hDialog, void *session, const char *puId, int channel, int readEnable, int writeEnable,
+    ChannelDialogEvent onEvent, void *onData)
+{
+    return openDialog(hDialog, session, puId, channel, 0, NULL, onEvent);
+}
+
+static Dialog *findDialog(void *h)
+{
+    for (int i = 0; i < dialogCount; i++) if (dialogs[i].id == (int)(intptr_t)h) return &dialogs[i];
+    return NULL;
+}
+
+EXPORT int ManagedLayer_CuUpdateDialog(void *sdk, void *hDialog, int mediaDir)
+{
+    int ret = RESULT_E_NOTFOUND;
+    pthread_mutex_lock(&lock);
+    Dialog *d = findDialog(hDialog);
+    if (d) { d->mediaDir = mediaDir; post(d, 2, 0); ret = 0; }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+/* What is written to a device's serial port goes nowhere: nothing answers on it. */
+EXPORT int ManagedLayer_CuWriteTspDialog(void *sdk, void *hDialog, const void *data, int len)
+{
+    pthread_mutex_lock(&lock);
+    int ret = findDialog(hDialog) ? 0 : RESULT_E_NOTFOUND;
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+EXPORT int ManagedLayer_CuCloseDialog(void *sdk, void *hDialog)
+{
+    int ret = RESULT_E_NOTFOUND;
+    pthread_mutex_lock(&lock);
+    Dialog *d = findDialog(hDialog);
+    if (d) { *d = dialogs[--dialogCount]; ret = 0; }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
