@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using SmartEye.UserGroupInfo;
-using SmartEye.CuSession;
+using static SelraRix.UserGroupInfo;
+using static SelraRix.CuSession;
 using SmartEyeManager.CustomControls;
 using SmartEyeManager.UserControlMnager;
 using SelraRix;
@@ -1314,7 +1314,7 @@ namespace SmartEyeManager
         private void treeViewManager_AfterCheck(object sender, TreeViewEventArgs e)
         {
             TriStateTreeNode node = (TriStateTreeNode)e.Node;
-            if (TriStateTreeNode.CheckedState.Unchecked == node.CheckState)
+            if (CheckState.Unchecked == node.CheckState)
             {
                 configToBrowse(node);
             }
