@@ -56,7 +56,6 @@ EXPORT int ManagedLayer_BVRecordPlayQuery(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapCreate(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapInit(void) { return 0; }
 EXPORT int ManagedLayer_BvManualRemoteRecord(void) { return 0; }
-EXPORT int ManagedLayer_CloseDialog(void) { return 0; }
 EXPORT int ManagedLayer_ConfAddParticipator(void) { return 0; }
 EXPORT int ManagedLayer_ConfCreate(void) { return 0; }
 EXPORT int ManagedLayer_ConfDelParticipator(void) { return 0; }
@@ -151,7 +150,6 @@ EXPORT int ManagedLayer_NruDelete(void) { return 0; }
 EXPORT int ManagedLayer_NruGetInfo(void) { return 0; }
 EXPORT int ManagedLayer_NruGetList(void) { return 0; }
 EXPORT int ManagedLayer_NruSetInfo(void) { return 0; }
-EXPORT int ManagedLayer_OpenDialog(void) { return 0; }
 EXPORT int ManagedLayer_PlayRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
@@ -171,7 +169,6 @@ EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_SetDecoderChannelParam(void) { return 0; }
 EXPORT int ManagedLayer_SetDisplayChannelParam(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }
-EXPORT int ManagedLayer_UpdateDialog(void) { return 0; }
 EXPORT int ManagedLayer_VtduGetInfo(void) { return 0; }
 EXPORT int ManagedLayer_VtduGetList(void) { return 0; }
 EXPORT int ManagedLayer_VtduSetInfo(void) { return 0; }

@@ -1748,8 +1748,8 @@ namespace SelraRix
     public enum GARNEMEX_OnDialogEventCode
     {
         GARNEMEX_DIALOG_OPENED = 1,
-        GARNEMEX_DIALOG_CLOSED = 2,
-        GARNEMEX_DIALOG_UPDATED = 3,
+        GARNEMEX_DIALOG_UPDATED = 2,
+        GARNEMEX_DIALOG_CLOSED = 3,
         GARNEMEX_DIALOG_OPENED_V2 = 4,
     }
 
