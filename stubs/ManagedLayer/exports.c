@@ -93,7 +93,6 @@ EXPORT int ManagedLayer_CuGetConfList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDeleteConfList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
-EXPORT int ManagedLayer_CuGetPuChannelInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuDeviceTime(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuRadioNet(void) { return 0; }
 EXPORT int ManagedLayer_CuGetPuRecordStatus(void) { return 0; }
@@ -113,7 +112,6 @@ EXPORT int ManagedLayer_CuResizeDialogWindowV2(void) { return 0; }
 EXPORT int ManagedLayer_CuRotateDialog(void) { return 0; }
 EXPORT int ManagedLayer_CuSearchPuList(void) { return 0; }
 EXPORT int ManagedLayer_CuSendRequest(void) { return 0; }
-EXPORT int ManagedLayer_CuSetPuChannelInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuSetPuDeviceTime(void) { return 0; }
 EXPORT int ManagedLayer_CuSetPuPtzControl(void) { return 0; }
 EXPORT int ManagedLayer_CuSetPuRadioNet(void) { return 0; }

@@ -242,26 +242,65 @@ EXPORT int ManagedLayer_CuGetSessionInfo(void *sdk, void *session, SessionInfo *
 }
 
 /* ---- lists ---- */
-EXPORT int ManagedLayer_CuGetPuList(void *sdk, void *session, int userData)
+/* One block: the PUChannelInfo array of devices [first, first + n), then each device's channels. */
+static unsigned char *puBlock(int first, int n)
 {
-    pthread_mutex_lock(&lock);
-    int n = deviceCount, i;
-    /* one block: the PUChannelInfo array, then each device's channels */
+    int i;
     size_t size = n * sizeof(PUChannelInfo);
-    for (i = 0; i < n; i++) size += devices[i].count * sizeof(PUOneChannelInfo);
+    for (i = first; i < first + n; i++) size += devices[i].count * sizeof(PUOneChannelInfo);
     unsigned char *block = calloc(1, size ? size : 1), *chans = block + n * sizeof(PUChannelInfo);
     for (i = 0; i < n; i++) {
-        PUChannelInfo *p = (PUChannelInfo *)block + i; Device *d = &devices[i];
+        PUChannelInfo *p = (PUChannelInfo *)block + i; Device *d = &devices[first + i];
         copy(p->szPUID, d->info.szID, 32); copy(p->szPUName, d->info.szName, 64);
         p->iChannelCount = d->count; p->pChannel = chans; p->iOnlineStatus = d->online; p->iOnlineThrough = 2;
         p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->count;
         memcpy(chans, d->ch, d->count * sizeof(PUOneChannelInfo)); chans += d->count * sizeof(PUOneChannelInfo);
     }
+    return block;
+}
+
+EXPORT int ManagedLayer_CuGetPuList(void *sdk, void *session, int userData)
+{
+    pthread_mutex_lock(&lock);
+    int n = deviceCount;
+    unsigned char *block = puBlock(0, n);
     pthread_mutex_unlock(&lock);
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_QUERY; j->session = session; j->sub = SUB_PU_LIST; j->userData = (void *)(intptr_t)userData;
     j->percent = 100; j->count = n; j->data = block; copy(j->target, serverId, 32);
     post(j);
+    return 0;
+}
+
+/* One device's channels, as in the device list. */
+EXPORT int ManagedLayer_CuGetPuChannelInfo(void *sdk, void *session, const char *puId)
+{
+    char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    unsigned char *block = d ? puBlock(d - devices, 1) : NULL;
+    if (d) copy(id, d->info.szID, 32);
+    pthread_mutex_unlock(&lock);
+    answerBlock(JOB_QUERY, session, SUB_PU_CHANNELINFO, id, 0, NULL, d ? 0 : RESULT_E_NOTFOUND, block, 1);
+    return 0;
+}
+
+/* The channels sent keep their names, media directions and PTZ; the result carries the caller's buffer back. */
+EXPORT int ManagedLayer_CuSetPuChannelInfo(void *sdk, void *session, PUChannelInfo *value)
+{
+    int ret = RESULT_E_NOTFOUND; char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = value ? findDevice(value->szPUID) : NULL;
+    if (d) {
+        copy(id, d->info.szID, 32);
+        for (int k = 0; k < value->iChannelCount && value->pChannel; k++) {
+            PUOneChannelInfo *c = (PUOneChannelInfo *)value->pChannel + k;
+            for (int i = 0; i < d->count; i++) if (d->ch[i].iChannelIndex == c->iChannelIndex) d->ch[i] = *c;
+        }
+        ret = 0;
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, SUB_PU_CHANNELINFO, id, 0, value, ret, NULL, 0, 0);
     return 0;
 }
 

@@ -94,7 +94,8 @@ EXPORT int ManagedLayer_CuGetGroupList(void *sdk, void *session, int userData)
     int n = groupCount;
     for (int i = 0; i < n; i++) { memset(&list[i], 0, sizeof list[i]); copy(list[i].sId, groups[i].sId, 32); copy(list[i].sName, groups[i].sName, 64); copy(list[i].sParentId, groups[i].sParentId, 32); copy(list[i].sAbbreviation, groups[i].sAbbreviation, 64); }
     pthread_mutex_unlock(&lock);
-    answer(JOB_QUERY, session, SUB_USER_GROUPLIST, serverId, 0, (void *)(intptr_t)userData, 0, list, n, sizeof(UcfgUserGroup));
+    /* the caller's value comes back as the user data (a plug-in's id) and as the target index (UserGroupInfo's pass) */
+    answer(JOB_QUERY, session, SUB_USER_GROUPLIST, serverId, userData, (void *)(intptr_t)userData, 0, list, n, sizeof(UcfgUserGroup));
     return 0;
 }
 

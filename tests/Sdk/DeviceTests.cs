@@ -15,6 +15,13 @@ namespace Tests.Sdk
     [Collection("Library")]
     public class DeviceTests
     {
+        // Mono resolves the SDK call in a test method when it compiles the method: the stand-in
+        // must be in place before.
+        static DeviceTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LibraryHost).TypeHandle);
+        }
+
         private class Interface : LibraryHost.Interface
         {
             public List<string> setResults = new List<string>();
