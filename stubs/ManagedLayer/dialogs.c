@@ -9,7 +9,6 @@
 #include "ManagedLayer.h"
 
 #define MAX_DIALOGS 64
-#define RESULT_E_PU_NOT_ONLINE ((int)0xFFFF0101)
 
 typedef void (*DialogEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);
 typedef void (*ChannelDialogEvent)(void *dialog, int eventCode, EventCommon *param);

@@ -107,7 +107,6 @@ EXPORT int ManagedLayer_CuModRoutePathInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuModRoutePlanInfo(void) { return 0; }
 EXPORT int ManagedLayer_CuPlayVolume(void) { return 0; }
 EXPORT int ManagedLayer_CuPuUpgrade(void) { return 0; }
-EXPORT int ManagedLayer_CuRebootPu(void) { return 0; }
 EXPORT int ManagedLayer_CuResizeDialogWindowV2(void) { return 0; }
 EXPORT int ManagedLayer_CuRotateDialog(void) { return 0; }
 EXPORT int ManagedLayer_CuSearchPuList(void) { return 0; }
@@ -118,7 +117,6 @@ EXPORT int ManagedLayer_CuSetPuRadioNet(void) { return 0; }
 EXPORT int ManagedLayer_CuSetPuRegion(void) { return 0; }
 EXPORT int ManagedLayer_CuSetRecordStorageParam(void) { return 0; }
 EXPORT int ManagedLayer_CuSetRegion(void) { return 0; }
-EXPORT int ManagedLayer_CuShutdownPu(void) { return 0; }
 EXPORT int ManagedLayer_CuSnapshot(void) { return 0; }
 EXPORT int ManagedLayer_CuSynPuPicture(void) { return 0; }
 EXPORT int ManagedLayer_DecoderDeviceGetList(void) { return 0; }
@@ -137,7 +135,6 @@ EXPORT int ManagedLayer_EventSetPuLinkAction(void) { return 0; }
 EXPORT int ManagedLayer_GetDecoderChannelParam(void) { return 0; }
 EXPORT int ManagedLayer_GetDialogInfo(void) { return 0; }
 EXPORT int ManagedLayer_GetDisplayChannelParam(void) { return 0; }
-EXPORT int ManagedLayer_GetServerCurrentTime(void) { return 0; }
 EXPORT int ManagedLayer_GetUserCmpResult(void) { return 0; }
 EXPORT int ManagedLayer_GetUserOnlineInfo(void) { return 0; }
 EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }

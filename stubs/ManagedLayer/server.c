@@ -346,6 +346,37 @@ EXPORT int ManagedLayer_CuDeletePu(void *sdk, void *session, const char *puId)
     return 0;
 }
 
+/* A device that is on answers a reboot; a shutdown also takes it off line, which every session hears. */
+static int powerOff(void *session, const char *puId, int sub, int off)
+{
+    int ret = RESULT_E_NOTFOUND; char id[32] = ""; unsigned char *block = NULL;
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) {
+        copy(id, d->info.szID, 32);
+        ret = d->online ? 0 : RESULT_E_PU_NOT_ONLINE;
+        if (!ret && off) { d->online = 0; block = puBlock(d - devices, 1); }
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, sub, id, 0, NULL, ret, NULL, 0, 0);
+    if (block) notifyAllBlock(SUB_PU_CHANNELINFO, id, block, 1);
+    return 0;
+}
+EXPORT int ManagedLayer_CuRebootPu(void *sdk, void *session, const char *puId) { return powerOff(session, puId, SUB_PU_REBOOT, 0); }
+EXPORT int ManagedLayer_CuShutdownPu(void *sdk, void *session, const char *puId) { return powerOff(session, puId, SUB_PU_SHUTDOWN, 1); }
+
+/* The server's clock: the request's own time comes back with the server's (UTC). */
+EXPORT int ManagedLayer_GetServerCurrentTime(void *sdk, void *session, WallTime *times)
+{
+    if (!times || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    WallTime answerTimes[2] = { times[0] };
+    time_t now = time(NULL); struct tm tm; gmtime_r(&now, &tm);
+    answerTimes[1].iYear = tm.tm_year + 1900; answerTimes[1].iMonth = tm.tm_mon + 1; answerTimes[1].iDay = tm.tm_mday;
+    answerTimes[1].iHour = tm.tm_hour; answerTimes[1].iMinute = tm.tm_min; answerTimes[1].iSecond = tm.tm_sec;
+    answer(JOB_QUERY, session, SUB_CMS_TIME, serverId, 0, NULL, 0, answerTimes, 1, sizeof answerTimes);
+    return 0;
+}
+
 /* ---- device settings: a set stores the struct it was sent, the next get returns it ---- */
 static Config *findConfig(const char *pu, int sub, int index, int create, int size)
 {
