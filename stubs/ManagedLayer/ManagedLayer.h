@@ -11,7 +11,9 @@
 #define RESULT_E_FAILED ((int)0xFFFF0000)
 #define RESULT_E_UNSUPPORTED ((int)0xFFFF0002)
 #define RESULT_E_NOTFOUND ((int)0xFFFF0005)
+#define RESULT_E_NOTALLOWED ((int)0xFFFF0006)
 #define RESULT_E_AUTHORIZE_FAILED ((int)0xFFFF000E)
+#define RESULT_E_ALREADYEXIST ((int)0xFFFF0019)
 #define RESULT_E_PU_NOT_ONLINE ((int)0xFFFF0101)
 
 /* submethods, as BVSDKAdapter.GARNEMEX_SUBMETHOD / GARNEMEXDataDefine number them */
@@ -106,6 +108,7 @@ void answer(int kind, void *session, int sub, const char *target, int index, voi
 void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count);
 void notifyAll(int sub, const char *target, const void *items, int count, size_t size);
 void notifyAllBlock(int sub, const char *target, void *block, int count);
+void notifyOthers(void *session, int sub, const char *target, void *block, int count);
 void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
 int checkPassword(const char *user, const char *password);

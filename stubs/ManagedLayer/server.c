@@ -117,13 +117,13 @@ static void *run(void *arg)
         EventCommon ev = { j->code };
         if (j->onEvent) j->onEvent(j->session, j->sub, &ev);
     } else if (j->kind == JOB_NOTIFY) {
-        /* a change of the server's data goes to every session logged in, the one that made it too */
+        /* a change of the server's data goes to every session logged in but j->session (NULL: all) */
         NotifyMsgContent msg; void *handles[MAX_ITEMS]; int n = 0;
         memset(&msg, 0, sizeof msg);
         msg.iSubMethod = j->sub; copy(msg.szSourceID, serverId, 32); copy(msg.szTargetID, j->target, 32);
         msg.stMsgContent.iDataCount = j->count; msg.stMsgContent.pData = j->data;
         pthread_mutex_lock(&lock);
-        for (int i = 0; i < sessionCount; i++) handles[n++] = (void *)(intptr_t)sessions[i].id;
+        for (int i = 0; i < sessionCount; i++) if ((void *)(intptr_t)sessions[i].id != j->session) handles[n++] = (void *)(intptr_t)sessions[i].id;
         pthread_mutex_unlock(&lock);
         for (int i = 0; i < n; i++) if (notifyCb) notifyCb(handles[i], &msg);
     } else {
@@ -170,6 +170,11 @@ void notifyAll(int sub, const char *target, const void *items, int count, size_t
 void notifyAllBlock(int sub, const char *target, void *block, int count)
 {
     answerBlock(JOB_NOTIFY, NULL, sub, target, 0, NULL, 0, block, count);
+}
+
+void notifyOthers(void *session, int sub, const char *target, void *block, int count)
+{
+    answerBlock(JOB_NOTIFY, session, sub, target, 0, NULL, 0, block, count);
 }
 
 /* ---- session ---- */

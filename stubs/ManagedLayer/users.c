@@ -8,7 +8,6 @@
 #include "ManagedLayer.h"
 
 #define MAX_USERS 64
-#define RESULT_E_NOTALLOWED ((int)0xFFFF0006)
 
 /* The whole record as the C# side sends it; pResource is this library's own copy. */
 static UcfgUserInfo users[MAX_USERS]; static int userCount;
@@ -132,7 +131,7 @@ static int saveUser(void *session, UcfgUserInfo *sent, int add)
     int ret = 0; void *block = NULL;
     pthread_mutex_lock(&lock);
     int i = findUser(sent->sId);
-    if (add ? (i >= 0 || userCount >= MAX_USERS || !sent->sId[0]) : i < 0) ret = add ? RESULT_E_NOTALLOWED : RESULT_E_NOTFOUND;
+    if (add ? (i >= 0 || userCount >= MAX_USERS || !sent->sId[0]) : i < 0) ret = !add ? RESULT_E_NOTFOUND : i >= 0 ? RESULT_E_ALREADYEXIST : RESULT_E_NOTALLOWED;
     else {
         UcfgUserInfo *u = add ? &users[userCount++] : &users[i];
         char password[64];
@@ -186,7 +185,7 @@ static int saveGroup(void *session, UcfgUserGroupInfo *sent, int add)
     int ret = 0; void *block = NULL;
     pthread_mutex_lock(&lock);
     int i = findGroup(sent->sId);
-    if (add ? (i >= 0 || groupCount >= MAX_USERS || !sent->sId[0]) : i < 0) ret = add ? RESULT_E_NOTALLOWED : RESULT_E_NOTFOUND;
+    if (add ? (i >= 0 || groupCount >= MAX_USERS || !sent->sId[0]) : i < 0) ret = !add ? RESULT_E_NOTFOUND : i >= 0 ? RESULT_E_ALREADYEXIST : RESULT_E_NOTALLOWED;
     else {
         UcfgUserGroupInfo *g = add ? &groups[groupCount++] : &groups[i];
         if (!add) free(g->pResource);
