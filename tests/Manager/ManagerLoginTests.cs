@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using SelraRix;
+using SmartEyeManager;
+using Tests.Library;
+using Xunit;
+
+namespace Tests.Manager
+{
+    /// <summary>
+    /// The manager's start and login as Program.cs does them: ManagerGlobalParam and BVManager, the
+    /// login form BVManager shows, the SDK stand-in at 127.0.0.1 answering through InterfaceAdapter.
+    /// </summary>
+    [Collection("Library")]
+    public class ManagerLoginTests
+    {
+        static ManagerLoginTests()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(LibraryHost).TypeHandle);
+        }
+
+        /// <summary>
+        /// Types the server, user and password into the login form and presses its login button.
+        /// </summary>
+        private static void Login(ManagerGlobalParam globalParam, string password)
+        {
+            FormLogin form = globalParam.loginForm;
+            ((spLoginControlLib.LoginPannel)form.Controls.Find("tbxServerAddress", true)[0]).Text = "127.0.0.1";
+            ((spLoginControlLib.LoginPannel)form.Controls.Find("cbxUserName", true)[0]).Text = "admin";
+            form.Controls.Find("tbxPassword", true)[0].Text = password;
+            ((Button)form.Controls.Find("btnLogin", true)[0]).PerformClick();
+        }
+
+        private static TreeNode SessionNode(BVManager manager, ManagerGlobalParam globalParam)
+        {
+            TreeView tree = (TreeView)globalParam.globalPage.deviceLeft.Controls.Find("treeViewPuInfo", true)[0];
+            return tree.Nodes.Count > 0 ? tree.Nodes[0] : null;
+        }
+
+        [Fact]
+        public void LoginListsTheDevicesAndAWrongPasswordShowsTheLoginError()
+        {
+            ManagerGlobalParam globalParam = new ManagerGlobalParam();
+            GlobalParam.SetInstace(globalParam);
+            BVManager manager = new BVManager(globalParam);
+            globalParam.globalPage.SetMainPage(manager);
+            // The login form is up before BVManager shows, so BVManager does not open it as a modal dialog.
+            globalParam.loginForm.Show();
+            manager.Show();
+            try
+            {
+                Login(globalParam, "admin123");
+                LibraryHost.Pump(() => SessionNode(manager, globalParam) != null && SessionNode(manager, globalParam).Nodes.Count == 3);
+                Assert.True(globalParam.garnemexSession.DefaultSession.status);
+                Assert.False(globalParam.loginForm.Visible);
+                ToolStrip navigation = (ToolStrip)manager.Controls.Find("toolStripNavigation", true)[0];
+                Assert.Equal(10, navigation.Items.Count);
+                Assert.All(navigation.Items.Cast<ToolStripItem>(), item => Assert.True(item.Enabled));
+                TreeNode session = SessionNode(manager, globalParam);
+                Assert.Equal(new[] { "PU_00000001", "PU_00000002", "PU_00000003" },
+                    session.Nodes.Cast<TreeNode>().Select(node => node.Name).OrderBy(name => name).ToArray());
+
+                CuSession.Session first = globalParam.garnemexSession.DefaultSession;
+                globalParam.garnemexSession.logout("127.0.0.1", 9701);
+                LibraryHost.Pump(() => !first.status);
+                globalParam.loginForm.Show();
+                foreach (FormPopupMsg shown in Application.OpenForms.OfType<FormPopupMsg>().ToArray())
+                {
+                    shown.Close();
+                }
+
+                Login(globalParam, "wrong");
+                LibraryHost.Pump(() => Application.OpenForms.OfType<FormPopupMsg>().Any());
+                FormPopupMsg error = Application.OpenForms.OfType<FormPopupMsg>().FirstOrDefault();
+                Assert.NotNull(error);
+                Assert.Contains("127.0.0.1:9701", error.Controls.OfType<Label>().First().Text);
+                Assert.False(globalParam.garnemexSession.DefaultSession.status);
+                Assert.True(globalParam.loginForm.Visible);
+                error.Close();
+            }
+            finally
+            {
+                CuSession.Session open = globalParam.garnemexSession.DefaultSession;
+                if (open != null && open.status)
+                {
+                    globalParam.garnemexSession.logout("127.0.0.1", 9701);
+                    LibraryHost.Pump(() => !open.status);
+                }
+                manager.Dispose();
+            }
+        }
+    }
+}
