@@ -3,8 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.SearchCommon;
-using SmartEye.ConversationRecord;
+using static SelraRix.SearchCommon;
 
 
 namespace EvneTra

@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using SelraRix;
-using SmartEye.MapReviewer;
+using static SelraRix.MapReviewer;
 using System.Runtime.InteropServices;
 
 namespace EvneTra

@@ -5,17 +5,11 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using SelraRix.Dialog;
-using SelraRix.Device;
-using SelraRix.CuSession;
-using SelraRix.ConfControl;
-using Conference;
+using static SelraRix.CuSession;
+using static EvneTra.Conference;
 using System.Runtime.InteropServices;
-using SelraRix.GARNEMEXMessageDefine;
-using SelraRix.NetworkCmdSend;
+using static SelraRix.NetworkCmdSend;
 using SelraRix;
-using SelraRix.IO;
-using SelraRix.MultiCastStream;
 
 namespace EvneTra
 {

@@ -3,12 +3,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ConferenceFileUpDownLoad;
+using static EvneTra.ConferenceFileUpDownLoad;
 using SelraRix;
-using SmartEye.BVMapAdapter;
-using SmartEye.CuSession;
-using SmartEye.Helpers;
-using SmartEye.UserGroupInfo;
+using static SelraRix.BVMapAdapter;
+using static SelraRix.CuSession;
+using static SelraRix.UserGroupInfo;
 
 namespace EvneTra
 {

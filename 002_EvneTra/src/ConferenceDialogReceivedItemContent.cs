@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using SelraRix;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 
 namespace EvneTra
 {

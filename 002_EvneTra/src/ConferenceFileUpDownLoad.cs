@@ -1,6 +1,6 @@
-using Conference;
+using static EvneTra.Conference;
 using SelraRix;
-using SmartEye.Event;
+using static SelraRix.Event;
 using System;
 using System.Collections;
 using System.Collections.Generic;

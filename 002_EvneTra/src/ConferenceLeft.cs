@@ -9,11 +9,10 @@ using System.Runtime.InteropServices;
 using System.IO;
 using SelraRix;
 using static SelraRix.BVSDKAdapter;
-using SmartEye.CuSession;
-using SmartEye.Data;
-using SmartEye.BVSearchLogAdapt;
-using SmartEye.NetworkCmdSend;
-using Conference;
+using static SelraRix.CuSession;
+using static SelraRix.BVSearchLogAdapt;
+using static SelraRix.NetworkCmdSend;
+using static EvneTra.Conference;
 
 namespace EvneTra
 {

@@ -7,9 +7,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BrariDex;
 using System.Data;
-using SmartEye.CuDialog;
-using SmartEye.CuSession;
-using SmartEye.UserGroupInfo;
+using static SelraRix.CuDialog;
+using static SelraRix.CuSession;
+using static SelraRix.UserGroupInfo;
 using System.Threading;
 namespace EvneTra
 {

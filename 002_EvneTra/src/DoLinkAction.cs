@@ -1,7 +1,7 @@
 using System;
 using SelraRix;
 using System.Runtime.InteropServices;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 
 namespace EvneTra
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using Conference;
+using static EvneTra.Conference;
 using SelraRix;
 
 namespace EvneTra

@@ -6,9 +6,9 @@ namespace EvneTra
     using System.Drawing;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using Conference;
+    using static EvneTra.Conference;
     using SelraRix;
-    using SmartEye.CuSession;
+    using static SelraRix.CuSession;
     using EvneTra.Properties;
 
     /// <summary>

@@ -2,10 +2,10 @@ using SelraRix;
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using Conference;
+using static EvneTra.Conference;
 using System.Runtime.InteropServices;
 using System.Drawing;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 using System.Collections.Generic;
 
 namespace EvneTra

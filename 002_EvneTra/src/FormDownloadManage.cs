@@ -8,15 +8,15 @@ using System.IO;
 using SelraRix;
 using static SelraRix.BVSDKAdapter;
 using static SelraRix.CuToInterface;
-using SmartEye.Event;
+using static SelraRix.Event;
 
 using EvneTra;
-using SmartEye.FileTransferNew;
+using static SelraRix.FileTransferNew;
 
 using System.Drawing.Design;
 
 using System.Resources;
-using SmartEye.UserGroupInfo;
+using static SelraRix.UserGroupInfo;
 using System.Net.Sockets;
 
 

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 using System.Runtime.InteropServices;
 using SelraRix;
-using Conference;
+using static EvneTra.Conference;
 
 namespace EvneTra
 {

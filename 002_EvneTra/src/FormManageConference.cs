@@ -7,8 +7,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.CuSession;
-using Conference;
+using static SelraRix.CuSession;
+using static EvneTra.Conference;
 
 namespace EvneTra
 {

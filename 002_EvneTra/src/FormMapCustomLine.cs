@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SelraRix;
-using SelraRix.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 
 namespace EvneTra
 {

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using SelraRix;
-using SmartEye.BVMapAdapter;
+using static SelraRix.BVMapAdapter;
 
 namespace EvneTra
 {

@@ -7,10 +7,10 @@ using System.Threading;
 using System.Windows.Forms;
 
 using SelraRix;
-using SmartEye.Event;
-using SmartEye.SearchCommon;
-using SmartEye.SndCmdEventHandler;
-using SmartEye.UserGroupInfo;
+using static SelraRix.Event;
+using static SelraRix.SearchCommon;
+using static SelraRix.SndCmdEventHandler;
+using static SelraRix.UserGroupInfo;
 
 namespace EvneTra
 {

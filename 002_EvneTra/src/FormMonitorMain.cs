@@ -10,7 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.Event;
+using static SelraRix.Event;
 using EvneTra.Properties;
 using EvneTra.RecordCheck;
 using spPlugInterrelate;

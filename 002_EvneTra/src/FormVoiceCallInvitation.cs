@@ -4,8 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
 using SelraRix;
-using SmartEye.UserGroupInfo;
-using SmartEyeClient.BaseClass;
+using static SelraRix.UserGroupInfo;
 
 namespace EvneTra
 {

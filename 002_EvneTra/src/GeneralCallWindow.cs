@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Runtime.InteropServices;
 using SelraRix;
-using Conference;
+using static EvneTra.Conference;
 
 
 namespace EvneTra

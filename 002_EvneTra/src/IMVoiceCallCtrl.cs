@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.UserGroupInfo;
+using static SelraRix.UserGroupInfo;
 
 namespace EvneTra
 {

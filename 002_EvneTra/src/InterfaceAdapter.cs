@@ -8,11 +8,11 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.CuDialog;
-using SmartEye.Event;
-using SmartEye.NetworkCmdSend;
-using SmartEye.SndCmdEventHandler;
-using SmartEye.CuSession;
+using static SelraRix.CuDialog;
+using static SelraRix.Event;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.SndCmdEventHandler;
+using static SelraRix.CuSession;
 
 namespace EvneTra
 {	

@@ -1,4 +1,4 @@
-using Conference;
+using static EvneTra.Conference;
 using SelraRix;
 using System.Windows.Forms;
 

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Drawing.Imaging;
-using SmartEye.Event;
+using static SelraRix.Event;
 using EvneTra.MainLeftPanel;
 
 namespace EvneTra

@@ -3,25 +3,25 @@ namespace EvneTra
     using System;
     using System.Collections.Generic;
     using SelraRix;
-    using SmartEye.Event;
+    using static SelraRix.Event;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using SmartEye.BVMapAdapter;
+    using static SelraRix.BVMapAdapter;
     using System.Net;
     using System.IO;
-    using SmartEye.CuDialog;
+    using static SelraRix.CuDialog;
     using System.Collections;
     using WebSocketSharp;
     using System.Drawing;
     using SelraRix.IndoorPositioning;
     using System.Runtime.InteropServices;
-    using SmartEye.CuSession;
-    using IndoorMap = SmartEye.HTTPOperation.IndoorMap;
-    using SearchIndoorMapData = SmartEye.HTTPOperation.SearchIndoorMapData;
-    using DeviceMapLocation = SmartEye.HTTPOperation.DeviceMapLocation;
-    using SubscribeMessage = SmartEye.HTTPOperation.SubscribeMessage;
-    using PayloadData = SmartEye.HTTPOperation.PayloadData;
-    using ReportDeviceMapLocationData = SmartEye.HTTPOperation.ReportDeviceMapLocationData;
+    using static SelraRix.CuSession;
+    using IndoorMap = SelraRix.HTTPOperation.IndoorMap;
+    using SearchIndoorMapData = SelraRix.HTTPOperation.SearchIndoorMapData;
+    using DeviceMapLocation = SelraRix.HTTPOperation.DeviceMapLocation;
+    using SubscribeMessage = SelraRix.HTTPOperation.SubscribeMessage;
+    using PayloadData = SelraRix.HTTPOperation.PayloadData;
+    using ReportDeviceMapLocationData = SelraRix.HTTPOperation.ReportDeviceMapLocationData;
 
     public class MapReviewPanel : UserControl
     {

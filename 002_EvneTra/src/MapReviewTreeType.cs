@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using SelraRix;
-using Channel = SmartEye.CuSession.Channel;
+using Channel = SelraRix.CuSession.Channel;
 
 namespace EvneTra
 {

@@ -6,8 +6,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using FtpTransParam = SmartEye.CuFtp.FtpTransParam;
-using SHOW_MSG_TYPE = SmartEye.CuToInterface.SHOW_MSG_TYPE;
+using FtpTransParam = SelraRix.CuFtp.FtpTransParam;
+using SHOW_MSG_TYPE = SelraRix.CuToInterface.SHOW_MSG_TYPE;
 
 namespace EvneTra
 {

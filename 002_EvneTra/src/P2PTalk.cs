@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SelraRix;
-using SmartEye.CuSession;
-using SmartEye.UserGroupInfo;
-using SmartEye.BVUserData;
+using static SelraRix.CuSession;
+using static SelraRix.UserGroupInfo;
+using static SelraRix.BVUserData;
 
 namespace EvneTra
 {

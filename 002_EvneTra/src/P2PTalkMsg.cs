@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SelraRix;
-using SmartEye.IMMsgData;
+using static SelraRix.IMMsgData;
 using System.Drawing;
 
 namespace EvneTra

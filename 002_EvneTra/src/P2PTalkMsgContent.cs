@@ -11,8 +11,6 @@ using System.Collections;
 using System.ComponentModel;
 
 using SelraRix;
-using SmartEye.OtherStructDefine;
-using SmartEye.GARNEMEX_SDKStructDefine;
 
 namespace EvneTra
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections;
-using SmartEye.UserGroupInfo;
+using static SelraRix.UserGroupInfo;
 
 using SelraRix;
 

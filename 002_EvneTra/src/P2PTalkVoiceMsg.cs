@@ -2,10 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.Pusher;
-using SmartEye.Event;
+using static SelraRix.Event;
 using System.Threading;
-using SmartEye.Core.Util;
 
 namespace EvneTra
 {

@@ -6,9 +6,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 
-using SmartEye.CuSession;
-using SmartEye.CuSession.Event;
-using SmartEye.UserGroupInfo;
+using static SelraRix.CuSession;
+using static SelraRix.UserGroupInfo;
 using SelraRix;
 
 namespace EvneTra

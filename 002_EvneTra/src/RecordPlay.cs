@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Diagnostics;
 using SelraRix;
-using SelraRix.CuSession;
-using SelraRix.Event;
+using static SelraRix.CuSession;
+using static SelraRix.Event;
 using static SelraRix.BVMapAdapter;
 using static SelraRix.BVRecordPlayAdapter;
 

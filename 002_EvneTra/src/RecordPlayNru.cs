@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SelraRix;
-using SelraRix.Event;
+using static SelraRix.Event;
 using System;
 
 namespace EvneTra

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Xml;
-using SelraRix.CuSession;
+using static SelraRix.CuSession;
 
 namespace EvneTra
 {

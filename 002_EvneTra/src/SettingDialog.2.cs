@@ -5,12 +5,10 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SelraRix;
-using SmartEye.CuSession;
-using SmartEye.CuSession.Channel;
-using SmartEye.Event;
-using Monitor.Map;
+using static SelraRix.CuSession;
+using static SelraRix.Event;
 using EvneTra.Resources;
-using AutoUpdateService;
+using static EvneTra.AutoUpdateService;
 
 namespace EvneTra
 {

@@ -1,7 +1,6 @@
 using Microsoft.Win32;
 using SelraRix;
-using SmartEye.Central;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 using BrariDex;
 using System;
 using System.Collections.Generic;

@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Device.Location;
 using SelraRix;
-using BaseCommonLibrary.FrameLibrary;
-using BaseCommonLibrary.RegisterAndRight;
 using WebSocketSharp;
 using System.Drawing.Imaging;
-using SmartEye.CuSession;
-using AutoUpdateService;
-using SM;
-using SmartEye.CuSession.Structs;
+using static SelraRix.CuSession;
+using static EvneTra.AutoUpdateService;
 
 namespace EvneTra
 {

@@ -1,4 +1,4 @@
-using SelraRix.CuSession;
+using static SelraRix.CuSession;
 using System;
 using System.Collections;
 using System.Windows.Forms;

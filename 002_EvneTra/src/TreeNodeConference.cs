@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using EvneTra.Properties;
 using EvneTra;
-using Conference;
+using static EvneTra.Conference;
 
 namespace EvneTra
 {

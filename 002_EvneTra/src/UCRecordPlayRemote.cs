@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using TimeScale;
 using System.Collections.Generic;
 using LogUtility;
-using SmartEye.BVSearchLogAdapt;
+using static SelraRix.BVSearchLogAdapt;
 using SelraRix;
 
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 using SelraRix;
 using System.Threading.Tasks;
 using System.Linq;

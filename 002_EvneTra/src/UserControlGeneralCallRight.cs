@@ -3,12 +3,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Conference;
-using BV.Common.Utils;
-using BV.Common.CallControl.Forms;
-using BV.Common.CallControl;
+using static EvneTra.Conference;
 using SelraRix;
-using BV.Common.Config;
 
 
 namespace EvneTra

@@ -3,13 +3,12 @@ using System.Drawing;
 using System.Timers;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.CuSession;
+using static SelraRix.CuSession;
 using System.Collections;
 using SmartEyeManager;
 using System.Threading;
 using System.Diagnostics;
 using EvneTra.MainLeftPanel;
-using EvneTra.AccessServer;
 using System.Collections.Generic;
 
 namespace EvneTra
@@ -597,7 +596,6 @@ namespace EvneTra
             m_treeViewSortTimer.Enabled = true;
         }
 
-        private delegate void DeleTreeViewOperate();
         private void deleOnTreeViewOperate()
         {
             TreeNodeSort();             

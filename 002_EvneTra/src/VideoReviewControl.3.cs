@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
-using SmartEye.CuDialog;
+using static SelraRix.CuDialog;
 using SelraRix;
 using SmartEyeManager;
 

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 
 using SelraRix;
 using EvneTra.MainLeftPanel;
-using SmartEye.BVSDKAdapter;
-using SmartEyeDataHelper;
+using static SelraRix.BVSDKAdapter;
 using EvneTra.Properties;
 
 namespace EvneTra

@@ -6,19 +6,15 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using SelraRix;
-using SmartEye.Data;
-using SmartEye.Event;
-using SmartEye.CuDialog;
-using SmartEye.CuSession;
-using SmartEye.alarmmsg_process;
+using static SelraRix.Event;
+using static SelraRix.CuDialog;
+using static SelraRix.CuSession;
 using EvneTra.MainLeftPanel;
 using SmartEyeManager.Common;
 using SmartEyeManager;
 using System.Threading;
 using System.Runtime.Remoting.Contexts;
 using System.Drawing.Drawing2D;
-using SmartEye.UpdateTransMode.Info;
-using SmartEye.UpdateTransMode;
 using System.Text.RegularExpressions;
 
 namespace EvneTra

@@ -9,8 +9,6 @@ using System.Net.Sockets;
 
 //添加BrariDex程序集
 using SelraRix;
-using SmartEyeWeb;
-using RecordPlayerManager;
 using SmartEyeManager;
 
 namespace EvneTra
@@ -75,72 +73,7 @@ namespace EvneTra
 
 
 
-        private System.ComponentModel.IContainer components;
-        private ContextMenuStrip contextMenuStripSession;
-        private ToolStripMenuItem VideoReview_SessionMenu_Refresh;
-        private ToolStripMenuItem VideoReview_SessionMenu_Attribute;
-        private ContextMenuStrip contextMenuStripPuNode;
-        private ToolTip toolTipVideoReviewControl;
-        private SplitContainer splitContainerVideoReview;
-        private ContextMenuStrip contextMenuStripChannel;
-        private ToolStripMenuItem VideoReview_ChannelMenu_TransportCtrl;
-        private ToolStripMenuItem VideoReview_PUMenu_SpeakCtrl;
 
-        private ToolStripMenuItem VideoReview_ChannelMenu_OnlyVideo;
-        private ToolStripMenuItem VideoReview_ChannelMenu_OnlyAudio;
-        private ToolStripMenuItem VideoReview_ChannelMenu_BothAV;
-        private ToolStripMenuItem VideoReview_SessionMenu_CollapseAll;
-        private ToolStripMenuItem VideoReview_SessionMenu_ExpandAll;
-        private TabControl tabControlVideoReview;
-        private TabPage PTZ_PTZControl;
-        private Button PTZ_PresetCruise_GotoPreset;
-        private Button PTZ_PresetCruise_BeganToCruise;
-        private ComboBox comboBoxPTZCruiseRoute;
-        private ToolStripMenuItem VideoReview_SessionMenu_CreatePuFolder;
-        private ContextMenuStrip contextMenuStripPuFolder;
-        private ToolStripMenuItem VideoReview_PUGroupMenu_RenamePuFolder;
-        private ToolStripMenuItem VideoReview_PUMenu_MovePu2Folder;
-        private ToolStripMenuItem VideoReview_PUMenu_RemoveFromFolder;
-        private ToolStripMenuItem VideoReview_PUGroupMenu_DelPuFolder;
-        private TabPage PTZ_PresetCruise;
-        private ComboBox comboBoxPTZPresetPoint;
-        private SelraRix.CameraMoveCtrl m_cameraMoveCtrl;
-        private Button buttonCollapse;
-        private ToolStripMenuItem VideoReview_PUMenu_GetPuChannelInfo;
-        private TabPage ViewGroup;
-        private ComboBox comboBoxReviewGroup;
-        private Button ViewGroup_Apply;
-        private Button ViewGroup_Create;
-        private Button ViewGroup_Delete;
-        private Label ViewGroup_CreateDesc;
-        private TabControl tabControlPuList;
-        private TabPage LocalGroup;
-        private TabPage RemotePuGroup;
-        private ToolStripMenuItem VideoReview_ChannelMenu_Capture;
-        private ToolStripMenuItem VideoReview_ChannelMenu_PuCaptureBegin;
-        private ToolStripMenuItem VideoReview_ChannelMenu_PuCaptureStop;
-        private ToolStripSeparator toolStripSeparator1;
-        private ToolStripMenuItem VideoReview_ChannelMenu_NRUCaptureStart;
-        private ToolStripMenuItem VideoReview_ChannelMenu_NRUCaptureStop;
-        private TabPage tabPage_AUX;
-        private Button button_AUX3_Stop;
-        private Button button_AUX2_Stop;
-        private Button button_AUX1_Stop;
-        private Button button_AUX0_Stop;
-        private Button button_AUX3_Start;
-        private Button button_AUX2_Start;
-        private Button button_AUX1_Start;
-        private Button button_AUX0_Start;
-        private Label label_AUX3;
-        private Label label_AUX2;
-        private Label label_AUX1;
-        private Label label_AUX0;
-        private ToolStripMenuItem VideoReview_ChannelMenu_RemoteRecord;
-        private ToolStripMenuItem VideoReview_ChannelMenu_PuRecordBegin;
-        private ToolStripMenuItem VideoReview_ChannelMenu_PuRecordEnd;
-        private ToolStripSeparator toolStripSeparator2;
-        private ToolStripMenuItem VideoReview_ChannelMenu_BvRecordBegin;
-        private ToolStripMenuItem VideoReview_ChannelMenu_BvRecordEnd;
         //-------------------------------------------------------------------
 
         private MonitorGlobalParam m_globalParam;
@@ -169,20 +102,9 @@ namespace EvneTra
         /// </summary>
         private DateTime m_lastGetPTZAttrTime = DateTime.Now;
 
-        private Button ViewGroup_CycleVideo;
         private long time_t;
         private int iInterVal;
         private int iTimingTime;
-        private System.Windows.Forms.NumericUpDown numericUpDownCycleTime;
-        private System.Windows.Forms.Label labelCycleTime;
-        private System.Windows.Forms.Label labelSecond;
-        private TabPage tabPageAlertOutSet;
-        private AlertOutListView alertOutListViewAlert;
-        private ComboBox comboBoxAlertOut;
-        private Label labelDisplay;
-        private Label labelCurrentPu;
-        private Label labelResult;
-        private ToolStripMenuItem VideoReview_PUMenu_Propaganda;
 
         private VideoReviewControl.UpdateButtonNumeric delegateUpdateButtonNumeric;
       //---------------------------------------------------------------------
@@ -207,22 +129,7 @@ namespace EvneTra
       private string strOff;
       private string strFlicker;
       
-      TabPage tabPageVideoParam;
-      TableLayoutPanel m_tablayout_collection;
-      Label m_lab_lighteness;
-      TrackBar m_tb_saturation;
-      TrackBar m_tb_contrast;
-      TrackBar m_tb_hue;
-      TrackBar m_tb_lighteness;
-      Label m_lab_rgb;
-      Label m_lab_contrast;
-      Label m_lab_saturation;
 
-      Label m_lab_lighteness_value;
-      Label m_lab_rgb_value;
-      Label m_lab_contrast_value;
-      Label m_lab_saturation_value;
-      Button btn_VideoParamApply;
       /// <summary>
       /// This is a jagged array: each inner byte array has its own length and stays null until it
       /// is allocated.
@@ -231,40 +138,12 @@ namespace EvneTra
       private SelraRix.GARNEMEX_PUCFG_VideoIn m_GARNEMEX_PUCFG_VideoIn;
       private TreeNodeInType m_Node;
 
-      private Panel panel_loadPuList;
-      public SelraRix.SearchTree m_findTreeNode;       //遍历搜索树节点
-      private Panel panel_Search_Sort;
 
-      private NumericUpDown numericUpDownTotalTime;
-      private Label labelTotalTime;
-      private CheckBox checkBoxIsCycle;
-      private Label labelSecond2;
-      private System.Windows.Forms.PictureBox pictureBoxApply;
-      private Label labelTotalTimeTip;
 
-      private ToolStripMenuItem VideoReview_ChannelMenu_SoundRecord;
-      private ToolStripMenuItem VideoReview_ChannelMenu_BvSoundRecordBegin;
-      private ToolStripMenuItem VideoReview_ChannelMenu_BvSoundRecordEnd;
 
-      private LoadPuList loadPuListControl;
         #region Web用户代理列表群
-        private TabPage PersonnalGroup;
-        private TreeView treeViewPersonnalList;
-        public ImageList imageListGroupUser;
-        private ContextMenuStrip contextMenuStripUserAgent;
-        private ToolStripMenuItem ToolStripMenuItemOpenDialog;
-        private ToolStripMenuItem ToolStripMenuItemTalk;
-        private ToolStripMenuItem ToolStripMenuItem_BothAV;
-        private ToolStripMenuItem ToolStripMenuItem_OnlyVideo;
-        private ToolStripMenuItem ToolStripMenuItem_OnlyAudio;
-        private ToolStripMenuItem toolStripMenuItemPropaganda;
         #endregion
         //---------------------
-        private SmartEyeManager.TreeViewScroll treeViewVideo;
-        private ToolStripMenuItem VideoReview_PUGroupMenu_AddPuFolder;
-        private ToolStripMenuItem tsmiPuSoundRecordBegin;
-        private ToolStripMenuItem tsmiPuSoundRecordEnd;
-        private ToolStripSeparator toolStripSeparator3;
       
         /// <summary>
         /// System.Windows.Forms.Timer ticks on the UI thread, so its handlers may update controls

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 using SelraRix;
-using SmartEye.CuSession;
-using SmartEye.Event;
+using static SelraRix.CuSession;
+using static SelraRix.Event;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Collections;
