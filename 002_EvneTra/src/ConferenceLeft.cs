@@ -1496,7 +1496,9 @@ namespace EvneTra
             TabPageGroup = 0,
             TabPageManageConf = 1,
             TabPageP2PTalk = 2,
-            Other
+            Other,
+            TabPageConference = TabPageGroup,
+            TabPageConfMonitor = TabPageGroup,
         };
 
         public TabCtrlSelectedTab GetTabCtrlSelectedTab

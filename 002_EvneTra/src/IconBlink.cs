@@ -19,6 +19,8 @@ namespace EvneTra
             Unknow,              // 未知
             GroupMsg,            // 群消息 
             P2pTalkMsg,          // 一对一消息
+            BLINK_GROUP = GroupMsg,
+            BLINK_IM = P2pTalkMsg,
         }
 
         private NotifyIcon m_blinkIcon;

@@ -1,0 +1,9 @@
+using System;
+using System.Windows.Forms;
+
+namespace EvneTra
+{
+    public class P2PTalkMainPanel : UserControl
+    {
+    }
+}
