@@ -80,12 +80,15 @@ namespace EvneTra
             public enum Status
             {
                 Stopped,
-                Started
+                Started,
+                Stoped = Stopped,
+                UnStarted = Stopped,
             };
             public enum RecordingStatus
             {
                 Stopped,
-                Started
+                Started,
+                Stoped = Stopped,
 
             };
             public enum ConfType
@@ -494,7 +497,8 @@ namespace EvneTra
             public enum Type
             {
                 Pu,
-                Client
+                Client,
+                Device = Pu,
             }
             public string id;
             public string cuIp;

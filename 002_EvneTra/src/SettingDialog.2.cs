@@ -7,7 +7,7 @@ using Microsoft.Win32;
 using SelraRix;
 using static SelraRix.CuSession;
 using static SelraRix.Event;
-using EvneTra.Resources;
+using static EvneTra.Properties.Resources;
 using static EvneTra.AutoUpdateService;
 
 namespace EvneTra
