@@ -26,7 +26,8 @@ namespace EvneTra
         /// </summary>
         public enum SettingType
         {
-            NORMAL, CONNECTION, STORAGE, EMAP, ALARM, GROUPPTT, ONLINEUPDATE, LOCKPWD, KEY
+            NORMAL, CONNECTION, STORAGE, EMAP, ALARM, GROUPPTT, ONLINEUPDATE, LOCKPWD, KEY,
+            GENERALSETTING = NORMAL
         };
 
         #region 按钮
