@@ -1,9 +1,0 @@
-using System;
-using System.Windows.Forms;
-
-namespace EvneTra
-{
-    public class TrayIconDBGroupMsg : TrayIconAction
-    {
-    }
-}
