@@ -68,7 +68,8 @@ namespace EvneTra
             {
                 Unknown,
                 DiscussionGroup,
-                Chairman
+                Chairman,
+                WatchConference = GARNEMEX_CONF_MODE_SPEAK_PUBLIC,
             };
             public enum AttendMode
             {
@@ -83,6 +84,7 @@ namespace EvneTra
                 Started,
                 Stoped = Stopped,
                 UnStarted = Stopped,
+                Created = Stopped,
             };
             public enum RecordingStatus
             {
@@ -492,13 +494,22 @@ namespace EvneTra
                 INSEAT,
                 SPEAKING,
                 UNKNOWN,
-                OFFLINE
+                OFFLINE,
+                LOGGED_IN = GARNEMEX_CONF_PARTICIPATOR_STATUS_ONLINE_LEAVED,
+                JOIN = GARNEMEX_CONF_PARTICIPATOR_STATUS_ONLINE_INSEAT,
+            }
+            public enum MediaDir
+            {
+                OUTPUT = 0x04,
+                INPUT = 0x08,
             }
             public enum Type
             {
                 Pu,
                 Client,
                 Device = Pu,
+                Server = Pu,
+                MonitorServer = Pu,
             }
             public string id;
             public string cuIp;

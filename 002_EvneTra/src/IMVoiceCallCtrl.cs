@@ -132,7 +132,7 @@ namespace EvneTra
                 return;
             }
 
-            if (m_p2pTalkNode.VoiceCallStatus == P2PTalkNode.P2PTalkVoiceCallStatus.IDLE)
+            if (m_p2pTalkNode.VoiceCallStatus == P2PTalkNode.EVoiceCallStatus.Normal)
             {
                 if (m_globalParam != null && m_globalParam.p2pTalkMain != null)
                 {

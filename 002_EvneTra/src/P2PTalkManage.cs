@@ -365,7 +365,7 @@ namespace EvneTra
             {
                 P2PTalkNode talkNode = (P2PTalkNode)m_P2PTalkList[iP2PTalkIndex];
 
-                if (VoiceCallStatus.Null != talkNode.VoiceCallStatus)
+                if (P2PTalkNode.EVoiceCallStatus.Normal != talkNode.VoiceCallStatus)
                 {
                     talkNodeFind = talkNode;
 

@@ -12,7 +12,9 @@ namespace EvneTra
         {
             Self = 0,
             Other = 1,
-            UnKnow = 2
+            UnKnow = 2,
+            Mine = Self,
+            From = Self,
         }
         private string m_szReceiveUserId = string.Empty;
         private P2PTalkNode m_p2pTalkNode;

@@ -63,6 +63,7 @@ namespace EvneTra
             Inviting,           //正在邀请
             BeInviting,         //被邀请
             Chating,            //正在对讲
+            HangUp,
         }
         public EVoiceCallStatus VoiceCallStatus
         {

@@ -830,7 +830,7 @@ namespace EvneTra
                     if (this.m_globalParam.p2pTalkMain != null)
                     {
                         P2PTalkNode node = this.m_globalParam.p2pTalkMain.GetCurrentSelectNode();
-                        P2PTalkNode.EVoiceCallInitiator isInitiator = node.VoiceCallInitiator;
+                        bool isInitiator = node.VoiceCallInitiator;
 
                         if (node != null)
                         {

@@ -18,7 +18,8 @@ namespace EvneTra
             User,                                   // 用户节点
             UserAgent,                              // 其他用户节点
             StrangerGroup,                          // 陌生人分组节点
-            StrangeUser                             // 陌生人节点
+            StrangeUser,                            // 陌生人节点
+            RootNode = Session,
         }
 
         #endregion
