@@ -221,7 +221,7 @@ namespace EvneTra
             {
                 return;
             }
-            Session session = m_globalParam.garnemexSession.DefaultSession.session;
+            IntPtr session = m_globalParam.garnemexSession.DefaultSession.session;
             if (!m_bGetManagedfList)
             {
                 ManagedLayer_CuGetConfList(

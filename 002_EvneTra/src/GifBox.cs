@@ -18,7 +18,7 @@ namespace EvneTra
         }
 
         private DrawType m_drawType;
-        private MonitorGlobalParam m_globalParam;
+        private SelraRix.GlobalParam m_globalParam;
 
         public GifBox(DrawType drawType)
         {
@@ -37,7 +37,7 @@ namespace EvneTra
         }
 
         /// <summary>Faces in received messages follow the chat zoom setting.</summary>
-        public void SetGlobalParam(MonitorGlobalParam globalParam)
+        public void SetGlobalParam(SelraRix.GlobalParam globalParam)
         {
             m_globalParam = globalParam;
         }
