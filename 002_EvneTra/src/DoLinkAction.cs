@@ -80,7 +80,7 @@ namespace EvneTra
 
                     SelraRix.CuSession.Pu pu = channel.parent;
 
-                    if ((int)FormSessionClientMain.Page.RECORDREPLAY ==
+                    if ((int)LeftSettingPanel.ButtonFunctonsEnum.MAP_REVIEW ==
                         m_globalParam.MonitorMainForm.leftPanelShiftButton.CurrentButtonIdx) //当前还是处于回放界面
                     {
                         m_globalParam.mapReviewList.OpenChannelVideo(channel);
@@ -184,7 +184,7 @@ namespace EvneTra
                 }
                 SelraRix.CuSession.Pu pu = channel.parent;
                 // present is replay?
-                if ((int)FormSessionClientMain.Page.RECORDREPLAY == m_globalParam.MonitorMainForm.leftPanelShiftButton.CurrentButtonIdx)
+                if ((int)LeftSettingPanel.ButtonFunctonsEnum.MAP_REVIEW == m_globalParam.MonitorMainForm.leftPanelShiftButton.CurrentButtonIdx)
                 {//当前还是处于回放界面
                     ////对讲联动
                     if (((int)GARNEMEX_ActionOpenDialogType.GARNEMEX_AODT_AUDIO_INTERCOM) == (((int)GARNEMEX_ActionOpenDialogType.GARNEMEX_AODT_AUDIO_INTER | (int)GARNEMEX_ActionOpenDialogType.GARNEMEX_AODT_AUDIO_CHECKBACK) & actionOpenDialog.iAVStreamDir))

@@ -19,7 +19,8 @@ namespace EvneTra
 			AddMarkPoint,
 			EditMarkPointLinePots,
 			Edit,
-			Del
+			Del,
+			Pos = ShowInMapCenter
 		}
 
 		private System.ComponentModel.IContainer components;

@@ -22,6 +22,7 @@ namespace EvneTra
             PIC_COMPARE,
             RECORD_PLAY_REMOTE,
             PLUG_RAILING,
+            BTN_MONITOR = VIDEO_PREVIEW,
         }
 
         private const int SETTING_BUTTON_HEIGHT = 23;

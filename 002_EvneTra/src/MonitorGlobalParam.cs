@@ -41,6 +41,7 @@ namespace EvneTra
         public FormDownloadManage formDownloadManage;
         public FormVoiceCallInvitation formVoiceCallInvitation;
         public GeneralCallWindow generalCallWindow;
+        public UserControlAlarmInfo userControlAlarmInfo = new UserControlAlarmInfo();
 
         #region 远程回放参数
         public UCRecordPlayRemoteLeftPanel RecordPlayRemoteLeftPanel { get; set; }

@@ -44,7 +44,8 @@ namespace EvneTra
                 SuperGroup,
                 Group,
                 User,
-                UserAgent
+                UserAgent,
+                Root = Session
             }
 
             private NodeType m_type;

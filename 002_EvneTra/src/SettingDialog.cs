@@ -22,7 +22,7 @@ namespace EvneTra
         private TabPage m_currentTabpage;
         private string[] m_buttonsTexts;
         private string[] m_screenNums;
-        private AutoUpdateService.AutoUpdateService updateService;
+        private AutoUpdateService updateService;
         private string strDownload;
         private string strDownloading;
         private string strSetup;
@@ -282,7 +282,7 @@ namespace EvneTra
             loadSystemSettingConfig();
             // The update tab is removed when automatic update is not supported, so update controls
             // on it are never reachable in that case.
-            if (!AutoUpdateService.AutoUpdateService.IsSupportAutoUpdate())
+            if (!AutoUpdateService.IsSupportAutoUpdate())
             {
                 tabControl2.TabPages.Remove(tabPageUpdateAutomately);
             }
@@ -293,7 +293,7 @@ namespace EvneTra
         {
             textBoxRecordSavePath.Text = m_globalParam.config.LocalRecordPath;
             textBoxDownloadFileSavePath.Text = m_globalParam.config.DownloadFileSavePath;
-            richTextBoxInfo.Text = AutoUpdateService.AutoUpdateService.GetLocalVersionDes();
+            richTextBoxInfo.Text = AutoUpdateService.GetLocalVersionDes();
             ((Control)digitTextBoxSingleFileMinute).Text = (m_globalParam.config.MaxSingleRecordFileTime / 60).ToString();
             checkBoxAutoSaveRecord.Checked = m_globalParam.config.AutoBeginRecord;
             // Format "1" and any unknown value both select MKV; only "2" selects MP4.

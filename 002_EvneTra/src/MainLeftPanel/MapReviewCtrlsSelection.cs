@@ -21,6 +21,7 @@ namespace EvneTra.MainLeftPanel
             NONE = 0,
             HORIZONTAL = 1,
             VERTICAL = 2,
+            HIDE = NONE,
         }
 
         public MapReviewCtrlsSelection()
