@@ -41,7 +41,7 @@ namespace EvneTra
         public FormDownloadManage formDownloadManage;
         public FormVoiceCallInvitation formVoiceCallInvitation;
         public GeneralCallWindow generalCallWindow;
-        public UserControlAlarmInfo userControlAlarmInfo = new UserControlAlarmInfo();
+        public UserControlAlarmInfo userControlAlarmInfo;
 
         #region 远程回放参数
         public UCRecordPlayRemoteLeftPanel RecordPlayRemoteLeftPanel { get; set; }
@@ -50,6 +50,7 @@ namespace EvneTra
         public MonitorGlobalParam() : base(ComponentType.Monitor)
         {
             this.tvWalls = new ArrayList();
+            this.userControlAlarmInfo = new UserControlAlarmInfo();
             // The helpers receive this instance, so they are built last in the constructor, after
             // tvWalls exists.
             this.reviewGroup = new ReviewGroup(this);
