@@ -10,7 +10,6 @@ using static SelraRix.Event;
 using static SelraRix.CuDialog;
 using static SelraRix.CuSession;
 using EvneTra.MainLeftPanel;
-using SmartEyeManager.Common;
 using SmartEyeManager;
 using System.Threading;
 using System.Runtime.Remoting.Contexts;

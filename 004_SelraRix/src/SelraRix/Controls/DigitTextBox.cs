@@ -38,6 +38,16 @@ namespace SelraRix
             set { Text = value.ToString(); }
         }
 
+        /// <summary>True when the box is empty or holds a number between MinTextValue and MaxTextValue.</summary>
+        public bool ValueValid
+        {
+            get
+            {
+                int value;
+                return Text.Length == 0 || (int.TryParse(Text, out value) && value >= MinTextValue && value <= MaxTextValue);
+            }
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
