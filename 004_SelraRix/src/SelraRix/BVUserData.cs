@@ -18,7 +18,9 @@ namespace SelraRix
             /// Confrence and P2PTalk keep this spelling; stored values depend on their order.
             /// </summary>
             Confrence,
-            P2PTalk
+            P2PTalk,
+            USERINFO_TYPE_CONF = Confrence, Conf = Confrence, CONFUSER = Confrence, TYPE_CUR_CONF = Confrence,
+            USERINFO_TYPE_P2P = P2PTalk, UI_OFFLINE_P2P_IMMSG = P2PTalk,
         }
 
         /// <summary>

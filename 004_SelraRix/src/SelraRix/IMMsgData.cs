@@ -495,7 +495,11 @@ namespace SelraRix
             /// <summary>
             /// 主动查询获取的离线消息
             /// </summary>
-            HISTORY
+            HISTORY,
+            // The names the monitor's chat files use for these kinds
+            TIME_NOW = INSTANT, IM_ONLINE_MSG = INSTANT, MSG_TODAY_TIME = INSTANT, IM_MSG_TIME_INIT = INSTANT, IM_MSG_TIME_TYPE_NOTIME = INSTANT,
+            Msg_Time_Type_Offline = OFFLINE, TIME_OFFLINE = OFFLINE, IM_OFFLINE_MSG = OFFLINE, MSG_NOT_TODAY_TIME = OFFLINE, IM_MSG_TIME_TYPE_LOCALTIME = OFFLINE,
+            Msg_Time_Type_His = HISTORY, IM_HISTORY_MSG = HISTORY, IM_MSG_FROM_REMOTE_HISTORY = HISTORY, IM_MSG_TIME_TYPE_SERVERTIME = HISTORY,
         }
         #endregion
     }
