@@ -22,7 +22,7 @@ namespace EvneTra
             PIC_COMPARE,
             RECORD_PLAY_REMOTE,
             PLUG_RAILING,
-            BTN_MONITOR = VIDEO_PREVIEW,
+            BTN_MONITOR = (int)SelraRix.CuDialog.DIALOG_TYPE.DIALOG_TYPE_VIDEOPUMONITOR,
         }
 
         private const int SETTING_BUTTON_HEIGHT = 23;

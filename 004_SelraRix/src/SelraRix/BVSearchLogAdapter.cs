@@ -77,6 +77,18 @@ namespace SelraRix
 
     public class BVSearchLogAdapt
     {
+        /// <summary>The kind of a file search (SearchInfo.iType): the file list.</summary>
+        public enum GARNEMEX_SearchType
+        {
+            GARNEMEX_SEARCH_LIST = SelraRix.GARNEMEX_SearchType.GARNEMEX_SEARCH_LIST
+        }
+
+        /// <summary>Files asked for in one search (SearchInfo.iCount).</summary>
+        public static class GARNEMEX_SearchConst
+        {
+            public const int GARNEMEX_SEARCH_FILE_MAX = 100;
+        }
+
         public enum GARNEMEX_STORAGE_FILE_TYPE
         {
             GARNEMEX_STORAGE_FILE_TYPE_ALL = 0x0,

@@ -107,6 +107,15 @@ namespace SelraRix
         }
 
         /// <summary>
+        /// Owners of the dialogs the monitor opens (m_dialogOwner.Type): the preview's user agents, a one-to-one chat.
+        /// </summary>
+        public enum OwnerType
+        {
+            Preview = CuDialog.DIALOG_TYPE.DIALOG_TYPE_VIDEOPUMONITOR,
+            P2PTalk = 4
+        }
+
+        /// <summary>
         /// 全局类
         /// </summary>
         private GlobalParam m_globalParam;

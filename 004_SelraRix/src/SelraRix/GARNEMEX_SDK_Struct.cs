@@ -758,18 +758,6 @@ namespace SelraRix
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct GARNEMEX_Search_FileFilter
-    {
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
-        public string szPUID;
-        public int iChannelIndex;
-        public int iFileType;
-        public int iRecordType;
-        public long iTimeBegin;
-        public long iTimeEnd;
-    }
-
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct GARNEMEX_FTP_ServerParam
     {
         public int iSize;

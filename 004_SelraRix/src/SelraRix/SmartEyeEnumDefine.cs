@@ -55,7 +55,9 @@ namespace SelraRix
     public enum MapObjectParent
     {
         Point_Parent_Map_Review = 0,
-        Point_Parent_Record_Play = 1
+        Point_Parent_Record_Play = 1,
+        // The monitor's names: the live map and the track replay map.
+        TYPE_LIVE_MAP = Point_Parent_Map_Review, TYPE_REPLAY_MAP = Point_Parent_Record_Play
     }
 
     public enum MapObjectType
@@ -63,6 +65,8 @@ namespace SelraRix
         MapObjectType_UnKnow = 0,
         MapObjectType_Point = 1,
         MapObjectType_Line = 2,
-        MapObjectType_Point_Line = 3
+        MapObjectType_Point_Line = 3,
+        // The monitor's names: a mark point, a drawn line, a line through mark points.
+        TYPE_MARK_POINT = MapObjectType_Point, TYPE_POLYLINE = MapObjectType_Line, TYPE_MARK_POINTLINE = MapObjectType_Point_Line
     }
 }
