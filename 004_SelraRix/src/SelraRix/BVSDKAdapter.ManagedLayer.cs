@@ -621,6 +621,16 @@ namespace SelraRix
             public bool bIsUpload;
             public ReTransferType reTransferType;
             public IntPtr pUserData;
+
+            /// <summary>
+            /// Done with the transfer: FileTransferOpen frees its own copy, so only the session
+            /// and the transfer's user data are let go here.
+            /// </summary>
+            public void Release()
+            {
+                hSession = IntPtr.Zero;
+                pUserData = IntPtr.Zero;
+            }
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

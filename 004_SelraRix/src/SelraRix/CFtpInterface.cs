@@ -22,6 +22,12 @@ namespace SelraRix
         public delegate void FTP_OnTransferClose(IntPtr hTransfer, int iResult, IntPtr pUserData);
         public FTP_OnTransferClose m_onTransferClose;
 
+        public enum eFTP_Event
+        {
+            FTP_Event_Login = FtpEvent.FTP_LOGIN,
+            FTP_Event_Logout = FtpEvent.FTP_LOGOUT,
+        }
+
         public struct SearchFileParam
         {
             public String puid;

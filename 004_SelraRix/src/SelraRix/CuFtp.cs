@@ -167,6 +167,8 @@ namespace SelraRix
             public string remoteFileName;
             public string localFileName;
             public int ftpCMD;
+            /// <summary>What the transfer does (ftpCMD).</summary>
+            public enum Cmd { Download = 1, Upload = 2 }
             public int beforeResumeKb;
             public long totalFileSize;
         }

@@ -893,6 +893,8 @@ namespace SelraRix
             {
                 Update = 0,
                 Refurbish,
+                // The monitor's names: a changed transfer setting (also applied on every settings apply), an ordinary refresh.
+                ModTransConfig = Update, CTM_OPT_SET_STATUS = Update, OodinaryTran = Refurbish,
             }
             public class ChannelCompare : IComparer
             {

@@ -237,6 +237,7 @@ namespace SelraRix
         {
             OLD_FTP = 0,
             NEW_FTP = 1,
+            FTP_VERSION_OLD = OLD_FTP, FTP_VERSION_NEW = NEW_FTP, FTP_NGP = NEW_FTP,
         }
         public int FileTransferOpen(ref IntPtr phTransfer, BVSDKAdapter.GARNEMEX_File_TransferParam transferParam, DeleOpenTransferEvent OnOpenTrans, DeleTickTransProgress OnProgress, Object userData)
         {

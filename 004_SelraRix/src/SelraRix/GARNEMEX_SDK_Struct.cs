@@ -1773,6 +1773,7 @@ namespace SelraRix
     {
         GARNEMEX_EVTYPE_ALL = 0,
         GARNEMEX_EVTYPE_PU = 1,
+        Garnemex_EventType_SC_FLushState = 0x5000,  // a user's login state, as P2PTalk reads it
     }
 
     public enum GARNEMEX_IM_CTRL_TYPE
@@ -1788,5 +1789,107 @@ namespace SelraRix
     public enum GARNEMEX_SEARCH
     {
         GARNEMEX_SEARCH_FILE_INFO = 1,
+        GARNEMEX_SEARCH_MSG_IM = GARNEMEX_SEARCH_TYPE.GARNEMEX_SEARCH_TYPE_IMMSG,
+    }
+
+    // SDK values only the monitor's chat, conference and call files compare with
+    public enum GARNEMEX_MEDIA_DIRECTION
+    {
+        GARNEMEX_MEDIA_FORWARD_RECV = GARNEMEX_AV_DIR.GARNEMEX_AV_DIR_AUDIO_RECV,
+    }
+
+    /// <summary>iAllowedMediaDir of a conference member: speaking and listening (Conference.User.Speak/Listen).</summary>
+    public enum GARNEMEX_StreamDirection
+    {
+        GARNEMEX_SDIR_SEND = 0x04,
+        GARNEMEX_SDIR_RECV = 0x08,
+    }
+
+    public enum GARNEMEX_AV_StartMode
+    {
+        GARNEMEX_AV_StartMode_VOICE = 0,
+    }
+
+    public enum MMCU_ERROR
+    {
+        GARNEMEX_ERR_USER_OFFLINE = spPlugInterrelate_Cmd.ResultValue.GARNEMEX_RESULT_E_UNAVAILABLE,
+        GARNEMEX_ERR_VOICE_TIMEOUT = spPlugInterrelate_Cmd.ResultValue.GARNEMEX_RESULT_E_TIMEOUT,
+    }
+
+    public enum OnlineState
+    {
+        OL_UNKNOWN = spPlugInterrelate_Cmd.GARNEMEXOnLineStatus.GARNEMEX_ONLINE_STATUS_OFFLINE,
+        OL_ONLINE = spPlugInterrelate_Cmd.GARNEMEXOnLineStatus.GARNEMEX_ONLINE_STATUS_ONLINE,
+    }
+
+    /// <summary>Conference member notifications of a general call.</summary>
+    public enum BV5208Protocol
+    {
+        GARNEMEX_SUBMETHOD_CONF_TERMINAL_LOGOUT = 140809,
+        GARNEMEX_SUBMETHOD_CONF_SPEAK_REQUEST = 140811,
+        GARNEMEX_SUBMETHOD_CONF_SPEAK_RELEASE = 140812,
+    }
+
+    /// <summary>The search for the recordings of a voice call: a file search.</summary>
+    public enum GARNEMEX_Search_Type
+    {
+        GARNEMEX_SEARCH_AVFILE = GARNEMEX_SEARCH.GARNEMEX_SEARCH_FILE_INFO,
+    }
+
+    /// <summary>The IM message search: its type, filter option bits and flags.</summary>
+    public enum BV_SearchInfo_Type
+    {
+        SSIT_IM_MSG = GARNEMEX_SEARCH_TYPE.GARNEMEX_SEARCH_TYPE_IMMSG,
+    }
+
+    public enum BV_IMMsgFilterOption
+    {
+        FO_ANY_MSG = 0,
+        FP_SEND_TO_RECV = 0x02,
+        FP_MOUTAL_SEND_AND_RECV = 0x04,
+        FO_SINGLE_MSG = 0x10,
+        FO_CONF_MSG = 0x20,
+    }
+
+    public enum GARNEMEX_SEARCH_FLAG
+    {
+        GARNEMEX_SEARCH_FLAG_MSG_IM = BV_IMMsgFilterOption.FO_CONF_MSG,
+    }
+
+    public enum GARNEMEX_IM_HASBEENRECEIVE_FLAG
+    {
+        GARNEMEX_HASBEENRECEIVE_FLAG_IGNORE = -1,
+    }
+
+    /// <summary>iCombMsgOrder of a stored message: 0 alone, 1, 2, ... the parts of a combined one.</summary>
+    public enum IM_HISTORYORDER
+    {
+        HISTORYORDER_NONE = 0,
+        HISTORYORDER_FIRST = 1,
+    }
+
+    public enum IMCombineIndex
+    {
+        COMB_ONE = IM_HISTORYORDER.HISTORYORDER_NONE,
+        COMB_BEGIN = IM_HISTORYORDER.HISTORYORDER_FIRST,
+    }
+
+    public enum BV_IMCombMsgOrder
+    {
+        CMO_MANY_BUT_FIRST = IM_HISTORYORDER.HISTORYORDER_FIRST,
+        CMO_MANY_BUT_MIDDLE = 2,
+    }
+
+    public enum RECORDING_RESULT
+    {
+        RECORDING_FAIL = -1,
+        RECORDING_SUCCESS = 0,
+    }
+
+    /// <summary>Login events of a file service session.</summary>
+    public enum FtpEvent
+    {
+        FTP_LOGIN = spPlugInterrelate_Cmd.SessionEvent.GARNEMEX_EVENT_SESSION_OPEN,
+        FTP_LOGOUT = spPlugInterrelate_Cmd.SessionEvent.GARNEMEX_EVENT_SESSION_CLOSE,
     }
 }

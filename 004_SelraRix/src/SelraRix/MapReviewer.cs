@@ -1253,6 +1253,7 @@ namespace SelraRix
         {
             NORMAL = 0,
             POLICE = 1,
+            Normal = NORMAL,
         }
 
         public enum PoliceStatus

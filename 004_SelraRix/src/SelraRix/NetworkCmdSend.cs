@@ -92,9 +92,27 @@ namespace SelraRix
         }
         #endregion
 
+        /// <summary>The conference service requests of the monitor's conference list.</summary>
+        public class NetEnum
+        {
+            public enum NET_ENUM_COMMAND
+            {
+                NETCMD_SERVICE = 0x6000
+            }
+
+            public enum NetServiceCommand
+            {
+                NETCMD_SERVICE_GETACONFINFO = 1
+            }
+        }
+
         public class NetCommand
         {
             public delegate object SndCommandFunc(object obj);
+
+            /// <summary>The user info query (UserGroupInfo.queryUserInfoProc), as the monitor's login sends it.</summary>
+            public const int GARNEMEX_CMD_QUERYUSERINFO = 4099;
+            public const int QUERY_OPER = -2;
 
             public enum COMMAND_TYPE
             {

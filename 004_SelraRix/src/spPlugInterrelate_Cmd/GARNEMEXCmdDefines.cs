@@ -222,7 +222,9 @@ namespace spPlugInterrelate_Cmd {
         GARNEMEX_STORAGE_FILE_TYPE_GPS = 0x00000004, // GPS文件类型
         GARNEMEX_STORAGE_FILE_TYPE_AUDIO = 0x00000008, // AUDIO文件类型
         GARNEMEX_STORAGE_FILE_TYPE_LOG = 0x00000010, // 日志文件类型
-        GARNEMEX_STORAGE_FILE_TYPE_FIRMWARE = 0x00000100 // 固件文件类型
+        GARNEMEX_STORAGE_FILE_TYPE_FIRMWARE = 0x00000100, // 固件文件类型
+        // How a recording is stored on the storage server, for its remote playback: one small file, or one recording split over several big files.
+        PTFT_SMALL = 0x00001000, PTFT_BIG_MULTI = 0x00002000
     }
 
     public enum DialogEventType {
@@ -240,7 +242,9 @@ namespace spPlugInterrelate_Cmd {
         GARNEMEX_EVENT_STORAGE_FILE_REQUIRENAME, // 文件需要改名
         GARNEMEX_EVENT_STORAGE_FILE_OPEN, // 文件打开
         GARNEMEX_EVENT_STORAGE_FILE_CLOSE, // 文件关闭
-        GARNEMEX_EVENT_STORAGE_ERROR // 文件存储失败
+        GARNEMEX_EVENT_STORAGE_ERROR, // 文件存储失败
+        // The monitor's remote playback names: the dialog began, the dialog ended.
+        GARNEMEX_EVENT_BEGIN = GARNEMEX_EVENT_DIALOG_OPEN, GARNEMEX_EVENT_END = GARNEMEX_EVENT_DIALOG_CLOSE
     }
 
     public enum OrientationState {
@@ -352,7 +356,9 @@ namespace spPlugInterrelate_Cmd {
         GARNEMEX_RESULT_S_OK = 0x0, // 成功
         GARNEMEX_RESULT_S_IGNORE = 0x1, // 继续
         GARNEMEX_RESULT_S_PENDING = 0x2, // 等待,异步操作
-        GARNEMEX_RESULT_S_CONTINUE = 0x3 // 继续
+        GARNEMEX_RESULT_S_CONTINUE = 0x3, // 继续
+        // The monitor's remote playback names: done, and done while the storage server still records the file (play on).
+        BVC_RESULT_S_OK = GARNEMEX_RESULT_S_OK, BVC_NRU_RECORD_ACTIVED = GARNEMEX_RESULT_S_CONTINUE
     }
 
     public enum EventType {

@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Runtime.Serialization;
 
-namespace SelraRix.IndoorPositioning
+namespace SelraRix
 {
     /**
      * The indoor positioning server's HTTP side: a GET request, and the JSON messages of its maps,
