@@ -838,7 +838,7 @@ namespace EvneTra
         }
         public bool deleteConference( string confId, EExitStyle eStyle )
         {
-            SelraRix.BVSDKAdapter.GARNEMEX_Session garnemexSession = this.m_globalParam.garnemexSession.DefaultSession;
+            SelraRix.CuSession.Session garnemexSession = this.m_globalParam.garnemexSession.DefaultSession;
 
             Conf selConf = this.getConf(confId);
 

@@ -143,7 +143,7 @@ namespace EvneTra
         private void showPuList()
         {
             this.treeView.Nodes.Clear();
-            foreach (var pu in m_globalParam.garnemexSession.PuList)
+            foreach (SelraRix.CuSession.Pu pu in m_globalParam.garnemexSession.PuList)
             {
                 if (pu.onlineStatus && (this.m_globalParam.conferenceRight.findItem(pu.id, "", 0) == null))
                 {
@@ -696,7 +696,7 @@ namespace EvneTra
         private void showPuList_tabPagePUTree()
         {
             this.treeViewPUList.Nodes.Clear();
-            foreach (var pu in m_globalParam.garnemexSession.PuList)
+            foreach (SelraRix.CuSession.Pu pu in m_globalParam.garnemexSession.PuList)
             {
                 if (!isUADevice(pu.id) && (m_globalParam.conferenceRight.findItem(pu.id, "", 0) == null))
                 {
@@ -737,7 +737,7 @@ namespace EvneTra
         /// </summary>
         private void refreshPuList_tabPagePUTree()
         {
-            foreach (var pu in m_globalParam.garnemexSession.PuList)
+            foreach (SelraRix.CuSession.Pu pu in m_globalParam.garnemexSession.PuList)
             {
                 if (!isUADevice(pu.id))
                 {

@@ -54,7 +54,7 @@ namespace EvneTra
             // first use and so shows an empty label.
             switch (m_stAVCall.iState)
             {
-                case (byte)GARNEMEX_AV_Call_State.GARNEMEX_AV_Call_State_Over:
+                case (byte)GARNEMEX_AVCALL_STATE.GARNEMEX_AVCALL_STATE_ALREADY_ANSWER:
                     // iDuration is in whole seconds, e.g. 125 becomes "00:02:05".
                     TimeSpan ts = new TimeSpan(0, 0, Convert.ToInt32(m_stAVCall.iDuration));
                     m_voiceCallStatusText =
@@ -62,7 +62,7 @@ namespace EvneTra
                         " " +
                         ts.ToString();
                     break;
-                case (byte)GARNEMEX_AV_Call_State.GARNEMEX_AV_Call_State_NoBody:
+                case (byte)GARNEMEX_AVCALL_STATE.GARNEMEX_AVCALL_STATE_NO_ANSWER:
                     if (!bOther)
                     {
                         m_voiceCallStatusText =
@@ -74,7 +74,7 @@ namespace EvneTra
                         MultiLanguage.ConvertString("IMVoiceCallCtrl", "strOtherNotAnswer", "对方未接听");
                     }
                     break;
-                case (byte)GARNEMEX_AV_Call_State.GARNEMEX_AV_Call_State_Cancel:
+                case (byte)GARNEMEX_AVCALL_STATE.GARNEMEX_AVCALL_STATE_CANCEL:
                     if (!bOther)
                     {
                         m_voiceCallStatusText =
@@ -86,11 +86,11 @@ namespace EvneTra
                         MultiLanguage.ConvertString("IMVoiceCallCtrl", "strVoiceCallHasCancel", "语音通话已取消");
                     }
                     break;
-                case (byte)GARNEMEX_AV_Call_State.GARNEMEX_AV_Call_State_Busy:
+                case (byte)GARNEMEX_AVCALL_STATE.GARNEMEX_AVCALL_STATE_BUSY:
                     m_voiceCallStatusText =
                     MultiLanguage.ConvertString("IMVoiceCallCtrl", "strVoiceCallStateBusy", "忙线");
                     break;
-                case (byte)GARNEMEX_AV_Call_State.GARNEMEX_AV_Call_State_Reject:
+                case (byte)GARNEMEX_AVCALL_STATE.GARNEMEX_AVCALL_STATE_REFUSE:
                     if (!bOther)
                     {
                         m_voiceCallStatusText =
@@ -174,7 +174,7 @@ namespace EvneTra
         /// </summary>
         public void SetCtrlOperateState()
         {
-            if (m_stAVCall.iState == (byte)GARNEMEX_AV_Call_State.GARNEMEX_AV_Call_State_Over
+            if (m_stAVCall.iState == (byte)GARNEMEX_AVCALL_STATE.GARNEMEX_AVCALL_STATE_ALREADY_ANSWER
                                          && m_stAVCall.iDuration > 0)
             {
                 linkLabelDownload.Visible = true;
