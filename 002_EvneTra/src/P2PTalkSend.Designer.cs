@@ -1,5 +1,4 @@
 using SelraRix;
-using SelraRix.SELayout;
 
 namespace EvneTra
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using SelraRix;
 using System.Runtime.InteropServices;
-using SelraRix.SELayout;
 using System.IO;
 
 namespace EvneTra
