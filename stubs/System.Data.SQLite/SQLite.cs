@@ -41,6 +41,8 @@ namespace System.Data.SQLite
     public sealed class SQLiteParameter
     {
         internal readonly SqliteParameter Inner = new SqliteParameter();
+
+        public SQLiteParameter(string parameterName, object value) { Inner.ParameterName = parameterName; Inner.Value = value; }
     }
 
     public sealed class SQLiteParameterCollection
