@@ -547,7 +547,7 @@ namespace EvneTra
         /// </summary>
         /// <param name="channel">通道</param>
         /// <param name="begin">开始/结束</param>
-        public void puCaptureBegin(Channel channel, bool begin,string ftpID)
+        public void puCaptureBegin(Channel channel, bool begin,string ftpID = "")
         {
             if (m_globalParam.garnemexSession.DefaultSession == null)
             {

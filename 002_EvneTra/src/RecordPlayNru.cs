@@ -367,7 +367,7 @@ namespace EvneTra
                     helper.m_ftpTransferFileParam.ftpSession = hFtpHandle;
                     // hTransHandle is filled here. Until then it stays zero, and the progress and
                     // close callbacks find their helper only through it.
-                    result = helper.m_ftpInterface.DownloadFileFtp(helper.m_ftpTransferFileParam, out helper.hTransHandle, this.m_ftpOnTransferProgress, this.m_ftpOnTransferClose);
+                    result = helper.m_ftpInterface.DownloadFileFtp(helper.m_ftpTransferFileParam, ref helper.hTransHandle, this.m_ftpOnTransferProgress, this.m_ftpOnTransferClose);
                     if (!result)
                     {
                         onDownloadFaild(hFtpHandle);
@@ -482,7 +482,8 @@ namespace EvneTra
         /// <returns>调用是否成功</returns>
         private bool openFTP(string nruid, out IntPtr ftpHandle, RecordPlayHelper helper)
         {
-            bool bRet = helper.m_ftpInterface.LoginFtp(nruid, out ftpHandle, m_iTimeOut, this.m_ftpOnLoginEvent);
+            ftpHandle = IntPtr.Zero;
+            bool bRet = helper.m_ftpInterface.LoginFtp(nruid, ref ftpHandle, m_iTimeOut, this.m_ftpOnLoginEvent);
             // On failure the handle is forced to zero so callers never register a helper under a
             // handle from a failed login.
             if (!bRet) ftpHandle = IntPtr.Zero;
@@ -857,7 +858,7 @@ namespace EvneTra
             _userData.szRemotePath = remotePath;
             _userData.userData = userData;
 
-            int iReturn = fileTrans.FileTransferOpen(out _userData.hTransfer, userData, this.deleOnTransferOpenEvent, this.deleTickTransProgress, _userData);
+            int iReturn = fileTrans.FileTransferOpen(ref _userData.hTransfer, userData, this.deleOnTransferOpenEvent, this.deleTickTransProgress, _userData);
             // Only an open that fails right away is handled here. Later failures arrive through
             // OnTransferOpenEvent.
             if (!BVSDKAdapter.SUCCEEDED(iReturn))

@@ -171,6 +171,13 @@ namespace EvneTra
             showTitle();
         }
 
+        /// <summary>The audio and video marks of a user agent's dialog, from the directions it was opened with.</summary>
+        public void setAVStatus(SelraRix.DialogNode dialogNode)
+        {
+            int dir = dialogNode.GetDialogParam().MediaDirection;
+            setAVStatus((dir & (int)spPlugInterrelate_Cmd.BVCUEMediaDir.GARNEMEX_MEDIADIR_AUDIORECV) != 0, (dir & (int)spPlugInterrelate_Cmd.BVCUEMediaDir.GARNEMEX_MEDIADIR_VIDEORECV) != 0);
+        }
+
         public void RefreshPropagandaStatus()
         {
             showTitle();

@@ -3672,6 +3672,10 @@ namespace SelraRix
             PU_REMOTE_SOUND_RECORD = 3,
             BVREMOTECAPTURE = 4,
             PUREMOTECAPTURE = 5,
+            // The monitor's names: device and platform snapshots, device sound records, platform sound records.
+            EVsdkSaveRemoteCaptureFile = PUREMOTECAPTURE, EVsdkSaveNruCaptureFile = BVREMOTECAPTURE,
+            EDifVideoAudio_FrontVideoSound = PU_REMOTE_SOUND_RECORD, eDVA_3rdSDK = PU_REMOTE_SOUND_RECORD,
+            EDifVideoAudio_OnlyAudio = BVREMOTERECORD, eDVA_3rdSight = BVREMOTERECORD,
         }
 
         /// <summary>
@@ -3706,6 +3710,9 @@ namespace SelraRix
             PU_SNAPSHOT_STOP = 2,//停止抓拍
             NRU_SNAPSHOT_START = 3,//开始抓拍
             NRU_SNAPSHOT_STOP = 4,//	停止抓拍 
+            // The monitor's names for the device (equipment) and platform (NRU) snapshots.
+            SNAPSHOTSTATUS_REQ = PU_SNAPSHOT_START, SNAPSHOTSTATUS_STOP = PU_SNAPSHOT_STOP, SNAPSHOTSTATUS_NRUREQ = NRU_SNAPSHOT_START, SNAPSHOTSTATUS_NRUSTOP = NRU_SNAPSHOT_STOP,
+            SNAPSHOT_EQUIPMENT_BEGIN = PU_SNAPSHOT_START, SNAPSHOT_EQUIPMENT_END = PU_SNAPSHOT_STOP, SNAPSHOT_NRU_BEGIN = NRU_SNAPSHOT_START, SNAPSHOT_NRU_END = NRU_SNAPSHOT_STOP,
         }
         /// <summary>
         /// 录音状态
@@ -3717,6 +3724,10 @@ namespace SelraRix
             PU_SOUND_RECORD_STOP = 2,//停止录音
             NRU_SOURDRECORD_START = 3,//开始录音
             NRU_SOURDRECORD_STOP = 4,//停止录音	
+            // The monitor's names for the device and platform (BV, GB) sound records.
+            SOUDRECORDSTATUS_REQ = NRU_SOURDRECORD_START, BEGINSOUND = PU_SOUND_RECORD_START, ENDSOUND = PU_SOUND_RECORD_STOP,
+            BVBEGINSOUND = NRU_SOURDRECORD_START, BVENDSOUND = NRU_SOURDRECORD_STOP, SOUD_REC_PU_BEGIN = PU_SOUND_RECORD_START,
+            SOUD_REC_PU_END = PU_SOUND_RECORD_STOP, SOUD_REC_GB_BEGIN = NRU_SOURDRECORD_START, SOUD_REC_GB_END = NRU_SOURDRECORD_STOP,
         }
 
         /// <summary>
@@ -3729,6 +3740,10 @@ namespace SelraRix
             PU_MANUALRECORD_STOP = 2,//停止录像
             NRU_MANUALRECORD_START = 3,//开始录像
             NRU_MANUALRECORD_STOP = 4,//	停止录像 
+            // The monitor's names for the device (video, remote) and platform (NRU, local) records.
+            MANUALRECORDSTATUS_VIDEOREQ = PU_MANUALRECORD_START, MANUALRECORDSTATUS_VIDEOSTOP = PU_MANUALRECORD_STOP, MANUALRECORDSTATUS_NRUREQ = NRU_MANUALRECORD_START,
+            MANUALRECORDSTATUS_NRUSTOP = NRU_MANUALRECORD_STOP, MANUALRECORD_REMOTERECORD_BEGIN = PU_MANUALRECORD_START, MANUALRECORD_REMOTERECORD_END = PU_MANUALRECORD_STOP,
+            MANUALRECORD_LOCALRECORD_BEGIN = NRU_MANUALRECORD_START, MANUALRECORD_LOCALRECORD_END = NRU_MANUALRECORD_STOP,
         }
 
         /// <summary>

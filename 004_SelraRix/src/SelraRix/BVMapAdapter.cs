@@ -484,6 +484,7 @@ namespace SelraRix
         {
             END = 0,
             START = 1,
+            IMAGE_TYPE_END = END, IMAGE_TYPE_START = START,
         }
         /// <summary>
         /// Track end-point icon: START maps to "start", every other value to "end"; for example

@@ -633,6 +633,13 @@ namespace SelraRix
             }
         }
 
+        /// <summary>Settings of all file transfers: the bandwidth they may take, in KB/s.</summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct GARNEMEX_File_GlobalParam
+        {
+            public int iBandwidthLimit;
+        }
+
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct GARNEMEX_File_TransferInfo
         {

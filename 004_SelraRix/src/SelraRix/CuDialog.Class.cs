@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using spPlugInterrelate_Cmd;
@@ -183,6 +184,21 @@ namespace SelraRix
                 if (channel != null && channel.parent != null && channel.channelNo == channelNo
                     && string.Equals(channel.parent.id, puId, StringComparison.OrdinalIgnoreCase)
                     && (channel.parent.parent == null || channel.parent.parent.Name == sessionName))
+                {
+                    return dlg;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The dialog that plays in the window, or null.
+        /// </summary>
+        public Dialog getDialog(Control playDialog)
+        {
+            foreach (Dialog dlg in m_dialogList)
+            {
+                if (playDialog != null && dlg.playDialog == playDialog)
                 {
                     return dlg;
                 }
@@ -546,6 +562,17 @@ namespace SelraRix
                     dlg.channel.parent.m_propagandaDialog = null;
                     dlg.channel.parent.m_beginPropaganda = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Ends the broadcast to each of the devices.
+        /// </summary>
+        public void closePropaganda(string sessionName, List<string> puIds, bool bKeep)
+        {
+            foreach (string puId in puIds)
+            {
+                closePropaganda(sessionName, puId, bKeep);
             }
         }
         #endregion

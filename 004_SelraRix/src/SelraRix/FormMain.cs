@@ -58,6 +58,9 @@ namespace SelraRix
             return ResultValue.GARNEMEX_RESULT_S_OK;
         }
 
+        /// <summary>Whether closing the main window asks the user first.</summary>
+        public static bool sm_isShowAskBox = true;
+
         #region exceptions
         /// <summary>
         /// Shows an exception that no one caught on a worker thread.

@@ -132,10 +132,43 @@ namespace SelraRix
         UCFG_SEARCH_MSG_LIST_FILISH = SearchUserList.SearchUserListNotifyType.AllFinish
     }
 
+    /// <summary>The link action that opens a dialog (GARNEMEX_Event_Action.iAction).</summary>
+    public enum GARNEMEX_EventAction
+    {
+        GARNEMEX_EACTION_OPENDIALOG = GARNEMEX_Event_ActionType.GARNEMEX_EVENT_ACTION_OPEN_DLG
+    }
+
+    /// <summary>Result of opening a GPS dialog, as the map list is told it.</summary>
+    public enum GPSOPENDIALOGResult
+    {
+        RESULT_SUCCESS = 0
+    }
+
+    /// <summary>Source flags of a dialog (CuDialog.Dialog.m_iSourceType): opened for the map's play; no open passes it yet.</summary>
+    public enum OPENDIALOGTYPE
+    {
+        OPENDIALOG_TYPE_MAP_PLAY = 0x2
+    }
+
+    /// <summary>Network commands (NetworkCmdSend.NetCommand.commandType): the user info query.</summary>
+    public static class GarnemexNetWork
+    {
+        public enum GARNEMEX_MSG_TYPE
+        {
+            GARNEMEX_MSG_TYPE_UA_USERINFO_QUERY = NetworkCmdSend.NetCommand.GARNEMEX_CMD_QUERYUSERINFO
+        }
+    }
+
     /// <summary>Sources of a talk (CuAdapter.talk's dlgSourceType, kept with the dialog).</summary>
     public enum DIAL_TYPE
     {
         DIAL_TALK = 1
+    }
+
+    /// <summary>The source bit of a talk dialog (CuDialog.Dialog.m_iSourceType).</summary>
+    public enum EMediaDataSourceType
+    {
+        EM_DATA_SOURCE_TYPE_AUDIO_TALK = DIAL_TYPE.DIAL_TALK
     }
 
     public static class Speak_direction

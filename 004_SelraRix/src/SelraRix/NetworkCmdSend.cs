@@ -123,7 +123,7 @@ namespace SelraRix
             }
 
             public object commandData;
-            public object pu;
+            public CuSession.Pu pu;
             public int commandType;
             public int commandOper;
             public object userData;
