@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using SelraRix;
-using GARNEMEX_Search_PULoginLog = SmartEye.BVSearchLogAdapt.GARNEMEX_Search_PULoginLog;
-using SmartEye.BVSDKAdapter;
+using GARNEMEX_Search_PULoginLog = SelraRix.BVSearchLogAdapt.GARNEMEX_Search_PULoginLog;
+using static SelraRix.BVSDKAdapter;
+using GARNEMEX_SEARCH_TYPE = SelraRix.BVSDKAdapter.GARNEMEX_SEARCH_TYPE;
 
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

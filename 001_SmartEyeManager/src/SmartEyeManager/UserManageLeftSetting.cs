@@ -7,7 +7,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SelraRix;
-using SmartEye.NetworkCmdSend;
+using static SelraRix.NetworkCmdSend;
 using System.Data;
 
 namespace SmartEyeManager
@@ -24,7 +24,8 @@ namespace SmartEyeManager
             {
                 Server,
                 UserGroup,
-                User
+                User,
+                UserSystem = Server
             }
 
             private UserNodeType m_type;

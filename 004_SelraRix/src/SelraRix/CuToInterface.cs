@@ -353,7 +353,7 @@ namespace SelraRix
         }
 
         //显示提示消息
-        public static DialogResult showWinMsgBox(string message, MessageBoxIcon icon, MessageBoxButtons button)
+        public static DialogResult showWinMsgBox(string message, MessageBoxIcon icon, MessageBoxButtons button = MessageBoxButtons.OK)
         {
             // The dialog is modal: the caller blocks until the user closes it.
             WinMsgBox form = new WinMsgBox(message, icon, button);
