@@ -49,7 +49,7 @@ namespace EvneTra
     /// Orders the picture-compare device tree as the record-check device tree: online devices
     /// first.
     /// </summary>
-    public class PicCompareTreeNodeSort : RecordCheckTreeNodeSort.DeviceRecordTreeNodeSort
+    class PicCompareTreeNodeSort : RecordCheckTreeNodeSort.DeviceRecordTreeNodeSort
     {
     }
 }

@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using SelraRix;
 using static SelraRix.CuDialog;
 using static SelraRix.Event;
+using EventSource = SelraRix.Event.EventSource;
 using static SelraRix.NetworkCmdSend;
 using static SelraRix.SndCmdEventHandler;
 using static SelraRix.CuSession;

@@ -7,6 +7,7 @@ using Microsoft.Win32;
 using SelraRix;
 using static SelraRix.CuSession;
 using static SelraRix.Event;
+using EventSource = SelraRix.Event.EventSource;
 using static EvneTra.Properties.Resources;
 using static EvneTra.AutoUpdateService;
 

@@ -27,8 +27,22 @@ namespace SelraRix
 
         public enum eFTP_Event
         {
-            FTP_Event_Login = FtpEvent.FTP_LOGIN,
-            FTP_Event_Logout = FtpEvent.FTP_LOGOUT,
+            FTP_Event_Login = FtpEvent.FTP_OP_TYPE_LOGIN,
+            FTP_Event_Logout = FtpEvent.FTP_OP_TYPE_LOGOUT,
+        }
+
+        /// <summary>The session events a login listener gets: logged in, closed.</summary>
+        public enum FTP_EVENT_TYPE
+        {
+            FTP_EVENT_LOGIN = FtpEvent.FTP_OP_TYPE_LOGIN,
+            FTP_EVENT_CLOSE = FtpEvent.FTP_OP_TYPE_LOGOUT,
+        }
+
+        /// <summary>Results of a login or a file search: done, and a batch with more to come.</summary>
+        public enum RESULT
+        {
+            RESULT_E_SUCCESS = 0,
+            RESULT_E_CLOSEBYPEER = 3,
         }
 
         public struct SearchFileParam

@@ -25,7 +25,9 @@ namespace SelraRix
             RemoteOperation = 1,
             Alarm = 2,
             System = 3,
-            IMPORTANT_EVENT = Alarm
+            IMPORTANT_EVENT = Alarm,
+            // The monitor's names.
+            MAIN_EVENT_NOTICE = System, MAIN_EVENT_ALARM = Alarm, EVENT_LOCAL = LocalOperation
         }
         /// <summary>
         /// 操作事件子类型
@@ -63,7 +65,9 @@ namespace SelraRix
             Server = 0,
             Local = 1,
             Remote = 2,
-            LOCAL = Local, REALTIME_EVENT = Server
+            LOCAL = Local, REALTIME_EVENT = Server,
+            // The monitor's names: what the server sends, and what the client itself does.
+            EVENT_FROM_SERVER = Server, EVENT_FROM_SYSTEM = Server, EVENT_SOURCE_SYSTEM = Local
         }
 
         public static String[] MAIN_EVENT_TYPE_STR = {"本地操作","远端操作","报警","系统日志"};

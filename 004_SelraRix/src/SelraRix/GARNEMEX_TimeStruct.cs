@@ -14,6 +14,12 @@ namespace SelraRix
         public byte iHour;
         public byte iMinute;
         public byte iSecond;
+
+        /// <summary>The time as the map shows it, for example "2024-03-02 08:04:05".</summary>
+        public string ToTimeString()
+        {
+            return string.Format("{0:D4}-{1:D2}-{2:D2} {3:D2}:{4:D2}:{5:D2}", iYear, iMonth, iDay, iHour, iMinute, iSecond);
+        }
     }
 
     /// <summary>
