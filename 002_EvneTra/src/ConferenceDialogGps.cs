@@ -241,6 +241,7 @@ namespace EvneTra
         {
             DialogGps = 0,
             DialogSend = 1,
+            ShowTrack = DialogGps, // a shared position shown, neither searched nor sent
         };
         #endregion
 

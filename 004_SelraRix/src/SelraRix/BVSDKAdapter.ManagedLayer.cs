@@ -633,6 +633,7 @@ namespace SelraRix
             GARNEMEX_RTT_OVERWRITE = 1,
             DOWNLOAD = 2,
             BV_TRANSFER_FILE_C_REQUEST = 3,
+            en_UpCenter = DOWNLOAD, // the monitor's name: a file fetched from the center
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

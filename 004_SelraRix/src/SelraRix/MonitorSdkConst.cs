@@ -159,6 +159,15 @@ namespace SelraRix
         }
     }
 
+    /// <summary>An SDK result read as success or failure, as BVSDKAdapter.SUCCEEDED reads it.</summary>
+    public static class ResultExtensions
+    {
+        public static bool SUCCEEDED(this int result)
+        {
+            return BVSDKAdapter.SUCCEEDED(result);
+        }
+    }
+
     /// <summary>Sources of a talk (CuAdapter.talk's dlgSourceType, kept with the dialog).</summary>
     public enum DIAL_TYPE
     {
