@@ -24,6 +24,16 @@ namespace Tests.Monitor
         {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            // the SDK stand-in (and its data file) beside the library, where Mono looks for it
+            string libDir = Path.GetDirectoryName(typeof(GlobalParam).Assembly.Location);
+            foreach (string name in new[] { "libManagedLayer.so", "ManagedLayer.txt" })
+            {
+                string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin", name);
+                if (!File.Exists(Path.Combine(libDir, name)) && File.Exists(built))
+                {
+                    File.Copy(built, Path.Combine(libDir, name));
+                }
+            }
         }
 
         public void Dispose()
@@ -54,6 +64,7 @@ namespace Tests.Monitor
             MonitorGlobalParam gp = new MonitorGlobalParam();
             GlobalParam.SetInstace(gp);
             gp.currentUser = new UserGroupInfo.UserInfo("alice") { Name = "Alice" };
+            gp.garnemexSession = new CuSession(gp);
             P2PTalk p2pTalk = new P2PTalk(gp, new TreeView());
             gp.p2pTalk = p2pTalk;
 
@@ -107,6 +118,7 @@ namespace Tests.Monitor
         [Fact]
         public void ContactLoginInstancesBindAndReleaseTheOpenChat()
         {
+            GlobalParam.SetInstace(new MonitorGlobalParam());
             P2PTalkUserManager users = new P2PTalkUserManager(null);
             P2PTalkUser bob = users.AddP2PTalkUser(new UserGroupInfo.UserInfo("bob"));
             Assert.Same(bob, users.AddP2PTalkUser(new UserGroupInfo.UserInfo("BOB")));
