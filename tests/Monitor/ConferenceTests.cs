@@ -24,14 +24,16 @@ namespace Tests.Monitor
         {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            // the SDK stand-in (and its data file) beside the library, where Mono looks for it
+            // the stand-ins (and the SDK's data file) beside the assemblies that import them, where
+            // Mono looks for them
             string libDir = Path.GetDirectoryName(typeof(GlobalParam).Assembly.Location);
-            foreach (string name in new[] { "libManagedLayer.so", "ManagedLayer.txt" })
+            string exeDir = Path.GetDirectoryName(typeof(APIPlayer).Assembly.Location);
+            foreach (string[] copy in new[] { new[] { "libManagedLayer.so", libDir }, new[] { "ManagedLayer.txt", libDir }, new[] { "libVideoPlayer.so", exeDir } })
             {
-                string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin", name);
-                if (!File.Exists(Path.Combine(libDir, name)) && File.Exists(built))
+                string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin", copy[0]);
+                if (!File.Exists(Path.Combine(copy[1], copy[0])) && File.Exists(built))
                 {
-                    File.Copy(built, Path.Combine(libDir, name));
+                    File.Copy(built, Path.Combine(copy[1], copy[0]));
                 }
             }
         }
@@ -113,6 +115,41 @@ namespace Tests.Monitor
             SQLiteDBHelper.ConnectionString = "Data Source=" + Path.Combine(dir, "missing", "x.db") + ";Version=3;";
             Assert.False(OpeRecordDB.AddMsg(TextMsg(3, "lost", 1), "CU_1", "alice", "", "", "bob"));
             SQLiteDBHelper.ConnectionString = saved;
+        }
+
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void VoiceClipPlaysWhenLocalAndIsFetchedFirstWhenNot()
+        {
+            MonitorGlobalParam gp = new MonitorGlobalParam();
+            GlobalParam.SetInstace(gp);
+            gp.garnemexSession = new CuSession(gp);
+            gp.conferenceRight = new ConferenceRight(gp);
+
+            // a clip recorded here plays at once, and the player's events come back to it
+            string clip = Path.Combine(dir, "clip.aac");
+            File.WriteAllBytes(clip, new byte[64]);
+            ConferenceDialogAudio sent = new ConferenceDialogAudio(false, ConferenceFileUpDownLoad.ChatType.P2P);
+            sent.SetGlobalParam(gp);
+            sent.AudioType = ConferenceDialogAudio.Audio_Type.Send;
+            sent.IMMsgData.stFile.FilePath = clip;
+            Click(sent);
+            Assert.Same(sent, gp.conferenceRight.currentAudioCtrl);
+            Assert.Null(sent.FileData);
+
+            // a received clip not on disk is downloaded first, and the player is left alone
+            ConferenceDialogAudio received = new ConferenceDialogAudio(true, ConferenceFileUpDownLoad.ChatType.P2P);
+            received.SetGlobalParam(gp);
+            received.UserAccount = "bob";
+            received.IMMsgData.stFile.FilePath = "/temp/2024-03-02/clip_0123.aac";
+            Click(received);
+            Assert.True(received.FileData.isDownload);
+            Assert.Equal("bob", received.FileData.UserAccount);
+            Assert.Same(sent, gp.conferenceRight.currentAudioCtrl);
         }
 
         [Fact]
