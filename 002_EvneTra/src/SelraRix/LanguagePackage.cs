@@ -43,7 +43,7 @@ namespace SelraRix
         {
             string[] stringDirectory = null;
             // The Language folder next to the running executable.
-            string directory = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\" + "Language";
+            string directory = SelraRix.GlobalLocalData.AppLocation + "\\" + "Language";
             if (System.IO.Directory.Exists(directory))
             {
                 List<string> fileFullNames = new List<string>();

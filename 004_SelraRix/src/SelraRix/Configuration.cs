@@ -511,7 +511,7 @@ namespace SelraRix
 
         public int SortDeviceListInterval
         {
-            get { return ToInt(Get("sortDeviceListInterval", "0")); }
+            get { return ToInt(Get("sortDeviceListInterval", "10")); }
             set { Set("sortDeviceListInterval", value.ToString()); }
         }
 
