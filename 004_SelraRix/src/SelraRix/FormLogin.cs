@@ -514,6 +514,8 @@ namespace SelraRix
 
         public void loginOk()
         {
+            // A modal login form ends its ShowDialog (Mono's modal loop does not end on Hide).
+            this.DialogResult = DialogResult.OK;
             this.Visible = false;
             transparent.Visible = false;
             this.btnLogin.Enabled = true;
@@ -630,6 +632,10 @@ namespace SelraRix
 
         private void FormLogin_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (DialogResult == DialogResult.OK)
+            {
+                return; // a login that succeeded (loginOk) ends the dialog
+            }
             this.tbxServerAddress.hideShowFitForm();
             this.cbxUserName.HideShowFitFormForAll();
 
