@@ -6,6 +6,7 @@
 #include <pthread.h>
 #include <stddef.h>
 #include <stdint.h>
+#include <time.h>
 
 #define EXPORT __attribute__((visibility("default")))
 #define RESULT_E_FAILED ((int)0xFFFF0000)
@@ -113,4 +114,10 @@ void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
 int checkPassword(const char *user, const char *password);
 void *findDeviceChannel(const char *puId, int channel, int *online);
+int sessionUser(void *session, char *client, char *user, int *applier); /* with lock held */
+void logCuLogin(const char *client, const char *user, const char *addr, int applier, time_t at);
+void logCuLogout(int applier);
+void logPuLogin(const char *puId, int online);
+void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
+void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
 #endif

@@ -53,7 +53,9 @@ static int openDialog(void **hDialog, void *session, const char *puId, int chann
     d->id = nextDialog++; d->mediaDir = mediaDir; d->onEvent = onEvent; d->onChannelEvent = onChannelEvent; d->onEventV2 = onEventV2;
     *hDialog = (void *)(intptr_t)d->id;
     post(d, onEventV2 ? 4 : 1, error);
+    char client[32], user[32]; int applier;
     if (error) *d = dialogs[--dialogCount];
+    else if (sessionUser(session, client, user, &applier)) logDialog(d->id, client, user, applier, puId, channel, mediaDir);
     pthread_mutex_unlock(&lock);
     return 0;
 }
@@ -93,7 +95,7 @@ EXPORT int ManagedLayer_CloseDialog(void *sdk, void *hDialog)
     int ret = RESULT_E_NOTFOUND;
     pthread_mutex_lock(&lock);
     Dialog *d = findDialog(hDialog);
-    if (d) { post(d, 3, 0); *d = dialogs[--dialogCount]; ret = 0; }
+    if (d) { post(d, 3, 0); logDialog(d->id, NULL, NULL, 0, NULL, 0, 0); *d = dialogs[--dialogCount]; ret = 0; }
     pthread_mutex_unlock(&lock);
     return ret;
 }
@@ -127,7 +129,7 @@ EXPORT int ManagedLayer_CuCloseDialog(void *sdk, void *hDialog)
     int ret = RESULT_E_NOTFOUND;
     pthread_mutex_lock(&lock);
     Dialog *d = findDialog(hDialog);
-    if (d) { *d = dialogs[--dialogCount]; ret = 0; }
+    if (d) { logDialog(d->id, NULL, NULL, 0, NULL, 0, 0); *d = dialogs[--dialogCount]; ret = 0; }
     pthread_mutex_unlock(&lock);
     return ret;
 }

@@ -148,7 +148,6 @@ EXPORT int ManagedLayer_NruSetInfo(void) { return 0; }
 EXPORT int ManagedLayer_PlayRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
-EXPORT int ManagedLayer_SearchLog(void) { return 0; }
 EXPORT int ManagedLayer_SearchRecord(void) { return 0; }
 EXPORT int ManagedLayer_Search_File(void) { return 0; }
 EXPORT int ManagedLayer_SendCmd(void) { return 0; }

@@ -62,6 +62,7 @@ static void load(void)
             d->info.iLongitude = degrees(t[4]); d->info.iLatitude = degrees(t[5]);
             copy(d->info.szManufacturer, "stand-in", 64); copy(d->info.szProductName, "camera", 64);
             copy(d->info.szSoftwareVersion, "1.0", 64); copy(d->info.szHardwareVersion, "1.0", 64);
+            logPuLogin(d->info.szID, d->online);
         } else if (!strcmp(t[0], "channel") && n >= 5) {
             for (int i = 0; i < deviceCount; i++) if (!strcmp(devices[i].info.szID, t[1]) && devices[i].count < MAX_CHANNELS) {
                 PUOneChannelInfo *c = &devices[i].ch[devices[i].count++];
@@ -92,6 +93,14 @@ static Session *findSession(void *h)
 }
 
 int sessionValid(void *session) { return findSession(session) != NULL; }
+
+int sessionUser(void *session, char *client, char *user, int *applier)
+{
+    Session *s = findSession(session);
+    if (!s) return 0;
+    copy(client, s->client, 32); copy(user, s->user, 32); *applier = s->applier;
+    return 1;
+}
 
 /* A device and, for channel >= 0, one of its channels: NULL when there is none. */
 void *findDeviceChannel(const char *puId, int channel, int *online)
@@ -148,6 +157,11 @@ static void post(Job *j)
 /* block: malloc'd data the answer owns and frees */
 void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count)
 {
+    char client[32], user[32]; int applier, known;
+    if (kind == JOB_CONTROL) {
+        pthread_mutex_lock(&lock); known = sessionUser(session, client, user, &applier); pthread_mutex_unlock(&lock);
+        if (known) logOperate(client, user, applier, sub, target, index, result);
+    }
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
     j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block;
@@ -204,6 +218,7 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
         memset(s, 0, sizeof *s);
         s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->param = *param;
         copy(s->user, param->szUserName, 32); copy(s->client, param->szClientID, 32); copy(s->addr, param->szServerAddr, 128);
+        logCuLogin(s->client, s->user, s->addr, s->applier, s->login);
     }
     pthread_mutex_unlock(&lock);
     *session = (void *)(intptr_t)id;
@@ -218,7 +233,7 @@ EXPORT int ManagedLayer_CuLogout(void *sdk, void *session)
     ServerOnEvent onEvent = NULL;
     pthread_mutex_lock(&lock);
     for (int i = 0; i < sessionCount; i++) if (sessions[i].id == (int)(intptr_t)session) {
-        onEvent = sessions[i].onEvent; sessions[i] = sessions[--sessionCount]; break;
+        onEvent = sessions[i].onEvent; logCuLogout(sessions[i].applier); sessions[i] = sessions[--sessionCount]; break;
     }
     pthread_mutex_unlock(&lock);
     if (!onEvent) return RESULT_E_NOTFOUND;
@@ -360,7 +375,7 @@ static int powerOff(void *session, const char *puId, int sub, int off)
     if (d) {
         copy(id, d->info.szID, 32);
         ret = d->online ? 0 : RESULT_E_PU_NOT_ONLINE;
-        if (!ret && off) { d->online = 0; block = puBlock(d - devices, 1); }
+        if (!ret && off) { d->online = 0; block = puBlock(d - devices, 1); logPuLogin(id, 0); }
     }
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, sub, id, 0, NULL, ret, NULL, 0, 0);

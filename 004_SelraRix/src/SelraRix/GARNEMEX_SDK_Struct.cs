@@ -1761,10 +1761,11 @@ namespace SelraRix
     public enum GARNEMEX_SearchType
     {
         GARNEMEX_SEARCH_LIST = 0,
-        GARNEMEX_Search_CU_Login_Log = 1,
-        GARNEMEX_Search_CU_PU_Video_Log = 2,
-        GARNEMEX_Search_Operate_Log = 3,
-        GARNEMEX_Search_PU_Login_Log = 4,
+        // the log searches, numbered as BVSDKAdapter.GARNEMEX_SEARCH_TYPE (LOG_CU_LOGIN ... LOG_DIALOG)
+        GARNEMEX_Search_CU_Login_Log = 2,
+        GARNEMEX_Search_PU_Login_Log = 3,
+        GARNEMEX_Search_Operate_Log = 4,
+        GARNEMEX_Search_CU_PU_Video_Log = 5,
     }
 
     public enum GARNEMEX_AV_DIR

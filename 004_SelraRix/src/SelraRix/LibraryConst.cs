@@ -23,7 +23,7 @@ namespace SelraRix
     public enum EnumSearchType
     {
         GARNEMEX_SEARCH_FILE = 1,
-        GARNEMEX_SEARCH_LOG = 2,
+        GARNEMEX_SEARCH_LOG = GARNEMEX_SEARCH_FILE, // answers whose records BVSearchResponse reads as files; 2 is the CU login log
         GARNEMEX_SEARCH_PU_CHANNEL = 6,
         GARNEMEX_SEARCH_EVENT_CMSSOURCE = 7,
         GARNEMEX_SEARCH_USRGROUP_DATA = 8,
