@@ -87,6 +87,18 @@ typedef struct {
     uint32_t iResource; UcfgResource *pResource;
 } UcfgUserGroupInfo;
 typedef struct { char sId[32]; char sPassword[64]; char sNewPassword[64]; } UcfgModPasswd;
+typedef struct { WallTime stRequsterTime, stCMSTime; } CmsWallTime;
+typedef struct { char szID[32]; int iIndexMajor, iIndexMinor; } DialogTarget;
+typedef struct { char szID[32]; char szName[64]; char szParentID[32]; } GroupItem;
+typedef struct { char szPUID[32]; } GroupPU;
+typedef struct { char szID[32]; char szName[64]; char szParentID[32]; char szDescription[256]; int iPUCount; GroupPU *pPU; } GroupInfo;
+typedef struct { int iType, iPosition, iCount, iTotalCount; } SearchInfo;
+typedef struct { SearchInfo stSearchInfo; uint8_t pData[1024]; } SearchRequest;
+typedef struct { SearchInfo stSearchInfo; int iCount; void *pData; } SearchResponse;
+typedef struct { char szCUID[32], szUserName[64], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } CULoginLog;
+typedef struct { char szPUID[32], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } PULoginLog;
+typedef struct { char szSourceID[32], szUserName[64], szTargetID[32]; int iMethod, iSubMethod, iApplierId, iTargetIndex; int64_t iOperateTime, iResult; char szDescription[128]; } OperateLog;
+typedef struct { char szPUID[32], szSourceID[32], szUserName[64]; int iApplierId, iChannelIndex, iMediaDir, iDuration, iCUPUDuration, iReserved[3]; int64_t iOpenTime, iCloseTime; } DialogLog;
 typedef struct {
     char sUserId[32]; char szUserName[64]; char szDevID[32]; char szAddr[128]; int iApplierID; int iStatus; WallTime OnlineTime;
 } UcfgUserOnline;

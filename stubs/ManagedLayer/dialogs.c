@@ -15,7 +15,6 @@ typedef void (*ChannelDialogEvent)(void *dialog, int eventCode, EventCommon *par
 typedef void (*DialogEventV2)(void *dialog, int eventCode, int errorCode, int mediaDir, void *userData);
 typedef struct { int id, mediaDir; DialogEvent onEvent; ChannelDialogEvent onChannelEvent; DialogEventV2 onEventV2; } Dialog;
 #pragma pack(push, 1)
-typedef struct { char szID[32]; int iIndexMajor, iIndexMinor; } DialogTarget;
 /* the head of GARNEMEX_DialogParam: the fields read here */
 typedef struct { int iSize; void *hSession; int iTargetCount; DialogTarget *pTarget; int iAVStreamDir; } DialogParam;
 #pragma pack(pop)

@@ -11,15 +11,6 @@
 #define MAX_LOG 1024
 enum { LOG_CU_LOGIN = 2, LOG_PU_LOGIN = 3, LOG_OPERATE = 4, LOG_DIALOG = 5 };
 
-#pragma pack(push, 1)
-typedef struct { int iType, iPosition, iCount, iTotalCount; } SearchInfo;
-typedef struct { SearchInfo stSearchInfo; uint8_t pData[1024]; } SearchRequest;
-typedef struct { SearchInfo stSearchInfo; int iCount; void *pData; } SearchResponse;
-typedef struct { char szCUID[32], szUserName[64], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } CULoginLog;
-typedef struct { char szPUID[32], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } PULoginLog;
-typedef struct { char szSourceID[32], szUserName[64], szTargetID[32]; int iMethod, iSubMethod, iApplierId, iTargetIndex; int64_t iOperateTime, iResult; char szDescription[128]; } OperateLog;
-typedef struct { char szPUID[32], szSourceID[32], szUserName[64]; int iApplierId, iChannelIndex, iMediaDir, iDuration, iCUPUDuration, iReserved[3]; int64_t iOpenTime, iCloseTime; } DialogLog;
-#pragma pack(pop)
 
 static pthread_mutex_t logLock = PTHREAD_MUTEX_INITIALIZER;
 static CULoginLog cuLog[MAX_LOG]; static int cuLogCount;

@@ -14,11 +14,6 @@
 #define SUB_PU_MODGROUP 0x2000A
 #define SUB_PU_DELGROUP 0x2000B
 
-#pragma pack(push, 1)
-typedef struct { char szID[32]; char szName[64]; char szParentID[32]; } GroupItem;
-typedef struct { char szPUID[32]; } GroupPU;
-typedef struct { char szID[32]; char szName[64]; char szParentID[32]; char szDescription[256]; int iPUCount; GroupPU *pPU; } GroupInfo;
-#pragma pack(pop)
 
 static GroupInfo puGroups[MAX_PU_GROUPS]; static int puGroupCount; /* pPU: this library's own copy */
 

@@ -463,6 +463,14 @@ EXPORT int ManagedLayer_SizeOf(const char *name)
         { "GARNEMEX_PUOneChannelInfo", sizeof(PUOneChannelInfo) }, { "GARNEMEX_PUCFG_DeviceInfo", sizeof(DeviceInfo) },
         { "GARNEMEX_UCFG_User", sizeof(UcfgUser) }, { "GARNEMEX_UCFG_UserGroup", sizeof(UcfgUserGroup) },
         { "GARNEMEX_UCFG_User_Online", sizeof(UcfgUserOnline) }, { "GARNEMEX_Event_Common", sizeof(EventCommon) },
+        { "GARNEMEX_UCFG_UserInfo", sizeof(UcfgUserInfo) }, { "GARNEMEX_UCFG_UserGroupInfo", sizeof(UcfgUserGroupInfo) },
+        { "GARNEMEX_UCFG_Resource", sizeof(UcfgResource) }, { "GARNEMEX_UCFG_ModPasswd", sizeof(UcfgModPasswd) },
+        { "GARNEMEX_PUCFG_GroupItem", sizeof(GroupItem) }, { "GARNEMEX_PUCFG_GroupPU", sizeof(GroupPU) },
+        { "GARNEMEX_PUCFG_GroupInfo", sizeof(GroupInfo) }, { "GARNEMEX_DialogTarget", sizeof(DialogTarget) },
+        { "GARNEMEX_CMSCFG_WallTime", sizeof(CmsWallTime) }, { "GARNEMEX_Search_Request", sizeof(SearchRequest) },
+        { "GARNEMEX_Search_Response", sizeof(SearchResponse) }, { "GARNEMEX_Search_CULoginLog", sizeof(CULoginLog) },
+        { "GARNEMEX_Search_PULoginLog", sizeof(PULoginLog) }, { "GARNEMEX_Search_OperateLog", sizeof(OperateLog) },
+        { "GARNEMEX_Search_DialogLog", sizeof(DialogLog) },
     };
     for (size_t i = 0; i < sizeof sizes / sizeof sizes[0]; i++) if (!strcmp(sizes[i].name, name)) return sizes[i].size;
     return -1;

@@ -43,6 +43,21 @@ namespace Tests.Sdk
         [InlineData(typeof(GARNEMEX_UCFG_UserGroup))]
         [InlineData(typeof(GARNEMEX_UCFG_User_Online))]
         [InlineData(typeof(GARNEMEX_Event_Common))]
+        [InlineData(typeof(GARNEMEX_UCFG_UserInfo))]
+        [InlineData(typeof(GARNEMEX_UCFG_UserGroupInfo))]
+        [InlineData(typeof(GARNEMEX_UCFG_Resource))]
+        [InlineData(typeof(GARNEMEX_UCFG_ModPasswd))]
+        [InlineData(typeof(GARNEMEX_PUCFG_GroupItem))]
+        [InlineData(typeof(GARNEMEX_PUCFG_GroupPU))]
+        [InlineData(typeof(GARNEMEX_PUCFG_GroupInfo))]
+        [InlineData(typeof(GARNEMEX_DialogTarget))]
+        [InlineData(typeof(GARNEMEX_CMSCFG_WallTime))]
+        [InlineData(typeof(GARNEMEX_Search_Request))]
+        [InlineData(typeof(GARNEMEX_Search_Response))]
+        [InlineData(typeof(BVSearchLogAdapt.GARNEMEX_Search_CULoginLog))]
+        [InlineData(typeof(BVSearchLogAdapt.GARNEMEX_Search_PULoginLog))]
+        [InlineData(typeof(BVSearchLogAdapt.GARNEMEX_Search_OperateLog))]
+        [InlineData(typeof(BVSearchLogAdapt.GARNEMEX_Search_DialogLog))]
         public void StandInSharesTheLayout(Type type)
         {
             Assert.Equal(Marshal.SizeOf(type), ManagedLayer_SizeOf(type.Name));
