@@ -6,12 +6,16 @@
 #include <pthread.h>
 #include <stddef.h>
 #include <stdint.h>
+#include <time.h>
 
 #define EXPORT __attribute__((visibility("default")))
 #define RESULT_E_FAILED ((int)0xFFFF0000)
 #define RESULT_E_UNSUPPORTED ((int)0xFFFF0002)
 #define RESULT_E_NOTFOUND ((int)0xFFFF0005)
+#define RESULT_E_NOTALLOWED ((int)0xFFFF0006)
 #define RESULT_E_AUTHORIZE_FAILED ((int)0xFFFF000E)
+#define RESULT_E_ALREADYEXIST ((int)0xFFFF0019)
+#define RESULT_E_PU_NOT_ONLINE ((int)0xFFFF0101)
 
 /* submethods, as BVSDKAdapter.GARNEMEX_SUBMETHOD / GARNEMEXDataDefine number them */
 #define SUB_PU_LIST 0x10
@@ -23,7 +27,10 @@
 #define SUB_USER_USERINFO 0x1003
 #define SUB_USER_ONLINE 0x1004
 #define SUB_SEARCH_LIST 0x1800
+#define SUB_PU_REBOOT 0x20000
 #define SUB_PU_DELETE 0x20001
+#define SUB_PU_SHUTDOWN 0x20002
+#define SUB_CMS_TIME 0x2102
 #define SUB_USER_ADDGROUP 0x22000
 #define SUB_USER_MODGROUP 0x22001
 #define SUB_USER_DELGROUP 0x22002
@@ -80,6 +87,18 @@ typedef struct {
     uint32_t iResource; UcfgResource *pResource;
 } UcfgUserGroupInfo;
 typedef struct { char sId[32]; char sPassword[64]; char sNewPassword[64]; } UcfgModPasswd;
+typedef struct { WallTime stRequsterTime, stCMSTime; } CmsWallTime;
+typedef struct { char szID[32]; int iIndexMajor, iIndexMinor; } DialogTarget;
+typedef struct { char szID[32]; char szName[64]; char szParentID[32]; } GroupItem;
+typedef struct { char szPUID[32]; } GroupPU;
+typedef struct { char szID[32]; char szName[64]; char szParentID[32]; char szDescription[256]; int iPUCount; GroupPU *pPU; } GroupInfo;
+typedef struct { int iType, iPosition, iCount, iTotalCount; } SearchInfo;
+typedef struct { SearchInfo stSearchInfo; uint8_t pData[1024]; } SearchRequest;
+typedef struct { SearchInfo stSearchInfo; int iCount; void *pData; } SearchResponse;
+typedef struct { char szCUID[32], szUserName[64], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } CULoginLog;
+typedef struct { char szPUID[32], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } PULoginLog;
+typedef struct { char szSourceID[32], szUserName[64], szTargetID[32]; int iMethod, iSubMethod, iApplierId, iTargetIndex; int64_t iOperateTime, iResult; char szDescription[128]; } OperateLog;
+typedef struct { char szPUID[32], szSourceID[32], szUserName[64]; int iApplierId, iChannelIndex, iMediaDir, iDuration, iCUPUDuration, iReserved[3]; int64_t iOpenTime, iCloseTime; } DialogLog;
 typedef struct {
     char sUserId[32]; char szUserName[64]; char szDevID[32]; char szAddr[128]; int iApplierID; int iStatus; WallTime OnlineTime;
 } UcfgUserOnline;
@@ -102,8 +121,15 @@ void answer(int kind, void *session, int sub, const char *target, int index, voi
 void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count);
 void notifyAll(int sub, const char *target, const void *items, int count, size_t size);
 void notifyAllBlock(int sub, const char *target, void *block, int count);
+void notifyOthers(void *session, int sub, const char *target, void *block, int count);
 void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
 int checkPassword(const char *user, const char *password);
 void *findDeviceChannel(const char *puId, int channel, int *online);
+int sessionUser(void *session, char *client, char *user, int *applier); /* with lock held */
+void logCuLogin(const char *client, const char *user, const char *addr, int applier, time_t at);
+void logCuLogout(int applier);
+void logPuLogin(const char *puId, int online);
+void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
+void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
 #endif

@@ -62,6 +62,7 @@ static void load(void)
             d->info.iLongitude = degrees(t[4]); d->info.iLatitude = degrees(t[5]);
             copy(d->info.szManufacturer, "stand-in", 64); copy(d->info.szProductName, "camera", 64);
             copy(d->info.szSoftwareVersion, "1.0", 64); copy(d->info.szHardwareVersion, "1.0", 64);
+            logPuLogin(d->info.szID, d->online);
         } else if (!strcmp(t[0], "channel") && n >= 5) {
             for (int i = 0; i < deviceCount; i++) if (!strcmp(devices[i].info.szID, t[1]) && devices[i].count < MAX_CHANNELS) {
                 PUOneChannelInfo *c = &devices[i].ch[devices[i].count++];
@@ -93,6 +94,14 @@ static Session *findSession(void *h)
 
 int sessionValid(void *session) { return findSession(session) != NULL; }
 
+int sessionUser(void *session, char *client, char *user, int *applier)
+{
+    Session *s = findSession(session);
+    if (!s) return 0;
+    copy(client, s->client, 32); copy(user, s->user, 32); *applier = s->applier;
+    return 1;
+}
+
 /* A device and, for channel >= 0, one of its channels: NULL when there is none. */
 void *findDeviceChannel(const char *puId, int channel, int *online)
 {
@@ -117,13 +126,13 @@ static void *run(void *arg)
         EventCommon ev = { j->code };
         if (j->onEvent) j->onEvent(j->session, j->sub, &ev);
     } else if (j->kind == JOB_NOTIFY) {
-        /* a change of the server's data goes to every session logged in, the one that made it too */
+        /* a change of the server's data goes to every session logged in but j->session (NULL: all) */
         NotifyMsgContent msg; void *handles[MAX_ITEMS]; int n = 0;
         memset(&msg, 0, sizeof msg);
         msg.iSubMethod = j->sub; copy(msg.szSourceID, serverId, 32); copy(msg.szTargetID, j->target, 32);
         msg.stMsgContent.iDataCount = j->count; msg.stMsgContent.pData = j->data;
         pthread_mutex_lock(&lock);
-        for (int i = 0; i < sessionCount; i++) handles[n++] = (void *)(intptr_t)sessions[i].id;
+        for (int i = 0; i < sessionCount; i++) if ((void *)(intptr_t)sessions[i].id != j->session) handles[n++] = (void *)(intptr_t)sessions[i].id;
         pthread_mutex_unlock(&lock);
         for (int i = 0; i < n; i++) if (notifyCb) notifyCb(handles[i], &msg);
     } else {
@@ -148,6 +157,11 @@ static void post(Job *j)
 /* block: malloc'd data the answer owns and frees */
 void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count)
 {
+    char client[32], user[32]; int applier, known;
+    if (kind == JOB_CONTROL) {
+        pthread_mutex_lock(&lock); known = sessionUser(session, client, user, &applier); pthread_mutex_unlock(&lock);
+        if (known) logOperate(client, user, applier, sub, target, index, result);
+    }
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
     j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block;
@@ -170,6 +184,11 @@ void notifyAll(int sub, const char *target, const void *items, int count, size_t
 void notifyAllBlock(int sub, const char *target, void *block, int count)
 {
     answerBlock(JOB_NOTIFY, NULL, sub, target, 0, NULL, 0, block, count);
+}
+
+void notifyOthers(void *session, int sub, const char *target, void *block, int count)
+{
+    answerBlock(JOB_NOTIFY, session, sub, target, 0, NULL, 0, block, count);
 }
 
 /* ---- session ---- */
@@ -199,6 +218,7 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
         memset(s, 0, sizeof *s);
         s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->param = *param;
         copy(s->user, param->szUserName, 32); copy(s->client, param->szClientID, 32); copy(s->addr, param->szServerAddr, 128);
+        logCuLogin(s->client, s->user, s->addr, s->applier, s->login);
     }
     pthread_mutex_unlock(&lock);
     *session = (void *)(intptr_t)id;
@@ -213,7 +233,7 @@ EXPORT int ManagedLayer_CuLogout(void *sdk, void *session)
     ServerOnEvent onEvent = NULL;
     pthread_mutex_lock(&lock);
     for (int i = 0; i < sessionCount; i++) if (sessions[i].id == (int)(intptr_t)session) {
-        onEvent = sessions[i].onEvent; sessions[i] = sessions[--sessionCount]; break;
+        onEvent = sessions[i].onEvent; logCuLogout(sessions[i].applier); sessions[i] = sessions[--sessionCount]; break;
     }
     pthread_mutex_unlock(&lock);
     if (!onEvent) return RESULT_E_NOTFOUND;
@@ -242,26 +262,65 @@ EXPORT int ManagedLayer_CuGetSessionInfo(void *sdk, void *session, SessionInfo *
 }
 
 /* ---- lists ---- */
-EXPORT int ManagedLayer_CuGetPuList(void *sdk, void *session, int userData)
+/* One block: the PUChannelInfo array of devices [first, first + n), then each device's channels. */
+static unsigned char *puBlock(int first, int n)
 {
-    pthread_mutex_lock(&lock);
-    int n = deviceCount, i;
-    /* one block: the PUChannelInfo array, then each device's channels */
+    int i;
     size_t size = n * sizeof(PUChannelInfo);
-    for (i = 0; i < n; i++) size += devices[i].count * sizeof(PUOneChannelInfo);
+    for (i = first; i < first + n; i++) size += devices[i].count * sizeof(PUOneChannelInfo);
     unsigned char *block = calloc(1, size ? size : 1), *chans = block + n * sizeof(PUChannelInfo);
     for (i = 0; i < n; i++) {
-        PUChannelInfo *p = (PUChannelInfo *)block + i; Device *d = &devices[i];
+        PUChannelInfo *p = (PUChannelInfo *)block + i; Device *d = &devices[first + i];
         copy(p->szPUID, d->info.szID, 32); copy(p->szPUName, d->info.szName, 64);
         p->iChannelCount = d->count; p->pChannel = chans; p->iOnlineStatus = d->online; p->iOnlineThrough = 2;
         p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->count;
         memcpy(chans, d->ch, d->count * sizeof(PUOneChannelInfo)); chans += d->count * sizeof(PUOneChannelInfo);
     }
+    return block;
+}
+
+EXPORT int ManagedLayer_CuGetPuList(void *sdk, void *session, int userData)
+{
+    pthread_mutex_lock(&lock);
+    int n = deviceCount;
+    unsigned char *block = puBlock(0, n);
     pthread_mutex_unlock(&lock);
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_QUERY; j->session = session; j->sub = SUB_PU_LIST; j->userData = (void *)(intptr_t)userData;
     j->percent = 100; j->count = n; j->data = block; copy(j->target, serverId, 32);
     post(j);
+    return 0;
+}
+
+/* One device's channels, as in the device list. */
+EXPORT int ManagedLayer_CuGetPuChannelInfo(void *sdk, void *session, const char *puId)
+{
+    char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    unsigned char *block = d ? puBlock(d - devices, 1) : NULL;
+    if (d) copy(id, d->info.szID, 32);
+    pthread_mutex_unlock(&lock);
+    answerBlock(JOB_QUERY, session, SUB_PU_CHANNELINFO, id, 0, NULL, d ? 0 : RESULT_E_NOTFOUND, block, 1);
+    return 0;
+}
+
+/* The channels sent keep their names, media directions and PTZ; the result carries the caller's buffer back. */
+EXPORT int ManagedLayer_CuSetPuChannelInfo(void *sdk, void *session, PUChannelInfo *value)
+{
+    int ret = RESULT_E_NOTFOUND; char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = value ? findDevice(value->szPUID) : NULL;
+    if (d) {
+        copy(id, d->info.szID, 32);
+        for (int k = 0; k < value->iChannelCount && value->pChannel; k++) {
+            PUOneChannelInfo *c = (PUOneChannelInfo *)value->pChannel + k;
+            for (int i = 0; i < d->count; i++) if (d->ch[i].iChannelIndex == c->iChannelIndex) d->ch[i] = *c;
+        }
+        ret = 0;
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, SUB_PU_CHANNELINFO, id, 0, value, ret, NULL, 0, 0);
     return 0;
 }
 
@@ -304,6 +363,37 @@ EXPORT int ManagedLayer_CuDeletePu(void *sdk, void *session, const char *puId)
     if (d) { copy(id, d->info.szID, 32); *d = devices[--deviceCount]; ret = 0; }
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, SUB_PU_DELETE, id, 0, NULL, ret, NULL, 0, 0);
+    return 0;
+}
+
+/* A device that is on answers a reboot; a shutdown also takes it off line, which every session hears. */
+static int powerOff(void *session, const char *puId, int sub, int off)
+{
+    int ret = RESULT_E_NOTFOUND; char id[32] = ""; unsigned char *block = NULL;
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) {
+        copy(id, d->info.szID, 32);
+        ret = d->online ? 0 : RESULT_E_PU_NOT_ONLINE;
+        if (!ret && off) { d->online = 0; block = puBlock(d - devices, 1); logPuLogin(id, 0); }
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, sub, id, 0, NULL, ret, NULL, 0, 0);
+    if (block) notifyAllBlock(SUB_PU_CHANNELINFO, id, block, 1);
+    return 0;
+}
+EXPORT int ManagedLayer_CuRebootPu(void *sdk, void *session, const char *puId) { return powerOff(session, puId, SUB_PU_REBOOT, 0); }
+EXPORT int ManagedLayer_CuShutdownPu(void *sdk, void *session, const char *puId) { return powerOff(session, puId, SUB_PU_SHUTDOWN, 1); }
+
+/* The server's clock: the request's own time comes back with the server's (UTC). */
+EXPORT int ManagedLayer_GetServerCurrentTime(void *sdk, void *session, WallTime *times)
+{
+    if (!times || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    WallTime answerTimes[2] = { times[0] };
+    time_t now = time(NULL); struct tm tm; gmtime_r(&now, &tm);
+    answerTimes[1].iYear = tm.tm_year + 1900; answerTimes[1].iMonth = tm.tm_mon + 1; answerTimes[1].iDay = tm.tm_mday;
+    answerTimes[1].iHour = tm.tm_hour; answerTimes[1].iMinute = tm.tm_min; answerTimes[1].iSecond = tm.tm_sec;
+    answer(JOB_QUERY, session, SUB_CMS_TIME, serverId, 0, NULL, 0, answerTimes, 1, sizeof answerTimes);
     return 0;
 }
 
@@ -373,6 +463,14 @@ EXPORT int ManagedLayer_SizeOf(const char *name)
         { "GARNEMEX_PUOneChannelInfo", sizeof(PUOneChannelInfo) }, { "GARNEMEX_PUCFG_DeviceInfo", sizeof(DeviceInfo) },
         { "GARNEMEX_UCFG_User", sizeof(UcfgUser) }, { "GARNEMEX_UCFG_UserGroup", sizeof(UcfgUserGroup) },
         { "GARNEMEX_UCFG_User_Online", sizeof(UcfgUserOnline) }, { "GARNEMEX_Event_Common", sizeof(EventCommon) },
+        { "GARNEMEX_UCFG_UserInfo", sizeof(UcfgUserInfo) }, { "GARNEMEX_UCFG_UserGroupInfo", sizeof(UcfgUserGroupInfo) },
+        { "GARNEMEX_UCFG_Resource", sizeof(UcfgResource) }, { "GARNEMEX_UCFG_ModPasswd", sizeof(UcfgModPasswd) },
+        { "GARNEMEX_PUCFG_GroupItem", sizeof(GroupItem) }, { "GARNEMEX_PUCFG_GroupPU", sizeof(GroupPU) },
+        { "GARNEMEX_PUCFG_GroupInfo", sizeof(GroupInfo) }, { "GARNEMEX_DialogTarget", sizeof(DialogTarget) },
+        { "GARNEMEX_CMSCFG_WallTime", sizeof(CmsWallTime) }, { "GARNEMEX_Search_Request", sizeof(SearchRequest) },
+        { "GARNEMEX_Search_Response", sizeof(SearchResponse) }, { "GARNEMEX_Search_CULoginLog", sizeof(CULoginLog) },
+        { "GARNEMEX_Search_PULoginLog", sizeof(PULoginLog) }, { "GARNEMEX_Search_OperateLog", sizeof(OperateLog) },
+        { "GARNEMEX_Search_DialogLog", sizeof(DialogLog) },
     };
     for (size_t i = 0; i < sizeof sizes / sizeof sizes[0]; i++) if (!strcmp(sizes[i].name, name)) return sizes[i].size;
     return -1;
