@@ -3,8 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.SearchCommon;
-using SmartEye.ConversationRecord;
+using static SelraRix.SearchCommon;
 
 
 namespace EvneTra
@@ -69,7 +68,8 @@ namespace EvneTra
             {
                 Unknown,
                 DiscussionGroup,
-                Chairman
+                Chairman,
+                WatchConference = GARNEMEX_CONF_MODE_SPEAK_PUBLIC,
             };
             public enum AttendMode
             {
@@ -81,12 +81,16 @@ namespace EvneTra
             public enum Status
             {
                 Stopped,
-                Started
+                Started,
+                Stoped = Stopped,
+                UnStarted = Stopped,
+                Created = Stopped,
             };
             public enum RecordingStatus
             {
                 Stopped,
-                Started
+                Started,
+                Stoped = Stopped,
 
             };
             public enum ConfType
@@ -490,12 +494,22 @@ namespace EvneTra
                 INSEAT,
                 SPEAKING,
                 UNKNOWN,
-                OFFLINE
+                OFFLINE,
+                LOGGED_IN = GARNEMEX_CONF_PARTICIPATOR_STATUS_ONLINE_LEAVED,
+                JOIN = GARNEMEX_CONF_PARTICIPATOR_STATUS_ONLINE_INSEAT,
+            }
+            public enum MediaDir
+            {
+                OUTPUT = 0x04,
+                INPUT = 0x08,
             }
             public enum Type
             {
                 Pu,
-                Client
+                Client,
+                Device = Pu,
+                Server = Pu,
+                MonitorServer = Pu,
             }
             public string id;
             public string cuIp;
@@ -824,7 +838,7 @@ namespace EvneTra
         }
         public bool deleteConference( string confId, EExitStyle eStyle )
         {
-            SelraRix.BVSDKAdapter.GARNEMEX_Session garnemexSession = this.m_globalParam.garnemexSession.DefaultSession;
+            SelraRix.CuSession.Session garnemexSession = this.m_globalParam.garnemexSession.DefaultSession;
 
             Conf selConf = this.getConf(confId);
 

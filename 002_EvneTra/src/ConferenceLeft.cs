@@ -9,11 +9,10 @@ using System.Runtime.InteropServices;
 using System.IO;
 using SelraRix;
 using static SelraRix.BVSDKAdapter;
-using SmartEye.CuSession;
-using SmartEye.Data;
-using SmartEye.BVSearchLogAdapt;
-using SmartEye.NetworkCmdSend;
-using Conference;
+using static SelraRix.CuSession;
+using static SelraRix.BVSearchLogAdapt;
+using static SelraRix.NetworkCmdSend;
+using static EvneTra.Conference;
 
 namespace EvneTra
 {
@@ -222,7 +221,7 @@ namespace EvneTra
             {
                 return;
             }
-            Session session = m_globalParam.garnemexSession.DefaultSession.session;
+            IntPtr session = m_globalParam.garnemexSession.DefaultSession.session;
             if (!m_bGetManagedfList)
             {
                 ManagedLayer_CuGetConfList(
@@ -1497,7 +1496,9 @@ namespace EvneTra
             TabPageGroup = 0,
             TabPageManageConf = 1,
             TabPageP2PTalk = 2,
-            Other
+            Other,
+            TabPageConference = TabPageGroup,
+            TabPageConfMonitor = TabPageGroup,
         };
 
         public TabCtrlSelectedTab GetTabCtrlSelectedTab

@@ -7,9 +7,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BrariDex;
 using System.Data;
-using SmartEye.CuDialog;
-using SmartEye.CuSession;
-using SmartEye.UserGroupInfo;
+using static SelraRix.CuDialog;
+using static SelraRix.CuSession;
+using static SelraRix.UserGroupInfo;
 using System.Threading;
 namespace EvneTra
 {
@@ -547,7 +547,7 @@ namespace EvneTra
         /// </summary>
         /// <param name="channel">通道</param>
         /// <param name="begin">开始/结束</param>
-        public void puCaptureBegin(Channel channel, bool begin,string ftpID)
+        public void puCaptureBegin(Channel channel, bool begin,string ftpID = "")
         {
             if (m_globalParam.garnemexSession.DefaultSession == null)
             {

@@ -8,11 +8,12 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using SelraRix;
-using SmartEye.CuDialog;
-using SmartEye.Event;
-using SmartEye.NetworkCmdSend;
-using SmartEye.SndCmdEventHandler;
-using SmartEye.CuSession;
+using static SelraRix.CuDialog;
+using static SelraRix.Event;
+using EventSource = SelraRix.Event.EventSource;
+using static SelraRix.NetworkCmdSend;
+using static SelraRix.SndCmdEventHandler;
+using static SelraRix.CuSession;
 
 namespace EvneTra
 {	

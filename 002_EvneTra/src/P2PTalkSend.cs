@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using SelraRix;
 using System.Runtime.InteropServices;
-using SelraRix.SELayout;
 using System.IO;
 
 namespace EvneTra
@@ -830,7 +829,7 @@ namespace EvneTra
                     if (this.m_globalParam.p2pTalkMain != null)
                     {
                         P2PTalkNode node = this.m_globalParam.p2pTalkMain.GetCurrentSelectNode();
-                        P2PTalkNode.EVoiceCallInitiator isInitiator = node.VoiceCallInitiator;
+                        bool isInitiator = node.VoiceCallInitiator;
 
                         if (node != null)
                         {

@@ -5,12 +5,11 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SelraRix;
-using SmartEye.CuSession;
-using SmartEye.CuSession.Channel;
-using SmartEye.Event;
-using Monitor.Map;
-using EvneTra.Resources;
-using AutoUpdateService;
+using static SelraRix.CuSession;
+using static SelraRix.Event;
+using EventSource = SelraRix.Event.EventSource;
+using static EvneTra.Properties.Resources;
+using static EvneTra.AutoUpdateService;
 
 namespace EvneTra
 {

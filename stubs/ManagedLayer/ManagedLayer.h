@@ -6,6 +6,7 @@
 #include <pthread.h>
 #include <stddef.h>
 #include <stdint.h>
+#include <time.h>
 
 #define EXPORT __attribute__((visibility("default")))
 #define RESULT_E_FAILED ((int)0xFFFF0000)
@@ -86,6 +87,18 @@ typedef struct {
     uint32_t iResource; UcfgResource *pResource;
 } UcfgUserGroupInfo;
 typedef struct { char sId[32]; char sPassword[64]; char sNewPassword[64]; } UcfgModPasswd;
+typedef struct { WallTime stRequsterTime, stCMSTime; } CmsWallTime;
+typedef struct { char szID[32]; int iIndexMajor, iIndexMinor; } DialogTarget;
+typedef struct { char szID[32]; char szName[64]; char szParentID[32]; } GroupItem;
+typedef struct { char szPUID[32]; } GroupPU;
+typedef struct { char szID[32]; char szName[64]; char szParentID[32]; char szDescription[256]; int iPUCount; GroupPU *pPU; } GroupInfo;
+typedef struct { int iType, iPosition, iCount, iTotalCount; } SearchInfo;
+typedef struct { SearchInfo stSearchInfo; uint8_t pData[1024]; } SearchRequest;
+typedef struct { SearchInfo stSearchInfo; int iCount; void *pData; } SearchResponse;
+typedef struct { char szCUID[32], szUserName[64], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } CULoginLog;
+typedef struct { char szPUID[32], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } PULoginLog;
+typedef struct { char szSourceID[32], szUserName[64], szTargetID[32]; int iMethod, iSubMethod, iApplierId, iTargetIndex; int64_t iOperateTime, iResult; char szDescription[128]; } OperateLog;
+typedef struct { char szPUID[32], szSourceID[32], szUserName[64]; int iApplierId, iChannelIndex, iMediaDir, iDuration, iCUPUDuration, iReserved[3]; int64_t iOpenTime, iCloseTime; } DialogLog;
 typedef struct {
     char sUserId[32]; char szUserName[64]; char szDevID[32]; char szAddr[128]; int iApplierID; int iStatus; WallTime OnlineTime;
 } UcfgUserOnline;
@@ -113,4 +126,10 @@ void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
 int checkPassword(const char *user, const char *password);
 void *findDeviceChannel(const char *puId, int channel, int *online);
+int sessionUser(void *session, char *client, char *user, int *applier); /* with lock held */
+void logCuLogin(const char *client, const char *user, const char *addr, int applier, time_t at);
+void logCuLogout(int applier);
+void logPuLogin(const char *puId, int online);
+void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
+void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
 #endif

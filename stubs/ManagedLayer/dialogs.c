@@ -15,7 +15,6 @@ typedef void (*ChannelDialogEvent)(void *dialog, int eventCode, EventCommon *par
 typedef void (*DialogEventV2)(void *dialog, int eventCode, int errorCode, int mediaDir, void *userData);
 typedef struct { int id, mediaDir; DialogEvent onEvent; ChannelDialogEvent onChannelEvent; DialogEventV2 onEventV2; } Dialog;
 #pragma pack(push, 1)
-typedef struct { char szID[32]; int iIndexMajor, iIndexMinor; } DialogTarget;
 /* the head of GARNEMEX_DialogParam: the fields read here */
 typedef struct { int iSize; void *hSession; int iTargetCount; DialogTarget *pTarget; int iAVStreamDir; } DialogParam;
 #pragma pack(pop)
@@ -53,7 +52,9 @@ static int openDialog(void **hDialog, void *session, const char *puId, int chann
     d->id = nextDialog++; d->mediaDir = mediaDir; d->onEvent = onEvent; d->onChannelEvent = onChannelEvent; d->onEventV2 = onEventV2;
     *hDialog = (void *)(intptr_t)d->id;
     post(d, onEventV2 ? 4 : 1, error);
+    char client[32], user[32]; int applier;
     if (error) *d = dialogs[--dialogCount];
+    else if (sessionUser(session, client, user, &applier)) logDialog(d->id, client, user, applier, puId, channel, mediaDir);
     pthread_mutex_unlock(&lock);
     return 0;
 }
@@ -93,7 +94,7 @@ EXPORT int ManagedLayer_CloseDialog(void *sdk, void *hDialog)
     int ret = RESULT_E_NOTFOUND;
     pthread_mutex_lock(&lock);
     Dialog *d = findDialog(hDialog);
-    if (d) { post(d, 3, 0); *d = dialogs[--dialogCount]; ret = 0; }
+    if (d) { post(d, 3, 0); logDialog(d->id, NULL, NULL, 0, NULL, 0, 0); *d = dialogs[--dialogCount]; ret = 0; }
     pthread_mutex_unlock(&lock);
     return ret;
 }
@@ -127,7 +128,7 @@ EXPORT int ManagedLayer_CuCloseDialog(void *sdk, void *hDialog)
     int ret = RESULT_E_NOTFOUND;
     pthread_mutex_lock(&lock);
     Dialog *d = findDialog(hDialog);
-    if (d) { *d = dialogs[--dialogCount]; ret = 0; }
+    if (d) { logDialog(d->id, NULL, NULL, 0, NULL, 0, 0); *d = dialogs[--dialogCount]; ret = 0; }
     pthread_mutex_unlock(&lock);
     return ret;
 }

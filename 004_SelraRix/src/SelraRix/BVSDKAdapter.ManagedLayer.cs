@@ -633,6 +633,7 @@ namespace SelraRix
             GARNEMEX_RTT_OVERWRITE = 1,
             DOWNLOAD = 2,
             BV_TRANSFER_FILE_C_REQUEST = 3,
+            en_UpCenter = DOWNLOAD, // the monitor's name: a file fetched from the center
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -653,6 +654,13 @@ namespace SelraRix
 
             /// <summary>Forgets the session and user data once the transfer is over.</summary>
             public void Release() { hSession = IntPtr.Zero; pUserData = IntPtr.Zero; }
+        }
+
+        /// <summary>Settings of all file transfers: the bandwidth they may take, in KB/s.</summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct GARNEMEX_File_GlobalParam
+        {
+            public int iBandwidthLimit;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -34,6 +34,12 @@ namespace SelraRix
             WRITE,
             /// 显示到界面
             SHOW,
+            // The monitor's names: each shows and logs, except the text-only one, which shows only (it comes last, so SHOW_WRITE keeps its number).
+            SHOW_MSG_NOTICE = SHOW_WRITE, TIPS = SHOW_WRITE, MBOX = SHOW_WRITE, TYPE_WARNING = SHOW_WRITE, FAILED = SHOW_WRITE, MESSAGE_INFORMATION = SHOW_WRITE, ERROR_INFO = SHOW_WRITE,
+            SHOW_WARN = SHOW_WRITE, SMT_TIP = SHOW_WRITE, SMT_Err = SHOW_WRITE, SHOW_MSG_BOX_MSG = SHOW_WRITE, SHOW_MSG_BOX_AUTO = SHOW_WRITE, SHOW_MSGBOX = SHOW_WRITE, MSG_TIP = SHOW_WRITE,
+            FMT_ERROR = SHOW_WRITE, FAIL = SHOW_WRITE, CHAT_MSG = SHOW_WRITE, WARNING_INFO = SHOW_WRITE, SMT_NORMAL = SHOW_WRITE, SHOW_MSG_TYPE_BOTH = SHOW_WRITE, SHOW_MSG_STATUS = SHOW_WRITE,
+            SHOW_MSG_INFOR = SHOW_WRITE, SHOW_MSG_BOX_EVENT = SHOW_WRITE, SHOW_INFO = SHOW_WRITE, SHOW_BOX_TYPE_MESSAGE = SHOW_WRITE, ERROR_MSG = SHOW_WRITE, DIALOG_EVENT = SHOW_WRITE, BOX_OK = SHOW_WRITE,
+            SHOW_TEXT_ONLY = SHOW,
             /// 记录日志和显示界面
             SHOW_WRITE,
             // The manager's names: each shows and logs, except the one without a pop-up, which only logs.
