@@ -3249,6 +3249,15 @@ namespace EvneTra
             SearchUserList(session);
         }
 
+        /// <summary>
+        /// The whole user list came instead of a search (the server does not search users): the
+        /// online users are fetched as at the end of a search.
+        /// </summary>
+        override public void onGetUserListFinish(Session session)
+        {
+            OnSearchUserListNotify((int)SelraRix.UCFG_SEARCH_MSG_TYPE.UCFG_SEARCH_MSG_LIST_FILISH, null);
+        }
+
         private void SearchUserList(SelraRix.CuSession.Session session)
         {
             // The search starts on the UI thread through BeginInvoke and runs after this handler
