@@ -1108,10 +1108,6 @@ namespace EvneTra
             if (fileData.imMsgType != GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_FILE)//如果不是文件，则不画此部分内容
             { return; }
 
-            if (this.Controls.Contains(m_fileDialog))//防止重复贴控件
-            {
-                this.Controls.Remove(m_fileDialog);
-            }
 
             //大小设定
             Size tempSize = new System.Drawing.Size(300, 60);//控件默认大小
@@ -1154,7 +1150,7 @@ namespace EvneTra
             m_fileDialog.Location = new Point(rect.X, rect.Y);
             m_fileDialog.setFileName(fileData.stFile.FilePath);
             m_fileDialog.SetFileIcon();
-            this.Controls.Add(m_fileDialog);
+            if (!this.Controls.Contains(m_fileDialog)) this.Controls.Add(m_fileDialog);
 
             this.Height = rect.Height;
             ReturnItemContentHeight();
@@ -1246,10 +1242,6 @@ namespace EvneTra
                 return; 
             }
 
-            if (this.Controls.Contains(m_audioDialog))//防止重复贴控件
-            {
-                this.Controls.Remove(m_audioDialog);
-            }
 
             //大小设定
             Size tempSize = new System.Drawing.Size(113, 36);//控件默认大小
@@ -1301,7 +1293,7 @@ namespace EvneTra
             m_audioDialog.Anchor = AnchorStyles.None;
             m_audioDialog.Location = new Point(rect.X + 8, rect.Y + 8);
             m_audioDialog.setRecordTimeLen(audioData.stFile.iDuration);
-            this.Controls.Add(m_audioDialog);
+            if (!this.Controls.Contains(m_audioDialog)) this.Controls.Add(m_audioDialog);
 
             this.Height = rect.Height;
             ReturnItemContentHeight();
@@ -1325,10 +1317,6 @@ namespace EvneTra
             if (voiceCallData.imMsgType != GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_VOICECALL)//如果不是语音通话，则不画此部分内容
             { return; }
 
-            if (this.Controls.Contains(m_voiceCallDialog))//防止重复贴控件
-            {
-                this.Controls.Remove(m_voiceCallDialog);
-            }
 
             SizeF voiceCallDialogSize;
             voiceCallDialogSize = new SizeF(m_voiceCallDialog.Width, m_voiceCallDialog.Height);
@@ -1347,9 +1335,9 @@ namespace EvneTra
             DisplayBackground(g, rect);
             m_voiceCallDialog.Anchor = AnchorStyles.None;
             m_voiceCallDialog.Location = new Point(rect.X + 8, rect.Y + 8);
-            // Refreshed on every paint before the control is attached again.
+            // Refreshed on every paint; the control is attached once.
             m_voiceCallDialog.SetCtrlOperateState();
-            this.Controls.Add(m_voiceCallDialog);
+            if (!this.Controls.Contains(m_voiceCallDialog)) this.Controls.Add(m_voiceCallDialog);
 
             this.Height = rect.Height;
             ReturnItemContentHeight();
@@ -1368,10 +1356,6 @@ namespace EvneTra
             if (RingingData.imMsgType != GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_RINGING && RingingData.imMsgType != GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_RECEIPT)//如果不是响铃消息，则不画此部分内容
             { return; }
 
-            if (this.Controls.Contains(m_RingingDialog))//防止重复贴控件
-            {
-                this.Controls.Remove(m_RingingDialog);
-            }
 
             //大小设定
             Size tempSize = new System.Drawing.Size(168, 20);//控件默认大小
@@ -1401,7 +1385,7 @@ namespace EvneTra
             DisplayBackground(g, rect);
             m_RingingDialog.Anchor = AnchorStyles.None;
             m_RingingDialog.Location = new Point(rect.X + 8, rect.Y + 8);
-            this.Controls.Add(m_RingingDialog);
+            if (!this.Controls.Contains(m_RingingDialog)) this.Controls.Add(m_RingingDialog);
 
             this.Height = rect.Height;
             ReturnItemContentHeight();

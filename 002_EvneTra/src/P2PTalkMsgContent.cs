@@ -710,12 +710,7 @@ namespace EvneTra
             {
                 return;
             }
-            // The file control is removed and added again on every paint, so its location follows
-            // the current bubble position.
-            if (this.Controls.Contains(m_fileDialog))
-            {
-                this.Controls.Remove(m_fileDialog);
-            }
+            // The file control is added once and moved to the current bubble on every paint.
             Size imgSize = new System.Drawing.Size(300, 60);
             if (imgSize.Width >= _maxWidth * 0.75)
             {
@@ -753,7 +748,7 @@ namespace EvneTra
             m_fileDialog.Location = new Point(m_Rect.X, m_Rect.Y);
             m_fileDialog.setFileName(fileData.stFile.FilePath);
             m_fileDialog.SetFileIcon();
-            this.Controls.Add(m_fileDialog);
+            if (!this.Controls.Contains(m_fileDialog)) this.Controls.Add(m_fileDialog);
             this.Height = m_Rect.Height;
             ReturnItemContentHeight();
         }
@@ -845,8 +840,6 @@ namespace EvneTra
             {
                 return;
             }
-            if (this.Controls.Contains(this.m_voiceCallDialog))
-                this.Controls.Remove(this.m_voiceCallDialog);
 
             SizeF siz = new SizeF(this.m_voiceCallDialog.Width, this.m_voiceCallDialog.Height);
             int x = 0;
@@ -862,7 +855,7 @@ namespace EvneTra
             DisplayBackground(g, m_Rect);
             m_voiceCallDialog.Anchor = AnchorStyles.None;
             m_voiceCallDialog.Location = new Point(m_Rect.X + iIntervalX, m_Rect.Y + iIntervalY);
-            this.Controls.Add(this.m_voiceCallDialog);
+            if (!this.Controls.Contains(this.m_voiceCallDialog)) this.Controls.Add(this.m_voiceCallDialog);
             this.Height = m_Rect.Height;
             ReturnItemContentHeight();
         }
@@ -882,12 +875,8 @@ namespace EvneTra
             {
                 return;
             }
-            // As with the file control, the audio control is removed and added again on every
-            // paint.
-            if (this.Controls.Contains(m_audioDialog))
-            {
-                this.Controls.Remove(m_audioDialog);
-            }
+            // The audio control is added once: removed and added again on every paint, it made
+            // Mono paint this content again without end.
             Size imgSize = new System.Drawing.Size(113, 36);
             if (imgSize.Width >= _maxWidth * 0.75)
             {
@@ -935,7 +924,7 @@ namespace EvneTra
             m_audioDialog.Anchor = System.Windows.Forms.AnchorStyles.None;
             m_audioDialog.Location = new Point(m_Rect.X + iIntervalY, m_Rect.Y + iIntervalY);
             m_audioDialog.setRecordTimeLen(audioData.stFile.iDuration);
-            this.Controls.Add(m_audioDialog);
+            if (!this.Controls.Contains(m_audioDialog)) this.Controls.Add(m_audioDialog);
             this.Height = m_Rect.Height;
             ReturnItemContentHeight();
         }
