@@ -206,8 +206,6 @@ namespace SmartEyeManager
             if (!m_globalParam.loginForm.Visible)
             {
                 m_globalParam.loginForm.ShowDialog(this);
-                // 登录成功时登录界面只是隐藏；Mono此时不恢复主界面的可用状态
-                Enabled = true;
             }
         }
 
