@@ -42,13 +42,8 @@ namespace Tests.Manager
         [Fact]
         public void LoginListsTheDevicesAndAWrongPasswordShowsTheLoginError()
         {
-            ManagerGlobalParam globalParam = new ManagerGlobalParam();
-            GlobalParam.SetInstace(globalParam);
-            BVManager manager = new BVManager(globalParam);
-            globalParam.globalPage.SetMainPage(manager);
-            // The login form is up before BVManager shows, so BVManager does not open it as a modal dialog.
-            globalParam.loginForm.Show();
-            manager.Show();
+            ManagerGlobalParam globalParam;
+            BVManager manager = Start(out globalParam);
             try
             {
                 Login(globalParam, "admin123");
@@ -82,14 +77,63 @@ namespace Tests.Manager
             }
             finally
             {
-                CuSession.Session open = globalParam.garnemexSession.DefaultSession;
-                if (open != null && open.status)
-                {
-                    globalParam.garnemexSession.logout("127.0.0.1", 9701);
-                    LibraryHost.Pump(() => !open.status);
-                }
-                manager.Dispose();
+                Stop(globalParam, manager);
             }
+        }
+
+        [Fact]
+        public void EachNavigationButtonShowsItsPane()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = Start(out globalParam);
+            try
+            {
+                Login(globalParam, "admin123");
+                LibraryHost.Pump(() => globalParam.garnemexSession.DefaultSession != null && globalParam.garnemexSession.DefaultSession.status);
+                GlobalPage page = globalParam.globalPage;
+                Control[] panes = { page.deviceLeft, page.userLeft, page.logLeft, page.decoderManagerLeft, page.nruLeft,
+                    page.vtduLeft, page.centralServerManagerLeft, page.alarmLeft, page.pathLeft, page.routeLeft };
+                ToolStrip navigation = (ToolStrip)manager.Controls.Find("toolStripNavigation", true)[0];
+                SplitContainer split = (SplitContainer)manager.Controls.Find("splitContainerMain", true)[0];
+                for (int i = panes.Length - 1; i >= 0; i--)
+                {
+                    navigation.Items[i].PerformClick();
+                    LibraryHost.Pump(() => true);
+                    Assert.Equal(i, manager.m_CurrentCtrlButton);
+                    Assert.Same(panes[i], Assert.Single(split.Panel1.Controls.Cast<Control>()));
+                    Assert.True(((ToolStripButton)navigation.Items[i]).Checked);
+                }
+            }
+            finally
+            {
+                Stop(globalParam, manager);
+            }
+        }
+
+        /// <summary>
+        /// Starts the manager as Program.cs does. The login form is up before BVManager shows, so
+        /// BVManager does not open it as a modal dialog.
+        /// </summary>
+        private static BVManager Start(out ManagerGlobalParam globalParam)
+        {
+            globalParam = new ManagerGlobalParam();
+            GlobalParam.SetInstace(globalParam);
+            BVManager manager = new BVManager(globalParam);
+            globalParam.globalPage.SetMainPage(manager);
+            globalParam.loginForm.Show();
+            manager.Show();
+            return manager;
+        }
+
+        private static void Stop(ManagerGlobalParam globalParam, BVManager manager)
+        {
+            CuSession.Session open = globalParam.garnemexSession.DefaultSession;
+            if (open != null && open.status)
+            {
+                globalParam.garnemexSession.logout("127.0.0.1", 9701);
+                LibraryHost.Pump(() => !open.status);
+            }
+            manager.Dispose();
         }
     }
 }
