@@ -694,7 +694,7 @@ namespace SPRouteMapFacade
                 pointInfo.szPicture.iHeight = pointInfo.szPicture.iWidth = 48;
                 // The icon is data\mapIcon\PuGPS.png under the executable's folder, drawn at 48×48
                 // with anchor (0, 0).
-                pointInfo.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\data\\mapIcon\\PuGPS.png";
+                pointInfo.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOfAny(new[] { '\\', '/' })) + "\\data\\mapIcon\\PuGPS.png";
 
                 // pMarkPoint is set by reference here. If the call fails it may stay zero, and the
                 // next call tries to add the marker again.

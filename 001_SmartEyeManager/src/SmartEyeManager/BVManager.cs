@@ -166,7 +166,10 @@ namespace SmartEyeManager
             // 
             this.splitContainerMain.Dock = DockStyle.Fill;
             this.splitContainerMain.Name = "splitContainerMain";
-            this.splitContainerMain.SplitterDistance = 260;
+            // 左侧导航面板宽度固定，窗口缩放时只改变右侧主页面
+            this.splitContainerMain.FixedPanel = FixedPanel.Panel1;
+            this.splitContainerMain.Size = new Size(1200, 730);
+            this.splitContainerMain.SplitterDistance = 300;
             // 
             // statusStripMain
             // 

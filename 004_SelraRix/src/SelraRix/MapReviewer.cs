@@ -693,7 +693,7 @@ namespace SelraRix
                     if (m_globalParam.config != null)
                     {
                         filePath = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0,
-                        System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\'))
+                        System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOfAny(new[] { '\\', '/' }))
                         + "\\" + BVMapAdapter.GetGpsMapImage(m_globalParam.config.mapIcon, param.dDirection, param.dSpeed);
                     }
                 }
@@ -708,7 +708,7 @@ namespace SelraRix
                     if(sArray.Length > 0)
                     {
                         filePath = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0,
-                            System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\'))
+                            System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOfAny(new[] { '\\', '/' }))
                             + "\\data\\mapIcon\\" + sArray[sArray.Length-1] + "\\" + System.Enum.GetName(typeof(PoliceStatus), markPoliceParams.policeStatus) 
                             + ".png";
                     }
@@ -1317,7 +1317,7 @@ namespace SelraRix
                 info.sID = "BVMap_SharePointV2";
                 info.szPicture.iAnchorX = info.szPicture.iAnchorY = 0;
                 info.szPicture.iHeight = info.szPicture.iWidth = 48;
-                info.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\'))
+                info.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOfAny(new[] { '\\', '/' }))
                         + "\\data\\mapIcon\\PuGPS.png";
 
                 // The marker is created with the given position and is draggable (last argument
@@ -1379,7 +1379,7 @@ namespace SelraRix
             info.sID = "BVMap_SharePointV2_temp";
             info.szPicture.iAnchorX = info.szPicture.iAnchorY = 0;
             info.szPicture.iHeight = info.szPicture.iWidth = 48;
-            info.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\'))
+            info.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOfAny(new[] { '\\', '/' }))
                     + "\\data\\mapIcon\\PuGPS.png";
 
             BVMapAdapter.BVMAP_PointParam point = ptParam;
@@ -1425,7 +1425,7 @@ namespace SelraRix
                 info.sID = "BVMap_SharePoint";
                 info.szPicture.iAnchorX = info.szPicture.iAnchorY = 0;
                 info.szPicture.iHeight = info.szPicture.iWidth = 48;
-                info.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\'))
+                info.szPicture.sPicture = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOfAny(new[] { '\\', '/' }))
                         + "\\data\\mapIcon\\PuGPS.png";
 
                 BVMapAdapter.BVMAP_PointParam point = ptParam;
