@@ -110,6 +110,46 @@ namespace Tests.Manager
             }
         }
 
+        [Fact]
+        public void TheLogPaneFindsTheUsersLoginInTheClientLoginLog()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = Start(out globalParam);
+            try
+            {
+                Login(globalParam, "admin123");
+                LibraryHost.Pump(() => SessionNode(manager, globalParam) != null && SessionNode(manager, globalParam).Nodes.Count == 3);
+                ToolStrip navigation = (ToolStrip)manager.Controls.Find("toolStripNavigation", true)[0];
+                navigation.Items[(int)ControlButtonType.BUTTON_LOG].PerformClick();
+                TreeView users = (TreeView)globalParam.globalPage.logLeft.Controls.Find("treeViewUserInfo", true)[0];
+                TreeNode admin = null;
+                LibraryHost.Pump(() => (admin = Find(users.Nodes, "admin")) != null);
+                Assert.NotNull(admin);
+                users.SelectedNode = admin;
+
+                admin.ContextMenuStrip.Items["cuLoginMenuItem"].PerformClick();
+                DataGridView grid = (DataGridView)globalParam.globalPage.logQurryResult.Controls.Find("dataGridViewLoginLog", true)[0];
+                LibraryHost.Pump(() => grid.Rows.Cast<DataGridViewRow>().Any(row => !row.IsNewRow));
+                Assert.Contains(globalParam.globalPage.logQurryResult, globalParam.globalPage.panelMainPage.Controls.Cast<Control>());
+                // The manager logs in as client CU_02; the row names the user and where it came from.
+                string[] values = grid.Rows.Cast<DataGridViewRow>().First(row => !row.IsNewRow).Cells.Cast<DataGridViewCell>()
+                    .Select(cell => Convert.ToString(cell.Value)).ToArray();
+                Assert.Contains("CU_02", values);
+                Assert.Contains("Administrator(admin)", values);
+                Assert.Contains("127.0.0.1", values);
+            }
+            finally
+            {
+                Stop(globalParam, manager);
+            }
+        }
+
+        private static TreeNode Find(TreeNodeCollection nodes, string name)
+        {
+            TreeNode[] found = nodes.Find(name, true);
+            return found.Length > 0 ? found[0] : null;
+        }
+
         /// <summary>
         /// Starts the manager as Program.cs does. The login form is up before BVManager shows, so
         /// BVManager does not open it as a modal dialog.
