@@ -27,7 +27,7 @@ namespace Tests.Library
             Assert.Equal(9701, config.LoginPort);
             Assert.Equal("SimpChinese.lang", config.LanguageFileName);
             Assert.False(config.AutoLoginString);
-            Assert.Empty(config.AlarmModeList);
+            Assert.Equal(new ArrayList(new int[28]), config.AlarmModeList);
             Assert.Null(config.GetAlarmEventAudioList());
             Assert.False(config.getClientPlugVisibleValue("Map"));
         }
@@ -38,8 +38,8 @@ namespace Tests.Library
             string file = ConfigFile("[player]", "volume=80", "[cu_config]", "language=English.lang", "[alarm_event_mode]", "amDiskError=3", "amFace=1", "amVideoMd=7");
             Configuration config = new Configuration(file);
             Assert.Equal("English.lang", config.LanguageFileName);
-            // The list stops where a kind is missing (amVideoLost).
-            Assert.Equal(new ArrayList { 3, 1 }, config.AlarmModeList);
+            // A kind missing (amVideoLost) has no reaction.
+            Assert.Equal(new ArrayList { 3, 1, 0, 7, 0 }, config.AlarmModeList.GetRange(0, 5));
 
             config.LoginIp = "10.0.0.5";
             config.LoginPort = 9800;

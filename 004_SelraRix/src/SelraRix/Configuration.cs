@@ -953,7 +953,8 @@ namespace SelraRix
         #region alarms
         /// <summary>
         /// The reaction of each alarm kind (bits: flicker the device, play the tone, flicker the map,
-        /// list it, show a message), in the order of AlarmEventModeConfig; empty until saved.
+        /// list it, show a message), in the order of AlarmEventModeConfig, one for each kind (the
+        /// settings page indexes it by kind); a kind not saved has none (0), as saving writes it.
         /// </summary>
         public ArrayList AlarmModeList
         {
@@ -965,12 +966,7 @@ namespace SelraRix
             ArrayList list = new ArrayList();
             foreach (string key in ALARM_MODE_KEYS)
             {
-                string value = Get(SECTION_ALARM_MODE, key, null);
-                if (value == null)
-                {
-                    break;
-                }
-                list.Add(ToInt(value));
+                list.Add(ToInt(Get(SECTION_ALARM_MODE, key, "0")));
             }
             m_alarmModeList = list;
         }

@@ -156,9 +156,11 @@ namespace SelraRix
         {
             foreach (Control c in parent.Controls)
             {
-                if (!string.IsNullOrEmpty(c.Name))
+                // unchanged text is not written back: a DateTimePicker would move to midnight
+                string text = string.IsNullOrEmpty(c.Name) ? c.Text : ConvertString(section, c.Name + ".Ct", c.Text);
+                if (text != c.Text)
                 {
-                    c.Text = ConvertString(section, c.Name + ".Ct", c.Text);
+                    c.Text = text;
                 }
                 if (c is ListView)
                 {
