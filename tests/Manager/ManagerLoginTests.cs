@@ -131,8 +131,9 @@ namespace Tests.Manager
                 DataGridView grid = (DataGridView)globalParam.globalPage.logQurryResult.Controls.Find("dataGridViewLoginLog", true)[0];
                 LibraryHost.Pump(() => grid.Rows.Cast<DataGridViewRow>().Any(row => !row.IsNewRow));
                 Assert.Contains(globalParam.globalPage.logQurryResult, globalParam.globalPage.panelMainPage.Controls.Cast<Control>());
-                // The manager logs in as client CU_02; the row names the user and where it came from.
-                string[] values = grid.Rows.Cast<DataGridViewRow>().First(row => !row.IsNewRow).Cells.Cast<DataGridViewCell>()
+                // The manager logs in as client CU_02; its row (the newest, other tests log in too)
+                // names the user and where it came from.
+                string[] values = grid.Rows.Cast<DataGridViewRow>().Last(row => !row.IsNewRow).Cells.Cast<DataGridViewCell>()
                     .Select(cell => Convert.ToString(cell.Value)).ToArray();
                 Assert.Contains("CU_02", values);
                 Assert.Contains("Administrator(admin)", values);
