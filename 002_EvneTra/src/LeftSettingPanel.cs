@@ -25,7 +25,7 @@ namespace EvneTra
             BTN_MONITOR = (int)SelraRix.CuDialog.DIALOG_TYPE.DIALOG_TYPE_VIDEOPUMONITOR,
         }
 
-        private const int SETTING_BUTTON_HEIGHT = 23;
+        private const int SETTING_BUTTON_HEIGHT = 25;
         private const int SPACE_BETWEEN_BUTTONS = 1;
         private const int SIZE_BAR_WIDTH = 5;
 

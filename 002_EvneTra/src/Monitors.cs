@@ -95,6 +95,12 @@ namespace EvneTra
                 if (m_selectedDlg != null)
                 {
                     m_selectedDlg.Selected = true;
+                    // the PTZ pad, presets and colours act on the channel of the selected window
+                    CuDialog.Dialog cuDlg = m_globalParam.garnemexDialog.getDialog(m_selectedDlg);
+                    if (cuDlg != null)
+                    {
+                        m_globalParam.videoReview.enablePTZControl(cuDlg);
+                    }
                 }
             }
         }

@@ -149,6 +149,10 @@ namespace EvneTra
             {
                 m_audio = dlg.channel.audioTrans;
                 m_video = dlg.channel.videoTrans;
+                if (m_selected)
+                {
+                    m_globalParam.videoReview.enablePTZControl(dlg);
+                }
             }
             showTitle();
         }

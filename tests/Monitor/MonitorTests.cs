@@ -49,7 +49,7 @@ namespace Tests.Monitor
         /// <summary>
         /// Types the server, user and password into the login form and presses its login button.
         /// </summary>
-        private static void Login(FormLogin form, string password)
+        internal static void Login(FormLogin form, string password)
         {
             ((spLoginControlLib.LoginPannel)form.Controls.Find("tbxServerAddress", true)[0]).Text = "127.0.0.1";
             ((spLoginControlLib.LoginPannel)form.Controls.Find("cbxUserName", true)[0]).Text = "admin";

@@ -47,12 +47,12 @@ namespace SelraRix
 
     public enum EnumCUServiceType
     {
-        GARNEMEX_SERVICE_TYPE_QUERY = 1
+        GARNEMEX_SERVICE_TYPE_QUERY = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_LIST
     }
 
     public enum EnumGARNEMEXQueryMethod
     {
-        GARNEMEX_METHOD_PU_GET = 1
+        GARNEMEX_METHOD_PU_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET
     }
 
     public class Def

@@ -48,12 +48,12 @@ namespace SelraRix
 
         public enum NetCmdTypeEnum
         {
-            NETWORK_CMD_TYPE_GET_PU_INFO = 0x2000
+            NETWORK_CMD_TYPE_GET_PU_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_LIST
         }
 
         public enum NetCmdOperEnum
         {
-            NETWORK_CMD_OPER_WAIT_FINISH = 0x2000
+            NETWORK_CMD_OPER_WAIT_FINISH = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET
         }
 
         public class TPCMD
@@ -68,12 +68,12 @@ namespace SelraRix
 
         public class CmdPriMgr
         {
-            public const int CPT_CLIENT_FIRST = 0x4000;
+            public const int CPT_CLIENT_FIRST = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DEVICEINFO;
         }
 
         public class CommandSync
         {
-            public const int CMDOPER_BACK = 1;
+            public const int CMDOPER_BACK = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET;
         }
 
         /// <summary>
