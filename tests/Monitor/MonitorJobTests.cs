@@ -125,5 +125,29 @@ namespace Tests.Monitor
             gp.monitors.close(window);
             Assert.False(window.Used);
         }
+        private static string Title(VideoDialog window)
+        {
+            return window.Controls.OfType<Label>().First().Text;
+        }
+
+        [Fact]
+        public void TalkOpensAndClosesFromTheDeviceMenuAndABroadcastMarksTheWindowWhileItLasts()
+        {
+            string session = gp.garnemexSession.DefaultSessionName;
+            gp.CuAdapter.talk(session, "PU_00000001");
+            Assert.NotNull(gp.garnemexDialog.SpeakDialog);
+            gp.CuAdapter.talk(session, "PU_00000001");
+            Assert.Null(gp.garnemexDialog.SpeakDialog);
+
+            VideoDialog window = gp.monitors.getUnusedDialog();
+            gp.monitors.openBrowse(monitor.Channel("PU_00000001", 0));
+            LibraryHost.Pump(() => Title(window).Contains("[V]"));
+            gp.CuAdapter.propaganda(session, "PU_00000001");
+            LibraryHost.Pump(() => Title(window).EndsWith("[广播]"));
+            Assert.EndsWith("[广播]", Title(window));
+            gp.garnemexDialog.closePropaganda(session, "PU_00000001", false);
+            Assert.Equal("Gate camera Gate [V] [A]", Title(window));
+            gp.monitors.close(window);
+        }
     }
 }

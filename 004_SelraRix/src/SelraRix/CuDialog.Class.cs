@@ -561,6 +561,7 @@ namespace SelraRix
                 {
                     dlg.channel.parent.m_propagandaDialog = null;
                     dlg.channel.parent.m_beginPropaganda = false;
+                    m_globalParam.cuToInterface.onUpdatePropagandaDialog(dlg);
                 }
             }
         }
