@@ -581,7 +581,7 @@ namespace SmartEyeManager
         public override void onGetPTZInfo(PuPtz puPtz)
         {
             NetCommand command = new NetCommand();
-            command.commandData = puPtz.parent;
+            command.commandData = puPtz;
             command.commandType = (int)CODE_MAJOR_STREAM.CODE_CM_PU_BASE + 7;
             command.commandOper = CMD_OPER_DEFAULT;
             m_globalParam.netCmdSender.sendDone(command);

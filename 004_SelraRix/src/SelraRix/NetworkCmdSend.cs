@@ -17,33 +17,35 @@ namespace SelraRix
         public const int COMMAND_TIMEOUT_SEC = 30;
 
         #region command kinds
+        // A request's kind is the SDK sub-method its answer carries and its operation is GET (-2) or
+        // SET (-1), as the result handlers close it (SndCmdEventHandler.GetDonePu, RemotePuGroup).
         public enum emCommandType
         {
-            CMD_TYPE_PU_GET_DECIVE_INFO = 0x1000,
-            CMD_TYPE_PU_ALERTIN_GET_INFO,
-            CMD_TYPE_PU_GETGPSCFG,
-            CMD_TYPE_PU_GETSNAPCFG_BYCHANNEL,
-            CMD_TYPE_PU_GET_CHANNEL_CFG,
-            CMD_TYPE_PU_GET_CHANNEL_EXPOSURE,
-            CMD_TYPE_PU_GET_CHNNEL_ENCODE,
-            CMD_TYPE_PU_GET_ETHERNET_CFG,
-            CMD_TYPE_PU_GET_MISC_HARDWARE_INFO,
-            CMD_TYPE_PU_GET_ONLINE_CONTROL,
-            CMD_TYPE_PU_GET_POWER_INFO,
-            CMD_TYPE_PU_GET_PTZ_INFO,
-            CMD_TYPE_PU_GET_RADIONET_CFG,
-            CMD_TYPE_PU_GET_RECORDSTATUS,
-            CMD_TYPE_PU_GET_SERVER_CFG,
-            CMD_TYPE_PU_GET_WIFI_CFG,
-            CMD_TYPE_REMOTE_PU_GROUP_GET_INFO,
-            CMD_TYPE_SERVER_GET_USER_ATTR
+            CMD_TYPE_PU_GET_DECIVE_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DEVICEINFO,
+            CMD_TYPE_PU_ALERTIN_GET_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DEVICEINFO,
+            CMD_TYPE_PU_GETGPSCFG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_GPS,
+            CMD_TYPE_PU_GETSNAPCFG_BYCHANNEL = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_SNAPSHOTPARAM,
+            CMD_TYPE_PU_GET_CHANNEL_CFG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_VIDEOIN,
+            CMD_TYPE_PU_GET_CHANNEL_EXPOSURE = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_VIDEOIN_CMOS,
+            CMD_TYPE_PU_GET_CHNNEL_ENCODE = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ENCODERCHANNEL,
+            CMD_TYPE_PU_GET_ETHERNET_CFG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ETHERNET,
+            CMD_TYPE_PU_GET_MISC_HARDWARE_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_MISCHARDWARE,
+            CMD_TYPE_PU_GET_ONLINE_CONTROL = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ONLINECONTROL,
+            CMD_TYPE_PU_GET_POWER_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_POWER,
+            CMD_TYPE_PU_GET_PTZ_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_PTZATTR,
+            CMD_TYPE_PU_GET_RADIONET_CFG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_RADIONETWORK,
+            CMD_TYPE_PU_GET_RECORDSTATUS = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_RECORDSTATUS,
+            CMD_TYPE_PU_GET_SERVER_CFG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_SERVERS,
+            CMD_TYPE_PU_GET_WIFI_CFG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_WIFI,
+            CMD_TYPE_REMOTE_PU_GROUP_GET_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_GROUPINFO,
+            CMD_TYPE_SERVER_GET_USER_ATTR = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_USERINFO
         }
 
         public enum emCommandOper
         {
-            CMD_OPER_PU_NONE = 0,
-            CMD_OPER_SERVER_NONE,
-            CMD_OPER_REMOTE_PU_GROUP_NONE
+            CMD_OPER_PU_NONE = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET,
+            CMD_OPER_SERVER_NONE = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET,
+            CMD_OPER_REMOTE_PU_GROUP_NONE = BVSDKAdapter.GARNEMEX_SUBMETHOD.SET
         }
 
         public enum NetCmdTypeEnum
@@ -124,8 +126,12 @@ namespace SelraRix
 
             // The manager's device settings page: its command kinds, the operation of its progress
             // report, and queued commands (operation OPER_QUEUE).
-            public enum CommandType { CU_SETTING_DEVICE_INFO = 0x5100, CU_SETTING_DEVICE_REBOOT, CU_SETTING_DEVICE_OFF, CU_SETTING_GET_UPDATE_REPORT }
-            public enum CommandOper { COMMON_REPORT = 1 }
+            public enum CommandType
+            {
+                CU_SETTING_DEVICE_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DEVICEINFO, CU_SETTING_DEVICE_REBOOT = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_REBOOT,
+                CU_SETTING_DEVICE_OFF = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_SHUTDOWN, CU_SETTING_GET_UPDATE_REPORT = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_UPDATESTATUS
+            }
+            public enum CommandOper { COMMON_REPORT = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET }
             public const int OPER_QUEUE = 2;
 
             public object commandData;
@@ -141,12 +147,13 @@ namespace SelraRix
             internal DateTime dueTime;
 
             /// <summary>
-            /// The same request: same kind and about the same thing.
+            /// The same request: same kind and about the same thing (a request about nothing in
+            /// particular, commandData null, is keyed by its kind alone).
             /// </summary>
             public bool SameAs(NetCommand other)
             {
                 return other != null && commandType == other.commandType && commandOper == other.commandOper
-                    && object.Equals(commandData, other.commandData);
+                    && (commandData == null || object.Equals(commandData, other.commandData));
             }
         }
 
@@ -257,9 +264,9 @@ namespace SelraRix
         }
 
         /// <summary>
-        /// The result of a request arrived: the waiting commands like it (with null, the command the
-        /// queue sent last) are done, their done-functions run with the result code, and the queue
-        /// goes on.
+        /// The result of a request arrived: the waiting commands like it (with null, the command in
+        /// flight: the one sent last, queued or not) are done, their done-functions run with the
+        /// result code, and the queue goes on.
         /// </summary>
         public void sendDone(NetCommand cmd)
         {
@@ -268,9 +275,9 @@ namespace SelraRix
             {
                 if (cmd == null)
                 {
-                    if (m_queueHead != null)
+                    if (m_pending.Count > 0)
                     {
-                        done.Add(m_queueHead);
+                        done.Add(m_pending[m_pending.Count - 1]);
                     }
                 }
                 else
