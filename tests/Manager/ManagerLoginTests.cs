@@ -24,7 +24,7 @@ namespace Tests.Manager
         /// <summary>
         /// Types the server, user and password into the login form and presses its login button.
         /// </summary>
-        private static void Login(ManagerGlobalParam globalParam, string password)
+        internal static void Login(ManagerGlobalParam globalParam, string password)
         {
             FormLogin form = globalParam.loginForm;
             ((spLoginControlLib.LoginPannel)form.Controls.Find("tbxServerAddress", true)[0]).Text = "127.0.0.1";
@@ -144,7 +144,7 @@ namespace Tests.Manager
             }
         }
 
-        private static TreeNode Find(TreeNodeCollection nodes, string name)
+        internal static TreeNode Find(TreeNodeCollection nodes, string name)
         {
             TreeNode[] found = nodes.Find(name, true);
             return found.Length > 0 ? found[0] : null;
@@ -154,7 +154,7 @@ namespace Tests.Manager
         /// Starts the manager as Program.cs does. The login form is up before BVManager shows, so
         /// BVManager does not open it as a modal dialog.
         /// </summary>
-        private static BVManager Start(out ManagerGlobalParam globalParam)
+        internal static BVManager Start(out ManagerGlobalParam globalParam)
         {
             globalParam = new ManagerGlobalParam();
             GlobalParam.SetInstace(globalParam);
@@ -165,7 +165,7 @@ namespace Tests.Manager
             return manager;
         }
 
-        private static void Stop(ManagerGlobalParam globalParam, BVManager manager)
+        internal static void Stop(ManagerGlobalParam globalParam, BVManager manager)
         {
             CuSession.Session open = globalParam.garnemexSession.DefaultSession;
             if (open != null && open.status)

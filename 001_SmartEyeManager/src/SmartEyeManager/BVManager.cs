@@ -466,6 +466,12 @@ namespace SmartEyeManager
 
         public override void OnGetOnLineUserList(ArrayList onlineUserList)
         {
+            // The online list InterfaceAdapter.getOnLineUserList asked for is done.
+            NetworkCmdSend.NetCommand done = new NetworkCmdSend.NetCommand();
+            done.commandType = (int)CODE_MAJOR_STREAM.CODE_MAJOR_USR_LIST_ONLINE;
+            done.commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET;
+            done.commandData = m_globalParam.garnemexSession.DefaultSession;
+            m_globalParam.netCmdSender.sendDone(done);
             m_globalParam.globalPage.OnlineUserInfo.showOnLineUser(onlineUserList);
         }
 

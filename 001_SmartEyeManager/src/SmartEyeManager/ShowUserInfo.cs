@@ -164,7 +164,7 @@ namespace SmartEyeManager
             getUserGroupListByUser(loginUser);
 
             textBoxAllocator.Text = ui.createrId;
-            numericUpDownPtzLevel.Text = ui.ptzLevel.ToString();
+            numericUpDownPtzLevel.Value = Math.Min(ui.ptzLevel, numericUpDownPtzLevel.Maximum);
 
             textBoxDescription.Text = ui.description;
         }

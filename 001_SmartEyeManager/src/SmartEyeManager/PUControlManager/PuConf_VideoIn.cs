@@ -741,7 +741,7 @@ namespace SmartEyeManager.PUControlManager
             trackBarQuality.Value = snapshotParam.iQuality;
             labelQuality.Text = snapshotParam.iQuality.ToString();
 
-            numericUpDownPicCount.Text = snapshotParam.iSequencePicCount.ToString();
+            numericUpDownPicCount.Value = Math.Min(snapshotParam.iSequencePicCount, numericUpDownPicCount.Maximum);
             numericUpDownInterval.Value = snapshotParam.iSequenceInterval;
             // The device stores the delay in milliseconds and the control shows seconds. Integer
             // division truncates: 2500 ms is shown as 2, and 2000 is sent back.
