@@ -149,5 +149,18 @@ namespace Tests.Monitor
             Assert.Equal("Gate camera Gate [V] [A]", Title(window));
             gp.monitors.close(window);
         }
+        [Fact]
+        public void TheLoginsRequestsAreClosedByTheirAnswers()
+        {
+            // server time, online users, user list, the current user's information
+            CuSession.Session session = gp.garnemexSession.DefaultSession;
+            Func<int, object, NetworkCmdSend.NetCommand> request = (type, data) => new NetworkCmdSend.NetCommand
+            {
+                commandType = type, commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET, commandData = data
+            };
+            NetworkCmdSend.NetCommand[] sent = { request(8450, session), request(4100, session), request(4098, session), request(4099, gp.currentUser) };
+            LibraryHost.Pump(() => !sent.Any(gp.netCmdSender.alreadySent));
+            Assert.DoesNotContain(sent, gp.netCmdSender.alreadySent);
+        }
     }
 }

@@ -805,6 +805,7 @@ namespace SelraRix
                 return;
             }
 
+            GetDonePu(deviceInfo.szID, null, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DEVICEINFO);
             CuSession.Pu pu = m_globalParam.garnemexSession.getPu(m_globalParam.garnemexSession.DefaultSession.session, deviceInfo.szID);
             if (pu == null)
             {

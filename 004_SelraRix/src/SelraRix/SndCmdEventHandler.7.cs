@@ -504,6 +504,7 @@ namespace SelraRix
 
         private void procOnGetOnlineUser(ArrayList users)
         {
+            SessionDone(BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_ONLINE);
             m_globalParam.cuToInterface.onGetOnlineUserList(users);
         }
 
@@ -721,8 +722,16 @@ namespace SelraRix
             }
         }
 
+        /// <summary>The session's request of this kind (sent about the default session) has its answer.</summary>
+        private void SessionDone(int commandType)
+        {
+            m_globalParam.netCmdSender.sendDone(new NetworkCmdSend.NetCommand { commandType = commandType,
+                commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET, commandData = m_globalParam.garnemexSession.DefaultSession });
+        }
+
         private void procGetServerCurrentTime(GARNEMEX_CMSCFG_WallTime time)
         {
+            SessionDone(BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_CMS_TIME);
             m_globalParam.serverCurrentTime.onGetServerCurrentTime(time);
         }
 
