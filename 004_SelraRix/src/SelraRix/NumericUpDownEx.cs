@@ -312,6 +312,8 @@ namespace SelraRix
                 return;
             }
 
+            m_globalParam.netCmdSender.sendDone(new NetworkCmdSend.NetCommand { commandType = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_USERLIST,
+                commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET, commandData = m_globalParam.garnemexSession.DefaultSession });
             m_globalParam.userGroupInfo.onGetUserList(m_globalParam.garnemexSession.DefaultSession.session, userCfgs);
 
             return;
