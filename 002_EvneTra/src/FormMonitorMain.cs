@@ -955,7 +955,7 @@ namespace EvneTra
             {
                 // Player.exe is looked up in the same folder as the running executable. A start
                 // failure shows a message.
-                System.Diagnostics.Process.Start(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\Player.exe");
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "Player.exe"));
             }
             catch
             {
@@ -974,7 +974,7 @@ namespace EvneTra
         {
             try
             {
-                System.Diagnostics.Process.Start(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\Manager.exe");
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "Manager.exe"));
             }
             catch
             {

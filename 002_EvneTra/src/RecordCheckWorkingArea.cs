@@ -263,7 +263,7 @@ namespace EvneTra
             rowsCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             rowsCellStyle.Padding = new System.Windows.Forms.Padding(3);
             this.dataGridViewRecord.RowsDefaultCellStyle = rowsCellStyle;
-            this.dataGridViewRecord.RowTemplate.Height = 23;
+            this.dataGridViewRecord.RowTemplate.Height = 25;
             this.dataGridViewRecord.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewRecord.Size = new System.Drawing.Size(855, 464);
             this.dataGridViewRecord.TabIndex = 0;
@@ -1386,7 +1386,7 @@ namespace EvneTra
                     try
                     {
                         // The player is expected beside the running executable.
-                        string extreComonent = Process.GetCurrentProcess().MainModule.FileName.Substring(0, Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\Player.exe";
+                        string extreComonent = System.IO.Path.Combine(Application.StartupPath, "Player.exe");
                         // The path is quoted so spaces in it stay a single argument.
                         string extreCommandParam = "\"" + filePath + "\"";
                         Process process = new Process();

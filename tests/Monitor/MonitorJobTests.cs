@@ -162,5 +162,36 @@ namespace Tests.Monitor
             LibraryHost.Pump(() => !sent.Any(gp.netCmdSender.alreadySent));
             Assert.DoesNotContain(sent, gp.netCmdSender.alreadySent);
         }
+        [Fact]
+        public void LocalRecordsOfTheRecordFolderAreListedByChannel()
+        {
+            // a recording as the SDK leaves it: the file and its line in the folder's File.nfo
+            string records = Path.Combine(Path.GetTempPath(), "monitor-records-" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(records, "PU_00000001_0");
+            Directory.CreateDirectory(folder);
+            string name = "PU_00000001_00_20240302_100000_20240302_100500.mkv";
+            File.WriteAllBytes(Path.Combine(folder, name), new byte[2048]);
+            File.WriteAllLines(Path.Combine(folder, "File.nfo"), new[] { "Version=1.0",
+                string.Join(GlobalConst.gsLogContentSplitter, "127.0.0.1:9701", "Platform", "PU_00000001", "Gate camera", "0", "Gate", "手动", name, "2024-03-02 10:00:00", "2024-03-02 10:05:00") });
+            try
+            {
+                gp.config.LocalRecordPath = records;
+                ((Button)monitor.main.Controls.Find("RecordCheck", true)[0]).PerformClick();
+                RecordCheckControl check = gp.recordCheck;
+                check.tabControl.SelectedIndex = 1;
+                check.tabControl.SelectedTab = check.tabPageLocalRecord;
+                TreeView tree = LoggedInMonitor.Field<TreeView>(check, "treeViewLocalRecord");
+                Assert.Equal("Gate", tree.Nodes[0].Nodes[0].Text);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                DataGridViewRow row = LoggedInMonitor.Field<DataGridView>(gp.recordDataSheet, "dataGridViewRecord").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new object[] { "PU_00000001", "00", "手动", "2024-03-02 10:00:00", "20240302_100000_20240302_100500.mkv" },
+                    new[] { 1, 2, 3, 4, 9 }.Select(i => row.Cells[i].Value));
+            }
+            finally
+            {
+                ((Button)monitor.main.Controls.Find("VideoPreview", true)[0]).PerformClick();
+                Directory.Delete(records, true);
+            }
+        }
     }
 }
