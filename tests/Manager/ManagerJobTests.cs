@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -5,6 +6,7 @@ using System.Windows.Forms;
 using SelraRix;
 using SmartEyeManager;
 using Tests.Library;
+using SmartEyeManager.AlarmEventManager;
 using Xunit;
 using NetCommand = SelraRix.NetworkCmdSend.NetCommand;
 
@@ -93,6 +95,53 @@ namespace Tests.Manager
                 Assert.NotEqual(40m, level.Value);
                 Click(operatorNode.TreeView, operatorNode);
                 Assert.Equal(40m, level.Value);
+            }
+            finally
+            {
+                ManagerLoginTests.Stop(globalParam, manager);
+            }
+        }
+
+        /// <summary>Clicks the button; when the dialog it opens is up, picks a node of its tree and presses OK.</summary>
+        private static void PickInDialog(Button button, Func<TreeView, TreeNode> pick, string ok)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    TreeView tree = (TreeView)dialog.Controls.Find("treeViewTarget", true)[0];
+                    tree.SelectedNode = pick(tree);
+                    ((Button)dialog.Controls.Find(ok, true)[0]).PerformClick();
+                }
+            };
+            timer.Start();
+            button.PerformClick();
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void TheLinkageWizardTakesTheEventSourceAndTheActionPickedInItsDialogs()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = ManagerLoginTests.Start(out globalParam);
+            try
+            {
+                ManagerLoginTests.Login(globalParam, "admin123");
+                Node(globalParam.globalPage.deviceLeft, "treeViewPuInfo", "PU_00000001");
+                UserControlAlarmSource sources = new UserControlAlarmSource(globalParam);
+                UserControlAction actions = new UserControlAction(globalParam);
+
+                // A disk error of the gate camera, then a recording on its first channel.
+                PickInDialog((Button)sources.Controls.Find("buttonAdd", true)[0], tree => tree.Nodes.Find("PU_00000001", true)[0], "buttonOK");
+                PickInDialog((Button)actions.Controls.Find("buttonAdd", true)[0], tree => tree.Nodes.Find("PU_00000001", true)[0].Nodes[0], "buttonOk");
+
+                ListViewItem source = Assert.Single(((ListView)sources.Controls.Find("listViewSource", true)[0]).Items.Cast<ListViewItem>());
+                Assert.Contains("00000001", source.SubItems[1].Text);
+                ListViewItem action = Assert.Single(((ListView)actions.Controls.Find("listViewAction", true)[0]).Items.Cast<ListViewItem>());
+                Assert.StartsWith("Gate camera", action.SubItems[1].Text);
             }
             finally
             {

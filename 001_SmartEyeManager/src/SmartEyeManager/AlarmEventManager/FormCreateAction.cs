@@ -609,6 +609,8 @@ namespace SmartEyeManager.AlarmEventManager
             get
             {
                 SelraRix.AlarmEventAction.AlarmAction action = new SelraRix.AlarmEventAction.AlarmAction();
+                // Read after the dialog has closed: on Mono the tree has lost its handle then, and reads no selection without one.
+                IntPtr treeHandle = treeViewTarget.Handle;
                 if (treeViewTarget.SelectedNode != null)
                 {
                     if (treeViewTarget.SelectedNode.Parent != null && (int)treeViewTarget.SelectedNode.Parent.Tag == TREE_NODE_TYPE_PU)

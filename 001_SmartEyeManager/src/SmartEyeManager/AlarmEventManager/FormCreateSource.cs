@@ -835,6 +835,8 @@ namespace SmartEyeManager.AlarmEventManager
             get
             {
                 GARNEMEX_Event_Source upsource = new GARNEMEX_Event_Source();
+                // Read after the dialog has closed: on Mono the tree has lost its handle then, and reads no selection without one.
+                IntPtr treeHandle = treeViewTarget.Handle;
                 // SelectedNode must be non-null here, and FormClosing ensures that only when the
                 // dialog closes with OK.
                 if ((int)treeViewTarget.SelectedNode.Tag == TREE_NODE_TYPE_VIDEO_IN
