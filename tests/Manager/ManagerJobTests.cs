@@ -44,7 +44,7 @@ namespace Tests.Manager
         }
 
         [Fact]
-        public void ADevicesPageRequestsAreClosedByTheirAnswers()
+        public void ADevicesPageShowsTheTabPickedAndItsRequestsAreClosedByTheirAnswers()
         {
             ManagerGlobalParam globalParam;
             BVManager manager = ManagerLoginTests.Start(out globalParam);
@@ -64,6 +64,12 @@ namespace Tests.Manager
                 LibraryHost.Pump(() => new[] { deviceInfo, servers, wifi }.All(request => !globalParam.netCmdSender.alreadySent(request)));
                 Assert.All(new[] { deviceInfo, servers, wifi }, request => Assert.False(globalParam.netCmdSender.alreadySent(request)));
                 Assert.Contains(globalParam.globalPage.puConfigStartInfo, globalParam.globalPage.panelMainPage.Controls.Cast<Control>());
+
+                // The police tab is put first and shown; another tab shows its own page alone.
+                TabControl tabs = (TabControl)globalParam.globalPage.puConfigStartInfo.Controls.Find("tabControlServerNetConf", true)[0];
+                Assert.Same(globalParam.globalPage.puConfigPoliceInfo.tabPagePoliceInfo, tabs.SelectedTab);
+                tabs.SelectedTab = globalParam.globalPage.puConfigPuServer.tabPageServerTime;
+                Assert.Equal(new[] { tabs.SelectedTab }, tabs.TabPages.Cast<TabPage>().Where(page => page.Visible));
             }
             finally
             {

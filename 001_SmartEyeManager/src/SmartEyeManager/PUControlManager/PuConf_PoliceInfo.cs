@@ -498,6 +498,8 @@ namespace SmartEyeManager.PUControlManager
             if (!tabControl.TabPages.Contains(tabPage_PoliceInfo))
             {
                 tabControl.TabPages.Insert(0, tabPage_PoliceInfo);
+                // Mono keeps the page that was first on show until the selection moves to another index.
+                tabControl.SelectedIndex = 1;
                 string text = MultiLanguage.ConvertString("PuConf_PoliceInfo", "ZFY_INFO", "警员信息");
                 tabPage_PoliceInfo.Text = text; 
             }
