@@ -99,9 +99,46 @@ typedef struct { char szCUID[32], szUserName[64], szIP[32]; int iPort, iApplierI
 typedef struct { char szPUID[32], szIP[32]; int iPort, iApplierId, iDuration, iTotalDuration; int64_t iOnlineTime, iOfflineTime; } PULoginLog;
 typedef struct { char szSourceID[32], szUserName[64], szTargetID[32]; int iMethod, iSubMethod, iApplierId, iTargetIndex; int64_t iOperateTime, iResult; char szDescription[128]; } OperateLog;
 typedef struct { char szPUID[32], szSourceID[32], szUserName[64]; int iApplierId, iChannelIndex, iMediaDir, iDuration, iCUPUDuration, iReserved[3]; int64_t iOpenTime, iCloseTime; } DialogLog;
+typedef struct { char szID[32]; int iApplierID, iMediaDir, bOverTCP; } CmsDialogEnd;
+typedef struct { int iChannelIndex, iPathWay; char szVTDUID[32]; CmsDialogEnd stRequestor, stTarget; } CmsDialogInfo;
 typedef struct {
     char sUserId[32]; char szUserName[64]; char szDevID[32]; char szAddr[128]; int iApplierID; int iStatus; WallTime OnlineTime;
 } UcfgUserOnline;
+/* servers.c: NRU, VTDU, decoder, black/white list */
+typedef struct { char szID[32], szName[64]; int iOnlineStatus; } ServerItem; /* NRU, VTDU and decoder lists */
+typedef struct { char szName[64]; uint32_t iTotalSpace, iFreeSpace; int bInUse; } NruDisk;
+typedef struct {
+    char szID[32], szName[64], szManufacturer[64], szSoftwareVersion[64], szHardwareVersion[64];
+    int iOnlineStatus, bAutoSaveAVStream, bAlwaysSaveAllGPS, iFileFormat, iRecordFileLength, iReserveRecordDays,
+        iReservePicDays, iReserveGPSDays, iMinSpaceLimit, iNoSpaceRule, iBandwidthLimit, iMaxTransferCount,
+        iMaxDownloadCount, iStorageMediaCount;
+    NruDisk *pStorageMedia;
+} NruInfo;
+typedef struct { char szName[64]; WallTime stBegin, stEnd; uint8_t stWeek[7 * 6 * 6]; int iPUCount; void *pStoragePU; } Schedule;
+typedef struct { char szID[32]; int iChannelCount; void *pChannel; } StoragePU;
+typedef struct { int iChannelIndex, bRecordAudio, iDownFileType, iNetThrough; } StorageChannel;
+typedef struct {
+    char szID[32], szName[64], szSoftwareVersion[64]; int iOnlineStatus, iTCPDataPort; Candidate stRegisterServer;
+    uint8_t stICEInfo[72]; int iTotalUPBandwidth, iTotalDWBandwidth, iUsedUPBandwidth, iUsedDWBandwidth, iDialogCount;
+} VtduInfo;
+typedef struct {
+    char szDeviceID[32], szName[64], szManufacturer[64], szProductName[64], szSoftwareVersion[64], szHardwareVersion[64];
+    int iPUType, iLanguage[32], iLanguageIndex, iOnlineThrough, iBootDuration, iDecChanCount, iDispChanCount;
+    int stResolutions[4][8][2]; /* width, height: VGA, HDMI, DVI, YPbPr */
+} DecDeviceInfo;
+typedef struct { int iDecChanIndex, bDecodeEnable, iPoolTime, iDataChanMaxCount, iDataChanCount; void *pDataChanInfo; int iDecodeStatus; } DecoderParam;
+typedef struct { uint8_t data[96]; } DataChanInfo;
+typedef struct {
+    int iDispChanIndex, iAudioWindowIdx, iPlaybackVolume, iFullWindowIdx, iDispFormatSup, stResolution[2], iVideoFormat;
+    uint8_t iWindowModeSup[12]; int iWindowMode, iDecChanIndex[32]; uint8_t stStatus[148];
+} DisplayParam;
+typedef struct { int iPosition, iCount, iBWType; } BWFilter;
+typedef struct { int64_t iBWID; int bBlack, iObjType; char szObjID[32]; } BWItem;
+typedef struct { BWFilter filter; int iTotalCount, iCount; BWItem *pList; } BWList;
+/* linkactions.c */
+typedef struct { char szName[64], szID[32]; int iType, bEnable, iVersion; WallTime stBegin, stEnd; } LinkBase;
+typedef struct { LinkBase stBase; uint8_t stWeek[7 * 6 * 6]; int iSourceCount; void *pSource; int iSourceInterval, iActionCount; struct EventAction *pAction; } LinkAction;
+typedef struct EventAction { int iAction, iCount, iDelay, iInterval; void *pAction; } EventAction;
 #pragma pack(pop)
 typedef struct { int iResult; int iPercent; CmdMsgContent stContent; } EventSessionCmd;
 
@@ -124,12 +161,18 @@ void notifyAllBlock(int sub, const char *target, void *block, int count);
 void notifyOthers(void *session, int sub, const char *target, void *block, int count);
 void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
+int loadServer(char **t, int n);
 int checkPassword(const char *user, const char *password);
 void *findDeviceChannel(const char *puId, int channel, int *online);
+int idMatch(const char *raw, const char *known);
+int deviceId(const char *raw, char *id);
+void *flatCopy(const void *src, size_t size, size_t ptrOff, int count, size_t itemSize);
+int dialogInfos(const char *puId, int channel, const char *vtduId, CmsDialogInfo *out, int most); /* lock held */
 int sessionUser(void *session, char *client, char *user, int *applier); /* with lock held */
 void logCuLogin(const char *client, const char *user, const char *addr, int applier, time_t at);
 void logCuLogout(int applier);
 void logPuLogin(const char *puId, int online);
 void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
+size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
 #endif

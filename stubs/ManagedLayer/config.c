@@ -59,7 +59,3 @@ EXPORT int ManagedLayer_CuGetPuMiscHardwareInfo(void *sdk, void *session, const 
 EXPORT int ManagedLayer_CuSetPuMiscHardwareInfo(void *sdk, void *session, const char *puId, int count, const void *value) { return configSetCount(session, puId, 0x1001B, 0, 260, count, value); }
 EXPORT int ManagedLayer_CuGetPuUpdateStatus(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x16, 0, 15, NULL); }
 
-/* The data file holds no NRU (recording server): its storage schedules are not found. */
-EXPORT int ManagedLayer_NruGetScheduleList(void *sdk, void *session, const char *nruId) { return RESULT_E_NOTFOUND; }
-EXPORT int ManagedLayer_NruGetSchedule(void *sdk, void *session, const char *nruId, const char *name) { return RESULT_E_NOTFOUND; }
-EXPORT int ManagedLayer_NruAddSchedule(void *sdk, void *session, const char *nruId, const void *schedule) { return RESULT_E_NOTFOUND; }

@@ -13,7 +13,8 @@
 typedef void (*DialogEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);
 typedef void (*ChannelDialogEvent)(void *dialog, int eventCode, EventCommon *param);
 typedef void (*DialogEventV2)(void *dialog, int eventCode, int errorCode, int mediaDir, void *userData);
-typedef struct { int id, mediaDir; DialogEvent onEvent; ChannelDialogEvent onChannelEvent; DialogEventV2 onEventV2; } Dialog;
+typedef struct { int id, mediaDir; DialogEvent onEvent; ChannelDialogEvent onChannelEvent; DialogEventV2 onEventV2;
+    char pu[32], client[32]; int channel, applier; } Dialog;
 #pragma pack(push, 1)
 /* the head of GARNEMEX_DialogParam: the fields read here */
 typedef struct { int iSize; void *hSession; int iTargetCount; DialogTarget *pTarget; int iAVStreamDir; } DialogParam;
@@ -52,9 +53,12 @@ static int openDialog(void **hDialog, void *session, const char *puId, int chann
     d->id = nextDialog++; d->mediaDir = mediaDir; d->onEvent = onEvent; d->onChannelEvent = onChannelEvent; d->onEventV2 = onEventV2;
     *hDialog = (void *)(intptr_t)d->id;
     post(d, onEventV2 ? 4 : 1, error);
-    char client[32], user[32]; int applier;
+    char user[32];
     if (error) *d = dialogs[--dialogCount];
-    else if (sessionUser(session, client, user, &applier)) logDialog(d->id, client, user, applier, puId, channel, mediaDir);
+    else if (sessionUser(session, d->client, user, &d->applier)) {
+        deviceId(puId, d->pu); d->channel = channel;
+        logDialog(d->id, d->client, user, d->applier, d->pu, channel, mediaDir);
+    }
     pthread_mutex_unlock(&lock);
     return 0;
 }
@@ -121,6 +125,23 @@ EXPORT int ManagedLayer_CuWriteTspDialog(void *sdk, void *hDialog, const void *d
     int ret = findDialog(hDialog) ? 0 : RESULT_E_NOTFOUND;
     pthread_mutex_unlock(&lock);
     return ret;
+}
+
+/* The open media dialogs of a device channel (channel < 0: all its channels; puId empty: every
+ * device's), as the server's dialog records: the client asks, the device answers, through the
+ * first VTDU (lock held). */
+int dialogInfos(const char *puId, int channel, const char *vtduId, CmsDialogInfo *out, int most)
+{
+    int n = 0;
+    for (int i = 0; i < dialogCount && n < most; i++) {
+        Dialog *d = &dialogs[i];
+        if (!d->pu[0] || (puId[0] && strcmp(puId, d->pu)) || (channel >= 0 && channel != d->channel)) continue;
+        CmsDialogInfo *r = &out[n++]; memset(r, 0, sizeof *r);
+        r->iChannelIndex = d->channel; r->iPathWay = 1; copy(r->szVTDUID, vtduId, 32);
+        copy(r->stRequestor.szID, d->client, 32); r->stRequestor.iApplierID = d->applier; r->stRequestor.iMediaDir = d->mediaDir;
+        copy(r->stTarget.szID, d->pu, 32); r->stTarget.iMediaDir = d->mediaDir;
+    }
+    return n;
 }
 
 EXPORT int ManagedLayer_CuCloseDialog(void *sdk, void *hDialog)

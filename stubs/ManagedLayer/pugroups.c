@@ -18,6 +18,8 @@
 static GroupInfo puGroups[MAX_PU_GROUPS]; static int puGroupCount; /* pPU: this library's own copy */
 
 static int findPuGroup(const char *id) { for (int i = 0; i < puGroupCount; i++) if (!strcmp(puGroups[i].szID, id)) return i; return -1; }
+/* an id as the caller's bytes, with no terminator */
+static int findPuGroupRaw(const char *raw) { int best = -1, score = 0; for (int i = 0; i < puGroupCount; i++) { int s = idMatch(raw, puGroups[i].szID); if (s > score) { score = s; best = i; } } return best; }
 
 /* the group followed by its devices, one block */
 static void *groupBlock(const GroupInfo *g)
@@ -42,7 +44,7 @@ EXPORT int ManagedLayer_RemotePuGroupGetList(void *sdk, void *session)
 EXPORT int ManagedLayer_RemotePuGroupGetInfo(void *sdk, void *session, const char *id)
 {
     pthread_mutex_lock(&lock);
-    int i = id ? findPuGroup(id) : -1;
+    int i = findPuGroupRaw(id);
     void *block = i < 0 ? NULL : groupBlock(&puGroups[i]);
     pthread_mutex_unlock(&lock);
     answerBlock(JOB_QUERY, session, SUB_PU_GROUPINFO, serverId, 0, NULL, i < 0 ? RESULT_E_NOTFOUND : 0, block, 1);

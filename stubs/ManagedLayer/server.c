@@ -5,6 +5,7 @@
  * lists, and each device setting that a set stores and the next get returns, answer through the
  * callbacks the caller registers, from a worker thread, as the real SDK does. */
 #define _GNU_SOURCE
+#include <ctype.h>
 #include <dlfcn.h>
 #include <pthread.h>
 #include <stdio.h>
@@ -33,6 +34,20 @@ static int loaded;
 
 void copy(char *dst, const char *src, size_t n) { size_t len = src ? strnlen(src, n - 1) : 0; memcpy(dst, src, len); dst[len] = 0; }
 
+/* A struct of size bytes and the count records of itemSize bytes its pointer at ptrOff points to
+ * (none: zeros), as one block with the records right after the struct and the pointer set to
+ * them, so that one free releases it. */
+void *flatCopy(const void *src, size_t size, size_t ptrOff, int count, size_t itemSize)
+{
+    size_t items = count > 0 ? count * itemSize : 0;
+    unsigned char *b = calloc(1, size + items + 1), *from;
+    memcpy(b, src, size); memcpy(&from, b + ptrOff, sizeof from);
+    if (items && from) memcpy(b + size, from, items);
+    unsigned char *to = items ? b + size : NULL;
+    memcpy(b + ptrOff, &to, sizeof to);
+    return b;
+}
+
 /* Degrees as the SDK carries them: times 10^7, rounded. */
 static int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v < 0 ? v - 0.5 : v + 0.5); }
 
@@ -56,6 +71,7 @@ static void load(void)
         if (!strcmp(t[0], "server") && n >= 4) { copy(serverId, t[1], 32); copy(serverName, t[2], 64); copy(serverVersion, t[3], 64); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
+        else if (loadServer(t, n)) continue;
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -74,16 +90,33 @@ static void load(void)
     fclose(f);
 }
 
-/* Ids come as UTF-8 bytes with no terminator: match the longest known id they start with. */
+/* Ids come as UTF-8 bytes with no terminator (the caller's array, read as far as an id goes):
+ * how well raw names known, 0 not at all; an id the bytes start with that ends where the bytes
+ * can go on no id (past a letter, digit, '_' or '-') beats a longer one, then the longest wins. */
+int idMatch(const char *raw, const char *known)
+{
+    size_t len = strlen(known);
+    if (!raw || !len || strncmp(raw, known, len)) return 0;
+    unsigned char next = raw[len];
+    return (int)len + (isalnum(next) || next == '_' || next == '-' ? 0 : 1000);
+}
+
 static Device *findDevice(const char *raw)
 {
-    Device *best = NULL; size_t bestLen = 0;
-    if (!raw) return NULL;
+    Device *best = NULL; int bestScore = 0;
     for (int i = 0; i < deviceCount; i++) {
-        size_t len = strlen(devices[i].info.szID);
-        if (len > bestLen && !strncmp(raw, devices[i].info.szID, len)) { best = &devices[i]; bestLen = len; }
+        int score = idMatch(raw, devices[i].info.szID);
+        if (score > bestScore) { best = &devices[i]; bestScore = score; }
     }
     return best;
+}
+
+/* The known device id the raw bytes name, into id[32]; 0 when there is none. */
+int deviceId(const char *raw, char *id)
+{
+    Device *d = findDevice(raw);
+    copy(id, d ? d->info.szID : "", 32);
+    return d != NULL;
 }
 
 static Session *findSession(void *h)
@@ -252,7 +285,7 @@ EXPORT int ManagedLayer_CuGetSessionInfo(void *sdk, void *session, SessionInfo *
         memset(info, 0, sizeof *info);
         copy(info->szServerName, serverName, 64); copy(info->szServerID, serverId, 32);
         copy(info->szDomain, serverName, 64); copy(info->szServerVersion, serverVersion, 64);
-        info->iApplierID = s->applier; info->iOnlineStatus = 1;
+        info->iApplierID = s->applier; info->iOnlineStatus = 3; /* a session on line, as the central-server pane reads it */
         info->iLoginTime = (int64_t)s->login * 1000; info->iOnlineTime = (int)(time(NULL) - s->login);
         info->ServerParam = s->param;
         ret = 0;
@@ -456,7 +489,7 @@ int configSet(void *session, const char *puId, int sub, int index, int size, con
  * compare the two layouts. */
 EXPORT int ManagedLayer_SizeOf(const char *name)
 {
-    static const struct { const char *name; int size; } sizes[] = {
+    const struct { const char *name; int size; } sizes[] = {
         { "GARNEMEX_ServerParam", sizeof(ServerParam) }, { "GARNEMEX_SessionInfo", sizeof(SessionInfo) },
         { "GARNEMEX_Command", sizeof(Command) }, { "GARNEMEX_Event_SessionCmd", sizeof(EventSessionCmd) },
         { "GARNEMEX_NotifyMsgContent", sizeof(NotifyMsgContent) }, { "GARNEMEX_PUChannelInfo", sizeof(PUChannelInfo) },
@@ -471,6 +504,21 @@ EXPORT int ManagedLayer_SizeOf(const char *name)
         { "GARNEMEX_Search_Response", sizeof(SearchResponse) }, { "GARNEMEX_Search_CULoginLog", sizeof(CULoginLog) },
         { "GARNEMEX_Search_PULoginLog", sizeof(PULoginLog) }, { "GARNEMEX_Search_OperateLog", sizeof(OperateLog) },
         { "GARNEMEX_Search_DialogLog", sizeof(DialogLog) },
+        { "GARNEMEX_NRUCFG_NRUItem", sizeof(ServerItem) }, { "GARNEMEX_VTDUCFG_VTDUItem", sizeof(ServerItem) },
+        { "GARNEMEX_DECCFG_BaseInfo", sizeof(ServerItem) }, { "GARNEMEX_NRUCFG_StorageMedia", sizeof(NruDisk) },
+        { "GARNEMEX_NRUCFG_NRUInfo", sizeof(NruInfo) }, { "GARNEMEX_NRUCFG_Storage_Schedule", sizeof(Schedule) },
+        { "GARNEMEX_NRUCFG_Storage_PU", sizeof(StoragePU) }, { "GARNEMEX_NRUCFG_Storage_Channel", sizeof(StorageChannel) },
+        { "GARNEMEX_VTDUCFG_VTDUInfo", sizeof(VtduInfo) }, { "GARNEMEX_DECCFG_DeviceInfo", sizeof(DecDeviceInfo) },
+        { "GARNEMEX_DECCFG_DecoderParam", sizeof(DecoderParam) }, { "GARNEMEX_DECCFG_DataChanInfo", sizeof(DataChanInfo) },
+        { "GARNEMEX_DECCFG_DisplayParam", sizeof(DisplayParam) }, { "GARNEMEX_CMSCFG_DialogInfo", sizeof(CmsDialogInfo) },
+        { "GARNEMEX_CMSCFG_BWList", sizeof(BWList) }, { "GARNEMEX_CMSCFG_BWList_Item", sizeof(BWItem) },
+        { "GARNEMEX_Event_LinkAction_Base", sizeof(LinkBase) }, { "GARNEMEX_Event_LinkAction", sizeof(LinkAction) },
+        { "GARNEMEX_Event_Action", sizeof(EventAction) }, { "GARNEMEX_Event_Source", 343 },
+        { "GARNEMEX_Event_Action_PURecord", actionSize(1) }, { "GARNEMEX_Event_Action_AlertOut", actionSize(2) },
+        { "GARNEMEX_Event_Action_Snapshot", actionSize(3) }, { "GARNEMEX_Event_Action_PTZ", actionSize(4) },
+        { "GARNEMEX_Event_Action_AudioOut", actionSize(5) }, { "GARNEMEX_Event_Action_SMS", actionSize(6) },
+        { "GARNEMEX_Event_Action_Email", actionSize(7) }, { "GARNEMEX_Event_Action_ShowMsg", actionSize(8) },
+        { "GARNEMEX_Event_Action_EventRecord", actionSize(9) }, { "GARNEMEX_Event_Action_OpenDialog", actionSize(10) },
     };
     for (size_t i = 0; i < sizeof sizes / sizeof sizes[0]; i++) if (!strcmp(sizes[i].name, name)) return sizes[i].size;
     return -1;

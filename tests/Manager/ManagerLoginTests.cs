@@ -146,8 +146,8 @@ namespace Tests.Manager
 
         private static TreeNode Find(TreeNodeCollection nodes, string name)
         {
-            TreeNode[] found = nodes.Find(name, true);
-            return found.Length > 0 ? found[0] : null;
+            // Find ignores case: the group "Admin" is not the user "admin"
+            return nodes.Find(name, true).FirstOrDefault(node => node.Name == name);
         }
 
         /// <summary>

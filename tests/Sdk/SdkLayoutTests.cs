@@ -24,8 +24,8 @@ namespace Tests.Sdk
             {
                 foreach (string dir in new[] { here, Path.GetDirectoryName(typeof(BVSDKAdapter).Assembly.Location) })
                 {
-                    if (!File.Exists(Path.Combine(dir, name)))
-                        File.Copy(Path.Combine(built, name), Path.Combine(dir, name));
+                    if (!File.Exists(Path.Combine(dir, name)) || File.GetLastWriteTime(Path.Combine(dir, name)) < File.GetLastWriteTime(Path.Combine(built, name)))
+                        File.Copy(Path.Combine(built, name), Path.Combine(dir, name), true);
                 }
             }
         }
@@ -58,6 +58,36 @@ namespace Tests.Sdk
         [InlineData(typeof(BVSearchLogAdapt.GARNEMEX_Search_PULoginLog))]
         [InlineData(typeof(BVSearchLogAdapt.GARNEMEX_Search_OperateLog))]
         [InlineData(typeof(BVSearchLogAdapt.GARNEMEX_Search_DialogLog))]
+        [InlineData(typeof(GARNEMEX_NRUCFG_NRUItem))]
+        [InlineData(typeof(GARNEMEX_VTDUCFG_VTDUItem))]
+        [InlineData(typeof(GARNEMEX_DECCFG_BaseInfo))]
+        [InlineData(typeof(GARNEMEX_NRUCFG_StorageMedia))]
+        [InlineData(typeof(GARNEMEX_NRUCFG_NRUInfo))]
+        [InlineData(typeof(GARNEMEX_NRUCFG_Storage_Schedule))]
+        [InlineData(typeof(GARNEMEX_NRUCFG_Storage_PU))]
+        [InlineData(typeof(GARNEMEX_NRUCFG_Storage_Channel))]
+        [InlineData(typeof(GARNEMEX_VTDUCFG_VTDUInfo))]
+        [InlineData(typeof(GARNEMEX_DECCFG_DeviceInfo))]
+        [InlineData(typeof(GARNEMEX_DECCFG_DecoderParam))]
+        [InlineData(typeof(GARNEMEX_DECCFG_DataChanInfo))]
+        [InlineData(typeof(GARNEMEX_DECCFG_DisplayParam))]
+        [InlineData(typeof(GARNEMEX_CMSCFG_DialogInfo))]
+        [InlineData(typeof(GARNEMEX_CMSCFG_BWList))]
+        [InlineData(typeof(GARNEMEX_CMSCFG_BWList_Item))]
+        [InlineData(typeof(GARNEMEX_Event_LinkAction_Base))]
+        [InlineData(typeof(GARNEMEX_Event_LinkAction))]
+        [InlineData(typeof(GARNEMEX_Event_Action))]
+        [InlineData(typeof(GARNEMEX_Event_Source))]
+        [InlineData(typeof(GARNEMEX_Event_Action_PURecord))]
+        [InlineData(typeof(GARNEMEX_Event_Action_AlertOut))]
+        [InlineData(typeof(GARNEMEX_Event_Action_Snapshot))]
+        [InlineData(typeof(GARNEMEX_Event_Action_PTZ))]
+        [InlineData(typeof(GARNEMEX_Event_Action_AudioOut))]
+        [InlineData(typeof(GARNEMEX_Event_Action_SMS))]
+        [InlineData(typeof(GARNEMEX_Event_Action_Email))]
+        [InlineData(typeof(GARNEMEX_Event_Action_ShowMsg))]
+        [InlineData(typeof(GARNEMEX_Event_Action_EventRecord))]
+        [InlineData(typeof(GARNEMEX_Event_Action_OpenDialog))]
         public void StandInSharesTheLayout(Type type)
         {
             Assert.Equal(Marshal.SizeOf(type), ManagedLayer_SizeOf(type.Name));

@@ -385,6 +385,10 @@ namespace SmartEyeManager
                 m_routeMapInit = true;
                 page.routeLeft._mapRegionCreateForm.InitializationMap(ref m_mapHandleInfo);
             }
+            else if (button == (int)ControlButtonType.BUTTON_CENTRAL_SERVER)
+            {
+                page.centralServerManagerLeft.ShowCentralServerInfo();
+            }
 
             if (onSelectButtonChange != null)
             {

@@ -807,11 +807,14 @@ namespace SelraRix
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct GARNEMEX_NRUCFG_StorageMedia
     {
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
-        public string szName;
+        // bytes: NRU_Conf_Nru_Info reads the records of a block it has just allocated
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public byte[] m_szName;
         public uint iTotalSpace;
         public uint iFreeSpace;
         public int bInUse;
+
+        public string szName { get { return BVSDKAdapter.GetUtf8Byte(m_szName); } set { BVSDKAdapter.String2Utf8Byte(value, ref m_szName, 64); } }
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -1710,7 +1713,7 @@ namespace SelraRix
     public enum GARNEMEX_SvrMethod
     {
         GARNEMEX_SUBMETHOD_PUCFG_OPENDIALOG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_OPENDIALOG,
-        GARNEMEX_SUBMETHOD_CMSCFG_BW_LIST_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_BWLIST_GET,
+        GARNEMEX_SUBMETHOD_CMSCFG_BW_LIST_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_BWLIST_ADD, // the list an add answers with, for PU_SET_BWLIST's case
     }
 
     public enum GARNEMEX_ConferenceMethod
