@@ -135,6 +135,13 @@ typedef struct {
 typedef struct { int iPosition, iCount, iBWType; } BWFilter;
 typedef struct { int64_t iBWID; int bBlack, iObjType; char szObjID[32]; } BWItem;
 typedef struct { BWFilter filter; int iTotalCount, iCount; BWItem *pList; } BWList;
+/* regions.c */
+typedef struct { char szID[32], szName[64]; int iVersion, iRegionType; } RegionBase;
+typedef struct { int iLatitude, iLongitude; } Coord;
+typedef struct { char szID[32], szPathName[64]; int bEnable, iActionType, iWidth, iMaxSpeed, iMinSpeed, iBufferTime, iCoordCount; Coord *pCoord; } PathEntry; /* a path: its base, its coordinates */
+typedef struct { RegionBase stBase; uint8_t stWeek[7 * 6 * 6]; int iPathCount; PathEntry *pPath; } RegionInfo;
+typedef struct { char szID[32], szName[64]; int iRouteType, iWidth, iCoordSize; Coord *pCoord; } RoutePath;
+typedef struct { char szID[32], szName[64], szTargetID[32], szRoutePathID[32]; int bEnable, iActionType; WallTime stBeginTime, stEndTime; } RoutePlan;
 /* linkactions.c */
 typedef struct { char szName[64], szID[32]; int iType, bEnable, iVersion; WallTime stBegin, stEnd; } LinkBase;
 typedef struct { LinkBase stBase; uint8_t stWeek[7 * 6 * 6]; int iSourceCount; void *pSource; int iSourceInterval, iActionCount; struct EventAction *pAction; } LinkAction;
@@ -155,6 +162,7 @@ extern char serverId[32];
 void copy(char *dst, const char *src, size_t n);
 int sessionValid(void *session);
 void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size);
+void answerSent(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count, int sent);
 void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count);
 void notifyAll(int sub, const char *target, const void *items, int count, size_t size);
 void notifyAllBlock(int sub, const char *target, void *block, int count);
@@ -162,6 +170,9 @@ void notifyOthers(void *session, int sub, const char *target, void *block, int c
 void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
 int loadServer(char **t, int n);
+int loadMap(char **t, int n);
+int degrees(const char *text); /* degrees as the SDK carries them: times 10^7 */
+#define MAX_TOKENS 64 /* fields of a data file line */
 int checkPassword(const char *user, const char *password);
 void *findDeviceChannel(const char *puId, int channel, int *online);
 int idMatch(const char *raw, const char *known);

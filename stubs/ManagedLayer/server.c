@@ -19,7 +19,7 @@
 #define MAX_CHANNELS 16
 #define MAX_CONFIGS 1024
 
-typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; } Device;
+typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; time_t clockOffset; } Device;
 typedef struct { char pu[32]; int sub, index, size, count; unsigned char *data; } Config;
 typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; ServerParam param; } Session;
 
@@ -49,12 +49,14 @@ void *flatCopy(const void *src, size_t size, size_t ptrOff, int count, size_t it
 }
 
 /* Degrees as the SDK carries them: times 10^7, rounded. */
-static int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v < 0 ? v - 0.5 : v + 0.5); }
+int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v < 0 ? v - 0.5 : v + 0.5); }
+
+static Device *findDevice(const char *raw);
 
 /* The data file sits beside the library: found through the library's own path. */
 static void load(void)
 {
-    Dl_info dl; char path[1024] = "ManagedLayer.txt", line[512];
+    Dl_info dl; char path[1024] = "ManagedLayer.txt", line[2048];
     if (loaded) return;
     loaded = 1;
     if (dladdr((void *)load, &dl) && dl.dli_fname) {
@@ -65,13 +67,13 @@ static void load(void)
     FILE *f = fopen(path, "r");
     if (!f) { fprintf(stderr, "ManagedLayer stand-in: no data file %s\n", path); return; }
     while (fgets(line, sizeof line, f)) {
-        char *t[8] = {0}; int n = 0;
-        for (char *p = strtok(line, "\t\r\n"); p && n < 8; p = strtok(NULL, "\t\r\n")) t[n++] = p;
+        char *t[MAX_TOKENS] = {0}; int n = 0;
+        for (char *p = strtok(line, "\t\r\n"); p && n < MAX_TOKENS; p = strtok(NULL, "\t\r\n")) t[n++] = p;
         if (n == 0 || t[0][0] == '#') continue;
         if (!strcmp(t[0], "server") && n >= 4) { copy(serverId, t[1], 32); copy(serverName, t[2], 64); copy(serverVersion, t[3], 64); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
-        else if (loadServer(t, n)) continue;
+        else if (loadServer(t, n) || loadMap(t, n)) continue;
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -79,10 +81,17 @@ static void load(void)
             copy(d->info.szManufacturer, "stand-in", 64); copy(d->info.szProductName, "camera", 64);
             copy(d->info.szSoftwareVersion, "1.0", 64); copy(d->info.szHardwareVersion, "1.0", 64);
             logPuLogin(d->info.szID, d->online);
+        } else if (!strcmp(t[0], "ports") && n >= 11) {
+            Device *d = findDevice(t[1]);
+            if (d) {
+                int *count[] = { &d->info.iAudioInCount, &d->info.iAudioOutCount, &d->info.iPTZCount, &d->info.iSerialPortCount,
+                    &d->info.iAlertInCount, &d->info.iAlertOutCount, &d->info.iGPSCount, &d->info.iStorageCount, &d->info.iWIFICount };
+                for (int k = 0; k < 9; k++) *count[k] = atoi(t[2 + k]);
+            }
         } else if (!strcmp(t[0], "channel") && n >= 5) {
             for (int i = 0; i < deviceCount; i++) if (!strcmp(devices[i].info.szID, t[1]) && devices[i].count < MAX_CHANNELS) {
                 PUOneChannelInfo *c = &devices[i].ch[devices[i].count++];
-                c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = -1;
+                c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = n > 5 ? atoi(t[5]) : -1;
                 devices[i].info.iChannelCount = devices[i].info.iVideoInCount = devices[i].count;
             }
         }
@@ -147,7 +156,7 @@ void *findDeviceChannel(const char *puId, int channel, int *online)
 }
 
 /* ---- answers, from a worker thread ---- */
-typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code; size_t itemSize;
+typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount; size_t itemSize;
     char target[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
 enum { JOB_NOTIFY = JOB_CONTROL + 1 };
 
@@ -172,6 +181,7 @@ static void *run(void *arg)
         Command cmd; EventSessionCmd ev;
         memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
         cmd.iSize = sizeof cmd; cmd.iSubMethod = j->sub; cmd.iTargetIndex = j->index; cmd.pUserData = j->userData;
+        cmd.stMsgContent.iDataCount = j->sentCount; /* how many records the command sent */
         copy(cmd.szSourceID, serverId, 32); copy(cmd.szTargetID, j->target, 32);
         ev.iResult = j->result; ev.iPercent = j->percent; ev.stContent.iDataCount = j->count; ev.stContent.pData = j->data;
         CmdResult cb = j->kind == JOB_QUERY ? queryCb : controlCb;
@@ -187,8 +197,8 @@ static void post(Job *j)
     if (pthread_create(&t, NULL, run, j) == 0) pthread_detach(t); else { free(j->data); free(j); }
 }
 
-/* block: malloc'd data the answer owns and frees */
-void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count)
+/* block: malloc'd data the answer owns and frees; sent: the records the command carried */
+void answerSent(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count, int sent)
 {
     char client[32], user[32]; int applier, known;
     if (kind == JOB_CONTROL) {
@@ -197,9 +207,14 @@ void answerBlock(int kind, void *session, int sub, const char *target, int index
     }
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
-    j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block;
+    j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block; j->sentCount = sent;
     copy(j->target, target, 32);
     post(j);
+}
+
+void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count)
+{
+    answerSent(kind, session, sub, target, index, userData, result, block, count, 0);
 }
 
 void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size)
@@ -307,6 +322,9 @@ static unsigned char *puBlock(int first, int n)
         copy(p->szPUID, d->info.szID, 32); copy(p->szPUName, d->info.szName, 64);
         p->iChannelCount = d->count; p->pChannel = chans; p->iOnlineStatus = d->online; p->iOnlineThrough = 2;
         p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->count;
+        p->iAudioInCount = d->info.iAudioInCount; p->iAudioOutCount = d->info.iAudioOutCount; p->iPTZCount = d->info.iPTZCount;
+        p->iSerialPortCount = d->info.iSerialPortCount; p->iAlertInCount = d->info.iAlertInCount; p->iAlertOutCount = d->info.iAlertOutCount;
+        p->iGPSCount = d->info.iGPSCount; p->iStorageCount = d->info.iStorageCount;
         memcpy(chans, d->ch, d->count * sizeof(PUOneChannelInfo)); chans += d->count * sizeof(PUOneChannelInfo);
     }
     return block;
@@ -430,6 +448,59 @@ EXPORT int ManagedLayer_GetServerCurrentTime(void *sdk, void *session, WallTime 
     return 0;
 }
 
+/* A device's clock: the server's (UTC) moved by what a set gave it. */
+static void wallTime(time_t t, WallTime *w)
+{
+    struct tm tm; gmtime_r(&t, &tm);
+    w->iYear = tm.tm_year + 1900; w->iMonth = tm.tm_mon + 1; w->iDay = tm.tm_mday; w->iHour = tm.tm_hour; w->iMinute = tm.tm_min; w->iSecond = tm.tm_sec;
+}
+
+EXPORT int ManagedLayer_CuGetPuDeviceTime(void *sdk, void *session, const char *puId, void *userData)
+{
+    WallTime now; char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) { copy(id, d->info.szID, 32); wallTime(time(NULL) + d->clockOffset, &now); }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, 0x10002, id, 0, NULL, d ? 0 : RESULT_E_NOTFOUND, &now, d ? 1 : 0, sizeof now);
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuSetPuDeviceTime(void *sdk, void *session, const char *puId, WallTime *sent)
+{
+    if (!sent) return RESULT_E_NOTFOUND;
+    char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) {
+        struct tm tm = { 0 };
+        tm.tm_year = sent->iYear - 1900; tm.tm_mon = sent->iMonth - 1; tm.tm_mday = sent->iDay; tm.tm_hour = sent->iHour; tm.tm_min = sent->iMinute; tm.tm_sec = sent->iSecond;
+        d->clockOffset = timegm(&tm) - time(NULL); copy(id, d->info.szID, 32);
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, 0x10002, id, 0, sent, d ? 0 : RESULT_E_NOTFOUND, NULL, 0, 0);
+    return 0;
+}
+
+/* A device's storage: as many cards as it has, each of 32 GB, formatted. */
+EXPORT int ManagedLayer_CuGetPuStorageMedia(void *sdk, void *session, const char *puId, int index)
+{
+    typedef struct __attribute__((packed)) { char szMediaName[64], szFSName[32]; int iStorageMediaType, bFormated, iTotalSpace, iFreeSpace; } Media;
+    Media media[MAX_CHANNELS]; char id[32] = ""; int n = 0;
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) {
+        copy(id, d->info.szID, 32);
+        for (; n < d->info.iStorageCount && n < MAX_CHANNELS; n++) {
+            memset(&media[n], 0, sizeof media[n]); snprintf(media[n].szMediaName, 64, "SD%d", n); copy(media[n].szFSName, "FAT32", 32);
+            media[n].bFormated = 1; media[n].iTotalSpace = media[n].iFreeSpace = 32768;
+        }
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, 19, id, index, NULL, d ? 0 : RESULT_E_NOTFOUND, media, n, sizeof(Media));
+    return 0;
+}
+
 /* ---- device settings: a set stores the struct it was sent, the next get returns it ---- */
 static Config *findConfig(const char *pu, int sub, int index, int create, int size)
 {
@@ -475,8 +546,8 @@ int configSetCount(void *session, const char *puId, int sub, int index, int size
         ret = 0;
     }
     pthread_mutex_unlock(&lock);
-    /* the result carries the caller's buffer back: its handler reads and frees it */
-    answer(JOB_CONTROL, session, sub, id, index, (void *)value, ret, NULL, 0, 0);
+    /* the result carries the caller's buffer back (and how many records it holds): its handler reads and frees it */
+    answerSent(JOB_CONTROL, session, sub, id, index, (void *)value, ret, NULL, 0, count);
     return 0;
 }
 
@@ -513,6 +584,9 @@ EXPORT int ManagedLayer_SizeOf(const char *name)
         { "GARNEMEX_DECCFG_DisplayParam", sizeof(DisplayParam) }, { "GARNEMEX_CMSCFG_DialogInfo", sizeof(CmsDialogInfo) },
         { "GARNEMEX_CMSCFG_BWList", sizeof(BWList) }, { "GARNEMEX_CMSCFG_BWList_Item", sizeof(BWItem) },
         { "GARNEMEX_Event_LinkAction_Base", sizeof(LinkBase) }, { "GARNEMEX_Event_LinkAction", sizeof(LinkAction) },
+        { "GARNEMEX_Region_Base", sizeof(RegionBase) }, { "GARNEMEX_Region_Info", sizeof(RegionInfo) },
+        { "GARNEMEX_Path_Coord", sizeof(Coord) }, { "GARNEMEX_Path_Base", offsetof(PathEntry, iCoordCount) },
+        { "GARNEMEX_Route_Path", sizeof(RoutePath) }, { "GARNEMEX_Route_Plan", sizeof(RoutePlan) },
         { "GARNEMEX_Event_Action", sizeof(EventAction) }, { "GARNEMEX_Event_Source", 343 },
         { "GARNEMEX_Event_Action_PURecord", actionSize(1) }, { "GARNEMEX_Event_Action_AlertOut", actionSize(2) },
         { "GARNEMEX_Event_Action_Snapshot", actionSize(3) }, { "GARNEMEX_Event_Action_PTZ", actionSize(4) },

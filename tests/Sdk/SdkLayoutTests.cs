@@ -88,6 +88,12 @@ namespace Tests.Sdk
         [InlineData(typeof(GARNEMEX_Event_Action_ShowMsg))]
         [InlineData(typeof(GARNEMEX_Event_Action_EventRecord))]
         [InlineData(typeof(GARNEMEX_Event_Action_OpenDialog))]
+        [InlineData(typeof(GARNEMEX_Region_Base))]
+        [InlineData(typeof(GARNEMEX_Region_Info))]
+        [InlineData(typeof(GARNEMEX_Path_Coord))]
+        [InlineData(typeof(GARNEMEX_Path_Base))]
+        [InlineData(typeof(GARNEMEX_Route_Path))]
+        [InlineData(typeof(GARNEMEX_Route_Plan))]
         public void StandInSharesTheLayout(Type type)
         {
             Assert.Equal(Marshal.SizeOf(type), ManagedLayer_SizeOf(type.Name));

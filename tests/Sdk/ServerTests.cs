@@ -143,6 +143,45 @@ namespace Tests.Sdk
         }
 
         [Fact]
+        public void ThePathPaneListsTheServersRegions()
+        {
+            TreeView tree = Pane(ControlButtonType.BUTTON_PATH, globalParam.globalPage.pathLeft, "trMapRegionList", 4);
+            TreeNode fence = tree.Nodes.Find("REGION_0001", true).FirstOrDefault();
+            Assert.NotNull(fence);
+            Assert.Equal("Yard fence", fence.Text);
+        }
+
+        [Fact]
+        public void TheRoutePaneListsTheRoutes()
+        {
+            TreeView tree = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, globalParam.globalPage.routeLeft, "trMapRegionList", 3);
+            Assert.Equal("Patrol route", tree.Nodes.Find("ROUTE_0001", true).Single().Text);
+        }
+
+        [Fact]
+        public void TheDeviceTreeShowsTheDevicesPortsAndARadioSetIsKept()
+        {
+            TreeView tree = Find<TreeView>(globalParam.globalPage.deviceLeft, "treeViewPuInfo");
+            LibraryHost.Pump(() => Count(tree.Nodes) >= 10);
+            TreeNode gate = tree.Nodes.Find("PU_00000001", true).Single();
+            Assert.Equal(new[] { "AlertIn1", "AlertIn2", "AlertOut", "AudioIn", "AudioOut", "Gate", "PTZ", "SerialPort", "Storage" },
+                gate.Nodes.Cast<TreeNode>().Select(node => node.Text).OrderBy(text => text).ToArray());
+
+            // as PuConf_RadioNetwork applies it: the records and their count
+            CuSession.Pu pu = globalParam.garnemexSession.getPu(globalParam.garnemexSession.DefaultSession.session, "PU_00000001");
+            GARNEMEX_PUCFG_RadioNetwork radio = new GARNEMEX_PUCFG_RadioNetwork { szAPN = "cmnet", iTypeAll = new int[8], iSignalLevel = new int[8] };
+            IntPtr sent = Marshal.AllocHGlobal(Marshal.SizeOf(radio));
+            Marshal.StructureToPtr(radio, sent, false);
+            IntPtr session = globalParam.garnemexSession.DefaultSession.session;
+            BVSDKAdapter.ManagedLayer_CuSetPuRadioNet(globalParam.garnemexSdkHandle, session, Encoding.UTF8.GetBytes(pu.id), sent, 1);
+            LibraryHost.Pump(() => pu.radioNet.deviceInfo.Count == 1);
+            pu.radioNet.deviceInfo.Clear();
+            BVSDKAdapter.ManagedLayer_CuGetPuRadioNet(globalParam.garnemexSdkHandle, session, Encoding.UTF8.GetBytes(pu.id), IntPtr.Zero);
+            LibraryHost.Pump(() => pu.radioNet.deviceInfo.Count == 1);
+            Assert.Equal("cmnet", ((GARNEMEX_PUCFG_RadioNetwork[])pu.radioNet.deviceInfo[0]).Single().szAPN);
+        }
+
+        [Fact]
         public void AnAlarmLinkageAddedIsListedShownAndDeleted()
         {
             TreeView tree = Pane(ControlButtonType.BUTTON_ALARM, globalParam.globalPage.alarmLeft, "treeViewAlarm", 1);

@@ -385,6 +385,15 @@ namespace SmartEyeManager
                 m_routeMapInit = true;
                 page.routeLeft._mapRegionCreateForm.InitializationMap(ref m_mapHandleInfo);
             }
+            // the pane's tree and lists, read again each time it shows (once the map is there)
+            if (button == (int)ControlButtonType.BUTTON_PATH)
+            {
+                page.pathLeft.Initialization();
+            }
+            else if (button == (int)ControlButtonType.BUTTON_ROUTE_PLAN)
+            {
+                page.routeLeft.Initialization();
+            }
             else if (button == (int)ControlButtonType.BUTTON_CENTRAL_SERVER)
             {
                 page.centralServerManagerLeft.ShowCentralServerInfo();

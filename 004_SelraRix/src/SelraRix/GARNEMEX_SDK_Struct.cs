@@ -1703,9 +1703,11 @@ namespace SelraRix
 
     public enum GARNEMEX_QueryControlMethod
     {
-        CTRL_METHOD_QUERY_INFO = 0x00003001,
+        // OnControlResult's first two cases: the records a radio-network set carried (its case in
+        // procControlResult reads that count) and the messages an instant-message send carried
+        CTRL_METHOD_QUERY_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_RADIONETWORK,
         CTRL_METHOD_QUERY_STATE = 0x00003002,
-        CTRL_METHOD_REFRESH_DIALOG_RESULT = 0x00003003,
+        CTRL_METHOD_REFRESH_DIALOG_RESULT = BVSDKAdapter.GARNEMEX_SUBMETHOD.IM_MSG,
         CTRL_METHOD_LOGIN_INFO = 0x00003004,
         CTRL_METHOD_GET_DEFAULT_STRATEGY = 0x00003005,
     }
