@@ -24,7 +24,7 @@ namespace Tests.Manager
         /// <summary>
         /// Types the server, user and password into the login form and presses its login button.
         /// </summary>
-        private static void Login(ManagerGlobalParam globalParam, string password)
+        internal static void Login(ManagerGlobalParam globalParam, string password)
         {
             FormLogin form = globalParam.loginForm;
             ((spLoginControlLib.LoginPannel)form.Controls.Find("tbxServerAddress", true)[0]).Text = "127.0.0.1";
@@ -131,8 +131,9 @@ namespace Tests.Manager
                 DataGridView grid = (DataGridView)globalParam.globalPage.logQurryResult.Controls.Find("dataGridViewLoginLog", true)[0];
                 LibraryHost.Pump(() => grid.Rows.Cast<DataGridViewRow>().Any(row => !row.IsNewRow));
                 Assert.Contains(globalParam.globalPage.logQurryResult, globalParam.globalPage.panelMainPage.Controls.Cast<Control>());
-                // The manager logs in as client CU_02; the row names the user and where it came from.
-                string[] values = grid.Rows.Cast<DataGridViewRow>().First(row => !row.IsNewRow).Cells.Cast<DataGridViewCell>()
+                // The manager logs in as client CU_02; its row (the newest, other tests log in too)
+                // names the user and where it came from.
+                string[] values = grid.Rows.Cast<DataGridViewRow>().Last(row => !row.IsNewRow).Cells.Cast<DataGridViewCell>()
                     .Select(cell => Convert.ToString(cell.Value)).ToArray();
                 Assert.Contains("CU_02", values);
                 Assert.Contains("Administrator(admin)", values);
@@ -144,7 +145,7 @@ namespace Tests.Manager
             }
         }
 
-        private static TreeNode Find(TreeNodeCollection nodes, string name)
+        internal static TreeNode Find(TreeNodeCollection nodes, string name)
         {
             // Find ignores case: the group "Admin" is not the user "admin"
             return nodes.Find(name, true).FirstOrDefault(node => node.Name == name);
@@ -154,7 +155,7 @@ namespace Tests.Manager
         /// Starts the manager as Program.cs does. The login form is up before BVManager shows, so
         /// BVManager does not open it as a modal dialog.
         /// </summary>
-        private static BVManager Start(out ManagerGlobalParam globalParam)
+        internal static BVManager Start(out ManagerGlobalParam globalParam)
         {
             globalParam = new ManagerGlobalParam();
             GlobalParam.SetInstace(globalParam);
@@ -165,7 +166,7 @@ namespace Tests.Manager
             return manager;
         }
 
-        private static void Stop(ManagerGlobalParam globalParam, BVManager manager)
+        internal static void Stop(ManagerGlobalParam globalParam, BVManager manager)
         {
             CuSession.Session open = globalParam.garnemexSession.DefaultSession;
             if (open != null && open.status)
