@@ -13,6 +13,8 @@
 #include <string.h>
 #include <time.h>
 #include <unistd.h>
+#include <arpa/inet.h>
+#include <sys/socket.h>
 #include "ManagedLayer.h"
 
 #define MAX_ITEMS 64
@@ -54,6 +56,17 @@ int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v
 static Device *findDevice(const char *raw);
 
 /* The data file sits beside the library: found through the library's own path. */
+/* The server's port on this machine: what connects is closed at once (the login form probes it
+ * before a login and probes again while it fails). A port another process holds is left to it. */
+static void *listenPort(void *arg)
+{
+    struct sockaddr_in a = { .sin_family = AF_INET, .sin_port = htons((int)(intptr_t)arg), .sin_addr.s_addr = htonl(INADDR_LOOPBACK) };
+    int one = 1, fd = socket(AF_INET, SOCK_STREAM, 0);
+    setsockopt(fd, SOL_SOCKET, SO_REUSEADDR, &one, sizeof one);
+    if (fd < 0 || bind(fd, (struct sockaddr *)&a, sizeof a) || listen(fd, 16)) { if (fd >= 0) close(fd); return NULL; }
+    for (;;) { int c = accept(fd, NULL, NULL); if (c >= 0) close(c); }
+}
+
 static void load(void)
 {
     Dl_info dl; char path[1024] = "ManagedLayer.txt", line[2048];
@@ -71,6 +84,7 @@ static void load(void)
         for (char *p = strtok(line, "\t\r\n"); p && n < MAX_TOKENS; p = strtok(NULL, "\t\r\n")) t[n++] = p;
         if (n == 0 || t[0][0] == '#') continue;
         if (!strcmp(t[0], "server") && n >= 4) { copy(serverId, t[1], 32); copy(serverName, t[2], 64); copy(serverVersion, t[3], 64); }
+        else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
         else if (loadServer(t, n) || loadMap(t, n)) continue;
