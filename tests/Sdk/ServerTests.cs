@@ -126,6 +126,8 @@ namespace Tests.Sdk
         [Fact]
         public void ABlackListEntryAddedIsFoundAndDeleted()
         {
+            // the pane is for the 'Admin' group: pressed once the user's own information has come
+            LibraryHost.Pump(() => globalParam.currentUser != null && globalParam.currentUser.groupInfo.id == "Admin");
             Pane(ControlButtonType.BUTTON_CENTRAL_SERVER, globalParam.globalPage.centralServerManagerLeft, "treeViewCentralServer", 1);
             SmartEyeManager.CentralServerManager.CentralServer_Info info = globalParam.globalPage.centralServerInfo;
             Find<TabControl>(info, "tabControlCentralServer").SelectedTab = Find<TabPage>(info, "tabPageBlackWhiteList");
