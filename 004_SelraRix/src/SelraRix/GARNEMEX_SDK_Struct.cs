@@ -807,11 +807,14 @@ namespace SelraRix
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct GARNEMEX_NRUCFG_StorageMedia
     {
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
-        public string szName;
+        // bytes: NRU_Conf_Nru_Info reads the records of a block it has just allocated
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public byte[] m_szName;
         public uint iTotalSpace;
         public uint iFreeSpace;
         public int bInUse;
+
+        public string szName { get { return BVSDKAdapter.GetUtf8Byte(m_szName); } set { BVSDKAdapter.String2Utf8Byte(value, ref m_szName, 64); } }
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -1700,9 +1703,11 @@ namespace SelraRix
 
     public enum GARNEMEX_QueryControlMethod
     {
-        CTRL_METHOD_QUERY_INFO = 0x00003001,
+        // OnControlResult's first two cases: the records a radio-network set carried (its case in
+        // procControlResult reads that count) and the messages an instant-message send carried
+        CTRL_METHOD_QUERY_INFO = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_RADIONETWORK,
         CTRL_METHOD_QUERY_STATE = 0x00003002,
-        CTRL_METHOD_REFRESH_DIALOG_RESULT = 0x00003003,
+        CTRL_METHOD_REFRESH_DIALOG_RESULT = BVSDKAdapter.GARNEMEX_SUBMETHOD.IM_MSG,
         CTRL_METHOD_LOGIN_INFO = 0x00003004,
         CTRL_METHOD_GET_DEFAULT_STRATEGY = 0x00003005,
     }
@@ -1710,7 +1715,7 @@ namespace SelraRix
     public enum GARNEMEX_SvrMethod
     {
         GARNEMEX_SUBMETHOD_PUCFG_OPENDIALOG = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_OPENDIALOG,
-        GARNEMEX_SUBMETHOD_CMSCFG_BW_LIST_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_BWLIST_GET,
+        GARNEMEX_SUBMETHOD_CMSCFG_BW_LIST_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_BWLIST_ADD, // the list an add answers with, for PU_SET_BWLIST's case
     }
 
     public enum GARNEMEX_ConferenceMethod
