@@ -5,6 +5,7 @@
  * lists, and each device setting that a set stores and the next get returns, answer through the
  * callbacks the caller registers, from a worker thread, as the real SDK does. */
 #define _GNU_SOURCE
+#include <ctype.h>
 #include <dlfcn.h>
 #include <pthread.h>
 #include <stdio.h>
@@ -12,13 +13,15 @@
 #include <string.h>
 #include <time.h>
 #include <unistd.h>
+#include <arpa/inet.h>
+#include <sys/socket.h>
 #include "ManagedLayer.h"
 
 #define MAX_ITEMS 64
 #define MAX_CHANNELS 16
 #define MAX_CONFIGS 1024
 
-typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; } Device;
+typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; time_t clockOffset; } Device;
 typedef struct { char pu[32]; int sub, index, size, count; unsigned char *data; } Config;
 typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; ServerParam param; } Session;
 
@@ -33,13 +36,40 @@ static int loaded;
 
 void copy(char *dst, const char *src, size_t n) { size_t len = src ? strnlen(src, n - 1) : 0; memcpy(dst, src, len); dst[len] = 0; }
 
+/* A struct of size bytes and the count records of itemSize bytes its pointer at ptrOff points to
+ * (none: zeros), as one block with the records right after the struct and the pointer set to
+ * them, so that one free releases it. */
+void *flatCopy(const void *src, size_t size, size_t ptrOff, int count, size_t itemSize)
+{
+    size_t items = count > 0 ? count * itemSize : 0;
+    unsigned char *b = calloc(1, size + items + 1), *from;
+    memcpy(b, src, size); memcpy(&from, b + ptrOff, sizeof from);
+    if (items && from) memcpy(b + size, from, items);
+    unsigned char *to = items ? b + size : NULL;
+    memcpy(b + ptrOff, &to, sizeof to);
+    return b;
+}
+
 /* Degrees as the SDK carries them: times 10^7, rounded. */
-static int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v < 0 ? v - 0.5 : v + 0.5); }
+int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v < 0 ? v - 0.5 : v + 0.5); }
+
+static Device *findDevice(const char *raw);
 
 /* The data file sits beside the library: found through the library's own path. */
+/* The server's port on this machine: what connects is closed at once (the login form probes it
+ * before a login and probes again while it fails). A port another process holds is left to it. */
+static void *listenPort(void *arg)
+{
+    struct sockaddr_in a = { .sin_family = AF_INET, .sin_port = htons((int)(intptr_t)arg), .sin_addr.s_addr = htonl(INADDR_LOOPBACK) };
+    int one = 1, fd = socket(AF_INET, SOCK_STREAM, 0);
+    setsockopt(fd, SOL_SOCKET, SO_REUSEADDR, &one, sizeof one);
+    if (fd < 0 || bind(fd, (struct sockaddr *)&a, sizeof a) || listen(fd, 16)) { if (fd >= 0) close(fd); return NULL; }
+    for (;;) { int c = accept(fd, NULL, NULL); if (c >= 0) close(c); }
+}
+
 static void load(void)
 {
-    Dl_info dl; char path[1024] = "ManagedLayer.txt", line[512];
+    Dl_info dl; char path[1024] = "ManagedLayer.txt", line[2048];
     if (loaded) return;
     loaded = 1;
     if (dladdr((void *)load, &dl) && dl.dli_fname) {
@@ -50,12 +80,14 @@ static void load(void)
     FILE *f = fopen(path, "r");
     if (!f) { fprintf(stderr, "ManagedLayer stand-in: no data file %s\n", path); return; }
     while (fgets(line, sizeof line, f)) {
-        char *t[8] = {0}; int n = 0;
-        for (char *p = strtok(line, "\t\r\n"); p && n < 8; p = strtok(NULL, "\t\r\n")) t[n++] = p;
+        char *t[MAX_TOKENS] = {0}; int n = 0;
+        for (char *p = strtok(line, "\t\r\n"); p && n < MAX_TOKENS; p = strtok(NULL, "\t\r\n")) t[n++] = p;
         if (n == 0 || t[0][0] == '#') continue;
         if (!strcmp(t[0], "server") && n >= 4) { copy(serverId, t[1], 32); copy(serverName, t[2], 64); copy(serverVersion, t[3], 64); }
+        else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
+        else if (loadServer(t, n) || loadMap(t, n)) continue;
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -63,10 +95,17 @@ static void load(void)
             copy(d->info.szManufacturer, "stand-in", 64); copy(d->info.szProductName, "camera", 64);
             copy(d->info.szSoftwareVersion, "1.0", 64); copy(d->info.szHardwareVersion, "1.0", 64);
             logPuLogin(d->info.szID, d->online);
+        } else if (!strcmp(t[0], "ports") && n >= 11) {
+            Device *d = findDevice(t[1]);
+            if (d) {
+                int *count[] = { &d->info.iAudioInCount, &d->info.iAudioOutCount, &d->info.iPTZCount, &d->info.iSerialPortCount,
+                    &d->info.iAlertInCount, &d->info.iAlertOutCount, &d->info.iGPSCount, &d->info.iStorageCount, &d->info.iWIFICount };
+                for (int k = 0; k < 9; k++) *count[k] = atoi(t[2 + k]);
+            }
         } else if (!strcmp(t[0], "channel") && n >= 5) {
             for (int i = 0; i < deviceCount; i++) if (!strcmp(devices[i].info.szID, t[1]) && devices[i].count < MAX_CHANNELS) {
                 PUOneChannelInfo *c = &devices[i].ch[devices[i].count++];
-                c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = -1;
+                c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = n > 5 ? atoi(t[5]) : -1;
                 devices[i].info.iChannelCount = devices[i].info.iVideoInCount = devices[i].count;
             }
         }
@@ -74,16 +113,33 @@ static void load(void)
     fclose(f);
 }
 
-/* Ids come as UTF-8 bytes with no terminator: match the longest known id they start with. */
+/* Ids come as UTF-8 bytes with no terminator (the caller's array, read as far as an id goes):
+ * how well raw names known, 0 not at all; an id the bytes start with that ends where the bytes
+ * can go on no id (past a letter, digit, '_' or '-') beats a longer one, then the longest wins. */
+int idMatch(const char *raw, const char *known)
+{
+    size_t len = strlen(known);
+    if (!raw || !len || strncmp(raw, known, len)) return 0;
+    unsigned char next = raw[len];
+    return (int)len + (isalnum(next) || next == '_' || next == '-' ? 0 : 1000);
+}
+
 static Device *findDevice(const char *raw)
 {
-    Device *best = NULL; size_t bestLen = 0;
-    if (!raw) return NULL;
+    Device *best = NULL; int bestScore = 0;
     for (int i = 0; i < deviceCount; i++) {
-        size_t len = strlen(devices[i].info.szID);
-        if (len > bestLen && !strncmp(raw, devices[i].info.szID, len)) { best = &devices[i]; bestLen = len; }
+        int score = idMatch(raw, devices[i].info.szID);
+        if (score > bestScore) { best = &devices[i]; bestScore = score; }
     }
     return best;
+}
+
+/* The known device id the raw bytes name, into id[32]; 0 when there is none. */
+int deviceId(const char *raw, char *id)
+{
+    Device *d = findDevice(raw);
+    copy(id, d ? d->info.szID : "", 32);
+    return d != NULL;
 }
 
 static Session *findSession(void *h)
@@ -114,7 +170,7 @@ void *findDeviceChannel(const char *puId, int channel, int *online)
 }
 
 /* ---- answers, from a worker thread ---- */
-typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code; size_t itemSize;
+typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount; size_t itemSize;
     char target[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
 enum { JOB_NOTIFY = JOB_CONTROL + 1 };
 
@@ -139,6 +195,7 @@ static void *run(void *arg)
         Command cmd; EventSessionCmd ev;
         memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
         cmd.iSize = sizeof cmd; cmd.iSubMethod = j->sub; cmd.iTargetIndex = j->index; cmd.pUserData = j->userData;
+        cmd.stMsgContent.iDataCount = j->sentCount; /* how many records the command sent */
         copy(cmd.szSourceID, serverId, 32); copy(cmd.szTargetID, j->target, 32);
         ev.iResult = j->result; ev.iPercent = j->percent; ev.stContent.iDataCount = j->count; ev.stContent.pData = j->data;
         CmdResult cb = j->kind == JOB_QUERY ? queryCb : controlCb;
@@ -154,8 +211,8 @@ static void post(Job *j)
     if (pthread_create(&t, NULL, run, j) == 0) pthread_detach(t); else { free(j->data); free(j); }
 }
 
-/* block: malloc'd data the answer owns and frees */
-void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count)
+/* block: malloc'd data the answer owns and frees; sent: the records the command carried */
+void answerSent(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count, int sent)
 {
     char client[32], user[32]; int applier, known;
     if (kind == JOB_CONTROL) {
@@ -164,9 +221,14 @@ void answerBlock(int kind, void *session, int sub, const char *target, int index
     }
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
-    j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block;
+    j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block; j->sentCount = sent;
     copy(j->target, target, 32);
     post(j);
+}
+
+void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count)
+{
+    answerSent(kind, session, sub, target, index, userData, result, block, count, 0);
 }
 
 void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size)
@@ -252,7 +314,7 @@ EXPORT int ManagedLayer_CuGetSessionInfo(void *sdk, void *session, SessionInfo *
         memset(info, 0, sizeof *info);
         copy(info->szServerName, serverName, 64); copy(info->szServerID, serverId, 32);
         copy(info->szDomain, serverName, 64); copy(info->szServerVersion, serverVersion, 64);
-        info->iApplierID = s->applier; info->iOnlineStatus = 1;
+        info->iApplierID = s->applier; info->iOnlineStatus = 3; /* a session on line, as the central-server pane reads it */
         info->iLoginTime = (int64_t)s->login * 1000; info->iOnlineTime = (int)(time(NULL) - s->login);
         info->ServerParam = s->param;
         ret = 0;
@@ -274,6 +336,9 @@ static unsigned char *puBlock(int first, int n)
         copy(p->szPUID, d->info.szID, 32); copy(p->szPUName, d->info.szName, 64);
         p->iChannelCount = d->count; p->pChannel = chans; p->iOnlineStatus = d->online; p->iOnlineThrough = 2;
         p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->count;
+        p->iAudioInCount = d->info.iAudioInCount; p->iAudioOutCount = d->info.iAudioOutCount; p->iPTZCount = d->info.iPTZCount;
+        p->iSerialPortCount = d->info.iSerialPortCount; p->iAlertInCount = d->info.iAlertInCount; p->iAlertOutCount = d->info.iAlertOutCount;
+        p->iGPSCount = d->info.iGPSCount; p->iStorageCount = d->info.iStorageCount;
         memcpy(chans, d->ch, d->count * sizeof(PUOneChannelInfo)); chans += d->count * sizeof(PUOneChannelInfo);
     }
     return block;
@@ -397,6 +462,59 @@ EXPORT int ManagedLayer_GetServerCurrentTime(void *sdk, void *session, WallTime 
     return 0;
 }
 
+/* A device's clock: the server's (UTC) moved by what a set gave it. */
+static void wallTime(time_t t, WallTime *w)
+{
+    struct tm tm; gmtime_r(&t, &tm);
+    w->iYear = tm.tm_year + 1900; w->iMonth = tm.tm_mon + 1; w->iDay = tm.tm_mday; w->iHour = tm.tm_hour; w->iMinute = tm.tm_min; w->iSecond = tm.tm_sec;
+}
+
+EXPORT int ManagedLayer_CuGetPuDeviceTime(void *sdk, void *session, const char *puId, void *userData)
+{
+    WallTime now; char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) { copy(id, d->info.szID, 32); wallTime(time(NULL) + d->clockOffset, &now); }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, 0x10002, id, 0, NULL, d ? 0 : RESULT_E_NOTFOUND, &now, d ? 1 : 0, sizeof now);
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuSetPuDeviceTime(void *sdk, void *session, const char *puId, WallTime *sent)
+{
+    if (!sent) return RESULT_E_NOTFOUND;
+    char id[32] = "";
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) {
+        struct tm tm = { 0 };
+        tm.tm_year = sent->iYear - 1900; tm.tm_mon = sent->iMonth - 1; tm.tm_mday = sent->iDay; tm.tm_hour = sent->iHour; tm.tm_min = sent->iMinute; tm.tm_sec = sent->iSecond;
+        d->clockOffset = timegm(&tm) - time(NULL); copy(id, d->info.szID, 32);
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_CONTROL, session, 0x10002, id, 0, sent, d ? 0 : RESULT_E_NOTFOUND, NULL, 0, 0);
+    return 0;
+}
+
+/* A device's storage: as many cards as it has, each of 32 GB, formatted. */
+EXPORT int ManagedLayer_CuGetPuStorageMedia(void *sdk, void *session, const char *puId, int index)
+{
+    typedef struct __attribute__((packed)) { char szMediaName[64], szFSName[32]; int iStorageMediaType, bFormated, iTotalSpace, iFreeSpace; } Media;
+    Media media[MAX_CHANNELS]; char id[32] = ""; int n = 0;
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d) {
+        copy(id, d->info.szID, 32);
+        for (; n < d->info.iStorageCount && n < MAX_CHANNELS; n++) {
+            memset(&media[n], 0, sizeof media[n]); snprintf(media[n].szMediaName, 64, "SD%d", n); copy(media[n].szFSName, "FAT32", 32);
+            media[n].bFormated = 1; media[n].iTotalSpace = media[n].iFreeSpace = 32768;
+        }
+    }
+    pthread_mutex_unlock(&lock);
+    answer(JOB_QUERY, session, 19, id, index, NULL, d ? 0 : RESULT_E_NOTFOUND, media, n, sizeof(Media));
+    return 0;
+}
+
 /* ---- device settings: a set stores the struct it was sent, the next get returns it ---- */
 static Config *findConfig(const char *pu, int sub, int index, int create, int size)
 {
@@ -442,8 +560,8 @@ int configSetCount(void *session, const char *puId, int sub, int index, int size
         ret = 0;
     }
     pthread_mutex_unlock(&lock);
-    /* the result carries the caller's buffer back: its handler reads and frees it */
-    answer(JOB_CONTROL, session, sub, id, index, (void *)value, ret, NULL, 0, 0);
+    /* the result carries the caller's buffer back (and how many records it holds): its handler reads and frees it */
+    answerSent(JOB_CONTROL, session, sub, id, index, (void *)value, ret, NULL, 0, count);
     return 0;
 }
 
@@ -456,7 +574,7 @@ int configSet(void *session, const char *puId, int sub, int index, int size, con
  * compare the two layouts. */
 EXPORT int ManagedLayer_SizeOf(const char *name)
 {
-    static const struct { const char *name; int size; } sizes[] = {
+    const struct { const char *name; int size; } sizes[] = {
         { "GARNEMEX_ServerParam", sizeof(ServerParam) }, { "GARNEMEX_SessionInfo", sizeof(SessionInfo) },
         { "GARNEMEX_Command", sizeof(Command) }, { "GARNEMEX_Event_SessionCmd", sizeof(EventSessionCmd) },
         { "GARNEMEX_NotifyMsgContent", sizeof(NotifyMsgContent) }, { "GARNEMEX_PUChannelInfo", sizeof(PUChannelInfo) },
@@ -471,6 +589,24 @@ EXPORT int ManagedLayer_SizeOf(const char *name)
         { "GARNEMEX_Search_Response", sizeof(SearchResponse) }, { "GARNEMEX_Search_CULoginLog", sizeof(CULoginLog) },
         { "GARNEMEX_Search_PULoginLog", sizeof(PULoginLog) }, { "GARNEMEX_Search_OperateLog", sizeof(OperateLog) },
         { "GARNEMEX_Search_DialogLog", sizeof(DialogLog) },
+        { "GARNEMEX_NRUCFG_NRUItem", sizeof(ServerItem) }, { "GARNEMEX_VTDUCFG_VTDUItem", sizeof(ServerItem) },
+        { "GARNEMEX_DECCFG_BaseInfo", sizeof(ServerItem) }, { "GARNEMEX_NRUCFG_StorageMedia", sizeof(NruDisk) },
+        { "GARNEMEX_NRUCFG_NRUInfo", sizeof(NruInfo) }, { "GARNEMEX_NRUCFG_Storage_Schedule", sizeof(Schedule) },
+        { "GARNEMEX_NRUCFG_Storage_PU", sizeof(StoragePU) }, { "GARNEMEX_NRUCFG_Storage_Channel", sizeof(StorageChannel) },
+        { "GARNEMEX_VTDUCFG_VTDUInfo", sizeof(VtduInfo) }, { "GARNEMEX_DECCFG_DeviceInfo", sizeof(DecDeviceInfo) },
+        { "GARNEMEX_DECCFG_DecoderParam", sizeof(DecoderParam) }, { "GARNEMEX_DECCFG_DataChanInfo", sizeof(DataChanInfo) },
+        { "GARNEMEX_DECCFG_DisplayParam", sizeof(DisplayParam) }, { "GARNEMEX_CMSCFG_DialogInfo", sizeof(CmsDialogInfo) },
+        { "GARNEMEX_CMSCFG_BWList", sizeof(BWList) }, { "GARNEMEX_CMSCFG_BWList_Item", sizeof(BWItem) },
+        { "GARNEMEX_Event_LinkAction_Base", sizeof(LinkBase) }, { "GARNEMEX_Event_LinkAction", sizeof(LinkAction) },
+        { "GARNEMEX_Region_Base", sizeof(RegionBase) }, { "GARNEMEX_Region_Info", sizeof(RegionInfo) },
+        { "GARNEMEX_Path_Coord", sizeof(Coord) }, { "GARNEMEX_Path_Base", offsetof(PathEntry, iCoordCount) },
+        { "GARNEMEX_Route_Path", sizeof(RoutePath) }, { "GARNEMEX_Route_Plan", sizeof(RoutePlan) },
+        { "GARNEMEX_Event_Action", sizeof(EventAction) }, { "GARNEMEX_Event_Source", 343 },
+        { "GARNEMEX_Event_Action_PURecord", actionSize(1) }, { "GARNEMEX_Event_Action_AlertOut", actionSize(2) },
+        { "GARNEMEX_Event_Action_Snapshot", actionSize(3) }, { "GARNEMEX_Event_Action_PTZ", actionSize(4) },
+        { "GARNEMEX_Event_Action_AudioOut", actionSize(5) }, { "GARNEMEX_Event_Action_SMS", actionSize(6) },
+        { "GARNEMEX_Event_Action_Email", actionSize(7) }, { "GARNEMEX_Event_Action_ShowMsg", actionSize(8) },
+        { "GARNEMEX_Event_Action_EventRecord", actionSize(9) }, { "GARNEMEX_Event_Action_OpenDialog", actionSize(10) },
     };
     for (size_t i = 0; i < sizeof sizes / sizeof sizes[0]; i++) if (!strcmp(sizes[i].name, name)) return sizes[i].size;
     return -1;
