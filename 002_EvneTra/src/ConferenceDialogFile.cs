@@ -213,7 +213,7 @@ namespace EvneTra
                             try
                             {
                                 System.Diagnostics.Process p = new System.Diagnostics.Process();
-                                p.StartInfo.FileName = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.Substring(0, System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\Player.exe";
+                                p.StartInfo.FileName = Application.StartupPath + "\\Player.exe";
                                 p.StartInfo.Arguments = "\"" + m_fileLocalPath + "\"";
                                 p.StartInfo.UseShellExecute = true;
                                 p.Start();

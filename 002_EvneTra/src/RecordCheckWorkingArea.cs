@@ -1643,6 +1643,11 @@ namespace EvneTra
                 this.toolStripMenuItemDel.Enabled = true;
                 this.toolStripMenuItemOpenFolder.Enabled = true;
             }
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
+            {
+                // the row's menu (Mono's grid shows none of its own)
+                this.dataGridViewRecord.Rows[e.RowIndex].ContextMenuStrip?.Show(Cursor.Position);
+            }
         }
 
         private void toolStripMenuItemOpenFile_Click(object sender, EventArgs e)

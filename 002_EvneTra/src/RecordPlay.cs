@@ -681,7 +681,7 @@ namespace EvneTra
                 pi.szPicture.iWidth = 48;
                 // The icon file is looked up next to the running executable, using a name chosen
                 // from the configured icon set, direction and speed.
-                pi.szPicture.sPicture = Process.GetCurrentProcess().MainModule.FileName.Substring(0, Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\" + GetGpsMapImage(m_globalParam.config.mapIcon, param.dDirection, param.dSpeed);
+                pi.szPicture.sPicture = Application.StartupPath + "\\" + GetGpsMapImage(m_globalParam.config.mapIcon, param.dDirection, param.dSpeed);
 
                 IntPtr hPoint = IntPtr.Zero;
 
@@ -790,7 +790,7 @@ namespace EvneTra
                 pi.szPicture.iAnchorY = 0;
                 pi.szPicture.iHeight = 48;
                 pi.szPicture.iWidth = 48;
-                pi.szPicture.sPicture = Process.GetCurrentProcess().MainModule.FileName.Substring(0, Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\" + GetGpsMapImage(m_globalParam.config.mapIcon, isStart ?
+                pi.szPicture.sPicture = Application.StartupPath + "\\" + GetGpsMapImage(m_globalParam.config.mapIcon, isStart ?
                     IMAGE_TYPE.IMAGE_TYPE_START : IMAGE_TYPE.IMAGE_TYPE_END);
 
                 IntPtr hPoint = IntPtr.Zero;
@@ -1790,7 +1790,7 @@ namespace EvneTra
             bp.iAnchorY = 0;
             bp.iHeight = 48;
             bp.iWidth = 48;
-            bp.sPicture = Process.GetCurrentProcess().MainModule.FileName.Substring(0, Process.GetCurrentProcess().MainModule.FileName.LastIndexOf('\\')) + "\\" + GetGpsMapImage(m_globalParam.config.mapIcon, direction, speed);
+            bp.sPicture = Application.StartupPath + "\\" + GetGpsMapImage(m_globalParam.config.mapIcon, direction, speed);
 
             IntPtr pBp = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVMAP_Picture)));
 

@@ -183,14 +183,44 @@ namespace Tests.Monitor
                 TreeView tree = LoggedInMonitor.Field<TreeView>(check, "treeViewLocalRecord");
                 Assert.Equal("Gate", tree.Nodes[0].Nodes[0].Text);
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                DataGridViewRow row = LoggedInMonitor.Field<DataGridView>(gp.recordDataSheet, "dataGridViewRecord").Rows.Cast<DataGridViewRow>().Single();
+                DataGridView grid = LoggedInMonitor.Field<DataGridView>(gp.recordDataSheet, "dataGridViewRecord");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal(new object[] { "PU_00000001", "00", "手动", "2024-03-02 10:00:00", "20240302_100000_20240302_100500.mkv" },
                     new[] { 1, 2, 3, 4, 9 }.Select(i => row.Cells[i].Value));
+                // a right click on the row shows its menu
+                typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)) });
+                Assert.True(row.ContextMenuStrip.Visible);
+                row.ContextMenuStrip.Close();
             }
             finally
             {
                 ((Button)monitor.main.Controls.Find("VideoPreview", true)[0]).PerformClick();
                 Directory.Delete(records, true);
+            }
+        }
+        [Fact]
+        public void TrackPlaybackOfAGpsFileShowsTheDeviceAtItsFirstPoint()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "monitor-track-" + Guid.NewGuid().ToString("N") + ".gps");
+            File.WriteAllLines(file, new[] { "<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<Pu id=\"PU_00000001\" name=\"Gate camera\">" }.Concat(Enumerable.Range(0, 5).Select(i =>
+                string.Format("<GPSData time=\"2024-03-02 10:0{0}:00\" lng=\"{1}\" lat=\"{2}\" speed=\"30\" angle=\"45000\" starCount=\"8\" orientationState=\"1\"/>", i, 1163970000 + i * 10000, 399080000 + i * 5000))).Concat(new[] { "</Pu>" }));
+            try
+            {
+                gp.recordDataSheet.openFile(file);
+                // the map engine's "map loaded" event (the SDK stand-in sends none), which ends the map's start-up wait
+                LoggedInMonitor.Field<BVMapAdapter.OnEvent>(gp.mapReviewer, "m_deleOnMapEvent")(IntPtr.Zero, 0, 5, IntPtr.Zero);
+                LibraryHost.Pump(() => LoggedInMonitor.Field<ToolStripButton>(monitor.main, "Tool_ShowMap").Enabled);
+                DataGridViewRow track = LoggedInMonitor.Field<DataGridView>(gp.recordPlay, "dgvTrackList").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal("Gate camera(PU_00000001)", track.Cells[0].Value);
+                Assert.Equal("116.397", track.Cells[3].Value.ToString());
+                LoggedInMonitor.Field<Button>(gp.recordPlay, "buttonStopPlay").PerformClick();
+                Assert.Empty(LoggedInMonitor.Field<DataGridView>(gp.recordPlay, "dgvTrackList").Rows);
+            }
+            finally
+            {
+                ((Button)monitor.main.Controls.Find("VideoPreview", true)[0]).PerformClick();
+                File.Delete(file);
             }
         }
     }
