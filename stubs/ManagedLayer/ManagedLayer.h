@@ -146,6 +146,10 @@ typedef struct { char szID[32], szName[64], szTargetID[32], szRoutePathID[32]; i
 typedef struct { char szName[64], szID[32]; int iType, bEnable, iVersion; WallTime stBegin, stEnd; } LinkBase;
 typedef struct { LinkBase stBase; uint8_t stWeek[7 * 6 * 6]; int iSourceCount; void *pSource; int iSourceInterval, iActionCount; struct EventAction *pAction; } LinkAction;
 typedef struct EventAction { int iAction, iCount, iDelay, iInterval; void *pAction; } EventAction;
+/* conf.c */
+typedef struct { char szID[32], szName[64], szPassword[64]; int iMode, iConfStatus, iRecordStatus; char szRecordNRUID[32]; int iTimeOut; } ConfBase;
+typedef struct { char szID[32], szUserName[64], szAliasName[64], szAddr[128]; int iApplierID, iPID, iAllowedMediaDir, iStatus, iVolume, iPower, iTag, bSuccess, iListCount; } Participator;
+typedef struct { int64_t iMsgID; int msgType; WallTime msgSendTime; uint8_t stMsg[512]; } ImMsg;
 #pragma pack(pop)
 typedef struct { int iResult; int iPercent; CmdMsgContent stContent; } EventSessionCmd;
 
@@ -163,10 +167,15 @@ void copy(char *dst, const char *src, size_t n);
 int sessionValid(void *session);
 void answer(int kind, void *session, int sub, const char *target, int index, void *userData, int result, const void *items, int count, size_t size);
 void answerSent(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count, int sent);
+void answerStored(void *session, int sub, const char *target, int index, void *userData, int result, void *kept, int count); /* a control answer whose content stays the server's */
 void answerBlock(int kind, void *session, int sub, const char *target, int index, void *userData, int result, void *block, int count);
 void notifyAll(int sub, const char *target, const void *items, int count, size_t size);
 void notifyAllBlock(int sub, const char *target, void *block, int count);
 void notifyOthers(void *session, int sub, const char *target, void *block, int count);
+/* a notice to one session from a user's login (source, sourceIndex) to target */
+void notifySession(void *session, int sub, const char *source, int sourceIndex, const char *target, int targetIndex, void *block, int count);
+/* the sessions logged in, with lock held: handles, users, client ids, appliers; how many */
+int sessionsOf(void **handles, char users[][32], char clients[][32], int *appliers, int most);
 void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
 int loadServer(char **t, int n);
@@ -174,6 +183,7 @@ int loadMap(char **t, int n);
 int degrees(const char *text); /* degrees as the SDK carries them: times 10^7 */
 #define MAX_TOKENS 64 /* fields of a data file line */
 int checkPassword(const char *user, const char *password);
+int userKnown(const char *id); /* with lock held */
 void *findDeviceChannel(const char *puId, int channel, int *online);
 int idMatch(const char *raw, const char *known);
 int deviceId(const char *raw, char *id);

@@ -170,9 +170,9 @@ void *findDeviceChannel(const char *puId, int channel, int *online)
 }
 
 /* ---- answers, from a worker thread ---- */
-typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount; size_t itemSize;
-    char target[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
-enum { JOB_NOTIFY = JOB_CONTROL + 1 };
+typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount, sourceIndex, keep; size_t itemSize;
+    char target[32], source[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
+enum { JOB_NOTIFY = JOB_CONTROL + 1, JOB_NOTIFY_ONE };
 
 static void *run(void *arg)
 {
@@ -191,6 +191,14 @@ static void *run(void *arg)
         for (int i = 0; i < sessionCount; i++) if ((void *)(intptr_t)sessions[i].id != j->session) handles[n++] = (void *)(intptr_t)sessions[i].id;
         pthread_mutex_unlock(&lock);
         for (int i = 0; i < n; i++) if (notifyCb) notifyCb(handles[i], &msg);
+    } else if (j->kind == JOB_NOTIFY_ONE) {
+        /* a message from one user to j->session: who sent it and to whom */
+        NotifyMsgContent msg;
+        memset(&msg, 0, sizeof msg);
+        msg.iSubMethod = j->sub; copy(msg.szSourceID, j->source, 32); msg.iSourceIndex = j->sourceIndex;
+        copy(msg.szTargetID, j->target, 32); msg.iTargetIndex = j->index;
+        msg.stMsgContent.iDataCount = j->count; msg.stMsgContent.pData = j->data;
+        if (notifyCb) notifyCb(j->session, &msg);
     } else {
         Command cmd; EventSessionCmd ev;
         memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
@@ -201,7 +209,8 @@ static void *run(void *arg)
         CmdResult cb = j->kind == JOB_QUERY ? queryCb : controlCb;
         if (cb) cb(j->session, &cmd, &ev);
     }
-    free(j->data); free(j);
+    if (!j->keep) free(j->data);
+    free(j);
     return NULL;
 }
 
@@ -222,6 +231,15 @@ void answerSent(int kind, void *session, int sub, const char *target, int index,
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
     j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block; j->sentCount = sent;
+    copy(j->target, target, 32);
+    post(j);
+}
+
+void answerStored(void *session, int sub, const char *target, int index, void *userData, int result, void *kept, int count)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_CONTROL; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
+    j->result = result; j->percent = 100; j->count = kept ? count : 0; j->data = kept; j->keep = 1;
     copy(j->target, target, 32);
     post(j);
 }
@@ -251,6 +269,25 @@ void notifyAllBlock(int sub, const char *target, void *block, int count)
 void notifyOthers(void *session, int sub, const char *target, void *block, int count)
 {
     answerBlock(JOB_NOTIFY, session, sub, target, 0, NULL, 0, block, count);
+}
+
+void notifySession(void *session, int sub, const char *source, int sourceIndex, const char *target, int targetIndex, void *block, int count)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_NOTIFY_ONE; j->session = session; j->sub = sub; j->index = targetIndex; j->sourceIndex = sourceIndex;
+    j->count = block ? count : 0; j->data = block;
+    copy(j->source, source, 32); copy(j->target, target, 32);
+    post(j);
+}
+
+int sessionsOf(void **handles, char users[][32], char clients[][32], int *appliers, int most)
+{
+    int n = 0;
+    for (int i = 0; i < sessionCount && n < most; i++, n++) {
+        handles[n] = (void *)(intptr_t)sessions[i].id; appliers[n] = sessions[i].applier;
+        copy(users[n], sessions[i].user, 32); copy(clients[n], sessions[i].client, 32);
+    }
+    return n;
 }
 
 /* ---- session ---- */
@@ -601,7 +638,8 @@ EXPORT int ManagedLayer_SizeOf(const char *name)
         { "GARNEMEX_Region_Base", sizeof(RegionBase) }, { "GARNEMEX_Region_Info", sizeof(RegionInfo) },
         { "GARNEMEX_Path_Coord", sizeof(Coord) }, { "GARNEMEX_Path_Base", offsetof(PathEntry, iCoordCount) },
         { "GARNEMEX_Route_Path", sizeof(RoutePath) }, { "GARNEMEX_Route_Plan", sizeof(RoutePlan) },
-        { "GARNEMEX_Event_Action", sizeof(EventAction) }, { "GARNEMEX_Event_Source", 343 },
+        { "GARNEMEX_Event_Action", sizeof(EventAction) }, { "GARNEMEX_Conf_BaseInfo", sizeof(ConfBase) },
+        { "GARNEMEX_Conf_Participator_Info", sizeof(Participator) }, { "GARNEMEX_IM_Msg", sizeof(ImMsg) }, { "GARNEMEX_Event_Source", 343 },
         { "GARNEMEX_Event_Action_PURecord", actionSize(1) }, { "GARNEMEX_Event_Action_AlertOut", actionSize(2) },
         { "GARNEMEX_Event_Action_Snapshot", actionSize(3) }, { "GARNEMEX_Event_Action_PTZ", actionSize(4) },
         { "GARNEMEX_Event_Action_AudioOut", actionSize(5) }, { "GARNEMEX_Event_Action_SMS", actionSize(6) },

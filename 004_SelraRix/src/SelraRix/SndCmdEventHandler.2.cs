@@ -984,12 +984,11 @@ namespace SelraRix
                                 if (bvImMsgs.Length > 0)
                                 {
                                     // usrData here carries an integer mark rather than a pointer.
-                                    // It still reaches the shared FreeHGlobal below whenever it is
-                                    // non-zero.
                                     int mark = (int)usrData;
                                     m_globalParam.cuToInterface.onSendImMsg(id, device, bvImMsgs, mark);
                                 }
                             }
+                            usrData = IntPtr.Zero; // the mark is no block: the shared FreeHGlobal below must skip it
                             break;
                         }
     	            #endregion

@@ -401,6 +401,11 @@ namespace SelraRix
                         result_info = sessionInfo;
                     }
                     break;
+                case BVSDKAdapter.GARNEMEX_METHOD_CONF_CREATE:
+                    // the creator, as the server made it the conference's first member
+                    if (@event.stContent.pData != IntPtr.Zero)
+                        result_info = Marshal.PtrToStructure(@event.stContent.pData, typeof(GARNEMEX_Conf_Participator_Info));
+                    break;
                 case (int)GARNEMEX_QueryControlMethod.CTRL_METHOD_QUERY_INFO:
                     result_info = command.stMsgContent.iDataCount;
                     break;

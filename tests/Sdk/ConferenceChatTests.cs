@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using EvneTra;
+using SelraRix;
+using Tests.Library;
+using Tests.Monitor;
+using Xunit;
+
+namespace Tests.Sdk
+{
+    /// <summary>
+    /// The monitor's conference and chat jobs on the SDK stand-in's server: a conference created from
+    /// the group menu, and a message from another user's login shown in the one-to-one chat.
+    /// </summary>
+    [Collection("Library")]
+    public class ConferenceChatTests : IClassFixture<LoggedInMonitor>
+    {
+        private readonly MonitorGlobalParam gp;
+
+        public ConferenceChatTests(LoggedInMonitor monitor)
+        {
+            gp = monitor.gp;
+            GlobalParam.SetInstace(gp);
+        }
+
+        [Fact]
+        public void ConferenceCreatedFromTheGroupMenuComesBackWithItsCreatorAsMember()
+        {
+            // the conference page's tree, as the monitor fills it once the online devices are searched
+            // (the stand-in answers no device search, so the test starts it)
+            gp.conferenceLeft.onSessionConnectOk(gp.garnemexSession.DefaultSession);
+            using (Timer typing = new Timer { Interval = 100 })
+            {
+                typing.Tick += delegate
+                {
+                    FormCreateConference form = Application.OpenForms.OfType<FormCreateConference>().FirstOrDefault();
+                    if (form == null)
+                        return;
+                    typing.Stop();
+                    form.Controls.Find("textBoxConfName", true)[0].Text = "Patrol group";
+                    ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+                };
+                typing.Start();
+                LoggedInMonitor.Field<ToolStripMenuItem>(gp.conferenceLeft, "ToolStripMenuItemNewConference").PerformClick();
+            }
+            Conference.Conf conf = null;
+            LibraryHost.Pump(() => (conf = gp.conference.ConfList.Cast<Conference.Conf>().FirstOrDefault(c => c.name == "Patrol group")) != null);
+            Assert.NotNull(conf);
+            Assert.StartsWith("CONF_", conf.id);
+            Assert.Equal(1, Nodes(conf.id));
+
+            // the server keeps it: its information lists the creator as a member
+            BVSDKAdapter.ManagedLayer_CuGetConfInfo(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session, Encoding.UTF8.GetBytes(conf.id), 1);
+            LibraryHost.Pump(() => conf.userList != null && conf.userList.Count > 0);
+            Assert.Contains(conf.userList.Cast<Conference.User>(), user => user.cuUserName == "admin");
+
+            // the new conference is selected: the page shows it after a short delay
+            Timer delay = LoggedInMonitor.Field<Timer>(gp.conferenceLeft, "timerDelay");
+            LibraryHost.Pump(() => delay == null || !delay.Enabled);
+            Assert.True(gp.conference.deleteConference(conf.id, Conference.EExitStyle.DELETE));
+        }
+
+        private int Nodes(string confId)
+        {
+            TreeView tree = LoggedInMonitor.Field<TreeView>(gp.conferenceLeft, "treeView_Conference");
+            return tree.Nodes.Count == 0 ? 0 : tree.Nodes[0].Nodes.Cast<TreeNode>().Count(node => ((ConferenceLeft.ConferenceInfo)node.Tag).conf.id == confId);
+        }
+
+        private static void OnEvent(IntPtr session, int eventCode, ref GARNEMEX_Event_Common eventCommon) { }
+        private static void OnCommand(IntPtr command) { }
+        private static readonly SessionEventHandler.GARNEMEX_Server_OnEvent onEvent = OnEvent;
+        private static readonly SessionEventHandler.GARNEMEX_Cu_OnCommand onCommand = OnCommand;
+
+        [Fact]
+        public void MessageFromAnotherUsersLoginOpensItsChatWithTheText()
+        {
+            // the operator logs in elsewhere; the monitor hears of it with the online users
+            GARNEMEX_ServerParam param = new GARNEMEX_ServerParam
+            {
+                iSize = Marshal.SizeOf(typeof(GARNEMEX_ServerParam)), szClientID = "CU_operator", szUserAgent = "test", szServerAddr = "127.0.0.1",
+                iServerPort = 9701, szUserName = "operator", szPassword = "op123", szUkeyID = "", szUkeyCode = ""
+            };
+            IntPtr other = IntPtr.Zero;
+            Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuLogin(gp.garnemexSdkHandle, ref other, ref param, onEvent, onCommand));
+            BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
+            P2PTalk talk = gp.p2pTalk;
+            LibraryHost.Pump(() => LoggedInMonitor.Field<P2PTalkUserManager>(talk, "m_p2pTalkUserManager").IsExistUserLoginInstance("operator"));
+
+            IMMsgData text = new IMMsgData();
+            text.setData(GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_TEXT, "gate is open");
+            IntPtr msg = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_Msg)));
+            Marshal.StructureToPtr(text.getMsg(), msg, false);
+            Assert.Equal(0, BVSDKAdapter.ManagedLayer_SendIMMessage(gp.garnemexSdkHandle, other, "admin", 0, msg, IntPtr.Zero));
+            Marshal.FreeHGlobal(msg);
+
+            P2PTalkNode chat = null;
+            LibraryHost.Pump(() => (chat = talk.GetP2PTalkManager().FindP2PTalk("operator")) != null && chat.GetTalkRecvDialog().getChatPanelFirstMsg() != null);
+            Assert.NotNull(chat);
+            Assert.Equal("gate is open", chat.GetTalkRecvDialog().getChatPanelFirstMsg().m_TalkMsgList[0].m_singleIMMsgData.TextMsg);
+            BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
+        }
+    }
+}
