@@ -174,6 +174,8 @@ void notifyAllBlock(int sub, const char *target, void *block, int count);
 void notifyOthers(void *session, int sub, const char *target, void *block, int count);
 /* a notice to one session from a user's login (source, sourceIndex) to target */
 void notifySession(void *session, int sub, const char *source, int sourceIndex, const char *target, int targetIndex, void *block, int count);
+/* a command to one session's command callback, its content (size bytes) in stMsgContent */
+void commandSession(void *session, const Command *cmd, const void *content, size_t size);
 /* the sessions logged in, with lock held: handles, users, client ids, appliers; how many */
 int sessionsOf(void **handles, char users[][32], char clients[][32], int *appliers, int most);
 void loadUser(char **t, int n);

@@ -57,7 +57,6 @@ EXPORT int ManagedLayer_BVRoutePathMapCreate(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapInit(void) { return 0; }
 EXPORT int ManagedLayer_BvManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_ConfSearchHistoryMsg(void) { return 0; }
-EXPORT int ManagedLayer_CuAfterCuCommand(void) { return 0; }
 EXPORT int ManagedLayer_CuChangeWindow(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogChangeSpeed(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogJump(void) { return 0; }
@@ -88,7 +87,6 @@ EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
 EXPORT int ManagedLayer_SearchRecord(void) { return 0; }
 EXPORT int ManagedLayer_Search_File(void) { return 0; }
-EXPORT int ManagedLayer_SendCmd(void) { return 0; }
 EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
 EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }

@@ -23,7 +23,7 @@
 
 typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; time_t clockOffset; } Device;
 typedef struct { char pu[32]; int sub, index, size, count; unsigned char *data; } Config;
-typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; ServerParam param; } Session;
+typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; CuOnCommand onCommand; ServerParam param; } Session;
 
 pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 char serverId[32] = "CMS_0001";
@@ -172,7 +172,7 @@ void *findDeviceChannel(const char *puId, int channel, int *online)
 /* ---- answers, from a worker thread ---- */
 typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount, sourceIndex, keep; size_t itemSize;
     char target[32], source[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
-enum { JOB_NOTIFY = JOB_CONTROL + 1, JOB_NOTIFY_ONE };
+enum { JOB_NOTIFY = JOB_CONTROL + 1, JOB_NOTIFY_ONE, JOB_COMMAND };
 
 static void *run(void *arg)
 {
@@ -191,6 +191,12 @@ static void *run(void *arg)
         for (int i = 0; i < sessionCount; i++) if ((void *)(intptr_t)sessions[i].id != j->session) handles[n++] = (void *)(intptr_t)sessions[i].id;
         pthread_mutex_unlock(&lock);
         for (int i = 0; i < n; i++) if (notifyCb) notifyCb(handles[i], &msg);
+    } else if (j->kind == JOB_COMMAND) {
+        /* a command from another login to the session's own command callback, its content after it */
+        Command *cmd = (Command *)j->data;
+        cmd->stMsgContent.pData = j->data + sizeof(Command);
+        pthread_mutex_lock(&lock); Session *s = findSession(j->session); CuOnCommand cb = s ? s->onCommand : NULL; pthread_mutex_unlock(&lock);
+        if (cb) cb(cmd);
     } else if (j->kind == JOB_NOTIFY_ONE) {
         /* a message from one user to j->session: who sent it and to whom */
         NotifyMsgContent msg;
@@ -280,6 +286,14 @@ void notifySession(void *session, int sub, const char *source, int sourceIndex, 
     post(j);
 }
 
+void commandSession(void *session, const Command *cmd, const void *content, size_t size)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_COMMAND; j->session = session; j->data = malloc(sizeof *cmd + size);
+    memcpy(j->data, cmd, sizeof *cmd); memcpy(j->data + sizeof *cmd, content, size);
+    post(j);
+}
+
 int sessionsOf(void **handles, char users[][32], char clients[][32], int *appliers, int most)
 {
     int n = 0;
@@ -315,7 +329,7 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     if (code == 0 && sessionCount < MAX_ITEMS) {
         Session *s = &sessions[sessionCount++];
         memset(s, 0, sizeof *s);
-        s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->param = *param;
+        s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->onCommand = onCommand; s->param = *param;
         copy(s->user, param->szUserName, 32); copy(s->client, param->szClientID, 32); copy(s->addr, param->szServerAddr, 128);
         logCuLogin(s->client, s->user, s->addr, s->applier, s->login);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -24,6 +25,10 @@ namespace Tests.Sdk
         {
             gp = monitor.gp;
             GlobalParam.SetInstace(gp);
+            // the ring of a call plays through the winmm stand-in, beside the monitor's assembly
+            string ring = Path.Combine(Path.GetDirectoryName(typeof(FormVoiceCallInvitation).Assembly.Location), "libwinmm.so");
+            if (!File.Exists(ring))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin", "libwinmm.so"), ring);
         }
 
         [Fact]
@@ -74,10 +79,9 @@ namespace Tests.Sdk
         private static readonly SessionEventHandler.GARNEMEX_Server_OnEvent onEvent = OnEvent;
         private static readonly SessionEventHandler.GARNEMEX_Cu_OnCommand onCommand = OnCommand;
 
-        [Fact]
-        public void MessageFromAnotherUsersLoginOpensItsChatWithTheText()
+        // the operator logs in elsewhere
+        private IntPtr OperatorLogin()
         {
-            // the operator logs in elsewhere; the monitor hears of it with the online users
             GARNEMEX_ServerParam param = new GARNEMEX_ServerParam
             {
                 iSize = Marshal.SizeOf(typeof(GARNEMEX_ServerParam)), szClientID = "CU_operator", szUserAgent = "test", szServerAddr = "127.0.0.1",
@@ -85,6 +89,14 @@ namespace Tests.Sdk
             };
             IntPtr other = IntPtr.Zero;
             Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuLogin(gp.garnemexSdkHandle, ref other, ref param, onEvent, onCommand));
+            return other;
+        }
+
+        [Fact]
+        public void MessageFromAnotherUsersLoginOpensItsChatWithTheText()
+        {
+            // the monitor hears of the operator's login with the online users
+            IntPtr other = OperatorLogin();
             BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
             P2PTalk talk = gp.p2pTalk;
             LibraryHost.Pump(() => LoggedInMonitor.Field<P2PTalkUserManager>(talk, "m_p2pTalkUserManager").IsExistUserLoginInstance("operator"));
@@ -100,6 +112,50 @@ namespace Tests.Sdk
             LibraryHost.Pump(() => (chat = talk.GetP2PTalkManager().FindP2PTalk("operator")) != null && chat.GetTalkRecvDialog().getChatPanelFirstMsg() != null);
             Assert.NotNull(chat);
             Assert.Equal("gate is open", chat.GetTalkRecvDialog().getChatPanelFirstMsg().m_TalkMsgList[0].m_singleIMMsgData.TextMsg);
+            BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
+        }
+    
+        [Fact]
+        public void CallFromAnotherUsersLoginRingsWithTheCallerAndIsRefused()
+        {
+            IntPtr other = OperatorLogin();
+            CuSession.Session session = gp.garnemexSession.DefaultSession;
+            GARNEMEX_PUCFG_OpenDialog call = new GARNEMEX_PUCFG_OpenDialog
+            {
+                szID = session.cuId, iAVStreamDir = (int)GARNEMEX_AV_STREAM_DIR.GARNEMEX_AV_STREAM_DIR_SEND, iType = (int)GARNEMEX_PUCFG_DIALOG_TYPE.GARNEMEX_PUCFG_DIALOG_TYPE_P2P,
+                iApplierID = session.applyId, szApplyerUserID = "operator", szApplyeeUserID = "admin", szCallID = ""
+            };
+            GARNEMEX_Command command = new GARNEMEX_Command
+            {
+                iSize = Marshal.SizeOf(typeof(GARNEMEX_Command)), iSubMethod = BVSDKAdapter.GARNEMEX_METHOD_USR_SEND_VOICECMD, szSourceID = "CU_operator",
+                szTargetID = session.cuId, iTargetIndex = session.applyId, iReserved = new int[2]
+            };
+            command.stMsgContent.iDataCount = 1;
+            command.stMsgContent.pData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_PUCFG_OpenDialog)));
+            Marshal.StructureToPtr(call, command.stMsgContent.pData, false);
+            IntPtr sent = Marshal.AllocHGlobal(command.iSize);
+            Marshal.StructureToPtr(command, sent, false);
+
+            string inviter = null;
+            using (Timer answering = new Timer { Interval = 100 })
+            {
+                answering.Tick += delegate
+                {
+                    FormVoiceCallInvitation form = gp.formVoiceCallInvitation;
+                    if (form == null || !form.Visible)
+                        return;
+                    answering.Stop();
+                    inviter = form.Controls.Find("labelInviter", true)[0].Text;
+                    Label refuse = (Label)form.Controls.Find("labelRefuse", true)[0];
+                    typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(refuse, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                };
+                answering.Start();
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_SendCmd(gp.garnemexSdkHandle, other, sent));
+                LibraryHost.Pump(() => inviter != null && gp.formVoiceCallInvitation == null);
+            }
+            Assert.Equal("Operator(operator)", inviter);
+            Assert.Null(gp.formVoiceCallInvitation);
             BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
         }
     }

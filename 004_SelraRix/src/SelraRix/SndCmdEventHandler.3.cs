@@ -406,6 +406,11 @@ namespace SelraRix
                     if (@event.stContent.pData != IntPtr.Zero)
                         result_info = Marshal.PtrToStructure(@event.stContent.pData, typeof(GARNEMEX_Conf_Participator_Info));
                     break;
+                case BVSDKAdapter.GARNEMEX_METHOD_USR_SEND_VOICECMD:
+                    // the call's dialog as the callee answered it (the sent user data's m_Obj does not survive marshalling)
+                    if (@event.stContent.pData != IntPtr.Zero)
+                        result_info = Marshal.PtrToStructure(@event.stContent.pData, typeof(GARNEMEX_PUCFG_OpenDialog));
+                    break;
                 case (int)GARNEMEX_QueryControlMethod.CTRL_METHOD_QUERY_INFO:
                     result_info = command.stMsgContent.iDataCount;
                     break;
