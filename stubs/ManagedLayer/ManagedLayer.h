@@ -182,6 +182,7 @@ void loadUser(char **t, int n);
 void loadGroup(char **t, int n);
 int loadServer(char **t, int n);
 int loadMap(char **t, int n);
+int loadRecord(char **t, int n);
 int degrees(const char *text); /* degrees as the SDK carries them: times 10^7 */
 #define MAX_TOKENS 64 /* fields of a data file line */
 int checkPassword(const char *user, const char *password);

@@ -1,5 +1,5 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the entry points whose callers wait for no answer
- * (files, conferences, maps, record play, log search, ...). Each accepts its call and
+ * (files, maps, record play, ...). Each accepts its call and
  * reports success. */
 #include "ManagedLayer.h"
 
@@ -82,10 +82,8 @@ EXPORT int ManagedLayer_GetUserOnlineInfo(void) { return 0; }
 EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }
 EXPORT int ManagedLayer_InviteOnlineUser(void) { return 0; }
 EXPORT int ManagedLayer_KickOutUser(void) { return 0; }
-EXPORT int ManagedLayer_PlayRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
-EXPORT int ManagedLayer_SearchRecord(void) { return 0; }
 EXPORT int ManagedLayer_Search_File(void) { return 0; }
 EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
 EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }

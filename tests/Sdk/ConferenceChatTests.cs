@@ -158,5 +158,39 @@ namespace Tests.Sdk
             Assert.Null(gp.formVoiceCallInvitation);
             BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
         }
+    
+        private static object Property(object owner, string name)
+        {
+            return owner.GetType().GetProperty(name).GetValue(owner, null);
+        }
+
+        [Fact]
+        public void RemotePlaybackSearchPutsTheChannelsRecordingsOnTheTimeScale()
+        {
+            gp.MonitorMainForm.leftPanelShiftButton.buttonRecordPlayRemote_Click(null, null);
+            UCRecordPlayRemoteLeftPanel left = gp.RecordPlayRemoteLeftPanel;
+            LoggedInMonitor.Field<DateTimePicker>(left, "mDateFilterStart").Value = new DateTime(2026, 12, 1, 0, 0, 0);
+            LoggedInMonitor.Field<DateTimePicker>(left, "mDateFilterEnd").Value = new DateTime(2026, 12, 1, 23, 59, 59);
+            TreeView tree = LoggedInMonitor.Field<TreeView>(left, "mTreePuListPlay");
+            // the page's device tree is built when the device list comes while the page is there
+            LoggedInMonitor.Field<ToolStripMenuItem>(gp.MonitorMainForm, "Menu_Operation_RefreshPUList").PerformClick();
+            LibraryHost.Pump(() => tree.Nodes.Count > 0);
+            Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
+            TreeNode gate = all(tree.Nodes).First(node => node.Tag != null && Property(node.Tag, "TagChanel") is CuSession.Channel channel
+                && channel.parent.id == "PU_00000001");
+
+            // a double click on the channel searches the recording servers
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 2, 0, 0) });
+            UCVideoPlayer player = LoggedInMonitor.Field<UCVideoPlayerPanel>(gp.RecordPlayRemote, "mPlayerPanel").PlayerList[0];
+            LibraryHost.Pump(() => player.TagNonius is TimeScale.CursorNonius found && found.TSList != null && found.TSList.Count > 0);
+            TimeScale.CursorNonius nonius = (TimeScale.CursorNonius)player.TagNonius;
+            Assert.Equal("PU_00000001_00", nonius.ID);
+            Assert.Equal(new[] { new DateTime(2026, 12, 1, 8, 0, 0), new DateTime(2026, 12, 1, 9, 0, 0) },
+                nonius.TSList.Select(span => span.StartTime));
+            typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+        }
     }
 }
