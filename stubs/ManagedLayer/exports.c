@@ -84,7 +84,6 @@ EXPORT int ManagedLayer_InviteOnlineUser(void) { return 0; }
 EXPORT int ManagedLayer_KickOutUser(void) { return 0; }
 EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
-EXPORT int ManagedLayer_Search_File(void) { return 0; }
 EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
 EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }

@@ -64,6 +64,40 @@ EXPORT int ManagedLayer_SearchRecord(void *sdk, void *session, const char *targe
     return 0;
 }
 
+/* the head of GARNEMEX_Search_FileFilter: the fields read here */
+typedef struct __attribute__((packed)) {
+    int iChannelIndex; uint32_t iFileSizeMin, iFileSizeMax; int iRecordType, iFileType, iReserve[2], iTimeCondition;
+    int64_t iTimeBegin, iTimeEnd; char szPUID[32];
+} FileFilter;
+
+/* The file search of the record pages: target "NRU_" searches the recording servers, a device id
+ * the device's own card; the filter names the device, the channel (-1 all) and the time; the
+ * answer, a page of the files found, goes back under the target and the caller's user data. */
+EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target, const SearchRequest *request, void *userData)
+{
+    if (!target || !request || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    const FileFilter *f = (const FileFilter *)request->pData;
+    char pu[32], to[32];
+    int known = deviceId(f->szPUID, pu), onNru = !strncmp(target, "NRU_", 4), total = 0, n = 0;
+    int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount;
+    copy(to, target, 32);
+    SearchResponse *resp = calloc(1, sizeof *resp + MAX_RECORDS * sizeof(FileRecord));
+    FileRecord *out = (FileRecord *)(resp + 1);
+    pthread_mutex_lock(&lock);
+    for (int i = 0; known && i < recordCount; i++) {
+        Record *r = &records[i];
+        if (strcmp(r->pu, pu) || (f->iChannelIndex >= 0 && r->channel != f->iChannelIndex)) continue;
+        if (r->file.iTimeEnd < f->iTimeBegin || (f->iTimeEnd > 0 && r->file.iTimeBegin > f->iTimeEnd)) continue;
+        if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
+        if (total++ >= first && (most <= 0 || n < most)) out[n++] = r->file;
+    }
+    pthread_mutex_unlock(&lock);
+    resp->stSearchInfo.iType = SEARCH_FILE; resp->stSearchInfo.iPosition = first;
+    resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total; resp->pData = out;
+    answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, to, 0, userData, 0, resp, 1);
+    return 0;
+}
+
 typedef void (*RecordDialogEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);
 typedef struct { RecordDialogEvent onEvent; void *dialog; int error; } PlayJob;
 

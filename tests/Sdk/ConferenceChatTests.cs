@@ -192,5 +192,30 @@ namespace Tests.Sdk
             typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
         }
+    
+        [Fact]
+        public void RecordCheckSearchOfAChannelListsItsNruRecordings()
+        {
+            typeof(LeftSettingPanel).GetMethod("buttonRecordCheck_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+            RecordCheckControl check = gp.recordCheck;
+            TabControl tabs = LoggedInMonitor.Field<TabControl>(check, "tabControl");
+            tabs.SelectedTab = LoggedInMonitor.Field<TabPage>(check, "tabPage_RemoteRecord");
+            TreeView tree = LoggedInMonitor.Field<TreeView>(check, "treeView_RemoteRecord");
+            LibraryHost.Pump(() => tree.Nodes.Count > 0);
+            TreeNode gate = tree.Nodes[0].Nodes.Cast<TreeNode>().First(node => node.Name == "PU_00000001").Nodes[0];
+            typeof(TreeView).GetMethod("OnNodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 1, 0, 0) });
+            LoggedInMonitor.Field<DateTimePicker>(check, "dateTimePickerBegin").Value = new DateTime(2026, 12, 1, 0, 0, 0);
+            LoggedInMonitor.Field<CheckBox>(check, "checkBoxDatePeriodEnable").Checked = true;
+            LoggedInMonitor.Field<DateTimePicker>(check, "dateTimePickerEnd").Value = new DateTime(2026, 12, 1, 23, 59, 59);
+
+            LoggedInMonitor.Field<ToolStripMenuItem>(check, "toolStripMenuItemSearchNru").PerformClick();
+            DataGridView grid = gp.recordDataSheet.dataGridViewRecord;
+            LibraryHost.Pump(() => grid.Rows.Count >= 2);
+            Assert.Equal(2, grid.Rows.Count);
+            typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+        }
     }
 }
