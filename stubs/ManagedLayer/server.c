@@ -23,7 +23,7 @@
 
 typedef struct { PUOneChannelInfo ch[MAX_CHANNELS]; int count; DeviceInfo info; int online; time_t clockOffset; } Device;
 typedef struct { char pu[32]; int sub, index, size, count; unsigned char *data; } Config;
-typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; ServerParam param; } Session;
+typedef struct { int id; int applier; char user[32], client[32], addr[128]; time_t login; ServerOnEvent onEvent; CuOnCommand onCommand; ServerParam param; } Session;
 
 pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 char serverId[32] = "CMS_0001";
@@ -87,7 +87,7 @@ static void load(void)
         else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
-        else if (loadServer(t, n) || loadMap(t, n)) continue;
+        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n)) continue;
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -170,9 +170,9 @@ void *findDeviceChannel(const char *puId, int channel, int *online)
 }
 
 /* ---- answers, from a worker thread ---- */
-typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount; size_t itemSize;
-    char target[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
-enum { JOB_NOTIFY = JOB_CONTROL + 1 };
+typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount, sourceIndex, keep; size_t itemSize;
+    char target[32], source[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
+enum { JOB_NOTIFY = JOB_CONTROL + 1, JOB_NOTIFY_ONE, JOB_COMMAND };
 
 static void *run(void *arg)
 {
@@ -191,6 +191,20 @@ static void *run(void *arg)
         for (int i = 0; i < sessionCount; i++) if ((void *)(intptr_t)sessions[i].id != j->session) handles[n++] = (void *)(intptr_t)sessions[i].id;
         pthread_mutex_unlock(&lock);
         for (int i = 0; i < n; i++) if (notifyCb) notifyCb(handles[i], &msg);
+    } else if (j->kind == JOB_COMMAND) {
+        /* a command from another login to the session's own command callback, its content after it */
+        Command *cmd = (Command *)j->data;
+        cmd->stMsgContent.pData = j->data + sizeof(Command);
+        pthread_mutex_lock(&lock); Session *s = findSession(j->session); CuOnCommand cb = s ? s->onCommand : NULL; pthread_mutex_unlock(&lock);
+        if (cb) cb(cmd);
+    } else if (j->kind == JOB_NOTIFY_ONE) {
+        /* a message from one user to j->session: who sent it and to whom */
+        NotifyMsgContent msg;
+        memset(&msg, 0, sizeof msg);
+        msg.iSubMethod = j->sub; copy(msg.szSourceID, j->source, 32); msg.iSourceIndex = j->sourceIndex;
+        copy(msg.szTargetID, j->target, 32); msg.iTargetIndex = j->index;
+        msg.stMsgContent.iDataCount = j->count; msg.stMsgContent.pData = j->data;
+        if (notifyCb) notifyCb(j->session, &msg);
     } else {
         Command cmd; EventSessionCmd ev;
         memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
@@ -201,7 +215,8 @@ static void *run(void *arg)
         CmdResult cb = j->kind == JOB_QUERY ? queryCb : controlCb;
         if (cb) cb(j->session, &cmd, &ev);
     }
-    free(j->data); free(j);
+    if (!j->keep) free(j->data);
+    free(j);
     return NULL;
 }
 
@@ -222,6 +237,15 @@ void answerSent(int kind, void *session, int sub, const char *target, int index,
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
     j->result = result; j->percent = 100; j->count = block ? count : 0; j->data = block; j->sentCount = sent;
+    copy(j->target, target, 32);
+    post(j);
+}
+
+void answerStored(void *session, int sub, const char *target, int index, void *userData, int result, void *kept, int count)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_CONTROL; j->session = session; j->sub = sub; j->index = index; j->userData = userData;
+    j->result = result; j->percent = 100; j->count = kept ? count : 0; j->data = kept; j->keep = 1;
     copy(j->target, target, 32);
     post(j);
 }
@@ -253,6 +277,33 @@ void notifyOthers(void *session, int sub, const char *target, void *block, int c
     answerBlock(JOB_NOTIFY, session, sub, target, 0, NULL, 0, block, count);
 }
 
+void notifySession(void *session, int sub, const char *source, int sourceIndex, const char *target, int targetIndex, void *block, int count)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_NOTIFY_ONE; j->session = session; j->sub = sub; j->index = targetIndex; j->sourceIndex = sourceIndex;
+    j->count = block ? count : 0; j->data = block;
+    copy(j->source, source, 32); copy(j->target, target, 32);
+    post(j);
+}
+
+void commandSession(void *session, const Command *cmd, const void *content, size_t size)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = JOB_COMMAND; j->session = session; j->data = malloc(sizeof *cmd + size);
+    memcpy(j->data, cmd, sizeof *cmd); memcpy(j->data + sizeof *cmd, content, size);
+    post(j);
+}
+
+int sessionsOf(void **handles, char users[][32], char clients[][32], int *appliers, int most)
+{
+    int n = 0;
+    for (int i = 0; i < sessionCount && n < most; i++, n++) {
+        handles[n] = (void *)(intptr_t)sessions[i].id; appliers[n] = sessions[i].applier;
+        copy(users[n], sessions[i].user, 32); copy(clients[n], sessions[i].client, 32);
+    }
+    return n;
+}
+
 /* ---- session ---- */
 EXPORT int ManagedLayer_Init(void **sdkHandle)
 {
@@ -278,7 +329,7 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     if (code == 0 && sessionCount < MAX_ITEMS) {
         Session *s = &sessions[sessionCount++];
         memset(s, 0, sizeof *s);
-        s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->param = *param;
+        s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->onCommand = onCommand; s->param = *param;
         copy(s->user, param->szUserName, 32); copy(s->client, param->szClientID, 32); copy(s->addr, param->szServerAddr, 128);
         logCuLogin(s->client, s->user, s->addr, s->applier, s->login);
     }
@@ -601,7 +652,8 @@ EXPORT int ManagedLayer_SizeOf(const char *name)
         { "GARNEMEX_Region_Base", sizeof(RegionBase) }, { "GARNEMEX_Region_Info", sizeof(RegionInfo) },
         { "GARNEMEX_Path_Coord", sizeof(Coord) }, { "GARNEMEX_Path_Base", offsetof(PathEntry, iCoordCount) },
         { "GARNEMEX_Route_Path", sizeof(RoutePath) }, { "GARNEMEX_Route_Plan", sizeof(RoutePlan) },
-        { "GARNEMEX_Event_Action", sizeof(EventAction) }, { "GARNEMEX_Event_Source", 343 },
+        { "GARNEMEX_Event_Action", sizeof(EventAction) }, { "GARNEMEX_Conf_BaseInfo", sizeof(ConfBase) },
+        { "GARNEMEX_Conf_Participator_Info", sizeof(Participator) }, { "GARNEMEX_IM_Msg", sizeof(ImMsg) }, { "GARNEMEX_Event_Source", 343 },
         { "GARNEMEX_Event_Action_PURecord", actionSize(1) }, { "GARNEMEX_Event_Action_AlertOut", actionSize(2) },
         { "GARNEMEX_Event_Action_Snapshot", actionSize(3) }, { "GARNEMEX_Event_Action_PTZ", actionSize(4) },
         { "GARNEMEX_Event_Action_AudioOut", actionSize(5) }, { "GARNEMEX_Event_Action_SMS", actionSize(6) },
