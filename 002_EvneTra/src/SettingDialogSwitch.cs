@@ -22,6 +22,8 @@ namespace EvneTra
             // picture show through them.
             this.settingDialogLeft.Parent = this.pictureBoxBackGround;
             this.settingTips.Parent = this.pictureBoxBackGround;
+            // Mono stacks the background picture over the page when the window is made
+            this.Shown += delegate { this.panel1.BringToFront(); };
             settingDialog.onLoadAction(m_globalParam, applyInfoButton, settingDialogLeft);
         }
 
