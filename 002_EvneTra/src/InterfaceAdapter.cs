@@ -504,6 +504,7 @@ namespace EvneTra
                 m_globalParam.remotePuGroup.getGroupList();
                 m_globalParam.picCompareLeft.refreshPuList();
             }
+            m_globalParam.mainForm.OnFinishSearchPuListOnline();
         }
 
         /// <summary>

@@ -34,9 +34,6 @@ namespace Tests.Sdk
         [Fact]
         public void ConferenceCreatedFromTheGroupMenuComesBackWithItsCreatorAsMember()
         {
-            // the conference page's tree, as the monitor fills it once the online devices are searched
-            // (the stand-in answers no device search, so the test starts it)
-            gp.conferenceLeft.onSessionConnectOk(gp.garnemexSession.DefaultSession);
             using (Timer typing = new Timer { Interval = 100 })
             {
                 typing.Tick += delegate
@@ -172,8 +169,6 @@ namespace Tests.Sdk
             LoggedInMonitor.Field<DateTimePicker>(left, "mDateFilterStart").Value = new DateTime(2026, 12, 1, 0, 0, 0);
             LoggedInMonitor.Field<DateTimePicker>(left, "mDateFilterEnd").Value = new DateTime(2026, 12, 1, 23, 59, 59);
             TreeView tree = LoggedInMonitor.Field<TreeView>(left, "mTreePuListPlay");
-            // the page's device tree is built when the device list comes while the page is there
-            LoggedInMonitor.Field<ToolStripMenuItem>(gp.MonitorMainForm, "Menu_Operation_RefreshPUList").PerformClick();
             LibraryHost.Pump(() => tree.Nodes.Count > 0);
             Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
             all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
