@@ -1,10 +1,12 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EvleNix;
+using GarteZa;
 using SmartMediaPlayer;
 using Xunit;
 
@@ -34,7 +36,45 @@ namespace Tests.Player
 
         public void Dispose()
         {
+            // the config folder is fixed at the first use in the process: no playlist goes on to the next test
+            File.Delete(ucRecord.ConfigFile);
             Directory.Delete(dir, true);
+        }
+
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static Form NewFormPlayer(string file)
+        {
+            Type type = typeof(FormImage).Assembly.GetType("EvleNix.FormPlayer");
+            Form form = (Form)Activator.CreateInstance(type, true);
+            type.GetProperty("StartOpenFileName").SetValue(form, file);
+            return form;
+        }
+
+        private static T Field<T>(Form form, string name)
+        {
+            return (T)typeof(FormEx).GetField(name, Any).GetValue(form);
+        }
+
+        private static MediaPlayer PlayerOf(Form form)
+        {
+            object param = form.GetType().GetField("mParam", Any).GetValue(form);
+            return (MediaPlayer)param.GetType().GetProperty("Player").GetValue(param);
+        }
+
+        private static void Call(object target, Type type, string method, params object[] args)
+        {
+            type.GetMethod(method, Any).Invoke(target, args);
+        }
+
+        private static void Click(Form form, string button)
+        {
+            Call(form, form.GetType(), "mOnButtonClick", Field<object>(form, button), EventArgs.Empty);
+        }
+
+        private static void PressBar(SkinBar bar, int x)
+        {
+            Call(bar, typeof(Control), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0));
         }
 
         private string MakeFile(string name, int size)
@@ -200,6 +240,152 @@ namespace Tests.Player
 
                 form.ShowImage(enc);
                 Assert.StartsWith("big.png ", form.Text);
+            }
+        }
+
+        [Fact]
+        public void FormPlayerButtonsPauseStepSpeedUpAndStop()
+        {
+            Form form = NewFormPlayer(MakeFile("long.mp4", 3000000));
+            MediaPlayer player = PlayerOf(form);
+            try
+            {
+                form.Show();
+                WaitFor(() => player.IsPlay && player.PlayData != null);
+                Click(form, "mSkinPicPlayPause");
+                Assert.False(player.IsPlay);
+                Thread.Sleep(300);
+                Application.DoEvents();
+
+                // N steps one frame (40 ms) and stays paused
+                long pts = player.PlayData.PTS;
+                Call(form, form.GetType(), "OnKeyUp", new KeyEventArgs(Keys.N));
+                Assert.Equal(pts + 40000, player.PlayData.PTS);
+                Assert.False(player.IsPlay);
+
+                Click(form, "mSkinPicPlayVFast");
+                Assert.Equal(1.2, player.Speed);
+                Assert.Equal("x 1.2", Field<Label>(form, "mLabPlaySpeed").Text);
+
+                Click(form, "mSkinPicPlayClose");
+                Assert.True(player.IsEOF);
+                Assert.Null(player.OpenData);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void FormPlayerSeekBarSpansItsRowAndSeeksWhereClicked()
+        {
+            Form form = NewFormPlayer(MakeFile("seek.mp4", 3000000));
+            MediaPlayer player = PlayerOf(form);
+            try
+            {
+                form.Show();
+                WaitFor(() => player.IsPlay);
+                SkinBar bar = Field<SkinBar>(form, "mSkinBarPlay");
+                Assert.Equal(Field<Control>(form, "mSkinPicPlayVFast").Left, bar.Right);
+
+                PressBar(bar, bar.Width / 2);
+                double at = player.PlayData.PTS / 1e6 / player.OpenData.Duration;
+                Assert.InRange(at, 0.45, 0.55);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void FormPlayerVolumeBarThenSoundButtonMutesAndRestores()
+        {
+            Form form = NewFormPlayer(MakeFile("sound.mp4", 3000000));
+            MediaPlayer player = PlayerOf(form);
+            try
+            {
+                form.Show();
+                WaitFor(() => player.IsPlay);
+                PressBar(Field<SkinBar>(form, "mSkinBarVolume"), 60);
+                double level = LibraryAdapter.getVolume();
+                Assert.True(level > 0);
+
+                Click(form, "mSkinPicPlayVolume");
+                Assert.Equal(0.0, LibraryAdapter.getVolume());
+                Click(form, "mSkinPicPlayVolume");
+                Assert.Equal(level, LibraryAdapter.getVolume());
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void FormPlayerPlaysADroppedFileThenTheNextInItsList()
+        {
+            string first = MakeFile("first.mp4", 3000000);
+            string dropped = MakeFile("dropped.dav", 3000000);
+            Form form = NewFormPlayer(first);
+            MediaPlayer player = PlayerOf(form);
+            try
+            {
+                form.Show();
+                WaitFor(() => player.IsPlay);
+                DataObject data = new DataObject(DataFormats.FileDrop, new[] { dropped });
+                Call(form, form.GetType(), "mPanelPlay_DragDrop", Field<Panel>(form, "mPanelPlay"),
+                    new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(dropped, player.LastOpenFile);
+
+                // after the last file of the list comes the first
+                Click(form, "mSkinPicPlayNext");
+                Assert.Equal(first, player.LastOpenFile);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void FormPlayerSnapshotMenuWritesIntoTheConfiguredFolder()
+        {
+            Form form = NewFormPlayer(MakeFile("shot.mp4", 3000000));
+            MediaPlayer player = PlayerOf(form);
+            try
+            {
+                form.Show();
+                WaitFor(() => player.IsPlay);
+                Call(form, form.GetType(), "mMenuItem_Click", Field<object>(form, "mMenuItemSnapshot"), EventArgs.Empty);
+                Assert.NotEmpty(Directory.GetFiles(Field<PlayerConfig>(form, "m_config").SnapshotPath, "*.jpg"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void FormPlayerStartedOnAnImageShowsItAloneInFormImage()
+        {
+            string png = Path.Combine(dir, "start.png");
+            using (Bitmap bitmap = new Bitmap(64, 48)) { bitmap.Save(png); }
+            Form form = NewFormPlayer(png);
+            FormImage image = null;
+            try
+            {
+                form.Show();
+                WaitFor(() => (image = Application.OpenForms.OfType<FormImage>().FirstOrDefault()) != null && !form.Visible);
+                Assert.NotNull(image);
+                Assert.StartsWith("start.png ", image.Text);
+                Assert.False(form.Visible);
+            }
+            finally
+            {
+                // closing the image window closes the player
+                if (image != null) { image.Close(); } else { form.Close(); }
             }
         }
     }

@@ -132,8 +132,9 @@ namespace EvleNix
 
             if (this.MainForm != null)
             {
-                // The main window is hidden while this one is open. OnClosed closes it in turn.
-                this.MainForm.Hide();
+                // The main window is hidden while this one is open. OnClosed closes it in turn. Queued, as
+                // .NET raises Shown: Mono raises it at once, and a player started on an image showed after it.
+                this.BeginInvoke(new Action(this.MainForm.Hide));
             }
         }
 

@@ -238,6 +238,8 @@ namespace EvleNix
         {
             base.OnLoad(e);
             mUpdateSizeLocation(false);
+            // Mono's autoscale lays the bars out while the split panel has no size: the seek bar reaches the fast button again.
+            mSkinBarPlay.Width = mSkinPicPlayVFast.Left - mSkinBarPlay.Left;
 
             // 初始化播放
             mParam.Player.Init();
