@@ -71,7 +71,7 @@ namespace Tests.Manager
                 FormPopupMsg error = Application.OpenForms.OfType<FormPopupMsg>().FirstOrDefault();
                 Assert.NotNull(error);
                 Assert.Contains("127.0.0.1:9701", error.Controls.OfType<Label>().First().Text);
-                Assert.False(globalParam.garnemexSession.DefaultSession.status);
+                Assert.Null(globalParam.garnemexSession.DefaultSession); // the failed session is logged out
                 Assert.True(globalParam.loginForm.Visible);
                 error.Close();
             }
@@ -138,6 +138,72 @@ namespace Tests.Manager
                 Assert.Contains("CU_02", values);
                 Assert.Contains("Administrator(admin)", values);
                 Assert.Contains("127.0.0.1", values);
+            }
+            finally
+            {
+                Stop(globalParam, manager);
+            }
+        }
+
+        [Fact]
+        public void TheSystemMenuLogsOutLogsInAgainAndExits()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = Start(out globalParam);
+            try
+            {
+                Login(globalParam, "admin123");
+                LibraryHost.Pump(() => SessionNode(manager, globalParam) != null && SessionNode(manager, globalParam).Nodes.Count == 3);
+                ToolStripMenuItem system = (ToolStripMenuItem)manager.MainMenuStrip.Items["toolStripMenuItemSystem"];
+                ToolStrip navigation = (ToolStrip)manager.Controls.Find("toolStripNavigation", true)[0];
+                // The logout's confirmation is answered OK.
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    foreach (WinMsgBox confirm in Application.OpenForms.OfType<WinMsgBox>().Where(form => form.Visible).ToArray())
+                    {
+                        confirm.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                CuSession.Session first = globalParam.garnemexSession.DefaultSession;
+                system.DropDownItems["toolStripMenuItemLogout"].PerformClick();
+                timer.Dispose();
+                Assert.All(navigation.Items.Cast<ToolStripItem>(), item => Assert.False(item.Enabled));
+                // The login form comes back (shown here before BVManager shows it, as in Start).
+                globalParam.loginForm.Show();
+                LibraryHost.Pump(() => !first.status);
+                Login(globalParam, "admin123");
+                LibraryHost.Pump(() => SessionNode(manager, globalParam) != null && SessionNode(manager, globalParam).Nodes.Count == 3);
+                Assert.True(globalParam.garnemexSession.DefaultSession.status);
+                Assert.True(navigation.Items[0].Enabled);
+
+                CuSession.Session second = globalParam.garnemexSession.DefaultSession;
+                system.DropDownItems["toolStripMenuItemExit"].PerformClick();
+                LibraryHost.Pump(() => !second.status);
+                Assert.False(second.status);
+                Assert.True(manager.IsDisposed);
+            }
+            finally
+            {
+                Stop(globalParam, manager);
+            }
+        }
+
+        [Fact]
+        public void TheDeviceSearchSelectsTheDeviceNamed()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = Start(out globalParam);
+            try
+            {
+                Login(globalParam, "admin123");
+                LibraryHost.Pump(() => SessionNode(manager, globalParam) != null && SessionNode(manager, globalParam).Nodes.Count == 3);
+                Control search = globalParam.globalPage.deviceLeft.Controls.Find("m_findTreeNode", true)[0];
+                search.Controls.Find("textBoxSearch", true)[0].Text = "yard";
+                ((Button)search.Controls.Find("buttonSearch", true)[0]).PerformClick();
+                TreeView tree = (TreeView)globalParam.globalPage.deviceLeft.Controls.Find("treeViewPuInfo", true)[0];
+                Assert.Equal("PU_00000003", tree.SelectedNode.Name);
             }
             finally
             {

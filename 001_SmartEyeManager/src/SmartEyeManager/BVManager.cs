@@ -42,6 +42,24 @@ namespace SmartEyeManager
             public BVMapAdapter.OnEvent onRouteEvent;
         }
 
+        /// <summary>
+        /// 注销：结束与服务器的会话（各面板由ClearResource清空）。
+        /// </summary>
+        private class ManagerInterfaceToCu : InterfaceToCu
+        {
+            private ManagerGlobalParam m_globalParam;
+
+            public ManagerInterfaceToCu(ManagerGlobalParam globalParam) : base(globalParam)
+            {
+                m_globalParam = globalParam;
+            }
+
+            public override void logout()
+            {
+                m_globalParam.garnemexSession.logout(m_globalParam.config.LoginIp, m_globalParam.config.LoginPort);
+            }
+        }
+
         public delegate void eventOnSelectButtonChange();
         /// <summary>
         /// 导航按钮切换后调用。
@@ -95,7 +113,7 @@ namespace SmartEyeManager
             m_globalParam.garnemexSession = new CuSession(m_globalParam);
             m_globalParam.garnemexDialog = new CuDialog(m_globalParam);
             m_globalParam.serverCurrentTime = new GetServerCurrentTime(m_globalParam);
-            m_globalParam.interfaceToCu = new InterfaceToCu(m_globalParam);
+            m_globalParam.interfaceToCu = new ManagerInterfaceToCu(m_globalParam);
             m_globalParam.cuToInterface = new InterfaceAdapter(m_globalParam, Icon.ToBitmap(), toolStripStatusLabelSystem);
             m_globalParam.userGroupInfo = new UserGroupInfo(m_globalParam);
             m_globalParam.cuFtp = new CuFtp(m_globalParam);
