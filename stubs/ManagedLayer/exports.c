@@ -1,5 +1,5 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the entry points whose callers wait for no answer
- * (files, conferences, maps, record play, log search, ...). Each accepts its call and
+ * (files, maps, record play, ...). Each accepts its call and
  * reports success. */
 #include "ManagedLayer.h"
 
@@ -56,34 +56,14 @@ EXPORT int ManagedLayer_BVRecordPlayQuery(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapCreate(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapInit(void) { return 0; }
 EXPORT int ManagedLayer_BvManualRemoteRecord(void) { return 0; }
-EXPORT int ManagedLayer_ConfAddParticipator(void) { return 0; }
-EXPORT int ManagedLayer_ConfCreate(void) { return 0; }
-EXPORT int ManagedLayer_ConfDelParticipator(void) { return 0; }
-EXPORT int ManagedLayer_ConfDelete(void) { return 0; }
-EXPORT int ManagedLayer_ConfExit(void) { return 0; }
-EXPORT int ManagedLayer_ConfJoint(void) { return 0; }
-EXPORT int ManagedLayer_ConfMod(void) { return 0; }
-EXPORT int ManagedLayer_ConfModParticipator(void) { return 0; }
-EXPORT int ManagedLayer_ConfParticipatorApplySpeak(void) { return 0; }
-EXPORT int ManagedLayer_ConfParticipatorInviteSpeak(void) { return 0; }
-EXPORT int ManagedLayer_ConfParticipatorLeave(void) { return 0; }
-EXPORT int ManagedLayer_ConfParticipatorModify(void) { return 0; }
-EXPORT int ManagedLayer_ConfParticipatorReturn(void) { return 0; }
-EXPORT int ManagedLayer_ConfParticipatorVolumeChange(void) { return 0; }
 EXPORT int ManagedLayer_ConfSearchHistoryMsg(void) { return 0; }
-EXPORT int ManagedLayer_ConfStart(void) { return 0; }
-EXPORT int ManagedLayer_ConfStop(void) { return 0; }
-EXPORT int ManagedLayer_CuAfterCuCommand(void) { return 0; }
 EXPORT int ManagedLayer_CuChangeWindow(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogChangeSpeed(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogJump(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogPause(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogResume(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogStep(void) { return 0; }
-EXPORT int ManagedLayer_CuGetConfInfo(void) { return 0; }
-EXPORT int ManagedLayer_CuGetConfList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void) { return 0; }
-EXPORT int ManagedLayer_CuGetDeleteConfList(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
 EXPORT int ManagedLayer_CuPlayVolume(void) { return 0; }
 EXPORT int ManagedLayer_CuPuUpgrade(void) { return 0; }
@@ -102,14 +82,8 @@ EXPORT int ManagedLayer_GetUserOnlineInfo(void) { return 0; }
 EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }
 EXPORT int ManagedLayer_InviteOnlineUser(void) { return 0; }
 EXPORT int ManagedLayer_KickOutUser(void) { return 0; }
-EXPORT int ManagedLayer_PlayRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
-EXPORT int ManagedLayer_SearchRecord(void) { return 0; }
-EXPORT int ManagedLayer_Search_File(void) { return 0; }
-EXPORT int ManagedLayer_SendCmd(void) { return 0; }
-EXPORT int ManagedLayer_SendIMMessage(void) { return 0; }
-EXPORT int ManagedLayer_SendIMMessage_Combination(void) { return 0; }
 EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
 EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }
