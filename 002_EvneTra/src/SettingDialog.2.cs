@@ -693,7 +693,7 @@ namespace EvneTra
             {
                 // The Run key under HKCU makes the start-with-Windows entry apply to the current
                 // user only.
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                 if (bSet)
                 {
                     string path = Process.GetCurrentProcess().MainModule.FileName;
@@ -709,8 +709,8 @@ namespace EvneTra
             }
             catch
             {
-                // Any registry failure, including a missing key, restores the previous checkbox
-                // state and reports the change as blocked.
+                // Any registry failure restores the previous checkbox state and reports the change
+                // as blocked.
                 checkBoxAutorun.Checked = oldValue;
                 CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "注册表修改被拦截"), MessageBoxIcon.Error, MessageBoxButtons.OK);
             }

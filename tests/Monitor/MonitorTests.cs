@@ -229,8 +229,8 @@ namespace Tests.Monitor
                 string records = Path.Combine(dir, "records");
                 Find<TextBox>(settings, "textBoxRecordSavePath").Text = records;
                 Find<Control>(settings, "digitTextBoxSingleFileMinute").Text = "5";
-                // (Mono has no Run key for the autorun entry: the program says so and goes on)
-                Answering(() => Assert.False(settings.buttonOK_Click()));
+                // no notice: the autorun entry's Run key is made where it is missing (Mono)
+                Assert.Empty(Answering(() => Assert.False(settings.buttonOK_Click())));
                 Assert.Equal(records, globalParam.config.LocalRecordPath);
                 Assert.Equal(300, globalParam.config.MaxSingleRecordFileTime);
 
