@@ -24,11 +24,11 @@ namespace Tests.Manager
         }
 
         /// <summary>A left click on a tree node, as the tree reports it to the pane.</summary>
-        private static void Click(TreeView tree, TreeNode node)
+        private static void Click(TreeView tree, TreeNode node, MouseButtons button = MouseButtons.Left)
         {
             tree.SelectedNode = node;
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, button, 1, 0, 0) });
         }
 
         private static NetCommand Request(int type, object data)
@@ -70,6 +70,41 @@ namespace Tests.Manager
                 Assert.Same(globalParam.globalPage.puConfigPoliceInfo.tabPagePoliceInfo, tabs.SelectedTab);
                 tabs.SelectedTab = globalParam.globalPage.puConfigPuServer.tabPageServerTime;
                 Assert.Equal(new[] { tabs.SelectedTab }, tabs.TabPages.Cast<TabPage>().Where(page => page.Visible));
+            }
+            finally
+            {
+                ManagerLoginTests.Stop(globalParam, manager);
+            }
+        }
+
+        /// <summary>Names the device on the device page's basic-info tab and applies it.</summary>
+        private static void RenameDevice(ManagerGlobalParam globalParam, TreeNode device, string name)
+        {
+            Click(device.TreeView, device);
+            Control page = globalParam.globalPage.puConfigStartInfo;
+            LibraryHost.Pump(() => globalParam.globalPage.panelMainPage.Controls.Contains(page));
+            TabControl tabs = (TabControl)page.Controls.Find("tabControlServerNetConf", true)[0];
+            tabs.SelectedTab = tabs.TabPages["langLabel"];
+            page.Controls.Find("tNumEditBoxDeviceName", true)[0].Text = name;
+            ((Button)page.Controls.Find("buttonConfig", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void TheDevicePagesBasicInfoTabRenamesTheDevice()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = ManagerLoginTests.Start(out globalParam);
+            try
+            {
+                ManagerLoginTests.Login(globalParam, "admin123");
+                TreeNode yard = Node(globalParam.globalPage.deviceLeft, "treeViewPuInfo", "PU_00000003");
+                Func<CuSession.Pu> pu = () => globalParam.garnemexSession.getPu(globalParam.garnemexSession.DefaultSessionName, "PU_00000003");
+                RenameDevice(globalParam, yard, "Back yard");
+                LibraryHost.Pump(() => pu().Name == "Back yard");
+                Assert.Equal("Back yard", pu().Name);
+                RenameDevice(globalParam, yard, "Yard camera");
+                LibraryHost.Pump(() => pu().Name == "Yard camera");
+                Assert.Equal("Yard camera", pu().Name);
             }
             finally
             {
@@ -148,6 +183,63 @@ namespace Tests.Manager
                 Assert.Contains("00000001", source.SubItems[1].Text);
                 ListViewItem action = Assert.Single(((ListView)actions.Controls.Find("listViewAction", true)[0]).Items.Cast<ListViewItem>());
                 Assert.StartsWith("Gate camera", action.SubItems[1].Text);
+            }
+            finally
+            {
+                ManagerLoginTests.Stop(globalParam, manager);
+            }
+        }
+
+        /// <summary>Answers the dialogs a menu opens: fills the add-user wizard's first page and finishes it, confirms a question.</summary>
+        private static System.Windows.Forms.Timer AnswerDialogs()
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.Modal).ToArray())
+                {
+                    if (dialog is WinMsgBox)
+                    {
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                    else if (dialog is AddUser)
+                    {
+                        dialog.Controls.Find("textBoxUserId", true)[0].Text = "wizard";
+                        dialog.Controls.Find("textBoxUserName", true)[0].Text = "Wizard user";
+                        dialog.Controls.Find("textBoxPassword", true)[0].Text = "wz123";
+                        dialog.Controls.Find("textBoxConfirmPassword", true)[0].Text = "wz123";
+                        ((Button)dialog.Controls.Find("buttonOK", true)[0]).PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void TheUsersPaneAddsAUserToAGroupAndDeletesIt()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = ManagerLoginTests.Start(out globalParam);
+            try
+            {
+                ManagerLoginTests.Login(globalParam, "admin123");
+                UserManageLeftSetting users = globalParam.globalPage.userLeft;
+                TreeNode group = Node(users, "treeViewUserInfo", "G_0002");
+                using (AnswerDialogs())
+                {
+                    Click(group.TreeView, group, MouseButtons.Right);
+                    group.ContextMenuStrip.Items["toolStripMenuItemAddUser"].PerformClick();
+                    TreeNode added = Node(users, "treeViewUserInfo", "wizard");
+                    Assert.Same(group, added.Parent);
+                    Assert.Equal("Wizard user", globalParam.userGroupInfo.getUser("wizard").name);
+
+                    Click(added.TreeView, added, MouseButtons.Right);
+                    added.ContextMenuStrip.Items["toolStripMenuItemDelUser"].PerformClick();
+                    LibraryHost.Pump(() => globalParam.userGroupInfo.getUser("wizard") == null && added.TreeView == null);
+                    Assert.Null(globalParam.userGroupInfo.getUser("wizard"));
+                    Assert.Null(added.TreeView);
+                }
             }
             finally
             {
