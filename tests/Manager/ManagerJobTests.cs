@@ -77,14 +77,20 @@ namespace Tests.Manager
             }
         }
 
-        /// <summary>Names the device on the device page's basic-info tab and applies it.</summary>
+        /// <summary>Picks the device and shows its page's basic-info tab; names the device there and applies it unless name is null.</summary>
         private static void RenameDevice(ManagerGlobalParam globalParam, TreeNode device, string name)
         {
             Click(device.TreeView, device);
             Control page = globalParam.globalPage.puConfigStartInfo;
-            LibraryHost.Pump(() => globalParam.globalPage.panelMainPage.Controls.Contains(page));
+            NetCommand deviceInfo = Request((int)NetworkCmdSend.emCommandType.CMD_TYPE_PU_GET_DECIVE_INFO,
+                globalParam.garnemexSession.getPu(globalParam.garnemexSession.DefaultSessionName, device.Name));
+            LibraryHost.Pump(() => globalParam.globalPage.panelMainPage.Controls.Contains(page) && !globalParam.netCmdSender.alreadySent(deviceInfo));
             TabControl tabs = (TabControl)page.Controls.Find("tabControlServerNetConf", true)[0];
             tabs.SelectedTab = tabs.TabPages["langLabel"];
+            if (name == null)
+            {
+                return;
+            }
             page.Controls.Find("tNumEditBoxDeviceName", true)[0].Text = name;
             ((Button)page.Controls.Find("buttonConfig", true)[0]).PerformClick();
         }
@@ -97,14 +103,18 @@ namespace Tests.Manager
             try
             {
                 ManagerLoginTests.Login(globalParam, "admin123");
-                TreeNode yard = Node(globalParam.globalPage.deviceLeft, "treeViewPuInfo", "PU_00000003");
-                Func<CuSession.Pu> pu = () => globalParam.garnemexSession.getPu(globalParam.garnemexSession.DefaultSessionName, "PU_00000003");
-                RenameDevice(globalParam, yard, "Back yard");
-                LibraryHost.Pump(() => pu().Name == "Back yard");
-                Assert.Equal("Back yard", pu().Name);
-                RenameDevice(globalParam, yard, "Yard camera");
-                LibraryHost.Pump(() => pu().Name == "Yard camera");
-                Assert.Equal("Yard camera", pu().Name);
+                TreeNode hall = Node(globalParam.globalPage.deviceLeft, "treeViewPuInfo", "PU_00000002");
+                TreeNode gate = Node(globalParam.globalPage.deviceLeft, "treeViewPuInfo", "PU_00000001");
+                Control name = globalParam.globalPage.puConfigStartInfo.Controls.Find("tNumEditBoxDeviceName", true)[0];
+                RenameDevice(globalParam, hall, "Main hall");
+                // The page reads the device again from the server when it is picked again.
+                RenameDevice(globalParam, gate, null);
+                RenameDevice(globalParam, hall, null);
+                Assert.Equal("Main hall", name.Text);
+                RenameDevice(globalParam, hall, "Hall camera");
+                RenameDevice(globalParam, gate, null);
+                RenameDevice(globalParam, hall, null);
+                Assert.Equal("Hall camera", name.Text);
             }
             finally
             {
