@@ -264,7 +264,7 @@ namespace EvneTra
             this.mBtnFilter.Location = new System.Drawing.Point(175, 231);
             this.mBtnFilter.Margin = new System.Windows.Forms.Padding(0);
             this.mBtnFilter.Name = "mBtnFilter";
-            this.mBtnFilter.Size = new System.Drawing.Size(71, 23);
+            this.mBtnFilter.Size = new System.Drawing.Size(71, 25);
             this.mBtnFilter.TabIndex = 5;
             this.mBtnFilter.Text = "查 询";
             this.mBtnFilter.UseVisualStyleBackColor = true;
