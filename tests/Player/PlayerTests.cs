@@ -96,7 +96,7 @@ namespace Tests.Player
         [Fact]
         public void FormPlayerOpensItsStartFileAndPlaysIt()
         {
-            string file = MakeFile("clip.mp4", 300000);
+            string file = MakeFile("clip.mp4", 3000000);
             Type type = typeof(FormImage).Assembly.GetType("EvleNix.FormPlayer");
             Form form = (Form)Activator.CreateInstance(type, true);
             type.GetProperty("StartOpenFileName").SetValue(form, file);
@@ -109,7 +109,7 @@ namespace Tests.Player
 
                 Assert.Equal(file, player.LastOpenFile);
                 Assert.Equal(0, player.OpenData.IsSuccess);
-                Assert.Equal(3, player.OpenData.Duration);
+                Assert.Equal(25, player.OpenData.Duration);
                 Assert.True(player.OpenData.IsVideoStream);
                 Assert.True(player.IsPlay);
             }
