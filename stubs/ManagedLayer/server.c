@@ -55,18 +55,19 @@ int degrees(const char *text) { double v = atof(text) * 10000000; return (int)(v
 
 static Device *findDevice(const char *raw);
 
-/* The data file sits beside the library: found through the library's own path. */
 /* The server's port on this machine: what connects is closed at once (the login form probes it
  * before a login and probes again while it fails). A port another process holds is left to it. */
 static void *listenPort(void *arg)
 {
     struct sockaddr_in a = { .sin_family = AF_INET, .sin_port = htons((int)(intptr_t)arg), .sin_addr.s_addr = htonl(INADDR_LOOPBACK) };
     int one = 1, fd = socket(AF_INET, SOCK_STREAM, 0);
+    if (fd < 0) return NULL;
     setsockopt(fd, SOL_SOCKET, SO_REUSEADDR, &one, sizeof one);
-    if (fd < 0 || bind(fd, (struct sockaddr *)&a, sizeof a) || listen(fd, 16)) { if (fd >= 0) close(fd); return NULL; }
+    if (bind(fd, (struct sockaddr *)&a, sizeof a) || listen(fd, 16)) { close(fd); return NULL; }
     for (;;) { int c = accept(fd, NULL, NULL); if (c >= 0) close(c); }
 }
 
+/* The data file sits beside the library: found through the library's own path. */
 static void load(void)
 {
     Dl_info dl; char path[1024] = "ManagedLayer.txt", line[2048];
