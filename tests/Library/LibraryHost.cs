@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using SelraRix;
@@ -130,6 +131,15 @@ namespace Tests.Library
             globalParam.garnemexSession.login("127.0.0.1", 9701, "admin", "admin123", "", "");
             Pump(() => form.loggedIn != IntPtr.Zero);
             return form.loggedIn;
+        }
+
+        /// <summary>
+        /// The newest popup that names the server at 127.0.0.1 (the login error's): a popup of an
+        /// earlier test's late answer may be open beside it.
+        /// </summary>
+        public static FormPopupMsg LoginErrorPopup()
+        {
+            return Application.OpenForms.OfType<FormPopupMsg>().LastOrDefault(shown => shown.Controls.OfType<Label>().First().Text.Contains("127.0.0.1"));
         }
 
         public static void Pump(Func<bool> done)

@@ -67,8 +67,8 @@ namespace Tests.Manager
                 }
 
                 Login(globalParam, "wrong");
-                LibraryHost.Pump(() => Application.OpenForms.OfType<FormPopupMsg>().Any());
-                FormPopupMsg error = Application.OpenForms.OfType<FormPopupMsg>().FirstOrDefault();
+                LibraryHost.Pump(() => LibraryHost.LoginErrorPopup() != null);
+                FormPopupMsg error = LibraryHost.LoginErrorPopup();
                 Assert.NotNull(error);
                 Assert.Contains("127.0.0.1:9701", error.Controls.OfType<Label>().First().Text);
                 Assert.Null(globalParam.garnemexSession.DefaultSession); // the failed session is logged out

@@ -99,8 +99,8 @@ namespace Tests.Monitor
                     ClosePopups();
                     Login(globalParam.loginForm, "wrong");
                     Control login = globalParam.loginForm.Controls.Find("btnLogin", true)[0];
-                    LibraryHost.Pump(() => Application.OpenForms.OfType<FormPopupMsg>().Any() && login.Enabled);
-                    FormPopupMsg popup = Application.OpenForms.OfType<FormPopupMsg>().FirstOrDefault();
+                    LibraryHost.Pump(() => LibraryHost.LoginErrorPopup() != null && login.Enabled);
+                    FormPopupMsg popup = LibraryHost.LoginErrorPopup();
                     error = popup == null ? null : popup.Controls.OfType<Label>().First().Text;
                     stillAsking = globalParam.loginForm.Visible && globalParam.garnemexSession.SessionList.Cast<CuSession.Session>().All(session => !session.status);
                     ClosePopups();
