@@ -15,7 +15,7 @@ namespace Tests.Monitor
     /// message sent, acknowledged and kept in the local history, the contacts' login instances,
     /// and the conference settings dialog.
     /// </summary>
-    [Collection("MonitorGlobalParam")]
+    [Collection("Library")]
     public class ConferenceTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "monitor-chat-" + Guid.NewGuid().ToString("N"));
