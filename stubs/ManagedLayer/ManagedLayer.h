@@ -199,4 +199,5 @@ void logPuLogin(const char *puId, int online);
 void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
 size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
+void configDefaults(int sub, unsigned char *data, int size); /* a device setting before any set (devconf.c) */
 #endif

@@ -49,8 +49,8 @@ EXPORT int ManagedLayer_CuGetPuSnapshotParam(void *sdk, void *session, const cha
 EXPORT int ManagedLayer_CuSetPuSnapshotParam(void *sdk, void *session, const char *puId, int index, const void *value, void * extra2) { return configSet(session, puId, 0x10014, index, 100, value); }
 EXPORT int ManagedLayer_CuGetPuPowerInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10015, 0, 300, NULL); }
 EXPORT int ManagedLayer_CuSetPuPowerInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10015, 0, 300, value); }
-EXPORT int ManagedLayer_CuGetPuCarInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10017, 0, 1056, NULL); }
-EXPORT int ManagedLayer_CuSetPuCarInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10017, 0, 1056, value); }
+EXPORT int ManagedLayer_CuGetPuCarInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10017, 0, 1840, NULL); }
+EXPORT int ManagedLayer_CuSetPuCarInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10017, 0, 1840, value); }
 EXPORT int ManagedLayer_CuGetPuImageExposure(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10019, index, 48, NULL); }
 EXPORT int ManagedLayer_CuSetPuImageExposure(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10019, index, 48, value); }
 EXPORT int ManagedLayer_CuGetPuZFYInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x1001A, 0, 740, NULL); }

@@ -102,12 +102,18 @@ static void load(void)
                 int *count[] = { &d->info.iAudioInCount, &d->info.iAudioOutCount, &d->info.iPTZCount, &d->info.iSerialPortCount,
                     &d->info.iAlertInCount, &d->info.iAlertOutCount, &d->info.iGPSCount, &d->info.iStorageCount, &d->info.iWIFICount };
                 for (int k = 0; k < 9; k++) *count[k] = atoi(t[2 + k]);
+                /* the GPS and serial ports are listed as channels too, as the server lists them: 0x10000 + n, 0x10100 + n */
+                for (int k = 0; k < d->info.iGPSCount + d->info.iSerialPortCount && d->count < MAX_CHANNELS; k++) {
+                    PUOneChannelInfo *c = &d->ch[d->count++]; int gps = k < d->info.iGPSCount, n = gps ? k : k - d->info.iGPSCount;
+                    c->iChannelIndex = (gps ? 0x10000 : 0x10100) + n; c->iPTZIndex = -1; snprintf(c->szName, 64, gps ? "GPS%d" : "COM%d", n + 1);
+                }
+                d->info.iChannelCount = d->count;
             }
         } else if (!strcmp(t[0], "channel") && n >= 5) {
             for (int i = 0; i < deviceCount; i++) if (!strcmp(devices[i].info.szID, t[1]) && devices[i].count < MAX_CHANNELS) {
                 PUOneChannelInfo *c = &devices[i].ch[devices[i].count++];
                 c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = n > 5 ? atoi(t[5]) : -1;
-                devices[i].info.iChannelCount = devices[i].info.iVideoInCount = devices[i].count;
+                devices[i].info.iChannelCount = devices[i].count; devices[i].info.iVideoInCount++;
             }
         }
     }
@@ -387,7 +393,7 @@ static unsigned char *puBlock(int first, int n)
         PUChannelInfo *p = (PUChannelInfo *)block + i; Device *d = &devices[first + i];
         copy(p->szPUID, d->info.szID, 32); copy(p->szPUName, d->info.szName, 64);
         p->iChannelCount = d->count; p->pChannel = chans; p->iOnlineStatus = d->online; p->iOnlineThrough = 2;
-        p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->count;
+        p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->info.iVideoInCount;
         p->iAudioInCount = d->info.iAudioInCount; p->iAudioOutCount = d->info.iAudioOutCount; p->iPTZCount = d->info.iPTZCount;
         p->iSerialPortCount = d->info.iSerialPortCount; p->iAlertInCount = d->info.iAlertInCount; p->iAlertOutCount = d->info.iAlertOutCount;
         p->iGPSCount = d->info.iGPSCount; p->iStorageCount = d->info.iStorageCount;
@@ -575,6 +581,7 @@ static Config *findConfig(const char *pu, int sub, int index, int create, int si
     if (!create || configCount >= MAX_CONFIGS) return NULL;
     Config *c = &configs[configCount++];
     copy(c->pu, pu, 32); c->sub = sub; c->index = index; c->size = size; c->count = 1; c->data = calloc(1, size);
+    configDefaults(sub, c->data, size);
     return c;
 }
 

@@ -622,6 +622,8 @@ namespace SmartEyeManager
         public override void onSetPuChannelInfo(Pu pu)
         {
             m_globalParam.globalPage.puConfigChannel.onSetPuChannelInfo();
+            // the device's channel nodes take the names set, as on a channel notice
+            m_globalParam.globalPage.deviceLeft.onNotifyPuChannel(new ArrayList { pu });
         }
 
         public override void onGetPuUpdateStatus(Pu pu, GARNEMEX_PUCFG_UpdateStatus updateStatus)

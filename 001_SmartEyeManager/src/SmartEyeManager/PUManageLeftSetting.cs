@@ -3101,6 +3101,12 @@ namespace SmartEyeManager
                     m_currentNode = null;
                 }
                 nodePu.Parent.Nodes.Remove(nodePu);
+                m_iPuCount--;
+                if (pu.onlineStatus)
+                {
+                    m_iOnlinePuCount--;
+                }
+                puQuantityShowManageLeft.UpdatePuQuantityShow(m_iPuCount, m_iOnlinePuCount);
                 if (formDeleteDevice != null && formDeleteDevice.flag == 1)
                 {
                     formDeleteDevice.OnDeleteDevice(nodePu);

@@ -1052,7 +1052,7 @@ namespace SelraRix
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string szVIN_EngineNo;
         public int iDriverCount;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)] // the car page keeps up to 8 drivers
         public GARNEMEX_PUCFG_DriverInfo[] stDriver;
     }
 
@@ -1655,7 +1655,7 @@ namespace SelraRix
     public static class GARNEMEX_Method
     {
         public const int GARNEMEX_METHOD_REGION_QUERY = BVSDKAdapter.GARNEMEX_SUBMETHOD.REGION_GET;
-        public const int GARNEMEX_METHOD_EVENT_LINKACTION_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.LINKACTION_GET;
+        public const int GARNEMEX_METHOD_EVENT_LINKACTION_GET = BVSDKAdapter.GARNEMEX_SUBMETHOD.LINKACTION_LIST; // a device's list (PuConf_LinkAction's request, 5888)
     }
 
     /// <summary>GARNEMEX_Event_Action.iAction: the kind of a linked action.</summary>

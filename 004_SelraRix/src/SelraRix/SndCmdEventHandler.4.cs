@@ -38,8 +38,9 @@ namespace SelraRix
             }
 
             // An empty result is handled in this block. Most submethods return here. Only the
-            // listed map, network, black/white-list and policy queries, the device-info query and
-            // the alarm-event-action list fall through to the success/failure dispatch below.
+            // listed map, network, black/white-list, NRU schedule-list and policy queries, the
+            // device-info query and the alarm-event-action list fall through to the success/failure
+            // dispatch below.
             if (pQueryResult.stContent.iDataCount == 0)
             {
                 if (pNewCommand.iSubMethod == GARNEMEXDataDefine.GARNEMEX_METHOD_PU_GETINFO)
@@ -157,6 +158,7 @@ namespace SelraRix
                     && (GARNEMEXDataDefine.GARNEMEX_M_METHOD_QUERY_ROUTEMAPDATA_PATH != pNewCommand.iSubMethod)
                     && (GARNEMEXDataDefine.GARNEMEX_M_METHOD_QUERY_ROUTEMAPDATA_LINE != pNewCommand.iSubMethod)
                     && (GARNEMEXDataDefine.GARNEMEX_M_USERGROUP_METHOD_POLICYCOMPARE != pNewCommand.iSubMethod)
+                    && (GARNEMEXDataDefine.GARNEMEX_METHOD_GETNRUSCHEDULELIST != pNewCommand.iSubMethod)
                     )
                 {
                     // The empty result of the device-info query is still passed on with a zero

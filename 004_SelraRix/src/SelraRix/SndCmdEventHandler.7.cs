@@ -279,7 +279,7 @@ namespace SelraRix
 
         private void procPuStorageMedia(IntPtr session, string puId, int index, GARNEMEX_PUCFG_Storage_Media[] media)
         {
-            CuSession.Pu pu = GetDonePu(puId, null, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_STORAGE_MEDIA);
+            CuSession.Pu pu = GetDonePu(puId, index, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_STORAGE_MEDIA); // the request names the storage index
             if (pu != null) m_globalParam.cuToInterface.onGetStorageMedia(pu, index, media);
         }
 
@@ -295,7 +295,7 @@ namespace SelraRix
 
         private void procPuStorageRule(IntPtr session, string puId, int index, GARNEMEX_PUCFG_Storage_Rule rule)
         {
-            CuSession.Pu pu = GetDonePu(puId, null, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_STORAGE_RULE);
+            CuSession.Pu pu = GetDonePu(puId, index, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_STORAGE_RULE); // the request names the storage index
             if (pu != null) m_globalParam.cuToInterface.onGetStorageRule(pu, index, rule);
         }
 
@@ -311,7 +311,7 @@ namespace SelraRix
 
         private void procPuStorageFormat(IntPtr session, string puId, int index, GARNEMEX_PUCFG_Storage_Format format)
         {
-            CuSession.Pu pu = GetDonePu(puId, null, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_STORAGE_FORMAT);
+            CuSession.Pu pu = GetDonePu(puId, index, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_STORAGE_FORMAT); // the request names the storage index
             if (pu != null) m_globalParam.cuToInterface.onGetStorageFormat(pu, index, format);
         }
 
@@ -750,6 +750,7 @@ namespace SelraRix
             CuSession.Channel channel = GetChannel(puId, index);
             if (channel != null)
             {
+                GetDonePu(puId, channel, BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_CMS_DIALOGINFO);
                 m_globalParam.cuToInterface.getLoginCMSChannelInfo(channel, dialogInfoArray);
             }
         }

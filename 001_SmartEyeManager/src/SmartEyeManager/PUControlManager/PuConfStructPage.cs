@@ -68,6 +68,8 @@ namespace SmartEyeManager.PUControlManager
             this.buttonApply.Name = "buttonApply";
             this.buttonApply.Text = "应用";
             this.buttonApply.Click += new EventHandler(this.buttonApply_Click);
+            // the panel's own width first, so that the button anchored to its right keeps its place
+            this.panelTop.Size = new Size(580, 34);
             this.panelTop.Controls.Add(this.labelTitle);
             this.panelTop.Controls.Add(this.buttonApply);
             this.panelTop.Dock = DockStyle.Top;

@@ -606,9 +606,10 @@ namespace SmartEyeManager.PUControlManager
                 //Error
                 string msg = MultiLanguage.ConvertString("PuConf_PoliceInfo", "SET_ZFYINFO_FAILED", "设置警员编号信息失败");
                 m_globalParam.cuToInterface.showMessageBox(new SelraRix.Event.EventRecord(msg), CuToInterface.SHOW_MSG_TYPE.WARNING);
+                // Only a set that was not sent is freed here: a sent one comes back with its
+                // result, whose handler frees it.
+                Marshal.FreeHGlobal(ptr);
             }
-            // The buffer is released whether or not the set call succeeded.
-            Marshal.FreeHGlobal(ptr);
         }
 
         private void PuConf_PoliceInfo_Load(object sender, EventArgs e)

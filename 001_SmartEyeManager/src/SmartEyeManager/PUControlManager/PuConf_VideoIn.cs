@@ -313,22 +313,26 @@ namespace SmartEyeManager.PUControlManager
                 return;
             }
             m_GARNEMEX_PUCFG_VideoIn = (GARNEMEX_PUCFG_VideoIn)channel.videoIn.deviceInfo[0];
-            // Any index outside 0-5, including -1 for Auto, returns here. In that case neither the
-            // capture nor the overlay controls are refreshed.
-            if (m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex < 0 || m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex >= 6)
+            // Any index outside 0-5 but -1 (Auto) returns here. In that case neither the capture
+            // nor the overlay controls are refreshed. Auto has no format of its own, so no maximum
+            // FPS is passed on.
+            if (m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex < -1 || m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex >= 6)
             {
                 return;
             }
-            // iIndex picks one of the 8 resolution entries and also indexes iFPSMax, so it is
-            // range-checked before use.
-            int iIndex = m_GARNEMEX_PUCFG_VideoIn.stVideoFormat[m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex].iIndex;
-            if (iIndex < 0 || iIndex >= 8)
+            if (m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex != -1)
             {
-                return;
+                // iIndex picks one of the 8 resolution entries and also indexes iFPSMax, so it is
+                // range-checked before use.
+                int iIndex = m_GARNEMEX_PUCFG_VideoIn.stVideoFormat[m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex].iIndex;
+                if (iIndex < 0 || iIndex >= 8)
+                {
+                    return;
+                }
+                // The maximum FPS of the current format and resolution is passed to the channel page.
+                int iFrameRate = m_GARNEMEX_PUCFG_VideoIn.stVideoFormat[m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex].iFPSMax[iIndex];
+                m_globalParam.globalPage.puConfigChannel.SetFpsMax(iFrameRate);
             }
-            // The maximum FPS of the current format and resolution is passed to the channel page.
-            int iFrameRate = m_GARNEMEX_PUCFG_VideoIn.stVideoFormat[m_GARNEMEX_PUCFG_VideoIn.iVideoFormatIndex].iFPSMax[iIndex];
-            m_globalParam.globalPage.puConfigChannel.SetFpsMax(iFrameRate);
             // The struct must be assigned before these calls because both read from it.
             showVideoCaptureInfo();
             showOSDInfo();
