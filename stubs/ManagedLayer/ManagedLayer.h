@@ -200,4 +200,6 @@ void logOperate(const char *client, const char *user, int applier, int sub, cons
 size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
 void configDefaults(int sub, unsigned char *data, int size); /* a device setting before any set (devconf.c) */
+unsigned char *configData(const char *puId, int sub, int index, int size, char *id); /* with lock held */
+int loadPreset(char **t, int n);
 #endif

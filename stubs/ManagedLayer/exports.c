@@ -71,7 +71,6 @@ EXPORT int ManagedLayer_CuResizeDialogWindowV2(void) { return 0; }
 EXPORT int ManagedLayer_CuRotateDialog(void) { return 0; }
 EXPORT int ManagedLayer_CuSearchPuList(void) { return 0; }
 EXPORT int ManagedLayer_CuSendRequest(void) { return 0; }
-EXPORT int ManagedLayer_CuSetPuPtzControl(void) { return 0; }
 EXPORT int ManagedLayer_CuSetRecordStorageParam(void) { return 0; }
 EXPORT int ManagedLayer_CuSnapshot(void) { return 0; }
 EXPORT int ManagedLayer_CuSynPuPicture(void) { return 0; }

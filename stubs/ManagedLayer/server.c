@@ -88,7 +88,7 @@ static void load(void)
         else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
-        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n)) continue;
+        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n) || loadPreset(t, n)) continue;
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -598,6 +598,16 @@ int configGet(void *session, const char *puId, int sub, int index, int size, voi
     pthread_mutex_unlock(&lock);
     answerBlock(JOB_QUERY, session, sub, id, index, userData, 0, data, count);
     return 0;
+}
+
+/* A device's stored setting (as before any set when there is none yet), with the lock held: NULL when the
+ * device is unknown; id takes the device's id. */
+unsigned char *configData(const char *puId, int sub, int index, int size, char *id)
+{
+    Device *d = findDevice(puId);
+    Config *c = d ? findConfig(d->info.szID, sub, index, 1, size) : NULL;
+    if (c) copy(id, d->info.szID, 32);
+    return c ? c->data : NULL;
 }
 
 /* count records of size bytes each (a list setting such as the peripherals) */
