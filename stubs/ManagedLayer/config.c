@@ -7,6 +7,7 @@
 int configGet(void *session, const char *puId, int sub, int index, int size, void *userData);
 int configSet(void *session, const char *puId, int sub, int index, int size, const void *value);
 int configSetCount(void *session, const char *puId, int sub, int index, int size, int count, const void *value);
+int formatStorage(void *session, const char *puId, int index, const void *value);
 
 EXPORT int ManagedLayer_CuGetPuDeviceInfo(void *sdk, void *session, const char *puId, int userData) { return configGet(session, puId, 0x10000, 0, 592, (void *)(intptr_t)userData); }
 EXPORT int ManagedLayer_CuSetPuDeviceInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10000, 0, 592, value); }
@@ -42,7 +43,7 @@ EXPORT int ManagedLayer_CuSetPuStorageSchedule(void *sdk, void *session, const c
 EXPORT int ManagedLayer_CuGetPuStorageRule(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10011, index, 28, NULL); }
 EXPORT int ManagedLayer_CuSetPuStorageRule(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10011, index, 28, value); }
 EXPORT int ManagedLayer_CuGetPuStorageFormat(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10012, index, 8, NULL); }
-EXPORT int ManagedLayer_CuSetPuStorageFormat(void *sdk, void *session, const char *puId, int index, const void *value) { return configSet(session, puId, 0x10012, index, 8, value); }
+EXPORT int ManagedLayer_CuSetPuStorageFormat(void *sdk, void *session, const char *puId, int index, const void *value) { return formatStorage(session, puId, index, value); }
 EXPORT int ManagedLayer_CuGetPuOnlineControl(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x10013, 0, 1572, NULL); }
 EXPORT int ManagedLayer_CuSetPuOnlineControl(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x10013, 0, 1572, value); }
 EXPORT int ManagedLayer_CuGetPuSnapshotParam(void *sdk, void *session, const char *puId, int index) { return configGet(session, puId, 0x10014, index, 100, NULL); }

@@ -478,14 +478,35 @@ EXPORT int ManagedLayer_CuGetOnlineUserList(void *sdk, void *session)
     return 0;
 }
 
+/* A device deleted while on line is still running: it logs on again a few seconds later and is
+ * listed anew, which every session hears (the server lists the devices that log on). */
+static void *logOnAgain(void *arg)
+{
+    Device *gone = arg; unsigned char *block = NULL;
+    sleep(3);
+    pthread_mutex_lock(&lock);
+    if (!findDevice(gone->info.szID) && deviceCount < MAX_ITEMS) {
+        devices[deviceCount++] = *gone; block = puBlock(deviceCount - 1, 1); logPuLogin(gone->info.szID, 1);
+    }
+    pthread_mutex_unlock(&lock);
+    if (block) notifyAllBlock(SUB_PU_CHANNELINFO, gone->info.szID, block, 1);
+    free(gone);
+    return NULL;
+}
+
 EXPORT int ManagedLayer_CuDeletePu(void *sdk, void *session, const char *puId)
 {
-    int ret = RESULT_E_NOTFOUND; char id[32] = "";
+    int ret = RESULT_E_NOTFOUND; char id[32] = ""; Device *gone = NULL; pthread_t t;
     pthread_mutex_lock(&lock);
     Device *d = findDevice(puId);
-    if (d) { copy(id, d->info.szID, 32); *d = devices[--deviceCount]; ret = 0; }
+    if (d) {
+        copy(id, d->info.szID, 32); ret = 0;
+        if (d->online && (gone = malloc(sizeof *gone))) *gone = *d;
+        *d = devices[--deviceCount];
+    }
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, SUB_PU_DELETE, id, 0, NULL, ret, NULL, 0, 0);
+    if (gone) { if (pthread_create(&t, NULL, logOnAgain, gone) == 0) pthread_detach(t); else free(gone); }
     return 0;
 }
 
@@ -554,7 +575,7 @@ EXPORT int ManagedLayer_CuSetPuDeviceTime(void *sdk, void *session, const char *
     return 0;
 }
 
-/* A device's storage: as many cards as it has, each of 32 GB, formatted. */
+/* A device's storage: as many SD cards as it has, each of 32 GB, formatted. */
 EXPORT int ManagedLayer_CuGetPuStorageMedia(void *sdk, void *session, const char *puId, int index)
 {
     typedef struct __attribute__((packed)) { char szMediaName[64], szFSName[32]; int iStorageMediaType, bFormated, iTotalSpace, iFreeSpace; } Media;
@@ -564,7 +585,7 @@ EXPORT int ManagedLayer_CuGetPuStorageMedia(void *sdk, void *session, const char
     if (d) {
         copy(id, d->info.szID, 32);
         for (; n < d->info.iStorageCount && n < MAX_CHANNELS; n++) {
-            memset(&media[n], 0, sizeof media[n]); snprintf(media[n].szMediaName, 64, "SD%d", n); copy(media[n].szFSName, "FAT32", 32);
+            memset(&media[n], 0, sizeof media[n]); snprintf(media[n].szMediaName, 64, "SD%d", n); copy(media[n].szFSName, "FAT32", 32); media[n].iStorageMediaType = 1; /* an SD card */
             media[n].bFormated = 1; media[n].iTotalSpace = media[n].iFreeSpace = 32768;
         }
     }

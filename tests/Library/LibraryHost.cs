@@ -37,11 +37,12 @@ namespace Tests.Library
             // the file would be two stand-ins (the library's callbacks registered in one, its
             // calls made in the other), so the library's is made the same file (a hard link).
             // The SDK tests' copying ends first.
+            // The user32 stand-in goes beside the library too (the device tree's scroll position).
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Tests.Sdk.SdkLayoutTests).TypeHandle);
             string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin");
             string tests = Path.GetDirectoryName(typeof(LibraryHost).Assembly.Location);
             string library = Path.GetDirectoryName(typeof(BVSDKAdapter).Assembly.Location);
-            foreach (string name in new[] { "libManagedLayer.so", "ManagedLayer.txt" })
+            foreach (string name in new[] { "libManagedLayer.so", "ManagedLayer.txt", "libuser32.so" })
             {
                 string source = Path.Combine(tests, name);
                 if (!File.Exists(source))

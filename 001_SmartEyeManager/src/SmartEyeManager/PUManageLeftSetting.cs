@@ -1597,6 +1597,7 @@ namespace SmartEyeManager
                     {
                         m_iOnlinePuCount++;
                     }
+                    puQuantityShowManageLeft.UpdatePuQuantityShow(m_iPuCount, m_iOnlinePuCount);
                 }
                 else
                 {
