@@ -113,6 +113,7 @@ namespace Tests.Manager
             NetCommand info = new NetCommand { commandType = (int)NetworkCmdSend.emCommandType.CMD_TYPE_PU_GET_DECIVE_INFO,
                 commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET, commandData = gp.garnemexSession.getPu(gp.garnemexSession.DefaultSessionName, id) };
             Wait(() => page.panelMainPage.Controls.Contains(page.puConfigStartInfo) && !gp.netCmdSender.alreadySent(info));
+            Idle(1000); // the page's settings come, each answer putting its tab up (the police tab first)
             TabControl tabs = Field<TabControl>(page.puConfigStartInfo, "tabControlServerNetConf");
             TabPage net = Field<TabPage>(page.puConfigStartInfo, "tabPageNetConfig");
             if (tab.Parent == Field<TabControl>(page.puConfigStartInfo, "tabControlNetConfig"))
@@ -243,6 +244,298 @@ namespace Tests.Manager
             Control load = Field<Control>(page.deviceLeft, "loadPuListControl");
             Field<Button>(load, "buttonSortDeviceList").PerformClick();
             Assert.Same(gate, manager.Tree.SelectedNode);
+        }
+
+        /// <summary>Picks a port or channel node and lets its page read the device.</summary>
+        private void Pick(TreeNode node)
+        {
+            Click(node);
+            Idle(800);
+        }
+
+        private DeviceNode Channel(string id)
+        {
+            return Port(id, DeviceNode.PU_DEVICE_TYPE.CHANNEL, 0);
+        }
+
+        /// <summary>The channel page's tab and its Apply.</summary>
+        private void ApplyChannel(TabPage tab)
+        {
+            Field<TabControl>(page.puConfigChannel, "tabControlEncoderChannel").SelectedTab = tab;
+            Field<Button>(page.puConfigChannel, "buttonConfig").PerformClick();
+        }
+
+        [Fact]
+        public void TheVideoInAndOverlayOfAChannelAreAppliedAndReadBack()
+        {
+            PuConf_VideoIn videoIn = page.puConfigVideoIn;
+            Pick(Channel("PU_00000001"));
+            Field<TNumEditBox>(videoIn, "tNumEditBoxTitle").Text = "North gate";
+            Field<NumericUpDown>(videoIn, "numericUpDownTitleXPos").Value = 12;
+            Field<NumericUpDown>(videoIn, "numericUpDownTitleYPos").Value = 20;
+            Field<NumericUpDown>(videoIn, "numericUpDownBrightness").Value = 60;
+            ApplyChannel(videoIn.tabPageOSDInfo);
+            Idle(300);
+
+            // the hall's channel, then the gate's again: its answer fills the page
+            Pick(Channel("PU_00000002"));
+            Assert.Equal("", Field<TNumEditBox>(videoIn, "tNumEditBoxTitle").Text);
+            Click(Channel("PU_00000001"));
+            Wait(() => Field<TNumEditBox>(videoIn, "tNumEditBoxTitle").Text == "North gate");
+            Assert.Equal(12m, Field<NumericUpDown>(videoIn, "numericUpDownTitleXPos").Value);
+            Assert.Equal(20m, Field<NumericUpDown>(videoIn, "numericUpDownTitleYPos").Value);
+            Assert.Equal(60m, Field<NumericUpDown>(videoIn, "numericUpDownBrightness").Value);
+        }
+
+        [Fact]
+        public void PickingAChannelShowsNoInvalidScheduleAndEachRequestOfTheDeviceAndItsServersIsAnswered()
+        {
+            Func<int, object, NetCommand> request = (type, data) => new NetCommand { commandType = type, commandOper = -2, commandData = data };
+            // the recording servers' schedule lists, the off-line one's too
+            Wait(() => gp.nruManager.NruList.Count == 2);
+            Wait(() => !gp.nruManager.NruList.Cast<object>().Any(nru => gp.netCmdSender.alreadySent(request(0x1401, nru))));
+            foreach (FormPopupMsg shown in Application.OpenForms.OfType<FormPopupMsg>().ToArray())
+                shown.Close();
+
+            CuSession.Pu pu = gp.garnemexSession.getPu(gp.garnemexSession.DefaultSessionName, "PU_00000001");
+            Pick(Device("PU_00000001"));
+            Assert.False(gp.netCmdSender.alreadySent(request(0x1700, pu))); // the device's linkage list
+            Pick(Channel("PU_00000001"));
+            Assert.False(gp.netCmdSender.alreadySent(request(0x2101, gp.garnemexSession.getChannel(gp.garnemexSession.DefaultSessionName, "PU_00000001", 0))));
+            Assert.True(Field<CheckBox>(page.puConfigStorageSchedule, "checkBoxEnd").Checked); // a schedule that never ends
+            Assert.DoesNotContain(Application.OpenForms.OfType<FormPopupMsg>(), shown => shown.Controls.OfType<Label>().Any(label => label.Text.Contains("参数不合法")));
+        }
+
+        [Fact]
+        public void TheLowBatteryLevelIsAppliedAndReadBack()
+        {
+            PuConf_PuServers servers = page.puConfigPuServer;
+            Show("PU_00000001", servers.tabPagePower);
+            Field<CheckBox>(servers, "LowBatteryAlarm_cb").Checked = true;
+            Field<NumericUpDown>(servers, "LowBatteryAlarm_num").Value = 15;
+            Apply();
+            Away();
+            Field<NumericUpDown>(servers, "LowBatteryAlarm_num").Value = 0;
+            Show("PU_00000001", servers.tabPagePower);
+            Wait(() => Field<NumericUpDown>(servers, "LowBatteryAlarm_num").Value == 15);
+            Assert.True(Field<CheckBox>(servers, "LowBatteryAlarm_cb").Checked);
+        }
+
+        [Fact]
+        public void AChannelNamedOnItsPageRenamesItsTreeNode()
+        {
+            Pick(Channel("PU_00000001"));
+            TNumEditBox name = Field<TNumEditBox>(page.puConfigChannel, "tNumEditBoxName");
+            try
+            {
+                name.Text = "Front gate";
+                ApplyChannel(Field<TabPage>(page.puConfigChannel, "tabPageNormalInfo"));
+                Wait(() => Channel("PU_00000001").Text == "Front gate");
+            }
+            finally
+            {
+                Pick(Channel("PU_00000001"));
+                name.Text = "Gate";
+                ApplyChannel(Field<TabPage>(page.puConfigChannel, "tabPageNormalInfo"));
+                Wait(() => Channel("PU_00000001").Text == "Gate");
+            }
+        }
+
+        [Fact]
+        public void AGpsPortIsEnabledWithItsIntervalAndReadBack()
+        {
+            PuConf_GPS gps = page.puConfigGPS;
+            DeviceNode port = Port("PU_00000002", DeviceNode.PU_DEVICE_TYPE.GPS, 0);
+            Pick(port);
+            Assert.True(page.panelMainPage.Controls.Contains(gps));
+            Field<CheckBox>(gps, "checkBoxEnableGps").Checked = true;
+            Field<NumericUpDown>(gps, "numericUpDownGpsTimeInterval").Value = 5;
+            Field<Button>(gps, "buttonConfig").PerformClick();
+            Idle(300);
+            Pick(Channel("PU_00000002"));
+            Field<CheckBox>(gps, "checkBoxEnableGps").Checked = false;
+            Field<NumericUpDown>(gps, "numericUpDownGpsTimeInterval").Value = 0;
+            Click(port);
+            Wait(() => Field<NumericUpDown>(gps, "numericUpDownGpsTimeInterval").Value == 5);
+            Assert.True(Field<CheckBox>(gps, "checkBoxEnableGps").Checked);
+        }
+
+        /// <summary>Applies a device page tab, empties its box, and waits for the page to read the value back into it.</summary>
+        private void AppliedAndReadBack(TabPage tab, TextBox box, string value, Action fill = null)
+        {
+            Show("PU_00000001", tab);
+            if (fill != null)
+                fill();
+            box.Text = value;
+            using (Dialogs())
+            {
+                Apply();
+            }
+            Away();
+            box.Text = "";
+            Show("PU_00000001", tab);
+            Wait(() => box.Text == value);
+        }
+
+        [Fact]
+        public void TheEthernetAddressIsAppliedAndReadBack()
+        {
+            PuConf_Ethernet ethernet = page.puConfigEthernet;
+            AppliedAndReadBack(Field<TabPage>(page.puConfigStartInfo, "tabPageEthernet"), Field<TextBox>(ethernet, "textBoxIPAddr"), "192.168.1.50", () =>
+            {
+                Field<RadioButton>(ethernet, "radioButtonAssigndIp").Checked = true;
+                Field<RadioButton>(ethernet, "radioButtonAssignDNS").Checked = true;
+                Field<TextBox>(ethernet, "textBoxIPMask").Text = "255.255.255.0";
+                Field<TextBox>(ethernet, "textBoxIPGateway").Text = "192.168.1.1";
+                Field<TextBox>(ethernet, "textBoxDns1").Text = "192.168.1.1";
+            });
+            Assert.Equal("192.168.1.1", Field<TextBox>(ethernet, "textBoxIPGateway").Text);
+        }
+
+        [Fact]
+        public void TheWifiNetworkIsAppliedAndReadBack()
+        {
+            Control general = Field<Control>(page.puConfigWifi, "puConf_WifiGeneral");
+            AppliedAndReadBack(Field<TabPage>(page.puConfigStartInfo, "tabPageWifi"), Field<TextBox>(general, "textBoxSSID"), "GateNet", () =>
+            {
+                Field<CheckBox>(page.puConfigWifi, "checkBoxEnable").Checked = true;
+                Field<RadioButton>(general, "radioButtonAutoIp").Checked = true;
+                Field<RadioButton>(general, "radioButtonAutoDNS").Checked = true;
+            });
+            Assert.True(Field<CheckBox>(page.puConfigWifi, "checkBoxEnable").Checked);
+        }
+
+        [Fact]
+        public void TheRadioNetworksAccessPointIsAppliedAndReadBack()
+        {
+            AppliedAndReadBack(Field<TabPage>(page.puConfigStartInfo, "tabPageRadioNet"), Field<TextBox>(page.puConfigRadioNet, "textBoxRadioAPN"), "gate.apn");
+        }
+
+        [Fact]
+        public void TheCarsPlateIsAppliedAndReadBack()
+        {
+            AppliedAndReadBack(page.puConfigCarInfo.tabPage_CarInfo, Field<TextBox>(page.puConfigCarInfo, "textBox_Number"), "A12345");
+        }
+
+        [Fact]
+        public void TheDevicesClockIsSetAndReadBack()
+        {
+            PuConf_PuServers servers = page.puConfigPuServer;
+            DateTimePicker clock = Field<DateTimePicker>(servers, "dateTimePicker_DeviceTime");
+            DateTime set = new DateTime(2030, 1, 2, 3, 4, 0);
+            Show("PU_00000001", servers.tabPageServerTime);
+            clock.Value = set;
+            Field<Button>(servers, "button_SetDeviceTime").PerformClick();
+            Away();
+            clock.Value = new DateTime(2001, 1, 1);
+            Show("PU_00000001", servers.tabPageServerTime);
+            Wait(() => clock.Value.Year == 2030);
+            Assert.InRange(clock.Value, set, set.AddMinutes(1));
+        }
+
+        [Fact]
+        public void AnAlarmInputAndTheAlarmOutputAreAppliedAndReadBack()
+        {
+            Func<PuConfStructPage, string, DataGridViewCell> cell = (structPage, field) => Field<DataGridView>(structPage, "dataGridViewFields").Rows
+                .Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].Value == field).Cells[1];
+            Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.ALERT_IN, 0));
+            cell(page.puConfigAlertIn, "iAlertInType").Value = "1";
+            Field<Button>(page.puConfigAlertIn, "buttonApply").PerformClick();
+            Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.ALERT_OUT, 0));
+            cell(page.puConfigAlertOut, "iStatus").Value = "1";
+            cell(page.puConfigAlertOut, "szOnName").Value = "Siren";
+            Field<Button>(page.puConfigAlertOut, "buttonApply").PerformClick();
+
+            Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.ALERT_IN, 1));
+            Assert.Equal("0", cell(page.puConfigAlertIn, "iAlertInType").Value);
+            Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.ALERT_IN, 0));
+            Assert.Equal("1", cell(page.puConfigAlertIn, "iAlertInType").Value);
+            Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.ALERT_OUT, 0));
+            Assert.Equal("1", cell(page.puConfigAlertOut, "iStatus").Value);
+            Assert.Equal("Siren", cell(page.puConfigAlertOut, "szOnName").Value);
+        }
+
+        [Fact]
+        public void APtzsSettingsAndACruiseOfItsPresetsAreSavedAndReadBack()
+        {
+            PuConf_PTZConf ptz = page.puPtzConf;
+            DeviceNode port = Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.PTZ, 0);
+            Pick(port);
+            ListView presets = Field<ListView>(ptz, "listViewPreset"), cruises = Field<ListView>(ptz, "listViewCruise");
+            Assert.Equal(new[] { "Gate", "Road" }, presets.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
+            Field<NumericUpDown>(ptz, "numericUpDownAddress").Value = 20;
+            Field<Button>(ptz, "buttonApply").PerformClick();
+
+            // a new cruise through both presets, as its dialog saves it
+            int added = 0;
+            using (Dialogs(dialog =>
+            {
+                if (!(dialog is PuConf_Cruise) || added > 0)
+                    return;
+                added++;
+                Field<TNumEditBox>(dialog, "tNumEditBoxCruiseLineName").Text = "Patrol";
+                ListView choices = Field<ListView>(dialog, "listViewPreset");
+                foreach (ListViewItem item in choices.Items.Cast<ListViewItem>().ToArray())
+                {
+                    item.Selected = true;
+                    Field<Button>(dialog, "buttonAddPresetToCruiseLine").PerformClick();
+                    item.Selected = false;
+                }
+                dialog.BeginInvoke(new Action(Field<Button>(dialog, "buttonSetCruiseLine").PerformClick));
+            }))
+            {
+                Field<Button>(ptz, "buttonAddCruise").PerformClick();
+            }
+            Wait(() => cruises.Items.Count == 1);
+
+            Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.ALERT_OUT, 0));
+            Field<NumericUpDown>(ptz, "numericUpDownAddress").Value = 0;
+            cruises.Items.Clear();
+            Pick(port);
+            Assert.Equal(20m, Field<NumericUpDown>(ptz, "numericUpDownAddress").Value);
+            PuCruiseLine cruise = (PuCruiseLine)Assert.Single(cruises.Items.Cast<ListViewItem>()).Tag;
+            Assert.Equal("Patrol", cruise.name);
+            Assert.Equal(new[] { 0, 1 }, cruise.cruisePoints.Cast<PuCruisePoint>().Select(point => point.presetIdx));
+        }
+
+        [Fact]
+        public void TheStorageCardIsListedAndFormatted()
+        {
+            PuConf_Storage storage = page.puConfigStorage;
+            Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.STORAGE, 0));
+            DataGridViewRow card = Assert.Single(Field<DataGridView>(storage, "dataGridViewStorage_Media").Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow));
+            Assert.Equal("SD0", card.Cells[0].Value);
+            Assert.Equal("32768", Convert.ToString(card.Cells[3].Value));
+
+            ProgressBar progress = Field<ProgressBar>(storage, "progressBarFormat");
+            Field<TabControl>(storage, "tabControlStorage").SelectedTab = Field<TabPage>(storage, "tabPageStorage_Format");
+            using (Dialogs())
+            {
+                Field<Button>(storage, "buttonFormat").PerformClick();
+            }
+            Wait(() => progress.Value == 100);
+            Assert.True(Field<Button>(storage, "buttonFormat").Enabled);
+        }
+
+        [Fact]
+        public void AChannelsInputSourceIsAppliedAndReadBack()
+        {
+            PuConf_SourceOfInput source = page.puConfigSourceOfInput;
+            ComboBox type = Field<ComboBox>(source, "cbox_InputType");
+            Pick(Channel("PU_00000001"));
+            Assert.Equal("ANALOG", type.SelectedItem);
+            type.SelectedItem = "IPC";
+            Field<CheckBox>(source, "cbox_EnableIPC").Checked = true;
+            ApplyChannel(source.tabPage_SourceOfInput);
+            Idle(300);
+            Pick(Channel("PU_00000002"));
+            Assert.Equal("ANALOG", type.SelectedItem);
+            Pick(Channel("PU_00000001"));
+            Assert.Equal("IPC", type.SelectedItem);
+            Assert.True(Field<CheckBox>(source, "cbox_EnableIPC").Checked);
+
+            type.SelectedItem = "ANALOG";
+            ApplyChannel(source.tabPage_SourceOfInput);
         }
     }
 }

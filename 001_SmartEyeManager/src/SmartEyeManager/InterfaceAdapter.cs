@@ -831,6 +831,7 @@ namespace SmartEyeManager
         {
             pu.carInfo.deviceInfo.Clear();
             pu.carInfo.deviceInfo.Add(carInfo);
+            m_globalParam.globalPage.puConfigStartInfo.onGetStartInfo(pu, PuConf_StartInfo.InfoType.CARINFO); // the car tab is put in
             m_globalParam.globalPage.puConfigCarInfo.OnGetPuInfo(pu, carInfo);
         }
 

@@ -456,7 +456,9 @@ namespace SmartEyeManager
             LowBatteryAlarm_num.Visible = Convert.ToBoolean(powerInfo.bLowPowerAlarm);
             // The device reports values in thousandths of the shown percent. For example, 85000
             // shows as 85, and applyPowerConfig multiplies by 1000 again.
-            LowBatteryAlarm_num.Text = ((Int32)(powerInfo.iMinPowerAlarm / 1000)).ToString();
+            // Value, not Text: Mono's NumericUpDown keeps its old Value when only its text is set,
+            // and applyPowerConfig sends Value.
+            LowBatteryAlarm_num.Value = Math.Max(LowBatteryAlarm_num.Minimum, Math.Min(LowBatteryAlarm_num.Maximum, powerInfo.iMinPowerAlarm / 1000));
             labelAlarm.Visible = Convert.ToBoolean(powerInfo.bLowPowerAlarm);
 
             // The schedule can be edited only while timed power on/off is checked.

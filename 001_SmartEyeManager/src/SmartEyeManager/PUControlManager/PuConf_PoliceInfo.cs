@@ -502,10 +502,10 @@ namespace SmartEyeManager.PUControlManager
                 tabControl.SelectedIndex = 1;
                 string text = MultiLanguage.ConvertString("PuConf_PoliceInfo", "ZFY_INFO", "警员信息");
                 tabPage_PoliceInfo.Text = text; 
+                // Shown when it is put in; each later answer of the device's settings (this runs on
+                // every one) leaves the tab the user is on.
+                tabControl.SelectedTab = tabPage_PoliceInfo;
             }
-
-            // The tab is selected even if it was already present.
-            tabControl.SelectedTab = tabPage_PoliceInfo;
         }
         public virtual void ChangeLanguage()
         { 

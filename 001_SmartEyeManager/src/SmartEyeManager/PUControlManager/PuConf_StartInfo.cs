@@ -387,6 +387,18 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
             {
                 m_globalParam.globalPage.puConfigPoliceInfo.clearTabPage(this.tabControlServerNetConf);
             }
+            // Mono keeps the page that was on show when tabs before it come and go: that page is
+            // picked and then the selected one again, so that the selected one is the one shown.
+            TabPage selectedPage = this.tabControlServerNetConf.SelectedTab;
+            foreach (TabPage shownPage in this.tabControlServerNetConf.TabPages)
+            {
+                if (shownPage.Visible && shownPage != selectedPage)
+                {
+                    this.tabControlServerNetConf.SelectedTab = shownPage;
+                    this.tabControlServerNetConf.SelectedTab = selectedPage;
+                    break;
+                }
+            }
 
             // BASIC renders and returns only while the basic or map tab is shown. Otherwise it
             // falls through to the checks below.
