@@ -199,4 +199,12 @@ void logPuLogin(const char *puId, int online);
 void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
 size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
+/* preview.c, playback.c: PTZ, remote snapshots, manual records, remote play */
+int loadPreview(char **t, int n);
+void ptzBlank(void *attr);
+void *configData(const char *pu, int sub, int index, int size); /* a device setting as kept (made when missing), lock held */
+int onlineNru(char *id); /* the first NRU on line, lock held */
+int addRecord(const char *pu, int channel, const char *storage, time_t begin, int seconds, int kb, int fileType, int recordType); /* lock held */
+int playStart(void *dialog, const void *file, int offset, void *onEvent, void *onRender); /* a remote play opened on a file found (NULL: none) */
+int playClose(void *dialog);
 #endif

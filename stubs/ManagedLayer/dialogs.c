@@ -151,5 +151,5 @@ EXPORT int ManagedLayer_CuCloseDialog(void *sdk, void *hDialog)
     Dialog *d = findDialog(hDialog);
     if (d) { logDialog(d->id, NULL, NULL, 0, NULL, 0, 0); *d = dialogs[--dialogCount]; ret = 0; }
     pthread_mutex_unlock(&lock);
-    return ret;
+    return ret ? playClose(hDialog) : ret; /* else a remote play's */
 }

@@ -55,14 +55,8 @@ EXPORT int ManagedLayer_BVRecordPlayOpen(void) { return 0; }
 EXPORT int ManagedLayer_BVRecordPlayQuery(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapCreate(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapInit(void) { return 0; }
-EXPORT int ManagedLayer_BvManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_ConfSearchHistoryMsg(void) { return 0; }
 EXPORT int ManagedLayer_CuChangeWindow(void) { return 0; }
-EXPORT int ManagedLayer_CuDialogChangeSpeed(void) { return 0; }
-EXPORT int ManagedLayer_CuDialogJump(void) { return 0; }
-EXPORT int ManagedLayer_CuDialogPause(void) { return 0; }
-EXPORT int ManagedLayer_CuDialogResume(void) { return 0; }
-EXPORT int ManagedLayer_CuDialogStep(void) { return 0; }
 EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
 EXPORT int ManagedLayer_CuPlayVolume(void) { return 0; }
@@ -71,9 +65,6 @@ EXPORT int ManagedLayer_CuResizeDialogWindowV2(void) { return 0; }
 EXPORT int ManagedLayer_CuRotateDialog(void) { return 0; }
 EXPORT int ManagedLayer_CuSearchPuList(void) { return 0; }
 EXPORT int ManagedLayer_CuSendRequest(void) { return 0; }
-EXPORT int ManagedLayer_CuSetPuPtzControl(void) { return 0; }
-EXPORT int ManagedLayer_CuSetRecordStorageParam(void) { return 0; }
-EXPORT int ManagedLayer_CuSnapshot(void) { return 0; }
 EXPORT int ManagedLayer_CuSynPuPicture(void) { return 0; }
 EXPORT int ManagedLayer_DispSetDisplayFontFunc(void) { return 0; }
 EXPORT int ManagedLayer_GetDialogInfo(void) { return 0; }
@@ -82,8 +73,6 @@ EXPORT int ManagedLayer_GetUserOnlineInfo(void) { return 0; }
 EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }
 EXPORT int ManagedLayer_InviteOnlineUser(void) { return 0; }
 EXPORT int ManagedLayer_KickOutUser(void) { return 0; }
-EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
-EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
 EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
 EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }

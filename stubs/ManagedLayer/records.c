@@ -1,9 +1,10 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the recordings the data file lists ('record' lines:
- * a device channel's file, kept on an NRU or on the device's own card, its start and length). A
- * record search by device, channel and time answers through the query-result callback with the
- * files that overlap the time (a GARNEMEX_Search_Response of file records, named
- * PU_ID_channel_date_time as the player reads the time from the name); a remote play of a file
- * the search can find opens (its dialog event reports the open), of another fails. No media flows. */
+ * a device channel's file, kept on an NRU or on the device's own card, its start and length), and
+ * those preview.c adds (manual recordings, remote snapshots). A record search by device, channel
+ * and time answers through the query-result callback with the files that overlap the time and are
+ * of the kinds asked for (a GARNEMEX_Search_Response of file records, named PU_ID_channel_date_time
+ * as the player reads the time from the name); a remote play of a file the search can find opens
+ * (playback.c), of another fails. No media flows. */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -25,20 +26,29 @@ typedef struct { char pu[32], storage[32]; int channel; FileRecord file; } Recor
 static Record records[MAX_RECORDS]; static int recordCount;
 static int nextPlay = 0x10000;
 
+/* A file kept on storage (an NRU id or the device's own), of the GARNEMEX_STORAGE_FILE_TYPE_* kind
+ * (1 video, 2 picture, 8 audio) and GARNEMEX_STORAGE_RECORDTYPE_* reason (0 none, 1 manual); lock held. */
+int addRecord(const char *pu, int channel, const char *storage, time_t begin, int seconds, int kb, int fileType, int recordType)
+{
+    if (recordCount >= MAX_RECORDS) return 0;
+    struct tm tm; gmtime_r(&begin, &tm);
+    Record *r = &records[recordCount]; memset(r, 0, sizeof *r);
+    copy(r->pu, pu, 32); r->channel = channel; copy(r->storage, storage, 32);
+    FileRecord *f = &r->file;
+    f->iRecordID = ++recordCount; f->iFileSize = (uint32_t)kb * 1024; f->iFileType = fileType; f->iRecordType = recordType;
+    f->iTimeBegin = f->iTimeRecord = begin; f->iTimeEnd = f->iTimeBegin + seconds;
+    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/%s/%s_%02d_%04d%02d%02d_%02d%02d%02d.%s", pu, pu, r->channel,
+        tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec, fileType == 2 ? "jpg" : fileType == 8 ? "aac" : "mp4");
+    copy(f->szSourceID, r->storage, 32);
+    return 1;
+}
+
 /* record	device-id	channel	storage (an NRU id or the device's own)	begin (UTC, YYYY-MM-DD HH:MM:SS)	seconds	KB */
 int loadRecord(char **t, int n)
 {
-    if (strcmp(t[0], "record") || n < 7 || recordCount >= MAX_RECORDS) return 0;
+    if (strcmp(t[0], "record") || n < 7) return 0;
     struct tm tm = { 0 };
-    if (!strptime(t[4], "%Y-%m-%d %H:%M:%S", &tm)) return 1;
-    Record *r = &records[recordCount]; memset(r, 0, sizeof *r);
-    copy(r->pu, t[1], 32); r->channel = atoi(t[2]); copy(r->storage, t[3], 32);
-    FileRecord *f = &r->file;
-    f->iRecordID = ++recordCount; f->iFileSize = (uint32_t)atoi(t[6]) * 1024;
-    f->iTimeBegin = f->iTimeRecord = timegm(&tm); f->iTimeEnd = f->iTimeBegin + atoi(t[5]);
-    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/%s/%s_%02d_%04d%02d%02d_%02d%02d%02d.mp4", t[1], t[1], r->channel,
-        tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec);
-    copy(f->szSourceID, r->storage, 32);
+    if (strptime(t[4], "%Y-%m-%d %H:%M:%S", &tm)) addRecord(t[1], atoi(t[2]), t[3], timegm(&tm), atoi(t[5]), atoi(t[6]), 1, 0);
     return 1;
 }
 
@@ -54,6 +64,7 @@ EXPORT int ManagedLayer_SearchRecord(void *sdk, void *session, const char *targe
     for (int i = 0; i < recordCount; i++) {
         Record *r = &records[i];
         if (strcmp(r->pu, pu) || (channel >= 0 && r->channel != channel) || r->file.iTimeEnd < from || r->file.iTimeBegin > to) continue;
+        if (!(r->file.iFileType & 1)) continue; /* the playback's time scale: recordings only */
         if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
         out[n++] = r->file;
     }
@@ -88,6 +99,7 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
         Record *r = &records[i];
         if (strcmp(r->pu, pu) || (f->iChannelIndex >= 0 && r->channel != f->iChannelIndex)) continue;
         if (r->file.iTimeEnd < f->iTimeBegin || (f->iTimeEnd > 0 && r->file.iTimeBegin > f->iTimeEnd)) continue;
+        if (f->iFileType && !(f->iFileType & r->file.iFileType)) continue; /* the kinds asked for (0: all) */
         if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
         if (total++ >= first && (most <= 0 || n < most)) out[n++] = r->file;
     }
@@ -98,31 +110,16 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
     return 0;
 }
 
-typedef void (*RecordDialogEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);
-typedef struct { RecordDialogEvent onEvent; void *dialog; int error; } PlayJob;
-
-static void *opened(void *arg)
-{
-    PlayJob *j = arg;
-    usleep(20000);
-    j->onEvent(j->dialog, 1, j->error, 2); /* open, video */
-    free(j);
-    return NULL;
-}
-
+/* the play itself (its open event, position, controls) is playback.c's */
 EXPORT int ManagedLayer_PlayRemoteRecord(void *sdk, void **hDialog, void *session, const char *storage, const char *file, void *hWnd,
-    int offset, int fileByteType, int multiFileType, int dataDialogType, RecordDialogEvent onEvent, void *onRender)
+    int offset, int fileByteType, int multiFileType, int dataDialogType, void *onEvent, void *onRender)
 {
-    int found = 0;
+    FileRecord found;
+    int known = 0;
     if (!sessionValid(session) || !file) return RESULT_E_NOTFOUND;
     pthread_mutex_lock(&lock);
-    for (int i = 0; i < recordCount && !found; i++) found = idMatch(file, records[i].file.szFilePath) > 0;
+    for (int i = 0; i < recordCount && !known; i++) if ((known = idMatch(file, records[i].file.szFilePath) > 0)) found = records[i].file;
     *hDialog = (void *)(intptr_t)nextPlay++;
     pthread_mutex_unlock(&lock);
-    if (onEvent) {
-        PlayJob *j = malloc(sizeof *j); pthread_t t;
-        *j = (PlayJob){ onEvent, *hDialog, found ? 0 : RESULT_E_NOTFOUND };
-        if (pthread_create(&t, NULL, opened, j) == 0) pthread_detach(t); else free(j);
-    }
-    return 0;
+    return playStart(*hDialog, known ? &found : NULL, offset, onEvent, onRender);
 }

@@ -88,7 +88,12 @@ static void load(void)
         else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
-        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n)) continue;
+        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n) || loadPreview(t, n)) continue;
+        else if (!strcmp(t[0], "ua") && n >= 3 && sessionCount < MAX_ITEMS) { /* a user agent (a phone's client) on line from the start */
+            Session *s = &sessions[sessionCount++]; memset(s, 0, sizeof *s);
+            s->id = nextSession++; s->applier = 1000 + s->id; s->login = time(NULL); copy(s->client, t[1], 32); copy(s->user, t[2], 32); copy(s->addr, "127.0.0.1", 128);
+            logCuLogin(s->client, s->user, s->addr, s->applier, s->login);
+        }
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -163,7 +168,10 @@ int sessionUser(void *session, char *client, char *user, int *applier)
 void *findDeviceChannel(const char *puId, int channel, int *online)
 {
     Device *d = findDevice(puId);
-    if (!d) return NULL;
+    if (!d) { /* a user agent on line streams its camera, channel 0 */
+        for (int i = 0; i < sessionCount; i++) if (!strncmp(sessions[i].client, "UA_", 3) && idMatch(puId, sessions[i].client) && channel <= 0) { *online = 1; return &sessions[i]; }
+        return NULL;
+    }
     *online = d->online;
     if (channel < 0) return d;
     for (int i = 0; i < d->count; i++) if (d->ch[i].iChannelIndex == channel) return &d->ch[i];
@@ -575,7 +583,14 @@ static Config *findConfig(const char *pu, int sub, int index, int create, int si
     if (!create || configCount >= MAX_CONFIGS) return NULL;
     Config *c = &configs[configCount++];
     copy(c->pu, pu, 32); c->sub = sub; c->index = index; c->size = size; c->count = 1; c->data = calloc(1, size);
+    if (sub == 0x10007) ptzBlank(c->data); /* a PTZ with no presets and no cruises yet */
     return c;
+}
+
+void *configData(const char *pu, int sub, int index, int size)
+{
+    Config *c = findConfig(pu, sub, index, 1, size);
+    return c ? c->data : NULL;
 }
 
 int configGet(void *session, const char *puId, int sub, int index, int size, void *userData)

@@ -45,6 +45,7 @@ static BWItem bwList[MAX_BW]; static int bwCount, bwEnable; static int64_t nextB
 static int findNru(const char *raw) { int best = -1, score = 0; for (int i = 0; i < nruCount; i++) { int s = idMatch(raw, nrus[i].info.szID); if (s > score) { score = s; best = i; } } return best; }
 static int findVtdu(const char *raw) { int best = -1, score = 0; for (int i = 0; i < vtduCount; i++) { int s = idMatch(raw, vtdus[i].szID); if (s > score) { score = s; best = i; } } return best; }
 static int findDecoder(const char *raw) { int best = -1, score = 0; for (int i = 0; i < decoderCount; i++) { int s = idMatch(raw, decoders[i].info.szDeviceID); if (s > score) { score = s; best = i; } } return best; }
+int onlineNru(char *id) { for (int i = 0; i < nruCount; i++) if (nrus[i].info.iOnlineStatus) { copy(id, nrus[i].info.szID, 32); return 1; } return 0; }
 
 /* nru id name online disk total-MB free-MB | vtdu id name online up-KB/s down-KB/s | decoder id name online
  * decoding-channels display-channels. A VTDU logs on to this server; a decoder is one with VGA and

@@ -274,7 +274,7 @@ namespace Tests.Manager
                 Assert.True(globalParam.netCmdSender.alreadySent(request));
                 LibraryHost.Pump(() => !globalParam.netCmdSender.alreadySent(request));
                 Assert.False(globalParam.netCmdSender.alreadySent(request));
-                Assert.Contains("admin", online.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(item => item.Text));
+                Assert.Contains("admin", online.Items.Cast<ListViewItem>().SelectMany(row => row.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(item => item.Text));
             }
             finally
             {

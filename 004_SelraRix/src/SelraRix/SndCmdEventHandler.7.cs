@@ -207,7 +207,7 @@ namespace SelraRix
 
         private void procAlertOut(IntPtr session, string puId, int index, GARNEMEX_PUCFG_AlertOut alertOut)
         {
-            CuSession.Pu pu = GetDonePu(puId, null, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ALERTOUT);
+            CuSession.Pu pu = GetDonePu(puId, index, BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ALERTOUT); // the preview page asks for each output by its index
             if (pu != null) m_globalParam.cuToInterface.onGetAlertOut(pu, index, alertOut);
         }
 
