@@ -278,6 +278,31 @@ namespace Tests.Player
         }
 
         [Fact]
+        public void FormPlayerRightThenLeftKeySeeksFiveSecondsOnAndBack()
+        {
+            Form form = NewFormPlayer(MakeFile("keys.mp4", 3000000));
+            MediaPlayer player = PlayerOf(form);
+            try
+            {
+                form.Show();
+                WaitFor(() => player.IsPlay && player.PlayData != null);
+                Click(form, "mSkinPicPlayPause");
+                Thread.Sleep(300);
+                Application.DoEvents();
+
+                long pts = player.PlayData.PTS;
+                Call(form, form.GetType(), "OnKeyUp", new KeyEventArgs(Keys.Right));
+                Assert.Equal(pts + 5000000, player.PlayData.PTS);
+                Call(form, form.GetType(), "OnKeyUp", new KeyEventArgs(Keys.Left));
+                Assert.Equal(pts, player.PlayData.PTS);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void FormPlayerSeekBarSpansItsRowAndSeeksWhereClicked()
         {
             Form form = NewFormPlayer(MakeFile("seek.mp4", 3000000));

@@ -74,9 +74,7 @@ namespace EvleNix
             MultiLanguage conIni = new MultiLanguage(AppPath + "\\config.ini");
             
             string lang = MultiLanguage.ConvertString("cu_config", "language", "SimpChinese.lang");
-            string path = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
-            FileInfo fi = new FileInfo(path);
-            MultiLanguage mLang = new MultiLanguage(fi.DirectoryName + "\\Language\\" + lang);
+            MultiLanguage mLang = new MultiLanguage(AppLocation + "\\Language\\" + lang);
             string Oem_App = "FormPlayer";
             mToolTip.SetToolTip(this.mSkinPicSetting, MultiLanguage.ConvertString(Oem_App, "Key_Form_Setting", "设置"));
             mToolTip.SetToolTip(this.mSkinPicClose, MultiLanguage.ConvertString(Oem_App, "Key_Form_Close", "关闭"));
@@ -109,9 +107,7 @@ namespace EvleNix
         {
             get
             {
-                string path = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
-                FileInfo fi = new FileInfo(path);
-                return fi.DirectoryName;
+                return Application.StartupPath;
             }
         }
 
@@ -895,6 +891,7 @@ namespace EvleNix
                         {
                             pts -= 5000000;
                         }
+                        mParam.Player.JumpPTS(pts);
                     }
                 }
                 else if (e.KeyCode == Keys.Right)
@@ -903,6 +900,7 @@ namespace EvleNix
                     {
                         long pts = mParam.Player.PlayData.PTS;
                         pts += 5000000;
+                        mParam.Player.JumpPTS(pts);
                     }
                 }
             }

@@ -79,9 +79,7 @@ namespace SelraRix
             {
                 if (mAppLocation == null)
                 {
-                    string strFileName = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
-                    System.IO.FileInfo currentFile = new System.IO.FileInfo(strFileName);
-                    mAppLocation = currentFile.DirectoryName;
+                    mAppLocation = Application.StartupPath;
                 }
 
                 return mAppLocation;
