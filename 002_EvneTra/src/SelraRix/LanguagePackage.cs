@@ -100,11 +100,11 @@ namespace SelraRix
                 set
                 {
                     fileFullName = value;
-                    // Splitting on both '.' and '\\' and taking the second-to-last piece gives the
+                    // Splitting on '.', '\\' and '/' and taking the second-to-last piece gives the
                     // file name without its extension, e.g. C:\\App\\Language\\English.lang →
                     // English. A name containing more dots keeps only the part before the last
                     // one.
-                    string[] pathList = fileFullName.Split(new char[] {'.', '\\'});
+                    string[] pathList = fileFullName.Split(new char[] {'.', '\\', '/'});
                     fileName = pathList[pathList.Length-2];
                 }
             }
@@ -123,7 +123,7 @@ namespace SelraRix
                 this.FileFullName = fileName;
                 // Repeats what the FileFullName setter has already done, and gives the same
                 // result.
-                string[] pathList = fileFullName.Split(new char[] { '.', '\\' });
+                string[] pathList = fileFullName.Split(new char[] { '.', '\\', '/' });
                 this.fileName = pathList[pathList.Length - 2];
             }
         }
