@@ -43,8 +43,8 @@ namespace Tests.Library
                 Control port = form.Controls.Find("dtxServerPort", true)[0];
                 Button login = (Button)form.Controls.Find("btnLogin", true)[0];
                 ((spLoginControlLib.LoginPannel)form.Controls.Find("tbxServerAddress", true)[0]).Text = "127.0.0.1";
-                form.Controls.Find("tbxPassword", true)[0].Text = "wrong";
 
+                user.Text = "";
                 login.PerformClick();
                 user.Text = "admin";
                 port.Text = "0";
@@ -52,6 +52,8 @@ namespace Tests.Library
                 Assert.Equal(new[] { "用户名不能为空，请输入用户名。", "端口错误，请输入1到65535之间的端口号。" }, boxes);
 
                 port.Text = "9701";
+                // (after the name: a remembered name brings its password back)
+                form.Controls.Find("tbxPassword", true)[0].Text = "wrong";
                 foreach (FormPopupMsg shown in Application.OpenForms.OfType<FormPopupMsg>().ToArray())
                 {
                     shown.Close();
