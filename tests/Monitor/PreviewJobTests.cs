@@ -1,0 +1,445 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using EvneTra;
+using SelraRix;
+using Tests.Library;
+using Xunit;
+
+namespace Tests.Monitor
+{
+    /// <summary>
+    /// The live preview page's tools and the remote playback's controls, each from the control or
+    /// menu that starts it, on the SDK stand-in's devices.
+    /// </summary>
+    [Collection("Library")]
+    public class PreviewJobTests : IClassFixture<LoggedInMonitor>
+    {
+        private const string GATE = "PU_00000001";
+        private readonly LoggedInMonitor monitor;
+        private readonly MonitorGlobalParam gp;
+        private readonly VideoReviewControl review;
+
+        public PreviewJobTests(LoggedInMonitor monitor)
+        {
+            this.monitor = monitor;
+            gp = monitor.gp;
+            GlobalParam.SetInstace(gp);
+            review = gp.videoReview;
+        }
+
+        private T Field<T>(string name)
+        {
+            return LoggedInMonitor.Field<T>(review, name);
+        }
+
+        private static void Raise(Control control, string method, EventArgs args)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+        }
+
+        private static void ClickNode(TreeView tree, TreeNode node, MouseButtons button)
+        {
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, button, 1, 0, 0));
+        }
+
+        private TreeNode GateNode(int channel = -1)
+        {
+            TreeNode pu = monitor.Devices().First(node => node.Name == GATE);
+            return channel < 0 ? pu : pu.Nodes.Cast<TreeNode>().First(node => node.Name == channel.ToString());
+        }
+
+        private VideoDialog OpenGate()
+        {
+            VideoDialog window = gp.monitors.getUnusedDialog();
+            gp.monitors.openBrowse(monitor.Channel(GATE, 0));
+            CameraMoveCtrl pad = Field<CameraMoveCtrl>("m_cameraMoveCtrl");
+            LibraryHost.Pump(() => window.Controls.OfType<Label>().First().Text.Contains("[V]") && pad.CurrentCuDialog != null);
+            return window;
+        }
+
+        /// <summary>The page's tools above the tree, on the tab given (as the user opens them).</summary>
+        private void ShowTab(string page)
+        {
+            Field<SplitContainer>("splitContainerVideoReview").Panel1Collapsed = false;
+            Field<TabControl>("tabControlVideoReview").SelectedTab = Field<TabPage>(page);
+        }
+
+        /// <summary>The messages of the operations the event log holds from the time given on.</summary>
+        private string[] EventsSince(DateTime start)
+        {
+            ArrayList records = LoggedInMonitor.Field<ArrayList>(gp.eventLog, "m_event2WriteFile");
+            return records.Cast<Event.EventRecord>().Where(record => record.time >= start).Select(record => record.message).ToArray();
+        }
+
+        [Fact]
+        public void TheWindowMenuClosesTheChannelsVideo()
+        {
+            VideoDialog window = OpenGate();
+            CuDialog.Dialog dialog = gp.garnemexDialog.getDialog(window);
+            Assert.Equal(VideoReviewControl.ACTIVE_COLOR, GateNode(0).ForeColor);
+
+            window.ContextMenuStrip.Items[0].PerformClick();
+            Assert.False(window.Used);
+            Assert.DoesNotContain(dialog, gp.garnemexDialog.DialogList.Cast<CuDialog.Dialog>());
+            Assert.NotEqual(VideoReviewControl.ACTIVE_COLOR, GateNode(0).ForeColor);
+        }
+
+        [Fact]
+        public void PresetsAndCruisesComeFromTheDeviceWhichRunsTheCruiseStarted()
+        {
+            VideoDialog window = OpenGate();
+            ShowTab("PTZ_PresetCruise");
+            // the page asks the device again once 20 s have passed since the last time
+            typeof(VideoReviewControl).GetField("m_lastGetPTZAttrTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(review, DateTime.Now.AddSeconds(-21));
+            ComboBox presets = Field<ComboBox>("comboBoxPTZPresetPoint"), cruises = Field<ComboBox>("comboBoxPTZCruiseRoute");
+            // a click on the cruise list asks the device for its presets and cruises
+            Raise(cruises, "OnClick", EventArgs.Empty);
+            LibraryHost.Pump(() => presets.Items.Count > 0);
+            Assert.Equal(new[] { "Gate entrance", "Parking lot", "Fence corner" }, presets.Items.Cast<string>());
+            Assert.Equal("Perimeter", cruises.SelectedItem);
+
+            presets.SelectedItem = "Parking lot";
+            DateTime events = DateTime.Now;
+            Field<Button>("PTZ_PresetCruise_GotoPreset").PerformClick();
+            string success = BVSDKAdapter.ConvertResultToString(0, BVSDKAdapter.EScenes.COMMON);
+            LibraryHost.Pump(() => EventsSince(events).Any(message => message.Contains(success)));
+            Assert.Contains(EventsSince(events), message => message.Contains(success));
+
+            CuSession.Channel channel = monitor.Channel(GATE, 0);
+            PuPtz ptz = channel.PtzInfo;
+            Field<Button>("PTZ_PresetCruise_BeganToCruise").PerformClick();
+            // a fresh read of the device's PTZ names the cruise it runs
+            object before = ptz.cruiseLineArray[0];
+            BVSDKAdapter.ManagedLayer_CuGetPuPtzAttr(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session, Encoding.UTF8.GetBytes(GATE), channel.PTZIdx);
+            LibraryHost.Pump(() => ptz.cruiseLineArray.Count > 0 && ptz.cruiseLineArray[0] != before);
+            Assert.Equal("Perimeter", ptz.currentCruise.name);
+
+            Field<Button>("PTZ_PresetCruise_BeganToCruise").PerformClick();
+            gp.monitors.close(window);
+        }
+
+        [Fact]
+        public void AnAuxOutputSwitchedIsAnsweredByTheDevice()
+        {
+            VideoDialog window = OpenGate();
+            ShowTab("tabPage_AUX");
+            DateTime events = DateTime.Now;
+            Field<Button>("button_AUX0_Start").PerformClick();
+            string control = BVSDKAdapter.ConvertSubMethodToString(BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_PTZCONTROL, BVSDKAdapter.EDifVideoAudio.UNKOWN);
+            string success = BVSDKAdapter.ConvertResultToString(0, BVSDKAdapter.EScenes.COMMON);
+            LibraryHost.Pump(() => EventsSince(events).Any(message => message.Contains(control)));
+            Assert.Contains(EventsSince(events), message => message.Contains(control) && message.Contains(success));
+            Field<Button>("button_AUX0_Stop").PerformClick();
+            gp.monitors.close(window);
+        }
+
+        [Fact]
+        public void AnAlarmOutputSwitchedOffIsReadBackOffAndEachReadIsClosedByItsAnswer()
+        {
+            TreeView tree = monitor.Tree;
+            ListView outputs = Field<ListView>("alertOutListViewAlert");
+            NetworkCmdSend.NetCommand read = new NetworkCmdSend.NetCommand { commandType = 65549, commandOper = -2, commandData = 0 };
+            ClickNode(tree, GateNode(), MouseButtons.Left);
+            LibraryHost.Pump(() => outputs.Items.Count == 1 && !gp.netCmdSender.alreadySent(read));
+            Assert.False(gp.netCmdSender.alreadySent(read));
+
+            // a click on the row's mode opens its list: off
+            ShowTab("tabPageAlertOutSet");
+            ListViewItem row = outputs.Items[0];
+            row.Selected = true;
+            Raise(outputs, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, outputs.Columns[0].Width + 5, row.Bounds.Y + 2, 0));
+            Field<ComboBox>("comboBoxAlertOut").SelectedIndex = 1;
+
+            // read again from the device (the page refuses a second click within 1.5 s)
+            System.Threading.Thread.Sleep(1600);
+            outputs.Items.Clear();
+            ClickNode(tree, GateNode(), MouseButtons.Left);
+            LibraryHost.Pump(() => outputs.Items.Count == 1);
+            Assert.Equal(1, ((GARNEMEX_PUCFG_AlertOut)LoggedInMonitor.Field<ArrayList>(review, "arrAlertOutInfo")[0]).iStatus);
+            Assert.Equal(MultiLanguage.ConvertString("VideoReviewControl", "OFF", "断"), outputs.Items[0].SubItems[1].Text);
+        }
+
+        [Fact]
+        public void VideoColoursSetAreReadBackWhenTheChannelOpensAgain()
+        {
+            VideoDialog window = OpenGate();
+            ShowTab("tabPageVideoParam");
+            TrackBar brightness = Field<TrackBar>("m_tb_lighteness");
+            Button apply = Field<Button>("btn_VideoParamApply");
+            ClickNode(monitor.Tree, GateNode(0), MouseButtons.Left);
+            LibraryHost.Pump(() => brightness.Enabled);
+            brightness.Value = 200;
+            apply.PerformClick();
+            Assert.False(apply.Enabled);
+            LibraryHost.Pump(() => apply.Enabled);
+
+            gp.monitors.close(window);
+            brightness.Value = 0;
+            window = OpenGate();
+            ClickNode(monitor.Tree, GateNode(0), MouseButtons.Left);
+            LibraryHost.Pump(() => brightness.Enabled);
+            Assert.Equal(200, brightness.Value);
+            gp.monitors.close(window);
+        }
+
+        private PersonnalList.TreeNodePersonnal PatrolAgent()
+        {
+            Field<TabControl>("tabControlPuList").SelectedTab = Field<TabPage>("PersonnalGroup");
+            TreeView people = review.GetTreeViewPersonnalList();
+            Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
+            PersonnalList.TreeNodePersonnal agent = null;
+            LibraryHost.Pump(() => (agent = all(people.Nodes).OfType<PersonnalList.TreeNodePersonnal>().FirstOrDefault(node =>
+                node.Name == "patrol" && node.GetNodeType() == PersonnalList.TreeNodePersonnal.NodeType.UserAgent)) != null);
+            people.SelectedNode = agent;
+            return agent;
+        }
+
+        [Fact]
+        public void TheUserAgentOfThePersonnelListStreamsItsCamera()
+        {
+            PersonnalList.TreeNodePersonnal agent = PatrolAgent();
+            Assert.StartsWith("UA_", agent.DeviceID);
+            VideoDialog window = gp.monitors.getUnusedDialog();
+            review.GettoolStripMenuItemOpenDialog().PerformClick();
+            Func<string> title = () => window.Controls.OfType<Label>().First().Text;
+            LibraryHost.Pump(() => title().StartsWith("patrol") && title().Contains("[V]"));
+            Assert.StartsWith("patrol", title());
+            Assert.Equal(VideoReviewControl.ACTIVE_COLOR, agent.ForeColor);
+
+            // the same item closes it
+            review.GettoolStripMenuItemOpenDialog().PerformClick();
+            LibraryHost.Pump(() => !window.Used);
+            Assert.False(window.Used);
+            Field<TabControl>("tabControlPuList").SelectedTab = Field<TabPage>("LocalGroup");
+        }
+
+        [Fact]
+        public void AViewGroupSavedFromTheWindowsOpensThemAgainFromItsFile()
+        {
+            VideoDialog window = OpenGate();
+            int position = gp.monitors.getVideoIndex(window);
+            ShowTab("ViewGroup");
+            using (Timer typing = new Timer { Interval = 100 })
+            {
+                typing.Tick += delegate
+                {
+                    FormCreateReviewGroup form = Application.OpenForms.OfType<FormCreateReviewGroup>().FirstOrDefault();
+                    if (form == null)
+                        return;
+                    typing.Stop();
+                    LoggedInMonitor.Field<TextBox>(form, "m_textBoxName").Text = "Gate view";
+                    ((Button)form.AcceptButton).PerformClick();
+                };
+                typing.Start();
+                Field<Button>("ViewGroup_Create").PerformClick();
+            }
+            string file = Path.Combine(gp.localData.MonitorDataLocation, "Review_Group.xml");
+            Assert.Contains("Gate view", File.ReadAllText(file));
+            gp.monitors.close(window);
+
+            // the page reads its groups from the file again, as at the next start
+            typeof(VideoReviewControl).GetMethod("loadReviewGroupName", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(review, null);
+            ComboBox groups = Field<ComboBox>("comboBoxReviewGroup");
+            groups.SelectedItem = "Gate view";
+            Field<Button>("ViewGroup_CycleVideo").PerformClick();
+            VideoDialog opened = gp.monitors.getVideoDialog(position);
+            LibraryHost.Pump(() => opened.Used && gp.garnemexDialog.getDialog(opened) != null);
+            Assert.Equal(GATE, gp.garnemexDialog.getDialog(opened).channel.parent.id);
+            Field<Button>("ViewGroup_CycleVideo").PerformClick();
+            gp.monitors.close(opened);
+        }
+
+        [Fact]
+        public void ADeviceMovedIntoALocalFolderIsKeptThereInTheGroupFile()
+        {
+            TreeView tree = monitor.Tree;
+            ClickNode(tree, tree.Nodes[0], MouseButtons.Right);
+            Field<ToolStripMenuItem>("VideoReview_SessionMenu_CreatePuFolder").PerformClick();
+            TreeNodeInType folder = tree.Nodes[0].Nodes.Cast<TreeNodeInType>().First(node => node.type == TreeNodeInType.Type.PuFolder);
+            folder.EndEdit(true);
+
+            TreeNode hall = monitor.Devices().First(node => node.Name == "PU_00000002");
+            ClickNode(tree, hall, MouseButtons.Right);
+            Field<ToolStripMenuItem>("VideoReview_PUMenu_MovePu2Folder").DropDownItems.Cast<ToolStripItem>().First(item => (string)item.Tag == (string)folder.Tag).PerformClick();
+            Assert.Contains(folder.Nodes.Cast<TreeNode>(), node => node.Name == "PU_00000002");
+            PuGroup kept = new PuGroup(gp);
+            kept.readXmlFile();
+            Assert.Contains("PU_00000002", kept.PuFolderList.Cast<PuGroup.PuFolder>().Single(f => f.id == (string)folder.Tag).puList.Cast<string>());
+
+            // deleting the folder puts its device back under the server
+            ClickNode(tree, folder, MouseButtons.Right);
+            Field<ToolStripMenuItem>("VideoReview_PUGroupMenu_DelPuFolder").PerformClick();
+            Assert.Contains(monitor.Devices(), node => node.Name == "PU_00000002");
+            Assert.DoesNotContain(monitor.Devices().Cast<TreeNodeInType>(), node => node.type == TreeNodeInType.Type.PuFolder);
+        }
+
+        /// <summary>The names of the files the file search finds today on the Gate camera's channel 0,
+        /// on the device's card or on the recording servers.</summary>
+        private string[] FilesFound(bool onNru)
+        {
+            typeof(LeftSettingPanel).GetMethod("buttonRecordCheck_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+            RecordCheckControl check = gp.recordCheck;
+            LoggedInMonitor.Field<TabControl>(check, "tabControl").SelectedTab = LoggedInMonitor.Field<TabPage>(check, onNru ? "tabPage_RemoteRecord" : "tabPage_DeviceRecord");
+            TreeView tree = LoggedInMonitor.Field<TreeView>(check, onNru ? "treeView_RemoteRecord" : "treeView_DeviceRecord");
+            LibraryHost.Pump(() => tree.Nodes.Count > 0);
+            TreeNode gate = tree.Nodes[0].Nodes.Cast<TreeNode>().First(node => node.Name == GATE).Nodes[0];
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 1, 0, 0));
+            LoggedInMonitor.Field<DateTimePicker>(check, "dateTimePickerBegin").Value = DateTime.Today;
+            LoggedInMonitor.Field<CheckBox>(check, "checkBoxDatePeriodEnable").Checked = false;
+            DataGridView grid = gp.recordDataSheet.dataGridViewRecord;
+            grid.Rows.Clear();
+            LoggedInMonitor.Field<ToolStripMenuItem>(check, onNru ? "toolStripMenuItemSearchNru" : "toolStripMenuItemPuSeaarch").PerformClick();
+            LibraryHost.Pump(() => grid.Rows.Count > 0);
+            string[] names = grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[9].Value).ToArray();
+            typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+            return names;
+        }
+
+        /// <summary>The date in the names of the files kept today.</summary>
+        private static string Today { get { return "_" + DateTime.UtcNow.ToString("yyyyMMdd") + "_"; } }
+
+        [Fact]
+        public void ARemoteCaptureIsKeptAsAPictureOfTheDevice()
+        {
+            ClickNode(monitor.Tree, GateNode(0), MouseButtons.Right);
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuCaptureBegin").PerformClick();
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuCaptureStop").PerformClick();
+            Assert.Contains(FilesFound(false), name => name.Contains(Today) && name.EndsWith(".jpg"));
+        }
+
+        [Fact]
+        public void ManualRecordingsOnTheDeviceAndOnTheNruAreFoundFromStartToStop()
+        {
+            ClickNode(monitor.Tree, GateNode(0), MouseButtons.Right);
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuRecordBegin").PerformClick();
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_BvRecordBegin").PerformClick();
+            System.Threading.Thread.Sleep(1500);
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuRecordEnd").PerformClick();
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_BvRecordEnd").PerformClick();
+            System.Threading.Thread.Sleep(100);
+            Assert.Contains(FilesFound(false), name => name.Contains(Today) && name.EndsWith(".mp4"));
+            Assert.Contains(FilesFound(true), name => name.Contains(Today) && name.EndsWith(".mp4"));
+        }
+
+        [Fact]
+        public void TheRemotePlaybackPlaysPausesStepsJumpsAndSavesWhatItShows()
+        {
+            gp.MonitorMainForm.leftPanelShiftButton.buttonRecordPlayRemote_Click(null, null);
+            UCRecordPlayRemoteLeftPanel left = gp.RecordPlayRemoteLeftPanel;
+            UCRecordPlayRemote page = gp.RecordPlayRemote;
+            Func<string, Button> button = name => LoggedInMonitor.Field<Button>(page, name);
+            LoggedInMonitor.Field<DateTimePicker>(left, "mDateFilterStart").Value = new DateTime(2026, 12, 1, 0, 0, 0);
+            LoggedInMonitor.Field<DateTimePicker>(left, "mDateFilterEnd").Value = new DateTime(2026, 12, 1, 23, 59, 59);
+            TreeView tree = LoggedInMonitor.Field<TreeView>(left, "mTreePuListPlay");
+            LibraryHost.Pump(() => tree.Nodes.Count > 0);
+            Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
+            TreeNode gate = all(tree.Nodes).First(node => node.Tag != null && node.Tag.GetType().GetProperty("TagChanel").GetValue(node.Tag, null) is CuSession.Channel channel
+                && channel.parent.id == GATE);
+            Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 2, 0, 0));
+            UCVideoPlayer player = LoggedInMonitor.Field<UCVideoPlayerPanel>(page, "mPlayerPanel").PlayerList[0];
+            LibraryHost.Pump(() => player.TagNonius is TimeScale.CursorNonius found && found.TSList != null && found.TSList.Count > 0);
+            Func<DateTime> at = () => new DateTime(1970, 1, 1).AddMilliseconds(player.PTS / 1000);
+
+            // open: the play reports where it is, from the file's start on
+            button("mBtnOpen").PerformClick();
+            LibraryHost.Pump(() => player.PTS > 0);
+            Assert.InRange(at(), new DateTime(2026, 12, 1, 8, 0, 0), new DateTime(2026, 12, 1, 8, 0, 5));
+            button("mBtnPause").PerformClick();
+            DateTime paused = at();
+            System.Threading.Thread.Sleep(1500);
+            Application.DoEvents();
+            Assert.Equal(paused, at());
+            // thirty frames of 40 ms each
+            for (int i = 0; i < 30; i++)
+                button("mBtnStep").PerformClick();
+            LibraryHost.Pump(() => at() > paused);
+            Assert.InRange(at(), paused.AddSeconds(1), paused.AddSeconds(2));
+
+            // a click at 08:15 on the time scale jumps there; twice the speed
+            TimeScale.UCTimeScale scale = LoggedInMonitor.Field<TimeScale.UCTimeScale>(page, "mTimeScale");
+            TimeScale.CursorNonius nonius = (TimeScale.CursorNonius)player.TagNonius;
+            nonius.CurrentTime = new DateTime(2026, 12, 1, 8, 15, 0);
+            nonius.CurrentTs = nonius.GetCurrentTs(LoggedInMonitor.Field<object>(scale, "mlockObjNonius"));
+            LoggedInMonitor.Field<TimeScale.NoniusTimeChangedHandle>(scale, "NoniusTimeChanged")(nonius);
+            button("mBtnSpeedAdd").PerformClick();
+            Assert.Equal("x 2.00", LoggedInMonitor.Field<Label>(page, "mLabSpeed").Text);
+            button("mBtnPlay").PerformClick();
+            LibraryHost.Pump(() => at() >= new DateTime(2026, 12, 1, 8, 15, 2));
+            Assert.InRange(at(), new DateTime(2026, 12, 1, 8, 15, 2), new DateTime(2026, 12, 1, 8, 15, 30));
+
+            // a snapshot into the capture folder; the play saved into the record folder
+            string folder = Path.Combine(Path.GetTempPath(), "monitor-playback-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                gp.config.SaveCapture2DefaultPath = true;
+                gp.config.DefaultCaptureRoot = folder;
+                gp.config.LocalRecordPath = folder;
+                button("mBtnCapture").PerformClick();
+                Assert.Single(Directory.GetFiles(Path.Combine(folder, "20261201"), "PU_00000001_00_20261201_080000_*.jpg"));
+                ToolStripMenuItem save = LoggedInMonitor.Field<ToolStripMenuItem>(player, "mMenuItemSaveRecord");
+                save.PerformClick();
+                Assert.True(player.IsSaveRecord);
+                string saved = Path.Combine(folder, "PU_00000001_00_20261201_080000.mp4");
+                LibraryHost.Pump(() => File.Exists(saved) && new FileInfo(saved).Length > 0);
+                save.PerformClick();
+                long length = new FileInfo(saved).Length;
+                System.Threading.Thread.Sleep(500);
+                Assert.InRange(length, 1, new FileInfo(saved).Length);
+                Assert.Equal(length, new FileInfo(saved).Length);
+            }
+            finally
+            {
+                gp.config.SaveCapture2DefaultPath = false;
+                button("mBtnOpen").PerformClick();
+                typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void TheDeviceBroadcastPanelBroadcastsToTheDevicesListed()
+        {
+            ClickNode(monitor.Tree, GateNode(), MouseButtons.Right);
+            Field<ToolStripMenuItem>("VideoReview_PUMenu_Propaganda").PerformClick();
+            EvneTra.MainLeftPanel.Propaganda panel = review.PropagandaInstance;
+            ListView ready = LoggedInMonitor.Field<ListView>(panel, "listViewPropagandaPu");
+            Assert.Equal(GATE, ready.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
+            LoggedInMonitor.Field<Button>(panel, "btn_StartPropaganda").PerformClick();
+            LibraryHost.Pump(() => ready.Items[0].ImageIndex == 0);
+            Assert.Equal(0, ready.Items[0].ImageIndex);
+            CuSession.Pu pu = gp.garnemexSession.getPu(gp.garnemexSession.DefaultSessionName, GATE);
+            Assert.True(pu.beginPropaganda);
+            // closing the panel ends its broadcasts
+            panel.Close();
+            Assert.Null(pu.m_propagandaDialog);
+        }
+
+        [Fact]
+        public void TheUserBroadcastFormBroadcastsToTheAgentsListed()
+        {
+            PatrolAgent();
+            Field<ToolStripMenuItem>("toolStripMenuItemPropaganda").PerformClick();
+            FormPropagandaUA form = Field<FormPropagandaUA>("m_formPropagandaUA");
+            ListView ready = LoggedInMonitor.Field<ListView>(form, "listViewPropagandaUA");
+            Assert.Equal("patrol", ready.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
+            Assert.Equal(1, ready.Items[0].ImageIndex);
+            LoggedInMonitor.Field<Button>(form, "btn_StartPropaganda").PerformClick();
+            LibraryHost.Pump(() => ready.Items[0].ImageIndex == 0);
+            Assert.Equal(0, ready.Items[0].ImageIndex);
+            form.Close();
+            Assert.False(form.Visible);
+            Field<TabControl>("tabControlPuList").SelectedTab = Field<TabPage>("LocalGroup");
+        }
+    }
+}
