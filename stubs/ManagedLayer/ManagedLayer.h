@@ -187,6 +187,7 @@ int degrees(const char *text); /* degrees as the SDK carries them: times 10^7 */
 #define MAX_TOKENS 64 /* fields of a data file line */
 int checkPassword(const char *user, const char *password);
 int userKnown(const char *id); /* with lock held */
+int userLevel(const char *id); /* a user's level (its PTZ priority), -1 unknown; lock held */
 void *findDeviceChannel(const char *puId, int channel, int *online);
 int idMatch(const char *raw, const char *known);
 int deviceId(const char *raw, char *id);
@@ -207,4 +208,5 @@ int onlineNru(char *id); /* the first NRU on line, lock held */
 int addRecord(const char *pu, int channel, const char *storage, time_t begin, int seconds, int kb, int fileType, int recordType); /* lock held */
 int playStart(void *dialog, const void *file, int offset, void *onEvent, void *onRender); /* a remote play opened on a file found (NULL: none) */
 int playClose(void *dialog);
+int ManagedLayer_CuAfterCuCommand(void *sdk, void *session, Command *cmd, EventSessionCmd *reply); /* call.c: a login's answer to a command */
 #endif

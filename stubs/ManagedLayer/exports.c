@@ -68,7 +68,6 @@ EXPORT int ManagedLayer_CuSendRequest(void) { return 0; }
 EXPORT int ManagedLayer_CuSynPuPicture(void) { return 0; }
 EXPORT int ManagedLayer_DispSetDisplayFontFunc(void) { return 0; }
 EXPORT int ManagedLayer_GetDialogInfo(void) { return 0; }
-EXPORT int ManagedLayer_GetUserCmpResult(void) { return 0; }
 EXPORT int ManagedLayer_GetUserOnlineInfo(void) { return 0; }
 EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }
 EXPORT int ManagedLayer_InviteOnlineUser(void) { return 0; }

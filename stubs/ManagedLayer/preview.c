@@ -6,7 +6,8 @@
  * stopped. A remote snapshot taken on a device channel is kept as a picture file of the device (or,
  * asked of the platform, of the first NRU on line) that the file search finds. A manual recording
  * started on the device or on the NRU runs until it is stopped (at most its length, in minutes)
- * and is then kept as a recording of the channel from start to stop. Nothing is captured. */
+ * and is then kept as a recording of the channel from start to stop. Nothing is captured. Two
+ * general calls meeting are weighed by their users' levels (GetUserCmpResult). */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -210,5 +211,24 @@ EXPORT int ManagedLayer_BvManualRemoteRecord(void *sdk, void *session, const Nru
     if (!ret) ret = !onlineNru(nru) ? RESULT_E_NOTFOUND : manualRecord(id, rec->iChannelIndex, nru, rec->bStart, rec->iMediaDir & 2 ? 1 : 8, rec->iLength);
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, SUB_NRU_MANUALRECORD, id, rec->iChannelIndex, NULL, ret, NULL, 0, 0);
+    return 0;
+}
+
+/* A general call's two callers compared (GetUserCmpResult): the level of user a (its account)
+ * against the user of login b (its applier), as the query result (GARNEMEX_UCFG_User_CmpResult) the
+ * caller's user data goes back with; above 0 a's call stands, below 0 b's, 0 neither. */
+typedef struct __attribute__((packed)) { char szUserIdA[32]; int iApplierIDB; } UserComparison;
+typedef struct __attribute__((packed)) { uint8_t config, cansee, reserve[2]; int iLevel; uint8_t channel[64]; } UserCmpResult;
+
+EXPORT int ManagedLayer_GetUserCmpResult(void *sdk, void *session, const UserComparison *compared, void *userData)
+{
+    void *handles[64]; char users[64][32], clients[64][32]; int appliers[64], b = -1;
+    if (!compared || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    pthread_mutex_lock(&lock);
+    int n = sessionsOf(handles, users, clients, appliers, 64), a = userLevel(compared->szUserIdA);
+    for (int i = 0; i < n && b < 0; i++) if (appliers[i] == compared->iApplierIDB) b = userLevel(users[i]);
+    pthread_mutex_unlock(&lock);
+    UserCmpResult result = { 1, 1, { 0 }, a - b, { 0 } };
+    answer(JOB_QUERY, session, 0x1006, serverId, 0, userData, a < 0 || b < 0 ? RESULT_E_NOTFOUND : 0, &result, 1, sizeof result);
     return 0;
 }

@@ -204,8 +204,9 @@ static void *run(void *arg)
         /* a command from another login to the session's own command callback, its content after it */
         Command *cmd = (Command *)j->data;
         cmd->stMsgContent.pData = j->data + sizeof(Command);
-        pthread_mutex_lock(&lock); Session *s = findSession(j->session); CuOnCommand cb = s ? s->onCommand : NULL; pthread_mutex_unlock(&lock);
+        pthread_mutex_lock(&lock); Session *s = findSession(j->session); CuOnCommand cb = s ? s->onCommand : NULL; int agent = s && !cb && !strncmp(s->client, "UA_", 3); pthread_mutex_unlock(&lock);
         if (cb) cb(cmd);
+        else if (agent) { EventSessionCmd yes = { 0, 100 }; ManagedLayer_CuAfterCuCommand(NULL, j->session, cmd, &yes); } /* a user agent's phone client says yes */
     } else if (j->kind == JOB_NOTIFY_ONE) {
         /* a message from one user to j->session: who sent it and to whom */
         NotifyMsgContent msg;
