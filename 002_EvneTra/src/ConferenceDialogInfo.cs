@@ -191,7 +191,7 @@ namespace EvneTra
                 // Sub-item 3 holds the display text with the PID as Tag. Sub-item 4 holds the
                 // alias and 5 the department.
                 ListViewItem item = new ListViewItem();
-                item.SubItems[0].Name = user.id;
+                item.Name = user.id; // Mono keeps a ListViewItem's Name apart from its first sub-item's
                 // StatusCode 0 counts as offline. Codes 2 and 3 count as listening, and only 3 as
                 // speaking.
                 item.SubItems[0].Tag = !(user.StatusCode == 0);
@@ -855,7 +855,7 @@ namespace EvneTra
                 return;
             }
             ListViewItem item = new ListViewItem();
-            item.SubItems[0].Name = user.id;
+            item.Name = user.id; // Mono keeps a ListViewItem's Name apart from its first sub-item's
             item.SubItems[0].Tag = !(user.StatusCode == 0);
             ListViewItem.ListViewSubItem column2 = new ListViewItem.ListViewSubItem();
             column2.Tag = ((user.StatusCode == 2 || user.StatusCode == 3) && user.AllowListen);

@@ -752,7 +752,7 @@ namespace EvneTra
 
             ListViewItem item;
             item = new ListViewItem();
-            item.SubItems[0].Name = user.id;
+            item.Name = user.id; // Mono keeps a ListViewItem's Name apart from its first sub-item's
             item.SubItems[0].Tag = !(User.Status.LEAVED == user.UserStatus);
 
             ListViewItem.ListViewSubItem subItem1;
@@ -992,7 +992,7 @@ namespace EvneTra
                 ListViewItem item = new ListViewItem();
                 // Setting the Name of subitem 0 also sets the item's Name, which is the key that
                 // findItem and onUserJoint compare against.
-                item.SubItems[0].Name = user.id;
+                item.Name = user.id; // Mono keeps a ListViewItem's Name apart from its first sub-item's
                 item.SubItems[0].Tag = !(User.Status.LEAVED == user.UserStatus);
                 item.SubItems.Add(new ListViewItem.ListViewSubItem());
                 item.SubItems[1].Tag = (User.Status.LEAVED == user.UserStatus ? false : user.AllowListen);

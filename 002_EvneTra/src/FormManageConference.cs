@@ -162,7 +162,7 @@ namespace EvneTra
             foreach (User user in m_currentConf.userList)
             {
                 ListViewItem item = new ListViewItem();
-                item.SubItems[0].Name = user.id;
+                item.Name = user.id; // Mono keeps a ListViewItem's Name apart from its first sub-item's
                 item.SubItems[0].Tag = (user.StatusCode != 0);
                 SelraRix.CuSession.Pu pu = m_globalParam.garnemexSession.getPu(m_globalParam.garnemexSession.DefaultSessionName, user.id);
                 item.SubItems.Add(new ListViewItem.ListViewSubItem());

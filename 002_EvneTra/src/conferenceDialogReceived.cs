@@ -69,7 +69,8 @@ namespace EvneTra
                     imagePath = file.FilePath;
                     image = ChangeImageSize(imagePath);
                 }
-                else if (eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_IM_REQSLAVE || eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_IM_CONFINVITE)
+                else if (eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_IM_REQSLAVE || eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_IM_CONFINVITE
+                    || eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_RINGING || eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_RECEIPT)
                 {
                     singleIMMsgData = data as SelraRix.SingleIMMsgData;
                 }

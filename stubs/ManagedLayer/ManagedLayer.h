@@ -197,6 +197,7 @@ void logCuLogin(const char *client, const char *user, const char *addr, int appl
 void logCuLogout(int applier);
 void logPuLogin(const char *puId, int online);
 void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
+int confAnswer(void *session, const Command *cmd, const EventSessionCmd *reply); /* a login's answer to a conference's question */
 size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
 #endif

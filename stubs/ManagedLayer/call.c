@@ -57,7 +57,8 @@ EXPORT int ManagedLayer_SendCmd(void *sdk, void *session, Command *cmd)
 /* The callee's answer to a command it was sent: an accepted or refused call goes back to its caller. */
 EXPORT int ManagedLayer_CuAfterCuCommand(void *sdk, void *session, Command *cmd, EventSessionCmd *reply)
 {
-    if (!cmd || cmd->iSubMethod != SUB_PU_OPENDIALOG) return 0;
+    if (!cmd) return 0;
+    if (cmd->iSubMethod != SUB_PU_OPENDIALOG) return confAnswer(session, cmd, reply); /* conf.c */
     int slot = (int)(intptr_t)cmd->pUserData - 1;
     pthread_mutex_lock(&lock);
     Call c = slot >= 0 && slot < MAX_CALLS ? calls[slot] : (Call){ 0 };

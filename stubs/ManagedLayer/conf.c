@@ -21,8 +21,21 @@
 #define SUB_CONF_VOLUME 0x11200
 #define SUB_CONF_CREATE 0x22600
 #define SUB_IM_MSG 0x22620
+#define SUB_CONF_START 0x22602
+#define SUB_CONF_ADD 0x22604
+#define SUB_INVITE_SPEAK 0x22607
+#define SUB_APPLY_SPEAK 0x2260B
+#define SUB_LEAVE 0x2260D
+#define MODE_CHAIRMAN 1
+#define MODE_JOIN_PASSWORD 0x10
+#define MODE_JOIN_FREE 0x20
+#define MODE_AUTOAGREE 0x80
+#define POWER_ADMIN 1
+enum { ST_OFFLINE, ST_LEAVED, ST_INSEAT, ST_SPEAKING };
+#define MAX_ASKS 32
+#define SUB_OWN_ALIAS (0x22606 | 0x1000000) /* a member's modify of its own alias */
 
-typedef struct { ConfBase base; Participator creator; Participator member[MAX_MEMBERS]; int count, deleted; } Conf;
+typedef struct { ConfBase base; Participator creator; Participator member[MAX_MEMBERS]; int count, deleted, nextPid; } Conf;
 static Conf confs[MAX_CONFS]; static int confCount, nextConf = 1;
 /* the messages the server has passed on; the answer to a send points into this store */
 static ImMsg msgs[MAX_MSGS]; static int msgCount; static int64_t nextMsg = 1;
@@ -37,10 +50,11 @@ static Conf *findConf(const char *raw)
     return best;
 }
 
-static int memberOf(Conf *c, const char *user, const char *client)
+/* a member by its user name (a login's user), or a device by its id */
+static int memberOf(Conf *c, const char *user, const char *id)
 {
     for (int i = 0; i < c->count; i++)
-        if (!strcmp(c->member[i].szID, client) || !strcmp(c->member[i].szUserName, user)) return i;
+        if (user && user[0] ? !strcmp(c->member[i].szUserName, user) : !strcmp(c->member[i].szID, id)) return i;
     return -1;
 }
 
@@ -55,6 +69,14 @@ static void participatorOf(void *session, Participator *p)
     p->iAllowedMediaDir = 0xC;
 }
 
+/* a new member: the server numbers each member of a conference (its PID) */
+static Participator *addMember(Conf *c, const Participator *p)
+{
+    Participator *m = &c->member[c->count++];
+    *m = *p; m->iPID = ++c->nextPid;
+    return m;
+}
+
 EXPORT int ManagedLayer_ConfCreate(void *sdk, void *session, const char *cuId, ConfBase *param)
 {
     if (!param) return RESULT_E_FAILED;
@@ -65,7 +87,8 @@ EXPORT int ManagedLayer_ConfCreate(void *sdk, void *session, const char *cuId, C
         snprintf(param->szID, 32, "CONF_%04d", nextConf++);
         c->base = *param; copy(id, param->szID, 32);
         participatorOf(session, &c->creator);
-        c->member[c->count++] = c->creator;
+        c->creator.iPower = POWER_ADMIN;
+        c->creator = *addMember(c, &c->creator);
         creator = malloc(sizeof *creator); *creator = c->creator;
         ret = 0;
     }
@@ -124,69 +147,206 @@ EXPORT int ManagedLayer_CuGetConfInfo(void *sdk, void *session, const char *conf
     return 0;
 }
 
+/* Each session of a member of c (the actor's too) hears of a change: sub, about the record given. */
+static void notifyMembers(Conf *c, int sub, const char *client, int applier, const void *about, size_t size)
+{
+    void *handles[64]; char users[64][32], clients[64][32]; int appliers[64];
+    int all = sessionsOf(handles, users, clients, appliers, 64);
+    for (int i = 0; i < all; i++) {
+        if (memberOf(c, users[i], clients[i]) < 0) continue;
+        void *copyOf = size && about ? memcpy(malloc(size), about, size) : NULL;
+        notifySession(handles[i], sub, client, applier, c->base.szID, 0, copyOf, copyOf ? 1 : 0);
+    }
+}
+
+/* A question the server puts to a login by a command (a member asked to join or to speak, an
+ * admin asked to let a member speak); the asker's call is answered when its last question is. */
+typedef struct { int used, sub, waiting, count, ret; void *asker, *userData; char conf[32]; Participator *list; } Ask;
+typedef struct { int used, ask, item, cmd; char conf[32]; Participator who; } Question;
+static Ask asks[MAX_ASKS]; static Question questions[MAX_ASKS];
+
+static int newAsk(void *asker, int sub, const char *conf, void *userData, Participator *list, int count)
+{
+    for (int i = 0; i < MAX_ASKS; i++) if (!asks[i].used) {
+        asks[i] = (Ask){ 1, sub, 0, count, 0, asker, userData, "", list };
+        copy(asks[i].conf, conf, 32); return i;
+    }
+    return -1;
+}
+
+/* Asks the login of to's user (the one its id and applier name, else any) by command cmd about
+ * the member who of conference c: its question carries who, or the conference for an invitation
+ * or the start; 0 when no login of the user is on line. */
+static int askLogin(Conf *c, int cmd, const Participator *to, const Participator *who, int ask, int item, const char *source, int sourceIndex)
+{
+    void *handles[64], *login = NULL; char users[64][32], clients[64][32]; int appliers[64], slot = -1;
+    int all = sessionsOf(handles, users, clients, appliers, 64);
+    for (int pass = 0; pass < 2 && !login; pass++)
+        for (int i = 0; i < all && !login; i++)
+            if (!strcmp(users[i], to->szUserName) && (pass || (!strcmp(clients[i], to->szID) && appliers[i] == to->iApplierID))) login = handles[i];
+    for (int i = 0; i < MAX_ASKS && slot < 0 && login; i++) if (!questions[i].used) slot = i;
+    if (slot < 0) return 0;
+    questions[slot] = (Question){ 1, ask, item, cmd, "", *who };
+    copy(questions[slot].conf, c->base.szID, 32);
+    if (ask >= 0) asks[ask].waiting++;
+    Command q; memset(&q, 0, sizeof q);
+    q.iSize = sizeof q; q.iSubMethod = cmd; q.iTimeOut = 30000; copy(q.szSourceID, source, 32); q.iSourceID = sourceIndex;
+    copy(q.szTargetID, c->base.szID, 32); q.pUserData = (void *)(intptr_t)(slot + 1); q.stMsgContent.iDataCount = 1;
+    if (cmd == SUB_CONF_ADD || cmd == SUB_CONF_START) commandSession(login, &q, &c->base, sizeof c->base);
+    else commandSession(login, &q, who, sizeof *who);
+    return 1;
+}
+
+/* the asker's answer, once the lock is let go */
+static void answerAsk(Ask a)
+{
+    if (a.used) answerSent(JOB_CONTROL, a.asker, a.sub, a.conf, 0, a.list, a.ret, NULL, 0, a.count);
+}
+
+/* A login's answer to the server's question (CuAfterCuCommand): it joins, speaks or stays out. */
+int confAnswer(void *session, const Command *cmd, const EventSessionCmd *reply)
+{
+    int slot = (int)(intptr_t)cmd->pUserData - 1, result = reply ? reply->iResult : RESULT_E_FAILED;
+    char client[32] = "", user[32] = ""; int applier = 0;
+    Ask done = { 0 };
+    pthread_mutex_lock(&lock);
+    Question q = slot >= 0 && slot < MAX_ASKS ? questions[slot] : (Question){ 0 };
+    if (!q.used || q.cmd != cmd->iSubMethod) { pthread_mutex_unlock(&lock); return RESULT_E_NOTFOUND; }
+    questions[slot].used = 0;
+    sessionUser(session, client, user, &applier);
+    Conf *c = findConf(q.conf);
+    int m = c ? memberOf(c, q.who.szUserName, q.who.szID) : -1;
+    if (c && !result) {
+        if (q.cmd == SUB_CONF_ADD && m < 0 && c->count < MAX_MEMBERS) {
+            /* the login that accepted is the member */
+            Participator *p = addMember(c, &q.who); m = c->count - 1;
+            copy(p->szID, client, 32); p->iApplierID = applier; copy(p->szAddr, "127.0.0.1", 128);
+            if (!p->szAliasName[0]) copy(p->szAliasName, user, 64);
+        }
+        if (m >= 0) c->member[m].iStatus = q.cmd == SUB_CONF_ADD ? (c->base.iConfStatus ? ST_INSEAT : ST_LEAVED) : q.cmd == SUB_CONF_START ? ST_INSEAT : ST_SPEAKING;
+    } else if (c && m >= 0 && q.cmd == SUB_CONF_START) c->member[m].iStatus = ST_LEAVED;
+    /* the members hear the answer: who joined, who took a seat or stayed away, who speaks */
+    if (c && m >= 0 && (!result || q.cmd == SUB_CONF_START))
+        notifyMembers(c, q.cmd == SUB_CONF_START ? SUB_LEAVE : q.cmd, client, applier, &c->member[m], sizeof(Participator));
+    if (q.ask >= 0 && asks[q.ask].used) {
+        Ask *a = &asks[q.ask];
+        if (a->sub == SUB_CONF_ADD) { a->list[q.item].bSuccess = result; if (m >= 0) a->list[q.item].iStatus = c->member[m].iStatus; }
+        else a->ret = result;
+        if (--a->waiting == 0) { done = *a; a->used = 0; }
+    }
+    pthread_mutex_unlock(&lock);
+    answerAsk(done);
+    return 0;
+}
+
 /* A change of conference confId by sub: what it does to the state; the answer carries back the
- * caller's buffer (data, count records). */
+ * caller's buffer (data, count records), at once or once the logins it asked have answered. */
 static int confChange(void *session, const char *confId, int sub, void *data, int count)
 {
-    char id[32] = "", client[32] = "", user[32] = ""; int applier, ret = RESULT_E_NOTFOUND;
+    int own = sub == SUB_OWN_ALIAS; if (own) sub = 0x22606;
+    char id[32] = "", client[32] = "", user[32] = ""; int applier, ret = RESULT_E_NOTFOUND, ask = -1;
     pthread_mutex_lock(&lock);
     Conf *c = findConf(confId);
     if (c && sessionUser(session, client, user, &applier)) {
         copy(id, c->base.szID, 32); ret = 0;
-        Participator *p = data, me; int self = memberOf(c, user, client);
-        if (self >= 0) me = c->member[self];
+        Participator *p = data; int self = memberOf(c, user, client), touched = -1;
         switch (sub) {
         case 0x22601: c->deleted = 1; break;                                  /* delete */
-        case 0x22602: c->base.iConfStatus = 1; break;                         /* start */
-        case 0x22603: c->base.iConfStatus = 0; break;                         /* stop */
-        case 0x22604:                                                         /* add members */
+        case SUB_CONF_START:                                                  /* the members' logins are asked to take their seats */
+            c->base.iConfStatus = 1;
+            for (int i = 0; i < c->count; i++) {
+                Participator *m = &c->member[i]; int online = 0;
+                if (i == self) m->iStatus = ST_INSEAT;
+                else if (!strncmp(m->szID, "PU_", 3)) m->iStatus = findDeviceChannel(m->szID, -1, &online) && online ? ST_INSEAT : ST_OFFLINE;
+                else if (!askLogin(c, SUB_CONF_START, m, m, -1, i, client, applier)) m->iStatus = ST_OFFLINE;
+            }
+            break;
+        case 0x22603:                                                         /* stop: no one is seated */
+            c->base.iConfStatus = 0;
+            for (int i = 0; i < c->count; i++) if (c->member[i].iStatus > ST_LEAVED) c->member[i].iStatus = ST_LEAVED;
+            break;
+        case SUB_CONF_ADD:                                                    /* add members: a user's login on line is asked */
+            ask = newAsk(session, sub, id, data, p, count);
             for (int k = 0; k < count; k++) {
-                p[k].bSuccess = c->count < MAX_MEMBERS || memberOf(c, p[k].szUserName, p[k].szID) >= 0 ? 0 : RESULT_E_FAILED;
-                if (!p[k].bSuccess && memberOf(c, p[k].szUserName, p[k].szID) < 0) c->member[c->count++] = p[k];
+                int m = memberOf(c, p[k].szUserName, p[k].szID), online = 0;
+                p[k].bSuccess = m >= 0 || c->count < MAX_MEMBERS ? 0 : RESULT_E_FAILED;
+                if (m >= 0 || p[k].bSuccess || (p[k].szUserName[0] && askLogin(c, SUB_CONF_ADD, &p[k], &p[k], ask, k, client, applier))) continue;
+                /* a device, or a user with no login on line, is a member at once */
+                if (p[k].szUserName[0]) p[k].iStatus = ST_OFFLINE;
+                else p[k].iStatus = findDeviceChannel(p[k].szID, -1, &online) && online ? (c->base.iConfStatus ? ST_INSEAT : ST_LEAVED) : ST_OFFLINE;
+                if (!p[k].szAliasName[0]) copy(p[k].szAliasName, p[k].szUserName[0] ? p[k].szUserName : p[k].szID, 64);
+                p[k] = *addMember(c, &p[k]);
+                notifyMembers(c, sub, client, applier, &p[k], sizeof *p);
             }
             if (count > 0) p[0].iListCount = count;
             break;
         case 0x22605:                                                         /* remove members */
             for (int k = 0; k < count; k++) {
                 int m = memberOf(c, p[k].szUserName, p[k].szID);
-                if (m >= 0) c->member[m] = c->member[--c->count]; else ret = RESULT_E_NOTFOUND;
+                if (m < 0) { ret = RESULT_E_NOTFOUND; continue; }
+                notifyMembers(c, sub, client, applier, &c->member[m], sizeof *p);
+                c->member[m] = c->member[--c->count];
             }
             break;
-        case 0x22606: case SUB_CONF_VOLUME:                                   /* a member's alias, rights or volume */
+        case 0x22606: case SUB_CONF_VOLUME:                                   /* a member's alias (its own), rights or volume */
             for (int k = 0; k < count; k++) {
                 int m = memberOf(c, p[k].szUserName, p[k].szID);
-                if (m >= 0) c->member[m] = p[k]; else ret = RESULT_E_NOTFOUND;
+                if (m < 0) { ret = RESULT_E_NOTFOUND; continue; }
+                if (sub == SUB_CONF_VOLUME) c->member[m].iVolume = p[k].iVolume;
+                else copy(c->member[m].szAliasName, p[k].szAliasName, 64);
+                if (sub == 0x22606 && !own) { c->member[m].iAllowedMediaDir = p[k].iAllowedMediaDir; c->member[m].iPower = p[k].iPower; }
+                touched = m;
             }
             break;
-        case 0x22609: case 0x2260E:                                           /* join, return */
-            if (self < 0 && c->count < MAX_MEMBERS) { participatorOf(session, &c->member[c->count]); self = c->count++; }
-            if (self >= 0) c->member[self].iStatus = 1;
+        case 0x22609: case 0x2260E: {                                         /* join, return */
+            const char *password = sub == 0x22609 && data ? data : "";
+            if (self < 0 && !(c->base.iMode & (MODE_JOIN_PASSWORD | MODE_JOIN_FREE))) { ret = RESULT_E_NOTALLOWED; break; }
+            if (self < 0 && (c->base.iMode & MODE_JOIN_PASSWORD) && strncmp(password, c->base.szPassword, 64)) { ret = RESULT_E_AUTHORIZE_FAILED; break; }
+            if (self < 0 && c->count < MAX_MEMBERS) { Participator me; participatorOf(session, &me); addMember(c, &me); self = c->count - 1; }
+            if (self >= 0) { c->member[self].iStatus = c->base.iConfStatus ? ST_INSEAT : ST_LEAVED; touched = self; }
             break;
+        }
         case 0x2260A:                                                         /* exit */
-            if (self >= 0) c->member[self] = c->member[--c->count]; else ret = RESULT_E_NOTFOUND;
+            if (self < 0) { ret = RESULT_E_NOTFOUND; break; }
+            notifyMembers(c, sub, client, applier, &c->member[self], sizeof *p);
+            c->member[self] = c->member[--c->count];
             break;
-        case 0x2260D:                                                         /* leave for a while */
-            if (self >= 0) c->member[self].iStatus = 0; else ret = RESULT_E_NOTFOUND;
+        case SUB_LEAVE:                                                       /* leave for a while */
+            if (self >= 0) { c->member[self].iStatus = ST_LEAVED; touched = self; } else ret = RESULT_E_NOTFOUND;
             break;
         case SUB_CONF_BASEINFO: {                                             /* name, mode, password */
             ConfBase *b = data; copy(b->szID, c->base.szID, 32); c->base = *b; break;
         }
-        default:                                                              /* speaking: a member asks or is asked */
-            if (self < 0) ret = RESULT_E_NOTALLOWED;
+        case SUB_APPLY_SPEAK: case SUB_INVITE_SPEAK: {                        /* to speak: asked of an admin, or of the member */
+            int m = p ? memberOf(c, p->szUserName, p->szID) : -1, chair = c->base.iMode & MODE_CHAIRMAN;
+            if (self < 0 || m < 0) { ret = RESULT_E_NOTALLOWED; break; }
+            if (sub == SUB_INVITE_SPEAK && strncmp(c->member[m].szID, "PU_", 3)) {
+                ask = newAsk(session, sub, id, data, p, count);
+                if (!askLogin(c, sub, &c->member[m], &c->member[m], ask, 0, client, applier)) ret = RESULT_E_NOTFOUND;
+            } else if (sub == SUB_APPLY_SPEAK && chair && !(c->base.iMode & MODE_AUTOAGREE) && !(c->member[self].iPower & POWER_ADMIN)) {
+                ask = newAsk(session, sub, id, data, p, count); ret = RESULT_E_NOTFOUND;
+                for (int i = 0; i < c->count && ret; i++)
+                    if ((c->member[i].iPower & POWER_ADMIN) && askLogin(c, sub, &c->member[i], &c->member[self], ask, 0, client, applier)) ret = 0;
+            } else { c->member[m].iStatus = ST_SPEAKING; touched = m; }
+            break;
         }
-        /* the other members' sessions hear of it: the conference's base, or the member it touched */
-        void *handles[64]; char users[64][32], clients[64][32]; int appliers[64];
-        int all = ret ? 0 : sessionsOf(handles, users, clients, appliers, 64);
-        size_t size = sub == SUB_CONF_BASEINFO ? sizeof(ConfBase) : sub == 0x22601 || sub == 0x22602 || sub == 0x22603 ? 0 : sizeof(Participator);
-        const void *about = sub == SUB_CONF_BASEINFO ? (void *)&c->base : p ? (void *)p : self >= 0 ? (void *)&me : NULL;
-        for (int i = 0; i < all; i++) {
-            if (handles[i] == session || memberOf(c, users[i], clients[i]) < 0) continue;
-            void *copyOf = size && about ? memcpy(malloc(size), about, size) : NULL;
-            notifySession(handles[i], sub, client, applier, id, 0, copyOf, copyOf ? 1 : 0);
+        default: {                                                            /* a member ends its turn, or is ended */
+            int m = p ? memberOf(c, p->szUserName, p->szID) : -1;
+            if (self < 0) { ret = RESULT_E_NOTALLOWED; break; }
+            touched = m < 0 ? self : m;
+            if (c->member[touched].iStatus == ST_SPEAKING) c->member[touched].iStatus = ST_INSEAT;
         }
+        }
+        /* the members hear of it: the conference's base, its end, or the member it touched */
+        if (!ret && sub == SUB_CONF_BASEINFO) notifyMembers(c, sub, client, applier, &c->base, sizeof c->base);
+        else if (!ret && (sub == 0x22601 || sub == 0x22603)) notifyMembers(c, sub, client, applier, NULL, 0);
+        else if (!ret && touched >= 0) notifyMembers(c, sub, client, applier, &c->member[touched], sizeof *p);
     }
+    Ask done = { 0 };
+    if (ask >= 0 && (ret || asks[ask].waiting == 0)) { done = asks[ask]; done.ret = done.ret ? done.ret : ret; asks[ask].used = 0; }
     pthread_mutex_unlock(&lock);
-    answerSent(JOB_CONTROL, session, sub, id, 0, data, ret, NULL, 0, count);
+    answerAsk(done);
+    if (ask == -1) answerSent(JOB_CONTROL, session, sub, id, 0, data, ret, NULL, 0, count);
     return 0;
 }
 
@@ -196,7 +356,7 @@ EXPORT int ManagedLayer_ConfStop(void *sdk, void *session, const char *id) { ret
 EXPORT int ManagedLayer_ConfAddParticipator(void *sdk, void *session, const char *id, void *list, int count) { return confChange(session, id, 0x22604, list, count); }
 EXPORT int ManagedLayer_ConfDelParticipator(void *sdk, void *session, const char *id, void *list, int count) { return confChange(session, id, 0x22605, list, count); }
 EXPORT int ManagedLayer_ConfModParticipator(void *sdk, void *session, const char *id, void *list, int count) { return confChange(session, id, 0x22606, list, count); }
-EXPORT int ManagedLayer_ConfParticipatorModify(void *sdk, void *session, const char *id, void *info) { return confChange(session, id, 0x22606, info, 1); }
+EXPORT int ManagedLayer_ConfParticipatorModify(void *sdk, void *session, const char *id, void *info) { return confChange(session, id, SUB_OWN_ALIAS, info, 1); }
 EXPORT int ManagedLayer_ConfParticipatorVolumeChange(void *sdk, void *session, const char *id, void *info) { return confChange(session, id, SUB_CONF_VOLUME, info, 1); }
 EXPORT int ManagedLayer_ConfMod(void *sdk, void *session, const char *id, void *base) { return confChange(session, id, SUB_CONF_BASEINFO, base, 1); }
 EXPORT int ManagedLayer_ConfJoint(void *sdk, void *session, const char *id, void *join) { return confChange(session, id, 0x22609, join, 1); }
