@@ -1079,6 +1079,9 @@ namespace EvneTra
                 if (eList == FormSwitchConf.EnumGetConfList.UNATTEND_CONF)
                 {
                     m_switchConf.onGetConfList(confList);
+                    // the one picked must be known when it is joined
+                    foreach (Conf oneConf in confList)
+                        ManagedLayer_CuGetConfInfo(m_globalParam.garnemexSdkHandle, m_globalParam.garnemexSession.DefaultSession.session, Encoding.UTF8.GetBytes(oneConf.id), (int)eList);
                 }
             }
 

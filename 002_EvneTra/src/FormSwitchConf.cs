@@ -78,7 +78,7 @@ namespace EvneTra
         /// </summary>
         /// <value>The selected conf id.</value>
         public string SelectedConfId { get {
-            return this.treeView.SelectedNode == null ? "" : this.treeView.SelectedNode.Name;
+            return this.treeView.SelectedNode == null ? m_selectedConfId : this.treeView.SelectedNode.Name;
         } } 
 
         private void buttonRefresh_Click(object sender, EventArgs e)
@@ -171,8 +171,10 @@ namespace EvneTra
                                        2);
         }
 
+        private string m_selectedConfId = ""; // the pick as the dialog closes: Mono drops a TreeView's selection with its window
         private void FormSwitchConf_FormClosing(object sender, FormClosingEventArgs e)
         {
+            m_selectedConfId = SelectedConfId;
             if(m_globalParam.formConference.CurrentConf==null ||
                 m_globalParam.garnemexSession.DefaultSession==null||
                 m_globalParam.currentUser==null||

@@ -31,6 +31,7 @@
 #define MODE_JOIN_FREE 0x20
 #define MODE_AUTOAGREE 0x80
 #define POWER_ADMIN 1
+#define SDIR_SEND 4
 enum { ST_OFFLINE, ST_LEAVED, ST_INSEAT, ST_SPEAKING };
 #define MAX_ASKS 32
 #define SUB_OWN_ALIAS (0x22606 | 0x1000000) /* a member's modify of its own alias */
@@ -224,6 +225,7 @@ int confAnswer(void *session, const Command *cmd, const EventSessionCmd *reply)
             if (!p->szAliasName[0]) copy(p->szAliasName, user, 64);
         }
         if (m >= 0) c->member[m].iStatus = q.cmd == SUB_CONF_ADD ? (c->base.iConfStatus ? ST_INSEAT : ST_LEAVED) : q.cmd == SUB_CONF_START ? ST_INSEAT : ST_SPEAKING;
+        if (m >= 0 && c->member[m].iStatus == ST_SPEAKING) c->member[m].iAllowedMediaDir |= SDIR_SEND; /* a speaker's voice goes out */
     } else if (c && m >= 0 && q.cmd == SUB_CONF_START) c->member[m].iStatus = ST_LEAVED;
     /* the members hear the answer: who joined, who took a seat or stayed away, who speaks */
     if (c && m >= 0 && (!result || q.cmd == SUB_CONF_START))
@@ -327,7 +329,7 @@ static int confChange(void *session, const char *confId, int sub, void *data, in
                 ask = newAsk(session, sub, id, data, p, count); ret = RESULT_E_NOTFOUND;
                 for (int i = 0; i < c->count && ret; i++)
                     if ((c->member[i].iPower & POWER_ADMIN) && askLogin(c, sub, &c->member[i], &c->member[self], ask, 0, client, applier)) ret = 0;
-            } else { c->member[m].iStatus = ST_SPEAKING; touched = m; }
+            } else { c->member[m].iStatus = ST_SPEAKING; c->member[m].iAllowedMediaDir |= SDIR_SEND; touched = m; }
             break;
         }
         default: {                                                            /* a member ends its turn, or is ended */
@@ -335,6 +337,7 @@ static int confChange(void *session, const char *confId, int sub, void *data, in
             if (self < 0) { ret = RESULT_E_NOTALLOWED; break; }
             touched = m < 0 ? self : m;
             if (c->member[touched].iStatus == ST_SPEAKING) c->member[touched].iStatus = ST_INSEAT;
+            if (c->base.iMode & MODE_CHAIRMAN && !(c->member[touched].iPower & POWER_ADMIN)) c->member[touched].iAllowedMediaDir &= ~SDIR_SEND; /* the chair takes the floor back */
         }
         }
         /* the members hear of it: the conference's base, its end, or the member it touched */

@@ -1778,8 +1778,9 @@ namespace SelraRix
 
     public enum GARNEMEX_CONF_TYPE
     {
-        GARNEMEX_CONF_TYPE_MANAGEABLE_CONF = 1,
-        GARNEMEX_CONF_TYPE_RESTOREABLE_CONF = 2,
+        // the numbers of the conference lists the monitor asks for (FormSwitchConf.EnumGetConfList, Conf.ConfType)
+        GARNEMEX_CONF_TYPE_MANAGEABLE_CONF = 3,
+        GARNEMEX_CONF_TYPE_RESTOREABLE_CONF = 1,
     }
 
     public enum GARNEMEX_Conf_Type_ModeFlags
