@@ -418,3 +418,48 @@ EXPORT int ManagedLayer_SendIMMessage_Combination(void *sdk, void *session, cons
 {
     return sendMessages(session, targetId, index, msgs, count, mark);
 }
+
+/* A member's default conference (a user's by its account, a device's by its id): kept by the
+ * server, marked on the member in each conference (iTag's default bit), the members hearing it. */
+#define SUB_CONF_DEFAULT 0x11202
+#define TAG_DEFAULT 2
+static char defaults[64][2][32]; static int defaultCount;
+
+EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void *sdk, void *session, const char *target, const ConfBase *conf, int set)
+{
+    char client[32], user[32], id[32] = "", to[32]; int applier, ret = RESULT_E_NOTFOUND, d;
+    copy(to, target, 32);
+    pthread_mutex_lock(&lock);
+    if (sessionUser(session, client, user, &applier) && (!set || (conf && findConf(conf->szID)))) {
+        if (set) copy(id, findConf(conf->szID)->base.szID, 32);
+        for (d = 0; d < defaultCount && strcmp(defaults[d][0], to); d++) ;
+        if (d == defaultCount && defaultCount < 64) copy(defaults[defaultCount++][0], to, 32);
+        if (d < defaultCount) copy(defaults[d][1], id, 32);
+        for (int i = 0; i < confCount; i++) {
+            Conf *c = &confs[i]; int m = strncmp(to, "PU_", 3) ? memberOf(c, to, "") : memberOf(c, "", to);
+            if (c->deleted || m < 0) continue;
+            int tag = !strcmp(c->base.szID, id) ? c->member[m].iTag | TAG_DEFAULT : c->member[m].iTag & ~TAG_DEFAULT;
+            if (tag == c->member[m].iTag) continue;
+            c->member[m].iTag = tag;
+            notifyMembers(c, 0x22606, client, applier, &c->member[m], sizeof(Participator));
+        }
+        ret = 0;
+    }
+    pthread_mutex_unlock(&lock);
+    answerBlock(JOB_CONTROL, session, SUB_CONF_DEFAULT, to, 0, (void *)conf, ret, NULL, 0);
+    return 0;
+}
+
+EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void *sdk, void *session, const char *target)
+{
+    char to[32]; ConfBase *found = NULL;
+    copy(to, target, 32);
+    pthread_mutex_lock(&lock);
+    for (int d = 0; d < defaultCount; d++) {
+        Conf *c = strcmp(defaults[d][0], to) || !defaults[d][1][0] ? NULL : findConf(defaults[d][1]);
+        if (c) found = memcpy(malloc(sizeof *found), &c->base, sizeof *found);
+    }
+    pthread_mutex_unlock(&lock);
+    answerBlock(JOB_QUERY, session, SUB_CONF_DEFAULT, to, 0, NULL, 0, found, found ? 1 : 0);
+    return 0;
+}

@@ -63,7 +63,6 @@ EXPORT int ManagedLayer_CuDialogJump(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogPause(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogResume(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogStep(void) { return 0; }
-EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
 EXPORT int ManagedLayer_CuPlayVolume(void) { return 0; }
 EXPORT int ManagedLayer_CuPuUpgrade(void) { return 0; }
@@ -85,5 +84,4 @@ EXPORT int ManagedLayer_KickOutUser(void) { return 0; }
 EXPORT int ManagedLayer_PuManualRemoteRecord(void) { return 0; }
 EXPORT int ManagedLayer_PuRemoteSnapshot(void) { return 0; }
 EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
-EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }
