@@ -339,7 +339,7 @@ namespace EvneTra
 						// emoticons become FaceMsg entries.
 						try
 						{
-							gifbox=(GifBox)Marshal.GetUniqueObjectForIUnknown(ReObj.poleobj);
+							gifbox=(GifBox)Marshal.GetObjectForIUnknown(ReObj.poleobj); // Mono has no GetUniqueObjectForIUnknown
 						}
 						catch (Exception)
 						{

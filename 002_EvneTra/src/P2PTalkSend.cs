@@ -210,7 +210,7 @@ namespace EvneTra
                 GifBox gifObj = null;
                 try
                 {
-                    gifObj = Marshal.GetUniqueObjectForIUnknown(reobject.poleobj) as GifBox;
+                    gifObj = Marshal.GetObjectForIUnknown(reobject.poleobj) as GifBox; // Mono has no GetUniqueObjectForIUnknown
                 }
                 catch (Exception)
                 {

@@ -40,6 +40,9 @@ typedef struct { ConfBase base; Participator creator; Participator member[MAX_ME
 static Conf confs[MAX_CONFS]; static int confCount, nextConf = 1;
 /* the messages the server has passed on; the answer to a send points into this store */
 static ImMsg msgs[MAX_MSGS]; static int msgCount; static int64_t nextMsg = 1;
+/* who sent each kept message, to which conference or user, when (the history search reads them) */
+typedef struct { char conf[32], sendUser[32], sendDev[32], recvUser[32], recvDev[32]; time_t at; int order; } MsgMeta;
+static MsgMeta meta[MAX_MSGS];
 
 static Conf *findConf(const char *raw)
 {
@@ -395,6 +398,9 @@ static int sendMessages(void *session, const char *targetId, int index, const Im
             for (int k = 0; k < count; k++) {
                 stored[k] = sent[k]; stored[k].iMsgID = nextMsg++;
                 stored[k].msgSendTime = (WallTime){ tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec };
+                MsgMeta *m = &meta[stored + k - msgs]; memset(m, 0, sizeof *m);
+                copy(m->sendUser, user, 32); copy(m->sendDev, client, 32); m->at = now; m->order = count > 1 ? (k == count - 1 ? -1 : k + 1) : 0;
+                if (c) copy(m->conf, c->base.szID, 32); else copy(m->recvUser, target, 32);
             }
             ret = 0;
         }
@@ -461,5 +467,53 @@ EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void *sdk, void *sessio
     }
     pthread_mutex_unlock(&lock);
     answerBlock(JOB_QUERY, session, SUB_CONF_DEFAULT, to, 0, NULL, 0, found, found ? 1 : 0);
+    return 0;
+}
+
+/* The history search (ConfSearchHistoryMsg): the kept messages the filter picks (a conference's,
+ * or those between two users; a sender; a time range), oldest first, a page at a time, as search
+ * records whose ids point into the answer's own block. */
+#define SEARCH_IMMSG 9
+#define FO_SINGLE_MSG 0x10
+#define FO_CONF_MSG 0x20
+#define FP_MUTUAL 0x04
+typedef struct __attribute__((packed)) { int iOption; int64_t iStartTime, iEndTime; int iMsgType, iHasBeenRecv; char szConfID[32], szSendUserID[32], szSendDevID[32], szRecvUserID[32], szRecvDevID[32], stMsgContent[256]; } ImFilter;
+typedef struct __attribute__((packed)) { char *szSendDevID, *szSendUserID, *szConfID, *szRecvDevID, *szRecvUserID, *szReserved; int iHasBeenRecv, iCombMsgOrder; ImMsg stMsg; } ImRecord;
+
+static int picked(const ImFilter *f, const MsgMeta *m)
+{
+    int mutual = f->iOption & FP_MUTUAL;
+    if ((f->iOption & FO_CONF_MSG) && (!m->conf[0] || (f->szConfID[0] && strcmp(f->szConfID, m->conf)))) return 0;
+    if ((f->iOption & FO_SINGLE_MSG) && m->conf[0]) return 0;
+    if (f->iStartTime && m->at < f->iStartTime) return 0;
+    if (f->iEndTime && m->at > f->iEndTime) return 0;
+    if (m->conf[0]) return !f->szSendUserID[0] || !strcmp(f->szSendUserID, m->sendUser);
+    if (f->szSendUserID[0] && strcmp(f->szSendUserID, m->sendUser) && !(mutual && !strcmp(f->szSendUserID, m->recvUser))) return 0;
+    if (f->szRecvUserID[0] && strcmp(f->szRecvUserID, m->recvUser) && !(mutual && !strcmp(f->szRecvUserID, m->sendUser))) return 0;
+    return 1;
+}
+
+EXPORT int ManagedLayer_ConfSearchHistoryMsg(void *sdk, void *session, const SearchRequest *request, void *userData)
+{
+    if (!request || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    const ImFilter *f = (const ImFilter *)request->pData;
+    int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount, total = 0, n = 0;
+    SearchResponse *resp = calloc(1, sizeof *resp + MAX_MSGS * (sizeof(ImRecord) + 5 * 32));
+    ImRecord *out = (ImRecord *)(resp + 1); char *ids = (char *)(out + MAX_MSGS);
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < msgCount; i++) {
+        if (!picked(f, &meta[i])) continue;
+        if (total++ < first || (most > 0 && n >= most)) continue;
+        ImRecord *r = &out[n]; char *id = ids + n++ * 5 * 32; const MsgMeta *m = &meta[i];
+        const char *fields[5] = { m->sendDev, m->sendUser, m->conf, m->recvDev, m->recvUser };
+        for (int k = 0; k < 5; k++) copy(id + k * 32, fields[k], 32);
+        r->szSendDevID = id; r->szSendUserID = id + 32; r->szConfID = id + 64; r->szRecvDevID = id + 96; r->szRecvUserID = id + 128;
+        r->iHasBeenRecv = 1; r->iCombMsgOrder = m->order; r->stMsg = msgs[i];
+    }
+    pthread_mutex_unlock(&lock);
+    resp->stSearchInfo.iType = SEARCH_IMMSG; resp->stSearchInfo.iPosition = first;
+    resp->stSearchInfo.iCount = n; resp->stSearchInfo.iTotalCount = total;
+    resp->iCount = n; resp->pData = out;
+    answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, f->szConfID[0] ? f->szConfID : serverId, 0, userData, 0, resp, 1);
     return 0;
 }

@@ -56,7 +56,6 @@ EXPORT int ManagedLayer_BVRecordPlayQuery(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapCreate(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapInit(void) { return 0; }
 EXPORT int ManagedLayer_BvManualRemoteRecord(void) { return 0; }
-EXPORT int ManagedLayer_ConfSearchHistoryMsg(void) { return 0; }
 EXPORT int ManagedLayer_CuChangeWindow(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogChangeSpeed(void) { return 0; }
 EXPORT int ManagedLayer_CuDialogJump(void) { return 0; }

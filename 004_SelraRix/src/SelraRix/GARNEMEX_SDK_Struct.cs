@@ -1911,7 +1911,7 @@ namespace SelraRix
     public enum BV_IMCombMsgOrder
     {
         CMO_MANY_BUT_FIRST = IM_HISTORYORDER.HISTORYORDER_FIRST,
-        CMO_MANY_BUT_MIDDLE = 2,
+        CMO_MANY_BUT_MIDDLE = IM_HISTORYORDER.HISTORYORDER_NONE, // with CMO_MANY_BUT_FIRST, where a message starts (alone, or the first of its parts), as the chat history reads it
     }
 
     public enum RECORDING_RESULT
