@@ -55,9 +55,7 @@ EXPORT int ManagedLayer_BVRecordPlayOpen(void) { return 0; }
 EXPORT int ManagedLayer_BVRecordPlayQuery(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapCreate(void) { return 0; }
 EXPORT int ManagedLayer_BVRoutePathMapInit(void) { return 0; }
-EXPORT int ManagedLayer_ConfSearchHistoryMsg(void) { return 0; }
 EXPORT int ManagedLayer_CuChangeWindow(void) { return 0; }
-EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
 EXPORT int ManagedLayer_CuPlayVolume(void) { return 0; }
 EXPORT int ManagedLayer_CuPuUpgrade(void) { return 0; }
@@ -73,5 +71,4 @@ EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }
 EXPORT int ManagedLayer_InviteOnlineUser(void) { return 0; }
 EXPORT int ManagedLayer_KickOutUser(void) { return 0; }
 EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
-EXPORT int ManagedLayer_SetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }
