@@ -290,7 +290,9 @@ namespace EvneTra
             m_ucGeneralCallLayout.onSessionDisconnect();
             // With no current conference, every callback below ignores its event.
             m_currentConf = null;
-            Visible = false;
+            // The window is shown modally: its dialog result ends the modal run (hiding it left
+            // Mono's other windows disabled).
+            DialogResult = DialogResult.Cancel;
             m_listenConfList = null;
             m_onlineUserlist = null;
         }
@@ -339,10 +341,9 @@ namespace EvneTra
 
         private void GeneralCallWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled so the form is hidden and reused rather than disposed. The
-            // conference is deleted first, then ReturnListenConf runs while m_listenConfList is
-            // still set, because FormHide clears that list.
-            e.Cancel = true;
+            // A modal form that closes is hidden and reused, not disposed. The conference is
+            // deleted first, then ReturnListenConf runs while m_listenConfList is still set,
+            // because FormHide clears that list.
             deleteConference();
             ReturnListenConf();
             FormHide();

@@ -13,8 +13,8 @@ using Xunit;
 namespace Tests.Monitor
 {
     /// <summary>
-    /// The live preview page's tools and the remote playback's controls, each from the control or
-    /// menu that starts it, on the SDK stand-in's devices.
+    /// The live preview page's tools, the remote playback's controls, the broadcasts and the general
+    /// call, each from the control or menu that starts it, on the SDK stand-in's devices and users.
     /// </summary>
     [Collection("Library")]
     public class PreviewJobTests : IClassFixture<LoggedInMonitor>
@@ -60,6 +60,13 @@ namespace Tests.Monitor
             CameraMoveCtrl pad = Field<CameraMoveCtrl>("m_cameraMoveCtrl");
             LibraryHost.Pump(() => window.Controls.OfType<Label>().First().Text.Contains("[V]") && pad.CurrentCuDialog != null);
             return window;
+        }
+
+        /// <summary>Back to the preview page (a call moves the monitor to the conference page).</summary>
+        private void ShowPreviewPage()
+        {
+            typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
         }
 
         /// <summary>The page's tools above the tree, on the tab given (as the user opens them).</summary>
@@ -298,8 +305,7 @@ namespace Tests.Monitor
             LoggedInMonitor.Field<ToolStripMenuItem>(check, onNru ? "toolStripMenuItemSearchNru" : "toolStripMenuItemPuSeaarch").PerformClick();
             LibraryHost.Pump(() => grid.Rows.Count > 0);
             string[] names = grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[9].Value).ToArray();
-            typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+            ShowPreviewPage();
             return names;
         }
 
@@ -400,8 +406,7 @@ namespace Tests.Monitor
             {
                 gp.config.SaveCapture2DefaultPath = false;
                 button("mBtnOpen").PerformClick();
-                typeof(LeftSettingPanel).GetMethod("buttonVideoPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
+                ShowPreviewPage();
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
             }
@@ -440,6 +445,118 @@ namespace Tests.Monitor
             form.Close();
             Assert.False(form.Visible);
             Field<TabControl>("tabControlPuList").SelectedTab = Field<TabPage>("LocalGroup");
+        }
+
+        [Fact]
+        public void AGeneralCallBringsInTheUsersPickedAndTheCallerSpeaks()
+        {
+            string member = null;
+            int speakState = -1;
+            DateTime end = DateTime.Now.AddSeconds(10);
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    if (DateTime.Now > end)
+                    {
+                        // no answer: the dialogs are closed so that the test ends
+                        user.Stop();
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f is FormConfAddUser || f is GeneralCallWindow).ToArray())
+                            open.Close();
+                        return;
+                    }
+                    FormConfAddUser pick = Application.OpenForms.OfType<FormConfAddUser>().FirstOrDefault(form => form.Visible);
+                    TreeView users = pick == null ? null : LoggedInMonitor.Field<TreeView>(pick, "treeViewUserList");
+                    Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
+                    all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
+                    // the patrol's login on line: its user agent
+                    TreeNode patrol = users == null ? null : all(users.Nodes).FirstOrDefault(node => node.Name == "UA_00000101");
+                    if (patrol != null)
+                    {
+                        patrol.Checked = true;
+                        LoggedInMonitor.Field<Button>(pick, "buttonOK").PerformClick();
+                        return;
+                    }
+                    GeneralCallWindow call = gp.generalCallWindow;
+                    Conference.Conf conf = call.Visible ? LoggedInMonitor.Field<Conference.Conf>(call, "m_currentConf") : null;
+                    UserControlGeneralCallLayout layout = conf == null ? null : LoggedInMonitor.Field<UserControlGeneralCallLayout>(call, "m_ucGeneralCallLayout");
+                    if (member == null && conf != null && conf.userList != null)
+                    {
+                        member = conf.userList.Cast<Conference.User>().Select(u => u.cuUserName).FirstOrDefault(name => name == "patrol");
+                        if (member != null)
+                            LoggedInMonitor.Field<Button>(layout, "btn_StartOrEndGeneralCall").PerformClick();
+                    }
+                    else if (member != null && LoggedInMonitor.Field<int>(layout, "m_StartOrSpeak") == 0)
+                    {
+                        // the caller was given the floor: the button now ends its speech
+                        speakState = 0;
+                        user.Stop();
+                        call.Close();
+                    }
+                };
+                user.Start();
+                LoggedInMonitor.Field<ToolStripMenuItem>(gp.conferenceLeft, "toolStripMenuItemGeneralCallV2").PerformClick();
+                LibraryHost.Pump(() => speakState == 0 || DateTime.Now > end);
+            }
+            ShowPreviewPage();
+            Assert.Equal("patrol", member);
+            Assert.Equal(0, speakState);
+            Assert.False(gp.generalCallWindow.Visible);
+            // the call's end gives the main window back
+            Assert.True(gp.MonitorMainForm.Enabled);
+        }
+
+        private static void OnEvent(IntPtr session, int eventCode, ref GARNEMEX_Event_Common eventCommon) { }
+        private static void OnCommand(IntPtr command) { }
+        private static readonly SessionEventHandler.GARNEMEX_Server_OnEvent onEvent = OnEvent;
+        private static readonly SessionEventHandler.GARNEMEX_Cu_OnCommand onCommand = OnCommand;
+
+        [Fact]
+        public void AGeneralCallOfAnotherLoginShowsTheCalledSidesWindowUntilTheCallEnds()
+        {
+            // the operator, logged in elsewhere, calls the admin
+            GARNEMEX_ServerParam param = new GARNEMEX_ServerParam
+            {
+                iSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(GARNEMEX_ServerParam)), szClientID = "CU_operator", szUserAgent = "test",
+                szServerAddr = "127.0.0.1", iServerPort = 9701, szUserName = "operator", szPassword = "op123", szUkeyID = "", szUkeyCode = ""
+            };
+            IntPtr other = IntPtr.Zero;
+            Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuLogin(gp.garnemexSdkHandle, ref other, ref param, onEvent, onCommand));
+            IntPtr baseInfo = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(GARNEMEX_Conf_BaseInfo)));
+            System.Runtime.InteropServices.Marshal.StructureToPtr(new GARNEMEX_Conf_BaseInfo { szName = "Operator call", szPassword = "", iMode = 2, iTimeOut = 7200 }, baseInfo, false);
+            Assert.Equal(0, BVSDKAdapter.ManagedLayer_ConfCreate(gp.garnemexSdkHandle, other, Encoding.UTF8.GetBytes("CU_operator"), baseInfo));
+            string confId = ((GARNEMEX_Conf_BaseInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(baseInfo, typeof(GARNEMEX_Conf_BaseInfo))).szID;
+
+            CuSession.Session session = gp.garnemexSession.DefaultSession;
+            GARNEMEX_Conf_Participator_Info admin = new GARNEMEX_Conf_Participator_Info
+            {
+                szID = session.cuId, szUserName = "admin", iApplierID = session.applyId, iStatus = -1, iAllowedMediaDir = 8, iVolume = 128
+            };
+            IntPtr list = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(admin));
+            System.Runtime.InteropServices.Marshal.StructureToPtr(admin, list, false);
+            string shown = null;
+            bool closed = false;
+            using (Timer called = new Timer { Interval = 100 })
+            {
+                called.Tick += delegate
+                {
+                    FormBeGeneralCall form = Application.OpenForms.OfType<FormBeGeneralCall>().FirstOrDefault(f => f.Visible);
+                    if (form != null && shown == null && form.CurrentConf != null)
+                    {
+                        shown = form.CurrentConf.id;
+                        // the caller ends the call
+                        BVSDKAdapter.ManagedLayer_ConfDelete(gp.garnemexSdkHandle, other, Encoding.UTF8.GetBytes(confId));
+                    }
+                    closed = shown != null && !Application.OpenForms.OfType<FormBeGeneralCall>().Any(f => f.Visible);
+                };
+                called.Start();
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_ConfAddParticipator(gp.garnemexSdkHandle, other, Encoding.UTF8.GetBytes(confId), list, 1));
+                LibraryHost.Pump(() => closed);
+            }
+            BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
+            ShowPreviewPage();
+            Assert.Equal(confId, shown);
+            Assert.True(closed);
         }
     }
 }
