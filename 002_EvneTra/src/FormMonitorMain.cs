@@ -712,6 +712,7 @@ namespace EvneTra
             Hide();
             //保存分组配置文件信息
             m_globalParam.puGroup.saveXmlFile();
+            m_globalParam.eventLog.Dispose(); // the day's events not yet written, with their comments
             m_globalParam.localData.mapCustomMarkPoint.SaveMapCustomMark(m_globalParam.localData.MapCustomMarkFileLocation);
             m_globalParam.localData.mapCustomMarkLine.SaveMapCustomMark(m_globalParam.localData.MapCustomMarkLineFileLocation);
             m_globalParam.localData.mapCustomMarkPointLine.SaveMapCustomMark(m_globalParam.localData.MapCustomMarkPointLineFileLocation);

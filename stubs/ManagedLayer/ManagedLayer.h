@@ -146,6 +146,8 @@ typedef struct { char szID[32], szName[64], szTargetID[32], szRoutePathID[32]; i
 typedef struct { char szName[64], szID[32]; int iType, bEnable, iVersion; WallTime stBegin, stEnd; } LinkBase;
 typedef struct { LinkBase stBase; uint8_t stWeek[7 * 6 * 6]; int iSourceCount; void *pSource; int iSourceInterval, iActionCount; struct EventAction *pAction; } LinkAction;
 typedef struct EventAction { int iAction, iCount, iDelay, iInterval; void *pAction; } EventAction;
+/* events.c: an event as the server sends it and a rule's source names it (GARNEMEX_Event_Source) */
+typedef struct { int iEventType; char szID[32]; int iSubDevIdx; char szDevID[32]; int iValue, bEnd; WallTime stTime; char szEventDesc[256]; } EventSource;
 /* conf.c */
 typedef struct { char szID[32], szName[64], szPassword[64]; int iMode, iConfStatus, iRecordStatus; char szRecordNRUID[32]; int iTimeOut; } ConfBase;
 typedef struct { char szID[32], szUserName[64], szAliasName[64], szAddr[128]; int iApplierID, iPID, iAllowedMediaDir, iStatus, iVolume, iPower, iTag, bSuccess, iListCount; } Participator;
@@ -199,4 +201,12 @@ void logPuLogin(const char *puId, int online);
 void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
 size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
+/* events.c: the server's events, and the linkage rules they fire */
+int loadEvent(char **t, int n);
+void eventsStart(void); /* at a login: the data file's events count from the first */
+void serverEvent(void *except, int type, const char *id, int index, const char *devId); /* to every session but except (NULL: all) */
+void rebootLater(const char *puId); /* a device rebooting comes back on line */
+void setDeviceOnline(const char *puId, int online); /* server.c: the sessions hear the change and the event */
+int firedRules(const EventSource *ev, LinkAction **out, int most); /* linkactions.c: copies of the enabled rules a source of which is ev's */
+void logAction(const char *rule, const char *target, int index, int kind); /* logs.c: a rule's action done by the server */
 #endif

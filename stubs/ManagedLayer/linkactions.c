@@ -2,7 +2,8 @@
  * (the platform's) and each device's. A rule is kept whole, with its event sources, its actions
  * and each action's settings; the list of an owner's rules and one rule answer through the
  * query-result callback, add/modify/delete through the control-result callback with the caller's
- * buffer (its handler reads and frees it). The server runs no rule: no event fires. */
+ * buffer (its handler reads and frees it). An event fires the enabled rules one of whose sources
+ * it is (events.c). */
 #include <stdlib.h>
 #include <string.h>
 #include "ManagedLayer.h"
@@ -18,10 +19,11 @@
 typedef struct { char owner[32]; LinkAction *rule; } Rule; /* owner: the server's or a device's id; rule: one block */
 static Rule rules[MAX_RULES]; static int ruleCount;
 
-/* the size of an action's settings, by its kind (GARNEMEX_Event_ActionType) */
+/* the size of an action's settings, by its kind (GARNEMEX_Event_ActionType; the open dialog's is 20480) */
 size_t actionSize(int kind)
 {
     static const size_t sizes[] = { 0, 40, 40, 600, 44, 36, 96, 512, 292, 72, 80 };
+    if (kind == 20480) kind = 10;
     return kind > 0 && kind < (int)(sizeof sizes / sizeof sizes[0]) ? sizes[kind] : 0;
 }
 
@@ -114,4 +116,18 @@ EXPORT int ManagedLayer_EventDelPuLinkAction(void *sdk, void *session, const cha
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, SUB_LINKACTION_DEL, id, 0, which, i < 0 ? RESULT_E_NOTFOUND : 0, NULL, 0, 0);
     return 0;
+}
+
+/* Copies of the enabled rules one of whose sources is the event's (its type, id and index). */
+int firedRules(const EventSource *ev, LinkAction **out, int most)
+{
+    int n = 0;
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < ruleCount && n < most; i++) {
+        const LinkAction *r = rules[i].rule; const EventSource *s = r->pSource;
+        for (int k = 0; r->stBase.bEnable && k < r->iSourceCount; k++, s++)
+            if (s->iEventType == ev->iEventType && s->iSubDevIdx == ev->iSubDevIdx && !strncmp(s->szID, ev->szID, 32)) { out[n++] = ruleBlock(r); break; }
+    }
+    pthread_mutex_unlock(&lock);
+    return n;
 }

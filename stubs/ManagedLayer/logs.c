@@ -1,8 +1,10 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the server's logs of this run, which SearchLog
  * searches: client logins (login, logout), device logins (on line at start, shutdown), media
- * dialogs (open, close) and operations (each control command with its result). A search takes
+ * dialogs (open, close) and operations (each control command with its result, each action of a
+ * linkage rule that fired). A search takes
  * the filter struct of its type (user or device, time range) and a page (position, count) and
  * answers through the query-result callback with a GARNEMEX_Search_Response. */
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
@@ -53,6 +55,19 @@ void logOperate(const char *client, const char *user, int applier, int sub, cons
         OperateLog *r = &opLog[opLogCount++]; memset(r, 0, sizeof *r);
         copy(r->szSourceID, client, 32); copy(r->szUserName, user, 64); copy(r->szTargetID, target, 32);
         r->iMethod = -1; r->iSubMethod = sub; r->iApplierId = applier; r->iTargetIndex = index; r->iOperateTime = time(NULL); r->iResult = result;
+    }
+    pthread_mutex_unlock(&logLock);
+}
+
+/* An action of a linkage rule, done by the server on its target: an operation of the server's. */
+void logAction(const char *rule, const char *target, int index, int kind)
+{
+    pthread_mutex_lock(&logLock);
+    if (opLogCount < MAX_LOG) {
+        OperateLog *r = &opLog[opLogCount++]; memset(r, 0, sizeof *r);
+        copy(r->szSourceID, serverId, 32); copy(r->szTargetID, target, 32);
+        r->iMethod = -1; r->iSubMethod = kind; r->iTargetIndex = index; r->iOperateTime = time(NULL);
+        snprintf(r->szDescription, sizeof r->szDescription, "linkage %.64s: action %d done", rule, kind);
     }
     pthread_mutex_unlock(&logLock);
 }

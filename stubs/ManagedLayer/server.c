@@ -88,7 +88,7 @@ static void load(void)
         else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
-        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n)) continue;
+        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n) || loadEvent(t, n)) continue;
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -339,18 +339,21 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_EVENT; j->session = *session; j->sub = 1; j->code = code; j->onEvent = onEvent;
     post(j);
+    if (code == 0) { eventsStart(); serverEvent(*session, 20480, param->szUserName, 0, param->szClientID); } /* the others hear of the login */
     return 0;
 }
 
 EXPORT int ManagedLayer_CuLogout(void *sdk, void *session)
 {
-    ServerOnEvent onEvent = NULL;
+    ServerOnEvent onEvent = NULL; char user[32] = "", client[32] = "";
     pthread_mutex_lock(&lock);
     for (int i = 0; i < sessionCount; i++) if (sessions[i].id == (int)(intptr_t)session) {
+        copy(user, sessions[i].user, 32); copy(client, sessions[i].client, 32);
         onEvent = sessions[i].onEvent; logCuLogout(sessions[i].applier); sessions[i] = sessions[--sessionCount]; break;
     }
     pthread_mutex_unlock(&lock);
     if (!onEvent) return RESULT_E_NOTFOUND;
+    serverEvent(NULL, 20481, user, 0, client);
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_EVENT; j->session = session; j->sub = 2; j->onEvent = onEvent;
     post(j);
@@ -483,20 +486,32 @@ EXPORT int ManagedLayer_CuDeletePu(void *sdk, void *session, const char *puId)
     return 0;
 }
 
-/* A device that is on answers a reboot; a shutdown also takes it off line, which every session hears. */
+/* A device going off or on line: every session hears its channels' status and the server's event. */
+void setDeviceOnline(const char *puId, int online)
+{
+    char id[32] = ""; unsigned char *block = NULL;
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d && d->online != online) { d->online = online; copy(id, d->info.szID, 32); block = puBlock(d - devices, 1); logPuLogin(id, online); }
+    pthread_mutex_unlock(&lock);
+    if (!block) return;
+    notifyAllBlock(SUB_PU_CHANNELINFO, id, block, 1);
+    serverEvent(NULL, online ? 4101 : 4102, id, 0, id);
+}
+
+/* A device that is on answers: a shutdown takes it off line, a reboot too until it is back. */
 static int powerOff(void *session, const char *puId, int sub, int off)
 {
-    int ret = RESULT_E_NOTFOUND; char id[32] = ""; unsigned char *block = NULL;
+    int ret = RESULT_E_NOTFOUND; char id[32] = "";
     pthread_mutex_lock(&lock);
     Device *d = findDevice(puId);
     if (d) {
         copy(id, d->info.szID, 32);
         ret = d->online ? 0 : RESULT_E_PU_NOT_ONLINE;
-        if (!ret && off) { d->online = 0; block = puBlock(d - devices, 1); logPuLogin(id, 0); }
     }
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, sub, id, 0, NULL, ret, NULL, 0, 0);
-    if (block) notifyAllBlock(SUB_PU_CHANNELINFO, id, block, 1);
+    if (!ret) { setDeviceOnline(id, 0); if (!off) rebootLater(id); }
     return 0;
 }
 EXPORT int ManagedLayer_CuRebootPu(void *sdk, void *session, const char *puId) { return powerOff(session, puId, SUB_PU_REBOOT, 0); }

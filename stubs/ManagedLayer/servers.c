@@ -149,6 +149,7 @@ EXPORT int ManagedLayer_NruDelete(void *sdk, void *session, const char *raw)
     }
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, SUB_NRU_DELETE, id, 0, NULL, ret, NULL, 0, 0);
+    if (!ret) serverEvent(NULL, 8193, id, 0, id); /* the sessions hear it is gone */
     return 0;
 }
 

@@ -217,6 +217,7 @@ namespace SelraRix
 
         public static string GetActionTypeText(int actionType)
         {
+            actionType = actionType == AlarmAction.TYPE_OPEN_DIALOG ? ACTION_TYPE_TEXT.Length - 1 : actionType; // the last text; the SDK numbers it apart
             string text = actionType > 0 && actionType < ACTION_TYPE_TEXT.Length ? ACTION_TYPE_TEXT[actionType] : actionType.ToString();
             return MultiLanguage.ConvertString2("SHOW_BOX_MSG", text);
         }

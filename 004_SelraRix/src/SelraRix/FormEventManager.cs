@@ -985,6 +985,7 @@ namespace SelraRix
                 {
                     Event.EventRecord record = (Event.EventRecord)dataGridView.Rows[m_currentRowIndex].Tag;
                     record.comment = msg;
+                    record.needOper = false; // handled: the day's list shows it so when opened again
                 }
                 else if (dataGridView.Rows[m_currentRowIndex].Tag is Event.CmsEvent)
                 {
@@ -1005,6 +1006,11 @@ namespace SelraRix
             if (m_currentRowIndex >= 0)
             {
                 dataGridView.Rows[e.RowIndex].Selected = true;
+                // Mono's grid opens no row's own shortcut menu (the comment's): it opens here
+                if (e.Button == MouseButtons.Right && dataGridView.Rows[e.RowIndex].ContextMenuStrip != null)
+                {
+                    dataGridView.Rows[e.RowIndex].ContextMenuStrip.Show(Cursor.Position);
+                }
             }
         }
 
@@ -1567,7 +1573,7 @@ namespace SelraRix
                                      Event.MAIN_EVENT_TYPE_STR[(int)record.mainType],
                                      subTypeString,
                                      Event.EVENT_SOURCE[(int)record.source], 
-                                     record.message };
+                                     record.message, record.comment };
 
                 DataGridViewRow dvrData = new DataGridViewRow();
                 dvrData.Tag = record;

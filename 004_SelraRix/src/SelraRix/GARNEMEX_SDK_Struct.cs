@@ -1670,7 +1670,7 @@ namespace SelraRix
         public const int GARNEMEX_EVENT_ACTION_EMAIL = 7;
         public const int GARNEMEX_EVENT_ACTION_WINTEXT = 8;
         public const int GARNEMEX_EVENT_ACTION_EVENTRECORD = 9;
-        public const int GARNEMEX_EVENT_ACTION_OPENDIALOG = 10;
+        public const int GARNEMEX_EVENT_ACTION_OPENDIALOG = 20480; // the value the notice handler and the batch pane read
     }
 
     public enum GARNEMEX_Event_ActionType
@@ -1684,7 +1684,7 @@ namespace SelraRix
         GARNEMEX_EVENT_ACTION_SEND_EMAIL,
         GARNEMEX_EVENT_ACTION_SHOW_MSG,
         GARNEMEX_EVENT_ACTION_CU_RECORD,
-        GARNEMEX_EVENT_ACTION_OPEN_DLG,
+        GARNEMEX_EVENT_ACTION_OPEN_DLG = GARNEMEX_LinkAction.GARNEMEX_EVENT_ACTION_OPENDIALOG,
     }
 
     /// <summary>The user and group commands of a control result, numbered as GARNEMEX_SUBMETHOD.</summary>
