@@ -207,6 +207,7 @@ void eventsStart(void); /* at a login: the data file's events count from the fir
 void serverEvent(void *except, int type, const char *id, int index, const char *devId); /* to every session but except (NULL: all) */
 void rebootLater(const char *puId); /* a device rebooting comes back on line */
 void setDeviceOnline(const char *puId, int online); /* server.c: the sessions hear the change and the event */
-int firedRules(const EventSource *ev, LinkAction **out, int most); /* linkactions.c: copies of the enabled rules a source of which is ev's */
+int firedRules(const EventSource *ev, LinkAction **out, int most);
+int loadLinkAction(char **t, int n); /* linkactions.c: a rule of the data file */ /* linkactions.c: copies of the enabled rules a source of which is ev's */
 void logAction(const char *rule, const char *target, int index, int kind); /* logs.c: a rule's action done by the server */
 #endif

@@ -57,6 +57,7 @@ static void openDialog(const LinkAction *rule, const EventAction *action, const 
         notice->iActionCount = 1; notice->pAction = (EventAction *)(b + sizeof *notice + sources);
         *notice->pAction = *action; notice->pAction->pAction = notice->pAction + 1;
         memcpy(notice->pAction->pAction, dialog, sizeof *dialog);
+        if (!dialog->szID[0]) copy(((OpenDialog *)notice->pAction->pAction)->szID, ev->szID, 32); /* a rule for all devices: the alarming one */
         notifySession(handles[i], SUB_LINKACTION_NOTIFY, serverId, 0, ev->szID, ev->iSubDevIdx, b, 1);
     }
 }

@@ -2,7 +2,8 @@
  * (the platform's) and each device's. A rule is kept whole, with its event sources, its actions
  * and each action's settings; the list of an owner's rules and one rule answer through the
  * query-result callback, add/modify/delete through the control-result callback with the caller's
- * buffer (its handler reads and frees it). An event fires the enabled rules one of whose sources
+ * buffer (its handler reads and frees it). The data file may hold rules of the server's (linkaction
+ * lines: one source, one open-dialog action). An event fires the enabled rules one of whose sources
  * it is (events.c). */
 #include <stdlib.h>
 #include <string.h>
@@ -118,7 +119,8 @@ EXPORT int ManagedLayer_EventDelPuLinkAction(void *sdk, void *session, const cha
     return 0;
 }
 
-/* Copies of the enabled rules one of whose sources is the event's (its type, id and index). */
+/* Copies of the enabled rules one of whose sources is the event's (its type, id and index; a source
+ * with no id, as a rule for all devices has, is any device's). */
 int firedRules(const EventSource *ev, LinkAction **out, int most)
 {
     int n = 0;
@@ -126,8 +128,26 @@ int firedRules(const EventSource *ev, LinkAction **out, int most)
     for (int i = 0; i < ruleCount && n < most; i++) {
         const LinkAction *r = rules[i].rule; const EventSource *s = r->pSource;
         for (int k = 0; r->stBase.bEnable && k < r->iSourceCount; k++, s++)
-            if (s->iEventType == ev->iEventType && s->iSubDevIdx == ev->iSubDevIdx && !strncmp(s->szID, ev->szID, 32)) { out[n++] = ruleBlock(r); break; }
+            if (s->iEventType == ev->iEventType && s->iSubDevIdx == ev->iSubDevIdx && (!s->szID[0] || !strncmp(s->szID, ev->szID, 32))) { out[n++] = ruleBlock(r); break; }
     }
     pthread_mutex_unlock(&lock);
     return n;
+}
+
+/* linkaction name device-id event-type index user channel media-direction: a rule of the server's
+ * whose one source is the device's event and whose one action opens the channel for the user */
+int loadLinkAction(char **t, int n)
+{
+    if (strcmp(t[0], "linkaction") || n < 8 || ruleCount >= MAX_RULES) return 0;
+    EventSource source = { 0 };
+    struct __attribute__((packed)) { char szID[32]; int iChannelIndex, iStreamIndex, iAVStreamDir, bRecord; char szUserID[32]; } dialog = { "" };
+    EventAction action = { 20480, 1, 0, 0, &dialog };
+    LinkAction rule; memset(&rule, 0, sizeof rule);
+    copy(rule.stBase.szName, t[1], 64); rule.stBase.bEnable = 1; rule.stBase.stBegin.iYear = 1970; rule.stBase.stEnd.iYear = 9999;
+    rule.stBase.stBegin.iMonth = rule.stBase.stBegin.iDay = rule.stBase.stEnd.iMonth = rule.stBase.stEnd.iDay = 1;
+    source.iEventType = atoi(t[3]); copy(source.szID, t[2], 32); source.iSubDevIdx = atoi(t[4]); copy(source.szDevID, t[2], 32);
+    copy(dialog.szID, t[2], 32); dialog.iChannelIndex = atoi(t[6]); dialog.iStreamIndex = -1; dialog.iAVStreamDir = atoi(t[7]); copy(dialog.szUserID, t[5], 32);
+    rule.iSourceCount = 1; rule.pSource = &source; rule.iActionCount = 1; rule.pAction = &action;
+    copy(rules[ruleCount].owner, serverId, 32); rules[ruleCount++].rule = ruleBlock(&rule);
+    return 1;
 }

@@ -88,7 +88,7 @@ static void load(void)
         else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
-        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n) || loadEvent(t, n)) continue;
+        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n) || loadEvent(t, n) || loadLinkAction(t, n)) continue;
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);

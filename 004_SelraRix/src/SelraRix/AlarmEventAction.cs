@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace SelraRix
@@ -96,12 +97,25 @@ namespace SelraRix
             BVSDKAdapter.ManagedLayer_EventGetPuLinkActionList(m_globalParam.garnemexSdkHandle, session.session, Encoding.UTF8.GetBytes(session.id));
         }
 
+        /// <summary>
+        /// Asks the server for one rule with its sources and actions; the answer comes to onEventLinkAction.
+        /// </summary>
+        private void sndGetAlarmActionCmd(GARNEMEX_Event_LinkAction_Base item)
+        {
+            CuSession.Session session = m_globalParam.garnemexSession.DefaultSession;
+            IntPtr which = Marshal.AllocHGlobal(Marshal.SizeOf(item));
+            Marshal.StructureToPtr(item, which, false);
+            BVSDKAdapter.ManagedLayer_EventGetPuLinkAction(m_globalParam.garnemexSdkHandle, session.session, Encoding.UTF8.GetBytes(session.id), which);
+            Marshal.FreeHGlobal(which);
+        }
+
         public void onGetAlarmActionList(GARNEMEX_Event_LinkAction_Base[] actionBases)
         {
             m_names.Clear();
             foreach (GARNEMEX_Event_LinkAction_Base item in actionBases)
             {
                 m_names.Add(item.szName);
+                sndGetAlarmActionCmd(item);
             }
             foreach (string name in new List<string>(m_linkActions.Keys))
             {
