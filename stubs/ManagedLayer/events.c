@@ -17,7 +17,7 @@
 #define ACTION_OPEN_DIALOG 20480
 #define MAX_EVENTS 64
 #define MAX_FIRED 64
-#define REBOOT_SECONDS 3
+#define REBOOT_SECONDS 8
 
 #pragma pack(push, 1)
 typedef struct { int iSourceCount; void *pSource; int iActionCount; EventAction *pAction; } LinkNotify;
