@@ -18,16 +18,31 @@ namespace Tests.Monitor
         internal static void Run(Action open, params Tuple<Func<bool>, Action>[] steps)
         {
             int next = 0;
-            using (Timer timer = new Timer { Interval = 100 })
+            // a timer a step: a step's tick may wait in the dialog it opens while the next step's timer acts
+            Timer[] timers = steps.Select((step, i) => new Timer { Interval = 100 }).ToArray();
+            for (int i = 0; i < steps.Length; i++)
             {
-                timer.Tick += delegate
+                int mine = i;
+                timers[i].Tick += delegate
                 {
-                    if (next < steps.Length && steps[next].Item1())
-                        steps[next++].Item2();
+                    if (next == mine && steps[mine].Item1())
+                    {
+                        next++;
+                        timers[mine].Stop();
+                        steps[mine].Item2();
+                    }
                 };
-                timer.Start();
+                timers[i].Start();
+            }
+            try
+            {
                 open();
                 LibraryHost.Pump(() => next == steps.Length);
+            }
+            finally
+            {
+                foreach (Timer timer in timers)
+                    timer.Dispose();
             }
             Assert.Equal(steps.Length, next);
         }
