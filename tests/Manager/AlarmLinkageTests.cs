@@ -232,11 +232,11 @@ namespace Tests.Manager
 
                 // the Gate camera rebooted: back on line 8 s later, its alarm input 5 s after that
                 BVSDKAdapter.ManagedLayer_CuRebootPu(globalParam.garnemexSdkHandle, globalParam.garnemexSession.DefaultSession.session, Encoding.UTF8.GetBytes("PU_00000001"));
-                string alarm = "Gate camera(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1003);
+                string alarm = "(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1003);
                 Dialogs.Wait(() => noticed(alarm));
                 Assert.True(noticed(alarm));
-                Assert.True(noticed("Gate camera(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1005)));
-                Assert.False(noticed("Gate camera(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1006)));
+                Assert.True(noticed("(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1005)));
+                Assert.False(noticed("(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1006)));
                 Assert.False(noticed(BVSDKAdapter.ConvertEventType2String(20481)));
             }
             finally

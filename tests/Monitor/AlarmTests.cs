@@ -138,7 +138,7 @@ namespace Tests.Monitor
             Assert.Equal("PU_00000001", alarm.SubItems[1].Text);
             Assert.Equal("0", alarm.SubItems[2].Text);
             Assert.InRange((DateTime.UtcNow - DateTime.Parse(alarm.Text)).TotalSeconds, -1, 30);
-            Assert.True(Notice("Gate camera(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1003)));
+            Assert.True(Notice("(PU_00000001) " + BVSDKAdapter.ConvertEventType2String(0x1003)));
             Assert.True(((TreeNodeInType)gp.videoReview.GetAlarmPuNode("PU_00000001")).bFlicker);
         }
 
@@ -179,7 +179,7 @@ namespace Tests.Monitor
         public void ADeviceGoingOffLineShowsSoWithItsNoticeAndComesBack()
         {
             TreeNode hall = gp.videoReview.GetAlarmPuNode("PU_00000002");
-            string notice = "Hall camera(PU_00000002) " + BVSDKAdapter.ConvertEventType2String(0x1006);
+            string notice = "(PU_00000002) " + BVSDKAdapter.ConvertEventType2String(0x1006);
             monitor.Reboot("PU_00000002");
             LibraryHost.Pump(() => Notice(notice));
             Assert.True(Notice(notice));
