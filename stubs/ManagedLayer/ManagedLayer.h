@@ -199,4 +199,10 @@ void logPuLogin(const char *puId, int online);
 void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
 size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
+/* ftp.c: the server's files; what it asks of records.c, servers.c, regions.c and server.c (lock held) */
+typedef struct { char path[256], pu[32], storage[32]; int channel, type; uint32_t size; int64_t begin, end; } RecordFile;
+int recordAt(int i, RecordFile *out); /* the i-th recording; 0 past the last */
+int nruFind(const char *raw, char *id); /* an NRU ("NRU_": the first on line): 1 on line, 0 off, -1 none */
+int deviceRoute(const char *pu, Coord *out, int most); /* the route a plan puts the device on */
+void deviceVersion(const char *pu, const char *version); /* a device's software version, once upgraded */
 #endif

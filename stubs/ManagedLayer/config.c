@@ -57,7 +57,6 @@ EXPORT int ManagedLayer_CuGetPuZFYInfo(void *sdk, void *session, const char *puI
 EXPORT int ManagedLayer_CuSetPuZFYInfo(void *sdk, void *session, const char *puId, const void *value) { return configSet(session, puId, 0x1001A, 0, 740, value); }
 EXPORT int ManagedLayer_CuGetPuMiscHardwareInfo(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x1001B, 0, 260, NULL); }
 EXPORT int ManagedLayer_CuSetPuMiscHardwareInfo(void *sdk, void *session, const char *puId, int count, const void *value) { return configSetCount(session, puId, 0x1001B, 0, 260, count, value); }
-EXPORT int ManagedLayer_CuGetPuUpdateStatus(void *sdk, void *session, const char *puId) { return configGet(session, puId, 0x16, 0, 15, NULL); }
 
 EXPORT int ManagedLayer_CuGetPuRadioNet(void *sdk, void *session, const char *puId, void *userData) { return configGet(session, puId, 0x10006, 0, 472, userData); }
 EXPORT int ManagedLayer_CuSetPuRadioNet(void *sdk, void *session, const char *puId, const void *value, int count) { return configSetCount(session, puId, 0x10006, 0, 472, count, value); }

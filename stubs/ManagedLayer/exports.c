@@ -4,22 +4,6 @@
 #include "ManagedLayer.h"
 
 EXPORT int ManagedLayer_BVEventProcess(void) { return 0; }
-EXPORT int ManagedLayer_BVFileTransferClose(void) { return 0; }
-EXPORT int ManagedLayer_BVFileTransferGetInfo(void) { return 0; }
-EXPORT int ManagedLayer_BVFileTransferOpen(void) { return 0; }
-EXPORT int ManagedLayer_BVFileTransferSetGlobalParam(void) { return 0; }
-EXPORT int ManagedLayer_BVFileTransferSetProcFunc(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpCD(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpDownload(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpDownloadV2(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpGetSessionInfo(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpLogin(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpLogout(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpMkdir(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpSearchRecordV2(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpTransClose(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpUpload(void) { return 0; }
-EXPORT int ManagedLayer_BVFtpUploadV2(void) { return 0; }
 EXPORT int ManagedLayer_BVMapAddPoint(void) { return 0; }
 EXPORT int ManagedLayer_BVMapClearAllLines(void) { return 0; }
 EXPORT int ManagedLayer_BVMapControlLineEnableEdit(void) { return 0; }
@@ -66,7 +50,6 @@ EXPORT int ManagedLayer_CuDialogStep(void) { return 0; }
 EXPORT int ManagedLayer_CuGetConfParticipatorDefaultConf(void) { return 0; }
 EXPORT int ManagedLayer_CuGetDialogStatisticData(void) { return 0; }
 EXPORT int ManagedLayer_CuPlayVolume(void) { return 0; }
-EXPORT int ManagedLayer_CuPuUpgrade(void) { return 0; }
 EXPORT int ManagedLayer_CuResizeDialogWindowV2(void) { return 0; }
 EXPORT int ManagedLayer_CuRotateDialog(void) { return 0; }
 EXPORT int ManagedLayer_CuSearchPuList(void) { return 0; }

@@ -25,7 +25,8 @@ typedef struct { char pu[32], storage[32]; int channel; FileRecord file; } Recor
 static Record records[MAX_RECORDS]; static int recordCount;
 static int nextPlay = 0x10000;
 
-/* record	device-id	channel	storage (an NRU id or the device's own)	begin (UTC, YYYY-MM-DD HH:MM:SS)	seconds	KB */
+/* record	device-id	channel	storage (an NRU id or the device's own)	begin (UTC, YYYY-MM-DD HH:MM:SS)	seconds	KB	[gps: the
+ * device's GPS track of that time, rather than its video] */
 int loadRecord(char **t, int n)
 {
     if (strcmp(t[0], "record") || n < 7 || recordCount >= MAX_RECORDS) return 0;
@@ -36,8 +37,9 @@ int loadRecord(char **t, int n)
     FileRecord *f = &r->file;
     f->iRecordID = ++recordCount; f->iFileSize = (uint32_t)atoi(t[6]) * 1024;
     f->iTimeBegin = f->iTimeRecord = timegm(&tm); f->iTimeEnd = f->iTimeBegin + atoi(t[5]);
-    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/%s/%s_%02d_%04d%02d%02d_%02d%02d%02d.mp4", t[1], t[1], r->channel,
-        tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec);
+    f->iFileType = n > 7 && !strcmp(t[7], "gps") ? 4 : 1; /* the search's file type bits: 1 video, 4 GPS */
+    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/%s/%s_%02d_%04d%02d%02d_%02d%02d%02d.%s", t[1], t[1], r->channel,
+        tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec, f->iFileType == 4 ? "gps" : "mp4");
     copy(f->szSourceID, r->storage, 32);
     return 1;
 }
@@ -54,6 +56,7 @@ EXPORT int ManagedLayer_SearchRecord(void *sdk, void *session, const char *targe
     for (int i = 0; i < recordCount; i++) {
         Record *r = &records[i];
         if (strcmp(r->pu, pu) || (channel >= 0 && r->channel != channel) || r->file.iTimeEnd < from || r->file.iTimeBegin > to) continue;
+        if (r->file.iFileType != 1) continue; /* a video to play */
         if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
         out[n++] = r->file;
     }
@@ -88,6 +91,7 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
         Record *r = &records[i];
         if (strcmp(r->pu, pu) || (f->iChannelIndex >= 0 && r->channel != f->iChannelIndex)) continue;
         if (r->file.iTimeEnd < f->iTimeBegin || (f->iTimeEnd > 0 && r->file.iTimeBegin > f->iTimeEnd)) continue;
+        if (f->iFileType && !(f->iFileType & r->file.iFileType)) continue;
         if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
         if (total++ >= first && (most <= 0 || n < most)) out[n++] = r->file;
     }
@@ -96,6 +100,17 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
     resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total; resp->pData = out;
     answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, to, 0, userData, 0, resp, 1);
     return 0;
+}
+
+/* the i-th recording, for the server's files (ftp.c): 0 past the last */
+int recordAt(int i, RecordFile *out)
+{
+    if (i < 0 || i >= recordCount) return 0;
+    Record *r = &records[i];
+    copy(out->path, r->file.szFilePath, 256); copy(out->pu, r->pu, 32); copy(out->storage, r->storage, 32);
+    out->channel = r->channel; out->type = r->file.iFileType; out->size = r->file.iFileSize;
+    out->begin = r->file.iTimeBegin; out->end = r->file.iTimeEnd;
+    return 1;
 }
 
 typedef void (*RecordDialogEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);

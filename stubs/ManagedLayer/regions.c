@@ -231,3 +231,15 @@ static int savePlan(void *session, RoutePlan *sent, int sub)
 EXPORT int ManagedLayer_CuAddRoutePlanInfo(void *sdk, void *session, RoutePlan *plan) { return savePlan(session, plan, SUB_ROUTEPLAN_ADD); }
 EXPORT int ManagedLayer_CuModRoutePlanInfo(void *sdk, void *session, RoutePlan *plan) { return savePlan(session, plan, SUB_ROUTEPLAN_SET); }
 EXPORT int ManagedLayer_CuDelRoutePlanInfo(void *sdk, void *session, RoutePlan *plan) { return savePlan(session, plan, SUB_ROUTEPLAN_DEL); }
+
+/* The coordinates of the route a plan puts the device on (ftp.c's GPS files): how many. */
+int deviceRoute(const char *pu, Coord *out, int most)
+{
+    for (int i = 0; i < planCount; i++) {
+        int r = strcmp(plans[i].szTargetID, pu) ? -1 : findRoute(plans[i].szRoutePathID), n = r < 0 ? 0 : routes[r]->iCoordSize;
+        if (r < 0) continue;
+        memcpy(out, routes[r]->pCoord, (n < most ? n : most) * sizeof(Coord));
+        return n < most ? n : most;
+    }
+    return 0;
+}

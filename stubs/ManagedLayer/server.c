@@ -151,6 +151,8 @@ static Session *findSession(void *h)
 
 int sessionValid(void *session) { return findSession(session) != NULL; }
 
+void deviceVersion(const char *pu, const char *version) { Device *d = findDevice(pu); if (d) copy(d->info.szSoftwareVersion, version, 64); }
+
 int sessionUser(void *session, char *client, char *user, int *applier)
 {
     Session *s = findSession(session);

@@ -401,3 +401,13 @@ EXPORT int ManagedLayer_deleteBWList(void *sdk, void *session, const char *cms, 
     answer(JOB_CONTROL, session, SUB_BWLIST_DEL, serverId, 0, sent, isServer(cms) ? 0 : RESULT_E_NOTFOUND, NULL, 0, 0);
     return 0;
 }
+
+/* An NRU by its id ("NRU_": the first on line) into id[32]: 1 on line, 0 off line, -1 none (ftp.c). */
+int nruFind(const char *raw, char *id)
+{
+    int i = raw && !strcmp(raw, "NRU_") ? -1 : findNru(raw);
+    for (int k = 0; raw && !strcmp(raw, "NRU_") && k < nruCount && i < 0; k++) if (nrus[k].info.iOnlineStatus) i = k;
+    if (i < 0) return -1;
+    copy(id, nrus[i].info.szID, 32);
+    return nrus[i].info.iOnlineStatus != 0;
+}
