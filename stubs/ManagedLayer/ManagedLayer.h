@@ -204,5 +204,5 @@ typedef struct { char path[256], pu[32], storage[32]; int channel, type; uint32_
 int recordAt(int i, RecordFile *out); /* the i-th recording; 0 past the last */
 int nruFind(const char *raw, char *id); /* an NRU ("NRU_": the first on line): 1 on line, 0 off, -1 none */
 int deviceRoute(const char *pu, Coord *out, int most); /* the route a plan puts the device on */
-void deviceVersion(const char *pu, const char *version); /* a device's software version, once upgraded */
+DeviceInfo *deviceInfo(const char *raw); /* a device's own information (its name; its version, kept when upgraded) */
 #endif

@@ -94,9 +94,10 @@ static void makeParents(const char *path)
 static void writeTrack(const char *path, const RecordFile *r)
 {
     Coord c[MAX_TOKENS / 2]; int n = deviceRoute(r->pu, c, MAX_TOKENS / 2);
+    DeviceInfo *d = deviceInfo(r->pu);
     FILE *f = fopen(path, "w");
     if (!f) return;
-    fprintf(f, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Pu id=\"%s\" name=\"%s\">\n", r->pu, r->pu);
+    fprintf(f, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Pu id=\"%s\" name=\"%s\">\n", r->pu, d ? d->szName : r->pu);
     for (int64_t t = r->begin; n > 0 && t <= r->end; t += 10) {
         double at = r->end > r->begin ? (double)(t - r->begin) / (r->end - r->begin) * (n - 1) : 0; int k = (int)at < n - 1 ? (int)at : n - 1;
         Coord a = c[k], b = c[k + 1 < n ? k + 1 : k]; double part = at - k;
@@ -439,7 +440,7 @@ EXPORT int ManagedLayer_CuGetPuUpdateStatus(void *sdk, void *session, const char
     if (!u) s->iDownloadPercent = -1;
     else if (u->failed) { s->iSpeed = -1; end = u->begin; }
     else { s->iDownloadPercent = spent >= 10 ? -1 : spent >= 5 ? 100 : (int)spent * 20; s->iSpeed = spent < 5 ? u->kb / 5 : 0; }
-    if (u && !u->failed && spent >= 5) deviceVersion(pu, u->version);
+    if (u && !u->failed && spent >= 5) copy(deviceInfo(pu)->szSoftwareVersion, u->version, 64);
     if (u && (u->failed || spent >= 5)) {
         struct tm tm; localtime_r(&end, &tm);
         s->stUpdateFinishTime = (WallTime){ tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec };

@@ -151,7 +151,7 @@ static Session *findSession(void *h)
 
 int sessionValid(void *session) { return findSession(session) != NULL; }
 
-void deviceVersion(const char *pu, const char *version) { Device *d = findDevice(pu); if (d) copy(d->info.szSoftwareVersion, version, 64); }
+DeviceInfo *deviceInfo(const char *raw) { Device *d = findDevice(raw); return d ? &d->info : NULL; }
 
 int sessionUser(void *session, char *client, char *user, int *applier)
 {

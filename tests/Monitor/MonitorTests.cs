@@ -174,7 +174,7 @@ namespace Tests.Monitor
         /// <summary>
         /// Runs the call, answering the message boxes it shows (WinMsgBox is modal); returns their texts.
         /// </summary>
-        private static List<string> Answering(Action call)
+        internal static List<string> Answering(Action call)
         {
             List<string> shown = new List<string>();
             Timer timer = new Timer { Interval = 50 };

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvneTra;
+using SelraRix;
+using Tests.Library;
+using Xunit;
+
+namespace Tests.Monitor
+{
+    /// <summary>
+    /// The monitor's jobs that move files through the SDK stand-in's server folder: downloads of the
+    /// record-check page, the track playback's GPS file.
+    /// </summary>
+    [Collection("Library")]
+    public class FileTransferTests : IClassFixture<LoggedInMonitor>
+    {
+        private readonly LoggedInMonitor monitor;
+        private readonly MonitorGlobalParam gp;
+
+        public FileTransferTests(LoggedInMonitor monitor)
+        {
+            this.monitor = monitor;
+            gp = monitor.gp;
+            GlobalParam.SetInstace(gp);
+        }
+
+        private void Page(string name)
+        {
+            ((Button)monitor.main.Controls.Find(name, true)[0]).PerformClick();
+        }
+
+        /// <summary>
+        /// The record-check page's NRU search of the Gate camera's channel on the day of its
+        /// recordings; the grid's row of the file named.
+        /// </summary>
+        private DataGridViewRow SearchNru(string name)
+        {
+            Page("RecordCheck");
+            RecordCheckControl check = gp.recordCheck;
+            TabControl tabs = LoggedInMonitor.Field<TabControl>(check, "tabControl");
+            tabs.SelectedTab = LoggedInMonitor.Field<TabPage>(check, "tabPage_RemoteRecord");
+            TreeView tree = LoggedInMonitor.Field<TreeView>(check, "treeView_RemoteRecord");
+            LibraryHost.Pump(() => tree.Nodes.Count > 0);
+            TreeNode gate = tree.Nodes[0].Nodes.Cast<TreeNode>().First(node => node.Name == "PU_00000001").Nodes[0];
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 1, 0, 0) });
+            LoggedInMonitor.Field<DateTimePicker>(check, "dateTimePickerBegin").Value = new DateTime(2026, 12, 1, 0, 0, 0);
+            LoggedInMonitor.Field<CheckBox>(check, "checkBoxDatePeriodEnable").Checked = true;
+            LoggedInMonitor.Field<DateTimePicker>(check, "dateTimePickerEnd").Value = new DateTime(2026, 12, 1, 23, 59, 59);
+            LoggedInMonitor.Field<ToolStripMenuItem>(check, "toolStripMenuItemSearchNru").PerformClick();
+            DataGridView grid = gp.recordDataSheet.dataGridViewRecord;
+            LibraryHost.Pump(() => grid.Rows.Count >= 2);
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((string)r.Cells[10].Value).EndsWith(name));
+            typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, row.Index, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)) });
+            row.ContextMenuStrip.Close();
+            return row;
+        }
+
+        [Fact]
+        public void RecordCheckDownloadsAnNruRecordingIntoTheDownloadFolder()
+        {
+            // the settings' transfer rate, raised so that the 30 MB go in a moment
+            gp.IfAdapter.BVFileTransferSetGlobalParam(1 << 20);
+            try
+            {
+                DataGridViewRow row = SearchNru("_090000.mp4");
+                LoggedInMonitor.Field<ToolStripMenuItem>(gp.recordDataSheet, "toolStripMenuItemDownload").PerformClick();
+                LibraryHost.Pump(() => (float)row.Cells[8].Value >= 100);
+                Assert.Equal(100f, row.Cells[8].Value);
+                string file = Directory.GetFiles(gp.config.DownloadFileSavePath, "PU_00000001_00_20261201_090000.mp4", SearchOption.AllDirectories).Single();
+                Assert.Equal(600 * 1024 * 50, new FileInfo(file).Length);
+            }
+            finally
+            {
+                gp.IfAdapter.BVFileTransferSetGlobalParam(gp.config.ChatMaxFileTransferRate);
+                Page("VideoPreview");
+            }
+        }
+
+        [Fact]
+        public void RecordCheckDownloadOfAFileTheServerNoLongerHasShowsTheFailure()
+        {
+            // the server's folder beside the stand-in loses the recording
+            string kept = Path.Combine(Path.GetDirectoryName(typeof(BVSDKAdapter).Assembly.Location), "ManagedLayer.files", "record", "PU_00000001", "PU_00000001_00_20261201_080000.mp4");
+            try
+            {
+                DataGridViewRow row = SearchNru("_080000.mp4");
+                File.Delete(kept);
+                List<string> shown = MonitorRuleTests.Answering(() => LoggedInMonitor.Field<ToolStripMenuItem>(gp.recordDataSheet, "toolStripMenuItemDownload").PerformClick());
+                Assert.Equal(new[] { "下载失败，请重新查询文件列表-65531" }, shown);
+                Assert.Equal(0f, row.Cells[8].Value);
+            }
+            finally
+            {
+                Page("VideoPreview");
+            }
+        }
+
+        [Fact]
+        public void TrackPlaybackFetchesTheDaysGpsFileFromTheNruAndPlaysIt()
+        {
+            Page("RecordPlay");
+            try
+            {
+                TreeView tree = LoggedInMonitor.Field<TreeView>(gp.recordPlayLeftPanel, "treeViewPu");
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(node => node.Name == "PU_00000001");
+                LoggedInMonitor.Field<DateTimePicker>(gp.recordPlayLeftPanel, "dateTimePickerBegin").Value = new DateTime(2026, 12, 2, 0, 0, 0);
+                LoggedInMonitor.Field<DateTimePicker>(gp.recordPlayLeftPanel, "dateTimePickerEnd").Value = new DateTime(2026, 12, 2, 23, 59, 59);
+                LoggedInMonitor.Field<Button>(gp.recordPlayLeftPanel, "buttonPlay").PerformClick();
+                DataGridView tracks = LoggedInMonitor.Field<DataGridView>(gp.recordPlay, "dgvTrackList");
+                LibraryHost.Pump(() => tracks.Rows.Count > 0);
+                Assert.Equal("Gate camera(PU_00000001)", tracks.Rows[0].Cells[0].Value);
+                LoggedInMonitor.Field<Button>(gp.recordPlay, "buttonStopPlay").PerformClick();
+            }
+            finally
+            {
+                Page("VideoPreview");
+            }
+        }
+    }
+}
