@@ -795,10 +795,10 @@ namespace EvneTra
         {
             try
             {
-                // The folder is normalised to end in exactly one backslash. Without it,
+                // The folder is normalised to end in exactly one separator. Without it,
                 // "C:\a\chat" would also match a path under "C:\a\chatX". An empty folder means
                 // the current directory.
-                string fullFolder = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder).TrimEnd('\\', '/') + "\\";
+                string fullFolder = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
                 string fullPath = Path.GetFullPath(path);
                 // The prefix test ignores case, because Windows paths are case-insensitive.
                 return fullPath.StartsWith(fullFolder, StringComparison.OrdinalIgnoreCase);

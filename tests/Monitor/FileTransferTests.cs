@@ -3,6 +3,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using EvneTra;
 using SelraRix;
@@ -98,6 +100,60 @@ namespace Tests.Monitor
             finally
             {
                 Page("VideoPreview");
+            }
+        }
+
+        private static int ftpLogin = 1, uploaded = 1;
+        private static readonly CuFtpEventHandler.GARNEMEX_FTP_OnEvent onFtp = (ftp, code, ev) => ftpLogin = Marshal.ReadInt32(ev);
+        private static readonly CuFtpEventHandler.GARNEMEX_FTP_OnCmd onCmd = (ftp, method, result, data, count, userData) => { };
+        private static readonly CuFtpEventHandler.GARNEMEX_FTP_OnTransferEvent onTransfer = (transfer, code, ev, userData) => { if (code == 2) uploaded = Marshal.ReadInt32(ev); };
+        private static readonly SessionEventHandler.GARNEMEX_Server_OnEvent onEvent = delegate { };
+        private static readonly SessionEventHandler.GARNEMEX_Cu_OnCommand onCommand = delegate { };
+
+        [Fact]
+        public void PictureFromAnotherUsersLoginIsDownloadedIntoTheChat()
+        {
+            // the operator logs in elsewhere, its client puts a picture on the NRU over FTP and sends it to the admin
+            GARNEMEX_ServerParam login = new GARNEMEX_ServerParam
+            {
+                iSize = Marshal.SizeOf(typeof(GARNEMEX_ServerParam)), szClientID = "CU_operator", szUserAgent = "test", szServerAddr = "127.0.0.1",
+                iServerPort = 9701, szUserName = "operator", szPassword = "op123", szUkeyID = "", szUkeyCode = ""
+            };
+            IntPtr other = IntPtr.Zero, ftp = IntPtr.Zero, transfer = IntPtr.Zero;
+            Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuLogin(gp.garnemexSdkHandle, ref other, ref login, onEvent, onCommand));
+            BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
+            LibraryHost.Pump(() => LoggedInMonitor.Field<P2PTalkUserManager>(gp.p2pTalk, "m_p2pTalkUserManager").IsExistUserLoginInstance("operator"));
+            string picture = Path.GetTempFileName();
+            byte[] bytes = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            File.WriteAllBytes(picture, bytes);
+            string remote = "/temp/2026-12-13/gate_" + Guid.NewGuid().ToString("N") + ".jpg";
+            try
+            {
+                GARNEMEX_FTP_ServerParam nru = new GARNEMEX_FTP_ServerParam { iSize = Marshal.SizeOf(typeof(GARNEMEX_FTP_ServerParam)), hSession = other, szID = "NRU_", iTimeOut = 10000 };
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_BVFtpLogin(gp.garnemexSdkHandle, ref ftp, ref nru, onFtp, onCmd));
+                LibraryHost.Pump(() => ftpLogin == 0);
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_BVFtpUpload(gp.garnemexSdkHandle, ref transfer, ftp, Encoding.UTF8.GetBytes(remote), Encoding.UTF8.GetBytes(picture), onTransfer));
+                LibraryHost.Pump(() => uploaded == 0);
+                IMMsgData message = new IMMsgData();
+                message.setData(GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_PICTURE, new GARNEMEX_IM_File { ID = "NRU_00000001", FilePath = remote, iFileSize = (uint)bytes.Length });
+                IntPtr msg = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_Msg)));
+                Marshal.StructureToPtr(message.getMsg(), msg, false);
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_SendIMMessage(gp.garnemexSdkHandle, other, "admin", 0, msg, IntPtr.Zero));
+                Marshal.FreeHGlobal(msg);
+
+                // the admin's chat with the operator shows it, downloaded from the NRU
+                string folder = gp.localData.ChatPictureLocation(gp.garnemexSession.DefaultSession.ip, gp.currentUser.name, gp.currentUser.id);
+                string[] got = new string[0];
+                LibraryHost.Pump(() => Directory.Exists(folder) && (got = Directory.GetFiles(folder, Path.GetFileName(remote), SearchOption.AllDirectories)).Length > 0
+                    && new FileInfo(got[0]).Length == bytes.Length);
+                Assert.Equal(bytes, File.ReadAllBytes(got.Single()));
+                Assert.NotNull(gp.p2pTalk.GetP2PTalkManager().FindP2PTalk("operator"));
+            }
+            finally
+            {
+                BVSDKAdapter.ManagedLayer_BVFtpLogout(gp.garnemexSdkHandle, ftp);
+                BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
+                File.Delete(picture);
             }
         }
 
