@@ -199,6 +199,7 @@ void logPuLogin(const char *puId, int online);
 void logOperate(const char *client, const char *user, int applier, int sub, const char *target, int index, int result);
 size_t actionSize(int kind); /* an alarm action's settings, by its kind */
 void logDialog(int dialog, const char *client, const char *user, int applier, const char *puId, int channel, int mediaDir);
+void serverFiles(void); /* ftp.c: the server's folder, with the data file's recordings (lock held) */
 /* ftp.c: the server's files; what it asks of records.c, servers.c, regions.c and server.c (lock held) */
 typedef struct { char path[256], pu[32], storage[32]; int channel, type; uint32_t size; int64_t begin, end; } RecordFile;
 int recordAt(int i, RecordFile *out); /* the i-th recording; 0 past the last */

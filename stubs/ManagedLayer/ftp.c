@@ -1,6 +1,6 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the server's side of file transfers. The server's
  * files live in one folder beside the library, ManagedLayer.files/ (on a run bin/ManagedLayer.files):
- * the recordings of the data file's 'record' lines are there, made at the first transfer, as files
+ * the recordings of the data file's 'record' lines are there, made when the data file is read, as files
  * of their size under the paths the record search gives (a video as zeros, a GPS file as the track
  * of the route the device's plan follows, in the XML the player reads); an upload puts a file
  * there and a download copies one out, so what one user uploads another can download.
@@ -130,6 +130,8 @@ static const char *serverFolder(void)
     }
     return folder;
 }
+
+void serverFiles(void) { serverFolder(); }
 
 /* a file of the folder, by its path there (from cwd when relative): 0 when it leaves the folder */
 static int serverPath(char *out, size_t n, const char *cwd, const char *name)

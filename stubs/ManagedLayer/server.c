@@ -112,6 +112,7 @@ static void load(void)
         }
     }
     fclose(f);
+    serverFiles();
 }
 
 /* Ids come as UTF-8 bytes with no terminator (the caller's array, read as far as an id goes):

@@ -28,6 +28,8 @@ namespace Tests.Monitor
             this.monitor = monitor;
             gp = monitor.gp;
             GlobalParam.SetInstace(gp);
+            // the chat's transfers keep the process's first monitor (a program has one), here an earlier test's
+            typeof(ConferenceFileUpDownLoad).GetField("m_globalParam", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, gp);
         }
 
         private void Page(string name)
@@ -87,12 +89,12 @@ namespace Tests.Monitor
         [Fact]
         public void RecordCheckDownloadOfAFileTheServerNoLongerHasShowsTheFailure()
         {
-            // the server's folder beside the stand-in loses the recording
-            string kept = Path.Combine(Path.GetDirectoryName(typeof(BVSDKAdapter).Assembly.Location), "ManagedLayer.files", "record", "PU_00000001", "PU_00000001_00_20261201_080000.mp4");
             try
             {
                 DataGridViewRow row = SearchNru("_080000.mp4");
-                File.Delete(kept);
+                // the server's folder beside the stand-in (the tests load it beside one of these) loses the recording
+                foreach (Type beside in new[] { typeof(BVSDKAdapter), typeof(FileTransferTests) })
+                    File.Delete(Path.Combine(Path.GetDirectoryName(beside.Assembly.Location), "ManagedLayer.files", "record", "PU_00000001", "PU_00000001_00_20261201_080000.mp4"));
                 List<string> shown = MonitorRuleTests.Answering(() => LoggedInMonitor.Field<ToolStripMenuItem>(gp.recordDataSheet, "toolStripMenuItemDownload").PerformClick());
                 Assert.Equal(new[] { "下载失败，请重新查询文件列表-65531" }, shown);
                 Assert.Equal(0f, row.Cells[8].Value);
@@ -175,6 +177,8 @@ namespace Tests.Monitor
             }
             finally
             {
+                // the map the page started waits for its engine, which outlives this monitor
+                LoggedInMonitor.Field<Timer>(monitor.main, "m_timerMapInit")?.Stop();
                 Page("VideoPreview");
             }
         }
