@@ -192,7 +192,7 @@ namespace EvneTra
                                          "strQueryDownloadVoiceCallRecords",
                                          "确定要查询和下载语音通话记录？");
             DialogResult ret = CuToInterface.showWinMsgBox(strMessage, MessageBoxIcon.Question, MessageBoxButtons.YesNoCancel);
-            if (ret == DialogResult.OK)
+            if (ret == DialogResult.Yes)
             {
                 SearchAVCallFile();
             }

@@ -203,6 +203,9 @@ void serverFiles(void); /* ftp.c: the server's folder, with the data file's reco
 /* ftp.c: the server's files; what it asks of records.c, servers.c, regions.c and server.c (lock held) */
 typedef struct { char path[256], pu[32], storage[32]; int channel, type; uint32_t size; int64_t begin, end; } RecordFile;
 int recordAt(int i, RecordFile *out); /* the i-th recording; 0 past the last */
+int addCallRecord(const char *callId, const char *storage, time_t begin, int seconds); /* a voice call's recording */
+void callAnswered(const char *callId, void *caller, void *callee); /* call.c: a call the callee took up */
+void callEnded(const char *callId); /* call.c: a hang-up */
 int nruFind(const char *raw, char *id); /* an NRU ("NRU_": the first on line): 1 on line, 0 off, -1 none */
 int deviceRoute(const char *pu, Coord *out, int most); /* the route a plan puts the device on */
 DeviceInfo *deviceInfo(const char *raw); /* a device's own information (its name; its version, kept when upgraded) */

@@ -2,7 +2,8 @@
  * caller's command (SendCmd, voice-call sub-method, a dialog naming the callee's login) reaches the
  * callee's session as an open-dialog command; the callee's answer (CuAfterCuCommand) goes back to
  * the caller as the result of its command, with the dialog and the call's id. A hang-up (no
- * stream direction) is passed on and waits for no answer. The server carries no media. */
+ * stream direction) is passed on and waits for no answer. The server carries no media; the NRU
+ * keeps a recording of each answered call (ftp.c). */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -45,7 +46,7 @@ EXPORT int ManagedLayer_SendCmd(void *sdk, void *session, Command *cmd)
         fwd.pUserData = (void *)(intptr_t)(slot + 1); fwd.stMsgContent.iDataCount = 1;
         commandSession(callee, &fwd, &d, sizeof d);
     }
-    if (d.iAVStreamDir == 0) { free(cmd->stMsgContent.pData); free(cmd); return 0; } /* a hang-up: kept by no one */
+    if (d.iAVStreamDir == 0) { callEnded(d.szCallID); free(cmd->stMsgContent.pData); free(cmd); return 0; } /* a hang-up: kept by no one */
     if (!callee || slot < 0) {
         /* no such login on line: the caller hears so at once */
         answerBlock(JOB_CONTROL, session, SUB_VOICE_CALL, d.szID, d.iApplierID, cmd->pUserData, RESULT_E_UNAVAILABLE, memcpy(malloc(sizeof d), &d, sizeof d), 1);
@@ -65,6 +66,7 @@ EXPORT int ManagedLayer_CuAfterCuCommand(void *sdk, void *session, Command *cmd,
     pthread_mutex_unlock(&lock);
     if (!c.used) return RESULT_E_NOTFOUND;
     int result = reply ? reply->iResult : RESULT_E_FAILED;
+    if (result == 0) callAnswered(c.dialog.szCallID, c.caller, session); /* the NRU records it (ftp.c) */
     answerBlock(JOB_CONTROL, c.caller, SUB_VOICE_CALL, c.dialog.szID, c.dialog.iApplierID, c.userData, result, memcpy(malloc(sizeof c.dialog), &c.dialog, sizeof c.dialog), 1);
     free(c.sent->stMsgContent.pData); free(c.sent); /* the caller's command, kept until its answer */
     return 0;

@@ -1,21 +1,22 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the server's side of file transfers. The server's
  * files live in one folder beside the library, ManagedLayer.files/ (on a run bin/ManagedLayer.files):
- * the recordings of the data file's 'record' lines are there, made when the data file is read, as files
- * of their size under the paths the record search gives (a video as zeros, a GPS file as the track
- * of the route the device's plan follows, in the XML the player reads); an upload puts a file
- * there and a download copies one out, so what one user uploads another can download.
- * FTP sessions (BVFtp*): a login of a logged-in user to a storage (an NRU's id, "NRU_" for the
- * first on line, or a device's own card) gives a session and sends the login event, its error
- * naming a storage unknown or off line; the record search answers through the command callback;
- * downloads and uploads copy in a worker thread with progress and the end through the transfer
- * callback. File transfers (BVFileTransfer*): an open copies between the local file and the folder
- * in the direction it names, with the opened, closed and completed events (and the caller's user
- * data) through the function SetProcFunc set; GetInfo reports the bytes done. Copies go at the
- * bandwidth SetGlobalParam sets (KB/s: 1024 until set, 0 no limit). A missing file, an unknown
- * session or storage fail the call. A device upgrade (CuPuUpgrade) fetches its firmware from the
- * folder: its status (CuGetPuUpdateStatus) climbs to 100% in 5 s, then the device has the
- * firmware's version; a firmware the folder lacks fails. The callers send names as byte arrays
- * with no terminator: the length the runtime keeps before an array's bytes bounds them. */
+ * the recordings the server keeps are there as files of their size under the paths the record
+ * search gives (the data file's when it is read, a video as zeros, a GPS file as the track of the
+ * route the device's plan follows, in the XML the player reads; a voice call's once it ends); an
+ * upload puts a file there and a download copies one out, so what one user uploads another can
+ * download. FTP sessions (BVFtp*): a login of a logged-in user to a storage (an NRU's id, "NRU_"
+ * for the first on line, or a device's own card) gives a session and sends the login event, its
+ * error naming a storage unknown or off line; the record search answers through the command
+ * callback; downloads and uploads copy in a worker thread with progress and the end through the
+ * transfer callback. File transfers (BVFileTransfer*): an open copies between the local file and
+ * the folder in the direction it names, with the opened, closed and completed events (and the
+ * caller's user data) through the function SetProcFunc set; GetInfo reports the bytes done. Copies
+ * go at the bandwidth SetGlobalParam sets (KB/s: 1024 until set, 0 no limit). A missing file, an
+ * unknown session or storage fail the call. A device upgrade (CuPuUpgrade) fetches its firmware
+ * from the folder: its status (CuGetPuUpdateStatus) climbs to 100% in 5 s, then the device has the
+ * firmware's version; a firmware the folder lacks fails. The NRU records an answered voice call
+ * until its hang-up, and both logins get the call's voice-call message. The callers send names as
+ * byte arrays with no terminator: the length the runtime keeps before an array's bytes bounds them. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <fcntl.h>
@@ -110,17 +111,17 @@ static void writeTrack(const char *path, const RecordFile *r)
     fclose(f);
 }
 
-/* the folder, with the recordings made the first time (lock held) */
+/* the folder, with the recordings the server has made since the last call (lock held) */
 static const char *serverFolder(void)
 {
-    if (folder[0]) return folder;
+    static int made;
     Dl_info dl; const char *slash;
-    if (dladdr((void *)serverFolder, &dl) && dl.dli_fname && (slash = strrchr(dl.dli_fname, '/')))
+    if (!folder[0] && dladdr((void *)serverFolder, &dl) && dl.dli_fname && (slash = strrchr(dl.dli_fname, '/')))
         snprintf(folder, sizeof folder, "%.*s/ManagedLayer.files", (int)(slash - dl.dli_fname), dl.dli_fname);
-    else copy(folder, "ManagedLayer.files", sizeof folder);
+    else if (!folder[0]) copy(folder, "ManagedLayer.files", sizeof folder);
     mkdir(folder, 0755);
     RecordFile r; char path[2048]; struct stat st;
-    for (int i = 0; recordAt(i, &r); i++) {
+    for (int i = made; recordAt(i, &r); made = ++i) {
         snprintf(path, sizeof path, "%s%s", folder, r.path);
         if (!stat(path, &st)) continue;
         makeParents(path);
@@ -404,6 +405,51 @@ EXPORT int ManagedLayer_BVFileTransferGetInfo(void *sdk, void *transfer, Transfe
 }
 
 EXPORT int ManagedLayer_BVFileTransferClose(void *sdk, void *transfer) { return stop(transfer); }
+
+/* ---- the voice calls the NRU records: from the answer to the hang-up; both logins then hear of
+ * the call (a voice-call message with its id, its caller and its length) ---- */
+#define MAX_TALKS 16
+#define SUB_IM_MSG 0x22620
+#define IM_TYPE_CALL_AUDIO 9
+typedef struct { char id[64]; void *caller, *callee; time_t begin; } Talk;
+typedef struct __attribute__((packed)) { char szCallID[64], szApplyerUserID[32]; uint8_t iState; int iDuration; } AvCall;
+static Talk talks[MAX_TALKS];
+
+void callAnswered(const char *callId, void *caller, void *callee)
+{
+    pthread_mutex_lock(&lock);
+    Talk *t = &talks[0];
+    for (int i = 0; i < MAX_TALKS; i++) if (!talks[i].id[0]) { t = &talks[i]; break; }
+    copy(t->id, callId, 64); t->caller = caller; t->callee = callee; t->begin = time(NULL);
+    pthread_mutex_unlock(&lock);
+}
+
+void callEnded(const char *callId)
+{
+    static int64_t nextMsg = (int64_t)1 << 40;
+    char nru[32], client[2][32], user[2][32]; int applier[2];
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < MAX_TALKS; i++) {
+        Talk t = talks[i];
+        if (!t.id[0] || strncmp(t.id, callId, 64)) continue;
+        memset(&talks[i], 0, sizeof talks[i]);
+        time_t now = time(NULL); int seconds = now > t.begin ? (int)(now - t.begin) : 1;
+        if (nruFind("NRU_", nru) == 1) addCallRecord(t.id, nru, t.begin, seconds);
+        if (!sessionUser(t.caller, client[0], user[0], &applier[0]) || !sessionUser(t.callee, client[1], user[1], &applier[1])) break;
+        ImMsg m; struct tm tm; gmtime_r(&now, &tm);
+        memset(&m, 0, sizeof m);
+        m.msgType = IM_TYPE_CALL_AUDIO; m.msgSendTime = (WallTime){ tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec };
+        AvCall call = { "", "", 0, seconds }; /* answered */
+        copy(call.szCallID, t.id, 64); copy(call.szApplyerUserID, user[0], 32); memcpy(m.stMsg, &call, sizeof call);
+        for (int k = 0; k < 2; k++) {
+            m.iMsgID = nextMsg++;
+            notifySession(k ? t.caller : t.callee, SUB_IM_MSG, client[k ? 1 : 0], applier[k ? 1 : 0], user[k ? 0 : 1], 0, memcpy(malloc(sizeof m), &m, sizeof m), 1);
+        }
+        break;
+    }
+    serverFolder();
+    pthread_mutex_unlock(&lock);
+}
 
 /* ---- a device's firmware upgrade ---- */
 EXPORT int ManagedLayer_CuPuUpgrade(void *sdk, void *session, const char *puRaw, const Upgrade *up)

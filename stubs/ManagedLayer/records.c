@@ -3,7 +3,8 @@
  * record search by device, channel and time answers through the query-result callback with the
  * files that overlap the time (a GARNEMEX_Search_Response of file records, named
  * PU_ID_channel_date_time as the player reads the time from the name); a remote play of a file
- * the search can find opens (its dialog event reports the open), of another fails. No media flows. */
+ * the search can find opens (its dialog event reports the open), of another fails. No media flows.
+ * The NRU's recordings of voice calls (ftp.c) are found by the call's id (the filter's description). */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -70,7 +71,7 @@ EXPORT int ManagedLayer_SearchRecord(void *sdk, void *session, const char *targe
 /* the head of GARNEMEX_Search_FileFilter: the fields read here */
 typedef struct __attribute__((packed)) {
     int iChannelIndex; uint32_t iFileSizeMin, iFileSizeMax; int iRecordType, iFileType, iReserve[2], iTimeCondition;
-    int64_t iTimeBegin, iTimeEnd; char szPUID[32];
+    int64_t iTimeBegin, iTimeEnd; char szPUID[32], szFileName[256], szDesc1[64];
 } FileFilter;
 
 /* The file search of the record pages: target "NRU_" searches the recording servers, a device id
@@ -81,15 +82,15 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
     if (!target || !request || !sessionValid(session)) return RESULT_E_NOTFOUND;
     const FileFilter *f = (const FileFilter *)request->pData;
     char pu[32], to[32];
-    int known = deviceId(f->szPUID, pu), onNru = !strncmp(target, "NRU_", 4), total = 0, n = 0;
+    int known = deviceId(f->szPUID, pu), onNru = !strncmp(target, "NRU_", 4), total = 0, n = 0, byDesc = f->szDesc1[0] != 0;
     int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount;
     copy(to, target, 32);
     SearchResponse *resp = calloc(1, sizeof *resp + MAX_RECORDS * sizeof(FileRecord));
     FileRecord *out = (FileRecord *)(resp + 1);
     pthread_mutex_lock(&lock);
-    for (int i = 0; known && i < recordCount; i++) {
+    for (int i = 0; (known || byDesc) && i < recordCount; i++) {
         Record *r = &records[i];
-        if (strcmp(r->pu, pu) || (f->iChannelIndex >= 0 && r->channel != f->iChannelIndex)) continue;
+        if (byDesc ? strncmp(r->file.szDesc1, f->szDesc1, 64) : strcmp(r->pu, pu) || (f->iChannelIndex >= 0 && r->channel != f->iChannelIndex)) continue;
         if (r->file.iTimeEnd < f->iTimeBegin || (f->iTimeEnd > 0 && r->file.iTimeBegin > f->iTimeEnd)) continue;
         if (f->iFileType && !(f->iFileType & r->file.iFileType)) continue;
         if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
@@ -100,6 +101,20 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
     resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total; resp->pData = out;
     answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, to, 0, userData, 0, resp, 1);
     return 0;
+}
+
+/* the recording of a voice call, kept on an NRU, its description the call's id (ftp.c) */
+int addCallRecord(const char *callId, const char *storage, time_t begin, int seconds)
+{
+    if (recordCount >= MAX_RECORDS) return 0;
+    Record *r = &records[recordCount]; memset(r, 0, sizeof *r);
+    copy(r->storage, storage, 32); r->channel = -1;
+    FileRecord *f = &r->file;
+    f->iRecordID = ++recordCount; f->iFileType = 8; f->iFileSize = seconds * 2048; /* 16 kbit/s of sound */
+    f->iTimeBegin = f->iTimeRecord = begin; f->iTimeEnd = begin + seconds;
+    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/call/%.64s.aac", callId);
+    copy(f->szDesc1, callId, 64); copy(f->szSourceID, storage, 32);
+    return 1;
 }
 
 /* the i-th recording, for the server's files (ftp.c): 0 past the last */

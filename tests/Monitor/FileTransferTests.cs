@@ -112,19 +112,118 @@ namespace Tests.Monitor
         private static readonly SessionEventHandler.GARNEMEX_Server_OnEvent onEvent = delegate { };
         private static readonly SessionEventHandler.GARNEMEX_Cu_OnCommand onCommand = delegate { };
 
-        [Fact]
-        public void PictureFromAnotherUsersLoginIsDownloadedIntoTheChat()
+        /// <summary>The operator logs in elsewhere; the monitor hears of it with the online users.</summary>
+        private IntPtr OperatorLogin()
         {
-            // the operator logs in elsewhere, its client puts a picture on the NRU over FTP and sends it to the admin
             GARNEMEX_ServerParam login = new GARNEMEX_ServerParam
             {
                 iSize = Marshal.SizeOf(typeof(GARNEMEX_ServerParam)), szClientID = "CU_operator", szUserAgent = "test", szServerAddr = "127.0.0.1",
                 iServerPort = 9701, szUserName = "operator", szPassword = "op123", szUkeyID = "", szUkeyCode = ""
             };
-            IntPtr other = IntPtr.Zero, ftp = IntPtr.Zero, transfer = IntPtr.Zero;
+            IntPtr other = IntPtr.Zero;
             Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuLogin(gp.garnemexSdkHandle, ref other, ref login, onEvent, onCommand));
             BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
             LibraryHost.Pump(() => LoggedInMonitor.Field<P2PTalkUserManager>(gp.p2pTalk, "m_p2pTalkUserManager").IsExistUserLoginInstance("operator"));
+            return other;
+        }
+
+        /// <summary>The operator's login calls the admin's (a stream direction) or hangs up (none).</summary>
+        private void Call(IntPtr other, string callId, int direction)
+        {
+            CuSession.Session session = gp.garnemexSession.DefaultSession;
+            GARNEMEX_PUCFG_OpenDialog call = new GARNEMEX_PUCFG_OpenDialog
+            {
+                szID = session.cuId, iAVStreamDir = direction, iType = (int)GARNEMEX_PUCFG_DIALOG_TYPE.GARNEMEX_PUCFG_DIALOG_TYPE_P2P,
+                iApplierID = session.applyId, szApplyerUserID = "operator", szApplyeeUserID = "admin", szCallID = callId
+            };
+            GARNEMEX_Command command = new GARNEMEX_Command
+            {
+                iSize = Marshal.SizeOf(typeof(GARNEMEX_Command)), iSubMethod = BVSDKAdapter.GARNEMEX_METHOD_USR_SEND_VOICECMD, szSourceID = "CU_operator",
+                szTargetID = session.cuId, iTargetIndex = session.applyId, iReserved = new int[2]
+            };
+            command.stMsgContent.iDataCount = 1;
+            command.stMsgContent.pData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_PUCFG_OpenDialog)));
+            Marshal.StructureToPtr(call, command.stMsgContent.pData, false);
+            IntPtr sent = Marshal.AllocHGlobal(command.iSize);
+            Marshal.StructureToPtr(command, sent, false);
+            Assert.Equal(0, BVSDKAdapter.ManagedLayer_SendCmd(gp.garnemexSdkHandle, other, sent));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+        }
+
+        [Fact]
+        public void AnAnsweredCallsRecordingIsListedInTheDownloadManagerAndDownloaded()
+        {
+            // the ring of a call plays through the winmm stand-in, beside the monitor's assembly
+            string ring = Path.Combine(Path.GetDirectoryName(typeof(FormVoiceCallInvitation).Assembly.Location), "libwinmm.so");
+            if (!File.Exists(ring))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin", "libwinmm.so"), ring);
+            Page("Conference");
+            IntPtr other = OperatorLogin();
+            string callId = "CALL_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            try
+            {
+                // the operator calls, the admin answers from the invitation, the operator hangs up
+                using (Timer answering = new Timer { Interval = 100 })
+                {
+                    bool answered = false;
+                    answering.Tick += delegate
+                    {
+                        FormVoiceCallInvitation form = gp.formVoiceCallInvitation;
+                        if (form == null || !form.Visible || answered)
+                            return;
+                        answered = true;
+                        typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(form.Controls.Find("labelAnswer", true)[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                    };
+                    answering.Start();
+                    Call(other, callId, (int)GARNEMEX_AV_STREAM_DIR.GARNEMEX_AV_STREAM_DIR_SEND);
+                    LibraryHost.Pump(() => answered && gp.formVoiceCallInvitation == null);
+                }
+                System.Threading.Thread.Sleep(1100);
+                Call(other, callId, 0);
+
+                // the call's message in the chat offers its recording
+                IMVoiceCallCtrl record = null;
+                LibraryHost.Pump(() => (record = All(monitor.main).OfType<IMVoiceCallCtrl>().FirstOrDefault()) != null);
+                Assert.Equal(callId, LoggedInMonitor.Field<GARNEMEX_IM_AV_Call>(record, "m_stAVCall").szCallID);
+                LinkLabel download = LoggedInMonitor.Field<LinkLabel>(record, "linkLabelDownload");
+                using (Timer confirming = new Timer { Interval = 100 })
+                {
+                    confirming.Tick += delegate
+                    {
+                        foreach (WinMsgBox box in Application.OpenForms.OfType<WinMsgBox>().Where(form => form.Visible).ToArray())
+                            box.DialogResult = DialogResult.Yes;
+                    };
+                    confirming.Start();
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(download, new object[] { new LinkLabelLinkClickedEventArgs(download.Links[0]) });
+                }
+
+                // the download manager lists the NRU's recording and downloads it
+                UCDownloadFileItem item = null;
+                LibraryHost.Pump(() => (item = All(gp.formDownloadManage).OfType<UCDownloadFileItem>().FirstOrDefault(i => i.GetFileName() == callId + ".aac")) != null
+                    && item.EDownloadStatus == UCDownloadFileItem.DownLoadStatus.Downloaded);
+                Assert.Equal(UCDownloadFileItem.DownLoadStatus.Downloaded, item.EDownloadStatus);
+                string file = Path.Combine(gp.config.DownloadFileSavePath, "voiceCallRecord", callId, callId + ".aac");
+                Assert.True(new FileInfo(file).Length >= 2048);
+            }
+            finally
+            {
+                gp.formDownloadManage.Hide();
+                BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
+                Page("VideoPreview");
+            }
+        }
+
+        [Fact]
+        public void PictureFromAnotherUsersLoginIsDownloadedIntoTheChat()
+        {
+            // the operator logs in elsewhere, its client puts a picture on the NRU over FTP and sends it to the admin
+            IntPtr other = OperatorLogin(), ftp = IntPtr.Zero, transfer = IntPtr.Zero;
             string picture = Path.GetTempFileName();
             byte[] bytes = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
             File.WriteAllBytes(picture, bytes);
