@@ -247,7 +247,8 @@ namespace EvneTra
                 //预防文件加载失败，监控平台图片收发失败故有此异常捕捉图片有异常显示默认图片
                 try
                 {
-                    OriginImage = Image.FromFile(filePath);
+                    // the chat folder's path in full: the image decoder takes no '\' where '/' separates (Mono)
+                    OriginImage = Image.FromFile(System.IO.Path.GetFullPath(filePath));
                 }
                 catch (Exception)
                 {

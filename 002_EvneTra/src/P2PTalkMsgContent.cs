@@ -855,6 +855,8 @@ namespace EvneTra
             DisplayBackground(g, m_Rect);
             m_voiceCallDialog.Anchor = AnchorStyles.None;
             m_voiceCallDialog.Location = new Point(m_Rect.X + iIntervalX, m_Rect.Y + iIntervalY);
+            // an answered call offers its recording, as the conference chat's item does
+            m_voiceCallDialog.SetCtrlOperateState();
             if (!this.Controls.Contains(this.m_voiceCallDialog)) this.Controls.Add(this.m_voiceCallDialog);
             this.Height = m_Rect.Height;
             ReturnItemContentHeight();

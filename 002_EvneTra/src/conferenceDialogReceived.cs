@@ -111,7 +111,8 @@ namespace EvneTra
                 Image iSource;
                 try
                 {
-                     iSource = Image.FromFile(filePath);
+                     // the chat folder's path in full: the image decoder takes no '\' where '/' separates (Mono)
+                     iSource = Image.FromFile(System.IO.Path.GetFullPath(filePath));
                 }
                 catch (Exception)
                 {
