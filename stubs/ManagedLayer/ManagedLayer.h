@@ -207,7 +207,17 @@ void eventsStart(void); /* at a login: the data file's events count from the fir
 void serverEvent(void *except, int type, const char *id, int index, const char *devId); /* to every session but except (NULL: all) */
 void rebootLater(const char *puId); /* a device rebooting comes back on line */
 void setDeviceOnline(const char *puId, int online); /* server.c: the sessions hear the change and the event */
-int firedRules(const EventSource *ev, LinkAction **out, int most);
-int loadLinkAction(char **t, int n); /* linkactions.c: a rule of the data file */ /* linkactions.c: copies of the enabled rules a source of which is ev's */
+int firedRules(const EventSource *ev, LinkAction **out, int most); /* linkactions.c: copies of the enabled rules a source of which is ev's */
+int loadLinkAction(char **t, int n); /* linkactions.c: a rule of the data file */
 void logAction(const char *rule, const char *target, int index, int kind); /* logs.c: a rule's action done by the server */
+void serverFiles(void); /* ftp.c: the server's folder, with the data file's recordings (lock held) */
+/* ftp.c: the server's files; what it asks of records.c, servers.c, regions.c and server.c (lock held) */
+typedef struct { char path[256], pu[32], storage[32]; int channel, type; uint32_t size; int64_t begin, end; } RecordFile;
+int recordAt(int i, RecordFile *out); /* the i-th recording; 0 past the last */
+int addCallRecord(const char *callId, const char *storage, time_t begin, int seconds); /* a voice call's recording */
+void callAnswered(const char *callId, void *caller, void *callee); /* call.c: a call the callee took up */
+void callEnded(const char *callId); /* call.c: a hang-up */
+int nruFind(const char *raw, char *id); /* an NRU ("NRU_": the first on line): 1 on line, 0 off, -1 none */
+int deviceRoute(const char *pu, Coord *out, int most); /* the route a plan puts the device on */
+DeviceInfo *deviceInfo(const char *raw); /* a device's own information (its name; its version, kept when upgraded) */
 #endif

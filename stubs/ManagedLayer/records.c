@@ -3,7 +3,8 @@
  * record search by device, channel and time answers through the query-result callback with the
  * files that overlap the time (a GARNEMEX_Search_Response of file records, named
  * PU_ID_channel_date_time as the player reads the time from the name); a remote play of a file
- * the search can find opens (its dialog event reports the open), of another fails. No media flows. */
+ * the search can find opens (its dialog event reports the open), of another fails. No media flows.
+ * The NRU's recordings of voice calls (ftp.c) are found by the call's id (the filter's description). */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -25,7 +26,8 @@ typedef struct { char pu[32], storage[32]; int channel; FileRecord file; } Recor
 static Record records[MAX_RECORDS]; static int recordCount;
 static int nextPlay = 0x10000;
 
-/* record	device-id	channel	storage (an NRU id or the device's own)	begin (UTC, YYYY-MM-DD HH:MM:SS)	seconds	KB */
+/* record	device-id	channel	storage (an NRU id or the device's own)	begin (UTC, YYYY-MM-DD HH:MM:SS)	seconds	KB	[gps: the
+ * device's GPS track of that time, rather than its video] */
 int loadRecord(char **t, int n)
 {
     if (strcmp(t[0], "record") || n < 7 || recordCount >= MAX_RECORDS) return 0;
@@ -36,8 +38,9 @@ int loadRecord(char **t, int n)
     FileRecord *f = &r->file;
     f->iRecordID = ++recordCount; f->iFileSize = (uint32_t)atoi(t[6]) * 1024;
     f->iTimeBegin = f->iTimeRecord = timegm(&tm); f->iTimeEnd = f->iTimeBegin + atoi(t[5]);
-    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/%s/%s_%02d_%04d%02d%02d_%02d%02d%02d.mp4", t[1], t[1], r->channel,
-        tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec);
+    f->iFileType = n > 7 && !strcmp(t[7], "gps") ? 4 : 1; /* the search's file type bits: 1 video, 4 GPS */
+    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/%s/%s_%02d_%04d%02d%02d_%02d%02d%02d.%s", t[1], t[1], r->channel,
+        tm.tm_year + 1900, tm.tm_mon + 1, tm.tm_mday, tm.tm_hour, tm.tm_min, tm.tm_sec, f->iFileType == 4 ? "gps" : "mp4");
     copy(f->szSourceID, r->storage, 32);
     return 1;
 }
@@ -54,6 +57,7 @@ EXPORT int ManagedLayer_SearchRecord(void *sdk, void *session, const char *targe
     for (int i = 0; i < recordCount; i++) {
         Record *r = &records[i];
         if (strcmp(r->pu, pu) || (channel >= 0 && r->channel != channel) || r->file.iTimeEnd < from || r->file.iTimeBegin > to) continue;
+        if (r->file.iFileType != 1) continue; /* a video to play */
         if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
         out[n++] = r->file;
     }
@@ -67,7 +71,7 @@ EXPORT int ManagedLayer_SearchRecord(void *sdk, void *session, const char *targe
 /* the head of GARNEMEX_Search_FileFilter: the fields read here */
 typedef struct __attribute__((packed)) {
     int iChannelIndex; uint32_t iFileSizeMin, iFileSizeMax; int iRecordType, iFileType, iReserve[2], iTimeCondition;
-    int64_t iTimeBegin, iTimeEnd; char szPUID[32];
+    int64_t iTimeBegin, iTimeEnd; char szPUID[32], szFileName[256], szDesc1[64];
 } FileFilter;
 
 /* The file search of the record pages: target "NRU_" searches the recording servers, a device id
@@ -78,16 +82,17 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
     if (!target || !request || !sessionValid(session)) return RESULT_E_NOTFOUND;
     const FileFilter *f = (const FileFilter *)request->pData;
     char pu[32], to[32];
-    int known = deviceId(f->szPUID, pu), onNru = !strncmp(target, "NRU_", 4), total = 0, n = 0;
+    int known = deviceId(f->szPUID, pu), onNru = !strncmp(target, "NRU_", 4), total = 0, n = 0, byDesc = f->szDesc1[0] != 0;
     int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount;
     copy(to, target, 32);
     SearchResponse *resp = calloc(1, sizeof *resp + MAX_RECORDS * sizeof(FileRecord));
     FileRecord *out = (FileRecord *)(resp + 1);
     pthread_mutex_lock(&lock);
-    for (int i = 0; known && i < recordCount; i++) {
+    for (int i = 0; (known || byDesc) && i < recordCount; i++) {
         Record *r = &records[i];
-        if (strcmp(r->pu, pu) || (f->iChannelIndex >= 0 && r->channel != f->iChannelIndex)) continue;
+        if (byDesc ? strncmp(r->file.szDesc1, f->szDesc1, 64) : strcmp(r->pu, pu) || (f->iChannelIndex >= 0 && r->channel != f->iChannelIndex)) continue;
         if (r->file.iTimeEnd < f->iTimeBegin || (f->iTimeEnd > 0 && r->file.iTimeBegin > f->iTimeEnd)) continue;
+        if (f->iFileType && !(f->iFileType & r->file.iFileType)) continue;
         if (onNru ? strncmp(r->storage, "NRU_", 4) : strcmp(r->storage, pu)) continue;
         if (total++ >= first && (most <= 0 || n < most)) out[n++] = r->file;
     }
@@ -96,6 +101,31 @@ EXPORT int ManagedLayer_Search_File(void *sdk, void *session, const char *target
     resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total; resp->pData = out;
     answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, to, 0, userData, 0, resp, 1);
     return 0;
+}
+
+/* the recording of a voice call, kept on an NRU, its description the call's id (ftp.c) */
+int addCallRecord(const char *callId, const char *storage, time_t begin, int seconds)
+{
+    if (recordCount >= MAX_RECORDS) return 0;
+    Record *r = &records[recordCount]; memset(r, 0, sizeof *r);
+    copy(r->storage, storage, 32); r->channel = -1;
+    FileRecord *f = &r->file;
+    f->iRecordID = ++recordCount; f->iFileType = 8; f->iFileSize = seconds * 2048; /* 16 kbit/s of sound */
+    f->iTimeBegin = f->iTimeRecord = begin; f->iTimeEnd = begin + seconds;
+    snprintf(f->szFilePath, sizeof f->szFilePath, "/record/call/%.64s.aac", callId);
+    copy(f->szDesc1, callId, 64); copy(f->szSourceID, storage, 32);
+    return 1;
+}
+
+/* the i-th recording, for the server's files (ftp.c): 0 past the last */
+int recordAt(int i, RecordFile *out)
+{
+    if (i < 0 || i >= recordCount) return 0;
+    Record *r = &records[i];
+    copy(out->path, r->file.szFilePath, 256); copy(out->pu, r->pu, 32); copy(out->storage, r->storage, 32);
+    out->channel = r->channel; out->type = r->file.iFileType; out->size = r->file.iFileSize;
+    out->begin = r->file.iTimeBegin; out->end = r->file.iTimeEnd;
+    return 1;
 }
 
 typedef void (*RecordDialogEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);

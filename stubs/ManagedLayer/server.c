@@ -112,6 +112,7 @@ static void load(void)
         }
     }
     fclose(f);
+    serverFiles();
 }
 
 /* Ids come as UTF-8 bytes with no terminator (the caller's array, read as far as an id goes):
@@ -150,6 +151,8 @@ static Session *findSession(void *h)
 }
 
 int sessionValid(void *session) { return findSession(session) != NULL; }
+
+DeviceInfo *deviceInfo(const char *raw) { Device *d = findDevice(raw); return d ? &d->info : NULL; }
 
 int sessionUser(void *session, char *client, char *user, int *applier)
 {
