@@ -208,8 +208,6 @@ namespace Tests.Monitor
             try
             {
                 gp.recordDataSheet.openFile(file);
-                // the map engine's "map loaded" event (the SDK stand-in sends none), which ends the map's start-up wait
-                LoggedInMonitor.Field<BVMapAdapter.OnEvent>(gp.mapReviewer, "m_deleOnMapEvent")(IntPtr.Zero, 0, 5, IntPtr.Zero);
                 LibraryHost.Pump(() => LoggedInMonitor.Field<ToolStripButton>(monitor.main, "Tool_ShowMap").Enabled);
                 DataGridViewRow track = LoggedInMonitor.Field<DataGridView>(gp.recordPlay, "dgvTrackList").Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal("Gate camera(PU_00000001)", track.Cells[0].Value);
