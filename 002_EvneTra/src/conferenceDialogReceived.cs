@@ -79,7 +79,7 @@ namespace EvneTra
                     SelraRix.GARNEMEX_IM_File file = singleIMMsgData.stFile;
                     audioPath = file.FilePath;
                 }
-                else if (eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_DEV_APPLY_TEMP_USE)
+                else if (eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_DEV_APPLY_TEMP_USE || eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_GIS)
                 {
                     singleIMMsgData = data as SelraRix.SingleIMMsgData;
                 }

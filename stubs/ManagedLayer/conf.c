@@ -40,7 +40,7 @@ static Conf *findConf(const char *raw)
 static int memberOf(Conf *c, const char *user, const char *client)
 {
     for (int i = 0; i < c->count; i++)
-        if (!strcmp(c->member[i].szID, client) || !strcmp(c->member[i].szUserName, user)) return i;
+        if (!strcmp(c->member[i].szID, client) || (user[0] && !strcmp(c->member[i].szUserName, user))) return i; /* devices have no user name */
     return -1;
 }
 

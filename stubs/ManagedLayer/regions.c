@@ -76,7 +76,8 @@ static int coords(char **t, int n, Coord *out) /* lat lng pairs, degrees */
 }
 
 /* region id name type(1 route, 2 fence) width lat lng ... (one path of the same id and name) |
- * route id name width lat lng ... | plan id name device route */
+ * puregion device region (a copy of the server's region the device holds) | route id name width lat lng ... |
+ * plan id name device route */
 int loadMap(char **t, int n)
 {
     Coord points[MAX_TOKENS / 2];
@@ -89,6 +90,9 @@ int loadMap(char **t, int n)
         path.iCoordCount = coords(t + 5, n - 5, points); path.pCoord = points;
         r.iPathCount = 1; r.pPath = &path;
         copy(regions[regionCount].owner, serverId, 32); regions[regionCount++].region = regionBlock(&r);
+    } else if (!strcmp(t[0], "puregion") && n >= 3 && regionCount < MAX_REGIONS) { /* a device holds a region of the server */
+        int i = findRegion(serverId, t[2]);
+        if (i >= 0) { copy(regions[regionCount].owner, t[1], 32); regions[regionCount++].region = regionBlock(regions[i].region); }
     } else if (!strcmp(t[0], "route") && n >= 4 && routeCount < MAX_REGIONS) {
         RoutePath r; memset(&r, 0, sizeof r);
         copy(r.szID, t[1], 32); copy(r.szName, t[2], 64); r.iRouteType = 1; r.iWidth = atoi(t[3]); /* a route of the route map */
