@@ -403,6 +403,14 @@ namespace SmartEyeManager
                 m_routeMapInit = true;
                 page.routeLeft._mapRegionCreateForm.InitializationMap(ref m_mapHandleInfo);
             }
+            // the path and route panes' right side: their region editor with its map
+            Control main = button == (int)ControlButtonType.BUTTON_PATH ? (Control)page.pathLeft._mapRegionCreateForm
+                : button == (int)ControlButtonType.BUTTON_ROUTE_PLAN ? page.routeLeft._mapRegionCreateForm : null;
+            if (main != null)
+            {
+                main.Dock = DockStyle.Fill;
+                page.panelMainPage.Controls.Add(main);
+            }
             // the pane's tree and lists, read again each time it shows (once the map is there)
             if (button == (int)ControlButtonType.BUTTON_PATH)
             {

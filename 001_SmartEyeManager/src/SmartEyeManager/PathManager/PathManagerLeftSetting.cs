@@ -769,11 +769,13 @@ namespace SmartEyeManager.PathManager
         }
 
         /// <summary>
-        /// Passes the server's reply to a region set straight on to the form.
+        /// Passes the server's reply to a region add, set or delete on to the form, and reads the
+        /// region list again so the tree shows the change.
         /// </summary>
         public void OnGetSetRegionReply(bool result, GARNEMEX_Region_Base regionBase)
         {
             _mapRegionCreateForm.onGetSetRegionReply(result, regionBase);
+            MapRegionCmd.SendCmdGetList();
         }
 
         //清除所有的内存数据

@@ -183,15 +183,31 @@ namespace CustomControl
         }
 
         /// <summary>
-        /// 把控件中的属性写回选中的线路。
+        /// 把控件中的属性写回选中的线路，再把区域交给平台：平台上已有的区域（IsModify）修改，新的添加。
         /// </summary>
         public void UpdateMapRegion()
         {
-            MapPathAPP path = SelectedPath;
-            if (path == null)
+            if (m_region == null)
             {
                 return;
             }
+            MapPathAPP path = SelectedPath;
+            if (path != null)
+            {
+                updatePath(path);
+            }
+            if (m_region.IsModify)
+            {
+                MapRegionCmd.SendCmdSet(m_region);
+            }
+            else
+            {
+                MapRegionCmd.SendCmdAdd(m_region);
+            }
+        }
+
+        private void updatePath(MapPathAPP path)
+        {
             MapPathManageAPP manage = m_region.MapPathAppManage;
             manage.SetPath(path.ID, textBoxName.Text.Trim());
             manage.SetPath(path.ID, checkBoxEnable.Checked);
@@ -208,7 +224,6 @@ namespace CustomControl
             {
                 manage.SetPath(path.ID, bufferTime);
             }
-            m_region.IsModify = true;
         }
 
         /// <summary>
@@ -243,7 +258,6 @@ namespace CustomControl
             {
                 extendLine(path.ID, pointMapping);
             }
-            m_region.IsModify = true;
         }
 
         /// <summary>
@@ -266,7 +280,6 @@ namespace CustomControl
             }
             deletePoint(path.ID, nearest.GpsPoint);
             path.DelPoint(nearest.GpsPoint);
-            m_region.IsModify = true;
         }
 
         /// <summary>
