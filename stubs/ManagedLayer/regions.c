@@ -68,6 +68,14 @@ static int findRegion(const char *owner, const char *id)
 static int findRoute(const char *id) { for (int i = 0; i < routeCount; i++) if (!strncmp(routes[i]->szID, id, 32)) return i; return -1; }
 static int findPlan(const char *id) { for (int i = 0; i < planCount; i++) if (!strncmp(plans[i].szID, id, 32)) return i; return -1; }
 
+static void wallTime(const char *text, WallTime *w) /* YYYY-MM-DD HH:MM:SS */
+{
+    int y = 0, mo = 0, d = 0, h = 0, mi = 0, sec = 0;
+    sscanf(text, "%d-%d-%d %d:%d:%d", &y, &mo, &d, &h, &mi, &sec);
+    w->iYear = y; w->iMonth = mo; w->iDay = d; w->iHour = h; w->iMinute = mi; w->iSecond = sec;
+}
+static int64_t wallKey(const WallTime *w) { return ((((w->iYear * 13LL + w->iMonth) * 32 + w->iDay) * 24 + w->iHour) * 60 + w->iMinute) * 60 + w->iSecond; }
+
 static int coords(char **t, int n, Coord *out) /* lat lng pairs, degrees */
 {
     int k = 0;
@@ -77,7 +85,7 @@ static int coords(char **t, int n, Coord *out) /* lat lng pairs, degrees */
 
 /* region id name type(1 route, 2 fence) width lat lng ... (one path of the same id and name) |
  * puregion device region (a copy of the server's region the device holds) | route id name width lat lng ... |
- * plan id name device route */
+ * plan id name device route [begin end] */
 int loadMap(char **t, int n)
 {
     Coord points[MAX_TOKENS / 2];
@@ -101,6 +109,7 @@ int loadMap(char **t, int n)
     } else if (!strcmp(t[0], "plan") && n >= 5 && planCount < MAX_REGIONS) {
         RoutePlan *p = &plans[planCount++]; memset(p, 0, sizeof *p);
         copy(p->szID, t[1], 32); copy(p->szName, t[2], 64); copy(p->szTargetID, t[3], 32); copy(p->szRoutePathID, t[4], 32); p->bEnable = 1;
+        if (n >= 7) { wallTime(t[5], &p->stBeginTime); wallTime(t[6], &p->stEndTime); }
     } else return 0;
     return 1;
 }
@@ -202,14 +211,16 @@ EXPORT int ManagedLayer_CuAddRoutePathInfo(void *sdk, void *session, RoutePath *
 EXPORT int ManagedLayer_CuModRoutePathInfo(void *sdk, void *session, RoutePath *route) { return saveRoute(session, route, SUB_ROUTEPATH_SET); }
 EXPORT int ManagedLayer_CuDelRoutePathInfo(void *sdk, void *session, RoutePath *route) { return saveRoute(session, route, SUB_ROUTEPATH_DEL); }
 
-/* the plans the filter's non-empty id, device and route match */
+/* the plans the filter's non-empty id, device and route match, and whose time overlaps the
+ * filter's (when it has one) */
 EXPORT int ManagedLayer_CuGetRoutePlanInfo(void *sdk, void *session, const RoutePlan *filter)
 {
     RoutePlan list[MAX_REGIONS]; int n = 0;
     pthread_mutex_lock(&lock);
     for (int i = 0; i < planCount; i++) {
         if (filter && ((filter->szID[0] && strncmp(filter->szID, plans[i].szID, 32)) || (filter->szTargetID[0] && strncmp(filter->szTargetID, plans[i].szTargetID, 32))
-            || (filter->szRoutePathID[0] && strncmp(filter->szRoutePathID, plans[i].szRoutePathID, 32)))) continue;
+            || (filter->szRoutePathID[0] && strncmp(filter->szRoutePathID, plans[i].szRoutePathID, 32))
+            || (filter->stBeginTime.iYear && (wallKey(&plans[i].stEndTime) < wallKey(&filter->stBeginTime) || wallKey(&plans[i].stBeginTime) > wallKey(&filter->stEndTime))))) continue;
         list[n++] = plans[i];
     }
     pthread_mutex_unlock(&lock);

@@ -124,12 +124,21 @@ namespace SmartEyeManager.RoutePlanning
         /// </summary>
         public void setMark(ref List<GARNEMEX_Path_Coord> pointList)
         {
+            if (pointList != m_pointList)
+            {
+                pointList.Clear();
+                pointList.AddRange(m_pointList);
+            }
             m_pointList = pointList;
         }
 
+        /// <summary>
+        /// 区域交给地图后（地图上的线已清掉）重画当前线路。
+        /// </summary>
         public void SetCurrentMapRegion(MapRegionAPP region)
         {
             m_region = region;
+            drawRoute();
         }
 
         /// <summary>
@@ -143,23 +152,12 @@ namespace SmartEyeManager.RoutePlanning
             comboBoxType.SelectedIndex = (routePath.iRouteType == 0) ? 0 : 1;
             numericUpDownWidth.Value = Math.Max(0, Math.Min(numericUpDownWidth.Maximum, routePath.iWidth));
             m_pointList.Clear();
-            List<PointMapping> points = new List<PointMapping>();
             IntPtr ptr = routePath.pCoord;
             for (int i = 0; ptr != IntPtr.Zero && i < routePath.iCoordSize; i++)
             {
-                GARNEMEX_Path_Coord coord = (GARNEMEX_Path_Coord)Marshal.PtrToStructure(ptr + i * Marshal.SizeOf(typeof(GARNEMEX_Path_Coord)), typeof(GARNEMEX_Path_Coord));
-                m_pointList.Add(coord);
-                MAPPoint point = new MAPPoint(coord.iLongitude / 1e7, coord.iLatitude / 1e7);
-                points.Add(new PointMapping(point, point));
+                m_pointList.Add((GARNEMEX_Path_Coord)Marshal.PtrToStructure(ptr + i * Marshal.SizeOf(typeof(GARNEMEX_Path_Coord)), typeof(GARNEMEX_Path_Coord)));
             }
-            if (m_map != null)
-            {
-                m_map.DeleteMapLine(routePath.szID);
-                if (points.Count > 0)
-                {
-                    m_map.CreateFoldLine(routePath.szID, routePath.szName, lineAttribute(), points);
-                }
-            }
+            drawRoute();
             m_editable = false;
             if (m_manager != null)
             {
@@ -254,6 +252,25 @@ namespace SmartEyeManager.RoutePlanning
             m_map.DeleteFoldLinePoint(currentLineId, removed);
             m_pointList.RemoveAt(nearest);
             markModified();
+        }
+
+        private void drawRoute()
+        {
+            if (m_map == null)
+            {
+                return;
+            }
+            List<PointMapping> points = new List<PointMapping>();
+            foreach (GARNEMEX_Path_Coord coord in m_pointList)
+            {
+                MAPPoint point = new MAPPoint(coord.iLongitude / 1e7, coord.iLatitude / 1e7);
+                points.Add(new PointMapping(point, point));
+            }
+            m_map.DeleteMapLine(currentLineId);
+            if (points.Count > 0)
+            {
+                m_map.CreateFoldLine(currentLineId, textBoxName.Text, lineAttribute(), points);
+            }
         }
 
         private string currentLineId
