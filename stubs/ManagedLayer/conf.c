@@ -23,7 +23,7 @@
 #define SUB_IM_MSG 0x22620
 
 typedef struct { ConfBase base; Participator creator; Participator member[MAX_MEMBERS]; int count, deleted; } Conf;
-static Conf confs[MAX_CONFS]; static int confCount, nextConf = 1;
+static Conf confs[MAX_CONFS]; static int confCount, nextConf = 1, nextPid = 1; /* a member's id in its conference: the client tells members by it */
 /* the messages the server has passed on; the answer to a send points into this store */
 static ImMsg msgs[MAX_MSGS]; static int msgCount; static int64_t nextMsg = 1;
 
@@ -52,7 +52,7 @@ static void participatorOf(void *session, Participator *p)
     if (!sessionUser(session, client, user, &applier)) return;
     copy(p->szID, client, 32); copy(p->szUserName, user, 64); copy(p->szAliasName, user, 64);
     copy(p->szAddr, "127.0.0.1", 128); p->iApplierID = applier; p->iStatus = 1; p->iVolume = 100;
-    p->iAllowedMediaDir = 0xC;
+    p->iAllowedMediaDir = 0xC; p->iPID = nextPid++;
 }
 
 EXPORT int ManagedLayer_ConfCreate(void *sdk, void *session, const char *cuId, ConfBase *param)
@@ -142,7 +142,7 @@ static int confChange(void *session, const char *confId, int sub, void *data, in
         case 0x22604:                                                         /* add members */
             for (int k = 0; k < count; k++) {
                 p[k].bSuccess = c->count < MAX_MEMBERS || memberOf(c, p[k].szUserName, p[k].szID) >= 0 ? 0 : RESULT_E_FAILED;
-                if (!p[k].bSuccess && memberOf(c, p[k].szUserName, p[k].szID) < 0) c->member[c->count++] = p[k];
+                if (!p[k].bSuccess && memberOf(c, p[k].szUserName, p[k].szID) < 0) { p[k].iPID = nextPid++; c->member[c->count++] = p[k]; }
             }
             if (count > 0) p[0].iListCount = count;
             break;
