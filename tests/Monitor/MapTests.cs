@@ -26,6 +26,9 @@ namespace Tests.Monitor
             this.monitor = monitor;
             gp = monitor.gp;
             GlobalParam.SetInstace(gp);
+            // the tree's ZFY request is a static that the process's first map page registered: this monitor's
+            typeof(MapReviewTreeType).GetField("m_delegateBeforeShownDoGetZfyInfo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null,
+                Delegate.CreateDelegate(typeof(MapReviewTreeType.DelegateBeforeShownDoGetZfyInfo), gp.mapReviewList, "GetZfyInfo"));
             // the map page as its left button opens it, once the engine has told the map has loaded
             monitor.main.Controls.Find("MapReview", true).OfType<Button>().First().PerformClick();
             LibraryHost.Pump(() => LoggedInMonitor.Field<ToolStripButton>(monitor.main, "Tool_ShowMap").Enabled);
