@@ -115,12 +115,15 @@ namespace Tests.Manager
         {
             ManagerGlobalParam globalParam;
             BVManager manager = Start(out globalParam);
+            DateTime since = DateTime.Now.AddSeconds(-1);
             try
             {
                 Login(globalParam, "admin123");
                 LibraryHost.Pump(() => SessionNode(manager, globalParam) != null && SessionNode(manager, globalParam).Nodes.Count == 3);
                 ToolStrip navigation = (ToolStrip)manager.Controls.Find("toolStripNavigation", true)[0];
                 navigation.Items[(int)ControlButtonType.BUTTON_LOG].PerformClick();
+                // the logins of this test on: the other tests' logins fill more than the first page
+                ((DateTimePicker)globalParam.globalPage.logLeft.logFilter.dateTimeSetStart.Controls.Find("dateTimePicker1", true)[0]).Value = since;
                 TreeView users = (TreeView)globalParam.globalPage.logLeft.Controls.Find("treeViewUserInfo", true)[0];
                 TreeNode admin = null;
                 LibraryHost.Pump(() => (admin = Find(users.Nodes, "admin")) != null);
@@ -131,8 +134,8 @@ namespace Tests.Manager
                 DataGridView grid = (DataGridView)globalParam.globalPage.logQurryResult.Controls.Find("dataGridViewLoginLog", true)[0];
                 LibraryHost.Pump(() => grid.Rows.Cast<DataGridViewRow>().Any(row => !row.IsNewRow));
                 Assert.Contains(globalParam.globalPage.logQurryResult, globalParam.globalPage.panelMainPage.Controls.Cast<Control>());
-                // The manager logs in as client CU_02; its row (the newest, other tests log in too)
-                // names the user and where it came from.
+                // The manager logs in as client CU_02; its row (the newest) names the user and where it
+                // came from.
                 string[] values = grid.Rows.Cast<DataGridViewRow>().Last(row => !row.IsNewRow).Cells.Cast<DataGridViewCell>()
                     .Select(cell => Convert.ToString(cell.Value)).ToArray();
                 Assert.Contains("CU_02", values);

@@ -276,8 +276,6 @@ namespace Tests.Monitor
             }
             finally
             {
-                // the map the page started waits for its engine, which outlives this monitor
-                LoggedInMonitor.Field<Timer>(monitor.main, "m_timerMapInit")?.Stop();
                 Page("VideoPreview");
             }
         }
