@@ -80,7 +80,7 @@ namespace EvneTra
                     SelraRix.GARNEMEX_IM_File file = singleIMMsgData.stFile;
                     audioPath = file.FilePath;
                 }
-                else if (eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_DEV_APPLY_TEMP_USE)
+                else if (eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_DEV_APPLY_TEMP_USE || eDataType == SelraRix.GARNEMEX_IM_TYPE.GARNEMEX_GIS)
                 {
                     singleIMMsgData = data as SelraRix.SingleIMMsgData;
                 }
@@ -112,7 +112,8 @@ namespace EvneTra
                 Image iSource;
                 try
                 {
-                     iSource = Image.FromFile(filePath);
+                     // the chat folder's path in full: the image decoder takes no '\' where '/' separates (Mono)
+                     iSource = Image.FromFile(System.IO.Path.GetFullPath(filePath));
                 }
                 catch (Exception)
                 {

@@ -146,6 +146,8 @@ typedef struct { char szID[32], szName[64], szTargetID[32], szRoutePathID[32]; i
 typedef struct { char szName[64], szID[32]; int iType, bEnable, iVersion; WallTime stBegin, stEnd; } LinkBase;
 typedef struct { LinkBase stBase; uint8_t stWeek[7 * 6 * 6]; int iSourceCount; void *pSource; int iSourceInterval, iActionCount; struct EventAction *pAction; } LinkAction;
 typedef struct EventAction { int iAction, iCount, iDelay, iInterval; void *pAction; } EventAction;
+/* events.c: an event as the server sends it and a rule's source names it (GARNEMEX_Event_Source) */
+typedef struct { int iEventType; char szID[32]; int iSubDevIdx; char szDevID[32]; int iValue, bEnd; WallTime stTime; char szEventDesc[256]; } EventSource;
 /* conf.c */
 typedef struct { char szID[32], szName[64], szPassword[64]; int iMode, iConfStatus, iRecordStatus; char szRecordNRUID[32]; int iTimeOut; } ConfBase;
 typedef struct { char szID[32], szUserName[64], szAliasName[64], szAddr[128]; int iApplierID, iPID, iAllowedMediaDir, iStatus, iVolume, iPower, iTag, bSuccess, iListCount; } Participator;
@@ -210,4 +212,23 @@ int addRecord(const char *pu, int channel, const char *storage, time_t begin, in
 int playStart(void *dialog, const void *file, int offset, void *onEvent, void *onRender); /* a remote play opened on a file found (NULL: none) */
 int playClose(void *dialog);
 int ManagedLayer_CuAfterCuCommand(void *sdk, void *session, Command *cmd, EventSessionCmd *reply); /* call.c: a login's answer to a command */
+/* events.c: the server's events, and the linkage rules they fire */
+int loadEvent(char **t, int n);
+void eventsStart(void); /* at a login: the data file's events count from the first */
+void serverEvent(void *except, int type, const char *id, int index, const char *devId); /* to every session but except (NULL: all) */
+void rebootLater(const char *puId); /* a device rebooting comes back on line */
+void setDeviceOnline(const char *puId, int online); /* server.c: the sessions hear the change and the event */
+int firedRules(const EventSource *ev, LinkAction **out, int most); /* linkactions.c: copies of the enabled rules a source of which is ev's */
+int loadLinkAction(char **t, int n); /* linkactions.c: a rule of the data file */
+void logAction(const char *rule, const char *target, int index, int kind); /* logs.c: a rule's action done by the server */
+void serverFiles(void); /* ftp.c: the server's folder, with the data file's recordings (lock held) */
+/* ftp.c: the server's files; what it asks of records.c, servers.c, regions.c and server.c (lock held) */
+typedef struct { char path[256], pu[32], storage[32]; int channel, type; uint32_t size; int64_t begin, end; } RecordFile;
+int recordAt(int i, RecordFile *out); /* the i-th recording; 0 past the last */
+int addCallRecord(const char *callId, const char *storage, time_t begin, int seconds); /* a voice call's recording */
+void callAnswered(const char *callId, void *caller, void *callee); /* call.c: a call the callee took up */
+void callEnded(const char *callId); /* call.c: a hang-up */
+int nruFind(const char *raw, char *id); /* an NRU ("NRU_": the first on line): 1 on line, 0 off, -1 none */
+int deviceRoute(const char *pu, Coord *out, int most); /* the route a plan puts the device on */
+DeviceInfo *deviceInfo(const char *raw); /* a device's own information (its name; its version, kept when upgraded) */
 #endif
