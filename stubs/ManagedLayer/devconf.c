@@ -4,7 +4,6 @@
 #include "ManagedLayer.h"
 
 #define SUB_STORAGE_SCHEDULE 0x10010
-#define SUB_PTZ_ATTR 0x10007
 #define SUB_VIDEOIN 0x10009
 #define SUB_STORAGE_FORMAT 0x10012
 
@@ -16,16 +15,6 @@ void configDefaults(int sub, unsigned char *data, int size)
     if (sub == SUB_STORAGE_SCHEDULE && size == 522) {
         short never = 9999;
         memcpy(data + 515, &never, sizeof never); memset(data + 517, 255, 5);
-    }
-    /* a PTZ: no presets, no cruises (each with no points) and none running: index -1 ends each list */
-    if (sub == SUB_PTZ_ATTR && size == 18720) {
-        for (int i = 0; i < 256; i++) memset(data + 156 + i * 36, 0xFF, 4);
-        for (int i = 0; i < 32; i++) {
-            unsigned char *cruise = data + 9372 + i * 292;
-            memset(cruise, 0xFF, 4);
-            for (int k = 0; k < 32; k++) memset(cruise + 36 + k * 8, 0xFF, 2);
-        }
-        memset(data + 18716, 0xFF, 4);
     }
     /* a video input: its sources may be an analog camera (1) or an IP camera (3); the analog one is used */
     if (sub == SUB_VIDEOIN && size == 1394) {
@@ -41,7 +30,7 @@ int formatStorage(void *session, const char *puId, int index, const void *value)
     char id[32]; int done[2] = { 0, 100 };
     configSet(session, puId, SUB_STORAGE_FORMAT, index, 8, value);
     pthread_mutex_lock(&lock);
-    unsigned char *kept = value ? configData(puId, SUB_STORAGE_FORMAT, index, 8, id) : NULL;
+    unsigned char *kept = value && deviceId(puId, id) ? configData(id, SUB_STORAGE_FORMAT, index, 8) : NULL;
     if (kept) memcpy(kept, done, sizeof done);
     pthread_mutex_unlock(&lock);
     return 0;

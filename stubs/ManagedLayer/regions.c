@@ -68,6 +68,14 @@ static int findRegion(const char *owner, const char *id)
 static int findRoute(const char *id) { for (int i = 0; i < routeCount; i++) if (!strncmp(routes[i]->szID, id, 32)) return i; return -1; }
 static int findPlan(const char *id) { for (int i = 0; i < planCount; i++) if (!strncmp(plans[i].szID, id, 32)) return i; return -1; }
 
+static void wallTime(const char *text, WallTime *w) /* YYYY-MM-DD HH:MM:SS */
+{
+    int y = 0, mo = 0, d = 0, h = 0, mi = 0, sec = 0;
+    sscanf(text, "%d-%d-%d %d:%d:%d", &y, &mo, &d, &h, &mi, &sec);
+    w->iYear = y; w->iMonth = mo; w->iDay = d; w->iHour = h; w->iMinute = mi; w->iSecond = sec;
+}
+static int64_t wallKey(const WallTime *w) { return ((((w->iYear * 13LL + w->iMonth) * 32 + w->iDay) * 24 + w->iHour) * 60 + w->iMinute) * 60 + w->iSecond; }
+
 static int coords(char **t, int n, Coord *out) /* lat lng pairs, degrees */
 {
     int k = 0;
@@ -76,7 +84,8 @@ static int coords(char **t, int n, Coord *out) /* lat lng pairs, degrees */
 }
 
 /* region id name type(1 route, 2 fence) width lat lng ... (one path of the same id and name) |
- * route id name width lat lng ... | plan id name device route */
+ * puregion device region (a copy of the server's region the device holds) | route id name width lat lng ... |
+ * plan id name device route [begin end] */
 int loadMap(char **t, int n)
 {
     Coord points[MAX_TOKENS / 2];
@@ -89,6 +98,9 @@ int loadMap(char **t, int n)
         path.iCoordCount = coords(t + 5, n - 5, points); path.pCoord = points;
         r.iPathCount = 1; r.pPath = &path;
         copy(regions[regionCount].owner, serverId, 32); regions[regionCount++].region = regionBlock(&r);
+    } else if (!strcmp(t[0], "puregion") && n >= 3 && regionCount < MAX_REGIONS) { /* a device holds a region of the server */
+        int i = findRegion(serverId, t[2]);
+        if (i >= 0) { copy(regions[regionCount].owner, t[1], 32); regions[regionCount++].region = regionBlock(regions[i].region); }
     } else if (!strcmp(t[0], "route") && n >= 4 && routeCount < MAX_REGIONS) {
         RoutePath r; memset(&r, 0, sizeof r);
         copy(r.szID, t[1], 32); copy(r.szName, t[2], 64); r.iRouteType = 1; r.iWidth = atoi(t[3]); /* a route of the route map */
@@ -97,6 +109,7 @@ int loadMap(char **t, int n)
     } else if (!strcmp(t[0], "plan") && n >= 5 && planCount < MAX_REGIONS) {
         RoutePlan *p = &plans[planCount++]; memset(p, 0, sizeof *p);
         copy(p->szID, t[1], 32); copy(p->szName, t[2], 64); copy(p->szTargetID, t[3], 32); copy(p->szRoutePathID, t[4], 32); p->bEnable = 1;
+        if (n >= 7) { wallTime(t[5], &p->stBeginTime); wallTime(t[6], &p->stEndTime); }
     } else return 0;
     return 1;
 }
@@ -198,14 +211,16 @@ EXPORT int ManagedLayer_CuAddRoutePathInfo(void *sdk, void *session, RoutePath *
 EXPORT int ManagedLayer_CuModRoutePathInfo(void *sdk, void *session, RoutePath *route) { return saveRoute(session, route, SUB_ROUTEPATH_SET); }
 EXPORT int ManagedLayer_CuDelRoutePathInfo(void *sdk, void *session, RoutePath *route) { return saveRoute(session, route, SUB_ROUTEPATH_DEL); }
 
-/* the plans the filter's non-empty id, device and route match */
+/* the plans the filter's non-empty id, device and route match, and whose time overlaps the
+ * filter's (when it has one) */
 EXPORT int ManagedLayer_CuGetRoutePlanInfo(void *sdk, void *session, const RoutePlan *filter)
 {
     RoutePlan list[MAX_REGIONS]; int n = 0;
     pthread_mutex_lock(&lock);
     for (int i = 0; i < planCount; i++) {
         if (filter && ((filter->szID[0] && strncmp(filter->szID, plans[i].szID, 32)) || (filter->szTargetID[0] && strncmp(filter->szTargetID, plans[i].szTargetID, 32))
-            || (filter->szRoutePathID[0] && strncmp(filter->szRoutePathID, plans[i].szRoutePathID, 32)))) continue;
+            || (filter->szRoutePathID[0] && strncmp(filter->szRoutePathID, plans[i].szRoutePathID, 32))
+            || (filter->stBeginTime.iYear && (wallKey(&plans[i].stEndTime) < wallKey(&filter->stBeginTime) || wallKey(&plans[i].stBeginTime) > wallKey(&filter->stEndTime))))) continue;
         list[n++] = plans[i];
     }
     pthread_mutex_unlock(&lock);
@@ -231,3 +246,15 @@ static int savePlan(void *session, RoutePlan *sent, int sub)
 EXPORT int ManagedLayer_CuAddRoutePlanInfo(void *sdk, void *session, RoutePlan *plan) { return savePlan(session, plan, SUB_ROUTEPLAN_ADD); }
 EXPORT int ManagedLayer_CuModRoutePlanInfo(void *sdk, void *session, RoutePlan *plan) { return savePlan(session, plan, SUB_ROUTEPLAN_SET); }
 EXPORT int ManagedLayer_CuDelRoutePlanInfo(void *sdk, void *session, RoutePlan *plan) { return savePlan(session, plan, SUB_ROUTEPLAN_DEL); }
+
+/* The coordinates of the route a plan puts the device on (ftp.c's GPS files): how many. */
+int deviceRoute(const char *pu, Coord *out, int most)
+{
+    for (int i = 0; i < planCount; i++) {
+        int r = strcmp(plans[i].szTargetID, pu) ? -1 : findRoute(plans[i].szRoutePathID), n = r < 0 ? 0 : routes[r]->iCoordSize;
+        if (r < 0) continue;
+        memcpy(out, routes[r]->pCoord, (n < most ? n : most) * sizeof(Coord));
+        return n < most ? n : most;
+    }
+    return 0;
+}

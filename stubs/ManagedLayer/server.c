@@ -88,7 +88,12 @@ static void load(void)
         else if (!strcmp(t[0], "listen") && n >= 2) { pthread_t l; if (!pthread_create(&l, NULL, listenPort, (void *)(intptr_t)atoi(t[1]))) pthread_detach(l); }
         else if (!strcmp(t[0], "group")) loadGroup(t, n);
         else if (!strcmp(t[0], "user")) loadUser(t, n);
-        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n) || loadPreset(t, n)) continue;
+        else if (loadServer(t, n) || loadMap(t, n) || loadRecord(t, n) || loadEvent(t, n) || loadLinkAction(t, n) || loadPreview(t, n)) continue;
+        else if (!strcmp(t[0], "ua") && n >= 3 && sessionCount < MAX_ITEMS) { /* a user agent (a phone's client) on line from the start */
+            Session *s = &sessions[sessionCount++]; memset(s, 0, sizeof *s);
+            s->id = nextSession++; s->applier = 1000 + s->id; s->login = time(NULL); copy(s->client, t[1], 32); copy(s->user, t[2], 32); copy(s->addr, "127.0.0.1", 128);
+            logCuLogin(s->client, s->user, s->addr, s->applier, s->login);
+        }
         else if (!strcmp(t[0], "device") && n >= 6 && deviceCount < MAX_ITEMS) {
             Device *d = &devices[deviceCount++]; memset(d, 0, sizeof *d);
             copy(d->info.szID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]);
@@ -118,6 +123,7 @@ static void load(void)
         }
     }
     fclose(f);
+    serverFiles();
 }
 
 /* Ids come as UTF-8 bytes with no terminator (the caller's array, read as far as an id goes):
@@ -157,6 +163,8 @@ static Session *findSession(void *h)
 
 int sessionValid(void *session) { return findSession(session) != NULL; }
 
+DeviceInfo *deviceInfo(const char *raw) { Device *d = findDevice(raw); return d ? &d->info : NULL; }
+
 int sessionUser(void *session, char *client, char *user, int *applier)
 {
     Session *s = findSession(session);
@@ -169,7 +177,10 @@ int sessionUser(void *session, char *client, char *user, int *applier)
 void *findDeviceChannel(const char *puId, int channel, int *online)
 {
     Device *d = findDevice(puId);
-    if (!d) return NULL;
+    if (!d) { /* a user agent on line streams its camera, channel 0 */
+        for (int i = 0; i < sessionCount; i++) if (!strncmp(sessions[i].client, "UA_", 3) && idMatch(puId, sessions[i].client) && channel <= 0) { *online = 1; return &sessions[i]; }
+        return NULL;
+    }
     *online = d->online;
     if (channel < 0) return d;
     for (int i = 0; i < d->count; i++) if (d->ch[i].iChannelIndex == channel) return &d->ch[i];
@@ -202,8 +213,9 @@ static void *run(void *arg)
         /* a command from another login to the session's own command callback, its content after it */
         Command *cmd = (Command *)j->data;
         cmd->stMsgContent.pData = j->data + sizeof(Command);
-        pthread_mutex_lock(&lock); Session *s = findSession(j->session); CuOnCommand cb = s ? s->onCommand : NULL; pthread_mutex_unlock(&lock);
+        pthread_mutex_lock(&lock); Session *s = findSession(j->session); CuOnCommand cb = s ? s->onCommand : NULL; int agent = s && !cb && !strncmp(s->client, "UA_", 3); pthread_mutex_unlock(&lock);
         if (cb) cb(cmd);
+        else if (agent) { EventSessionCmd yes = { 0, 100 }; ManagedLayer_CuAfterCuCommand(NULL, j->session, cmd, &yes); } /* a user agent's phone client says yes */
     } else if (j->kind == JOB_NOTIFY_ONE) {
         /* a message from one user to j->session: who sent it and to whom */
         NotifyMsgContent msg;
@@ -345,18 +357,21 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_EVENT; j->session = *session; j->sub = 1; j->code = code; j->onEvent = onEvent;
     post(j);
+    if (code == 0) { eventsStart(); serverEvent(*session, 20480, param->szUserName, 0, param->szClientID); } /* the others hear of the login */
     return 0;
 }
 
 EXPORT int ManagedLayer_CuLogout(void *sdk, void *session)
 {
-    ServerOnEvent onEvent = NULL;
+    ServerOnEvent onEvent = NULL; char user[32] = "", client[32] = "";
     pthread_mutex_lock(&lock);
     for (int i = 0; i < sessionCount; i++) if (sessions[i].id == (int)(intptr_t)session) {
+        copy(user, sessions[i].user, 32); copy(client, sessions[i].client, 32);
         onEvent = sessions[i].onEvent; logCuLogout(sessions[i].applier); sessions[i] = sessions[--sessionCount]; break;
     }
     pthread_mutex_unlock(&lock);
     if (!onEvent) return RESULT_E_NOTFOUND;
+    serverEvent(NULL, 20481, user, 0, client);
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_EVENT; j->session = session; j->sub = 2; j->onEvent = onEvent;
     post(j);
@@ -482,14 +497,12 @@ EXPORT int ManagedLayer_CuGetOnlineUserList(void *sdk, void *session)
  * listed anew, which every session hears (the server lists the devices that log on). */
 static void *logOnAgain(void *arg)
 {
-    Device *gone = arg; unsigned char *block = NULL;
+    Device *gone = arg; int back = 0;
     sleep(3);
     pthread_mutex_lock(&lock);
-    if (!findDevice(gone->info.szID) && deviceCount < MAX_ITEMS) {
-        devices[deviceCount++] = *gone; block = puBlock(deviceCount - 1, 1); logPuLogin(gone->info.szID, 1);
-    }
+    if (!findDevice(gone->info.szID) && deviceCount < MAX_ITEMS) { devices[deviceCount] = *gone; devices[deviceCount++].online = 0; back = 1; }
     pthread_mutex_unlock(&lock);
-    if (block) notifyAllBlock(SUB_PU_CHANNELINFO, gone->info.szID, block, 1);
+    if (back) setDeviceOnline(gone->info.szID, 1);
     free(gone);
     return NULL;
 }
@@ -510,20 +523,32 @@ EXPORT int ManagedLayer_CuDeletePu(void *sdk, void *session, const char *puId)
     return 0;
 }
 
-/* A device that is on answers a reboot; a shutdown also takes it off line, which every session hears. */
+/* A device going off or on line: every session hears its channels' status and the server's event. */
+void setDeviceOnline(const char *puId, int online)
+{
+    char id[32] = ""; unsigned char *block = NULL;
+    pthread_mutex_lock(&lock);
+    Device *d = findDevice(puId);
+    if (d && d->online != online) { d->online = online; copy(id, d->info.szID, 32); block = puBlock(d - devices, 1); logPuLogin(id, online); }
+    pthread_mutex_unlock(&lock);
+    if (!block) return;
+    notifyAllBlock(SUB_PU_CHANNELINFO, id, block, 1);
+    serverEvent(NULL, online ? 4101 : 4102, id, 0, id);
+}
+
+/* A device that is on answers: a shutdown takes it off line, a reboot too until it is back. */
 static int powerOff(void *session, const char *puId, int sub, int off)
 {
-    int ret = RESULT_E_NOTFOUND; char id[32] = ""; unsigned char *block = NULL;
+    int ret = RESULT_E_NOTFOUND; char id[32] = "";
     pthread_mutex_lock(&lock);
     Device *d = findDevice(puId);
     if (d) {
         copy(id, d->info.szID, 32);
         ret = d->online ? 0 : RESULT_E_PU_NOT_ONLINE;
-        if (!ret && off) { d->online = 0; block = puBlock(d - devices, 1); logPuLogin(id, 0); }
     }
     pthread_mutex_unlock(&lock);
     answer(JOB_CONTROL, session, sub, id, 0, NULL, ret, NULL, 0, 0);
-    if (block) notifyAllBlock(SUB_PU_CHANNELINFO, id, block, 1);
+    if (!ret) { setDeviceOnline(id, 0); if (!off) rebootLater(id); }
     return 0;
 }
 EXPORT int ManagedLayer_CuRebootPu(void *sdk, void *session, const char *puId) { return powerOff(session, puId, SUB_PU_REBOOT, 0); }
@@ -603,7 +628,14 @@ static Config *findConfig(const char *pu, int sub, int index, int create, int si
     Config *c = &configs[configCount++];
     copy(c->pu, pu, 32); c->sub = sub; c->index = index; c->size = size; c->count = 1; c->data = calloc(1, size);
     configDefaults(sub, c->data, size);
+    if (sub == 0x10007) ptzBlank(c->data); /* a PTZ with no presets and no cruises yet */
     return c;
+}
+
+void *configData(const char *pu, int sub, int index, int size)
+{
+    Config *c = findConfig(pu, sub, index, 1, size);
+    return c ? c->data : NULL;
 }
 
 int configGet(void *session, const char *puId, int sub, int index, int size, void *userData)
@@ -619,16 +651,6 @@ int configGet(void *session, const char *puId, int sub, int index, int size, voi
     pthread_mutex_unlock(&lock);
     answerBlock(JOB_QUERY, session, sub, id, index, userData, 0, data, count);
     return 0;
-}
-
-/* A device's stored setting (as before any set when there is none yet), with the lock held: NULL when the
- * device is unknown; id takes the device's id. */
-unsigned char *configData(const char *puId, int sub, int index, int size, char *id)
-{
-    Device *d = findDevice(puId);
-    Config *c = d ? findConfig(d->info.szID, sub, index, 1, size) : NULL;
-    if (c) copy(id, d->info.szID, 32);
-    return c ? c->data : NULL;
 }
 
 /* count records of size bytes each (a list setting such as the peripherals) */

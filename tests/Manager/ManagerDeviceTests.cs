@@ -462,7 +462,7 @@ namespace Tests.Manager
             DeviceNode port = Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.PTZ, 0);
             Pick(port);
             ListView presets = Field<ListView>(ptz, "listViewPreset"), cruises = Field<ListView>(ptz, "listViewCruise");
-            Assert.Equal(new[] { "Gate", "Road" }, presets.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
+            Assert.Equal(new[] { "Gate entrance", "Parking lot", "Fence corner" }, presets.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
             Field<NumericUpDown>(ptz, "numericUpDownAddress").Value = 20;
             Field<Button>(ptz, "buttonApply").PerformClick();
 
@@ -486,16 +486,15 @@ namespace Tests.Manager
             {
                 Field<Button>(ptz, "buttonAddCruise").PerformClick();
             }
-            Wait(() => cruises.Items.Count == 1);
+            Func<PuCruiseLine> patrol = () => cruises.Items.Cast<ListViewItem>().Select(item => (PuCruiseLine)item.Tag).SingleOrDefault(line => line.name == "Patrol");
+            Wait(() => patrol() != null);
 
             Pick(Port("PU_00000001", DeviceNode.PU_DEVICE_TYPE.ALERT_OUT, 0));
             Field<NumericUpDown>(ptz, "numericUpDownAddress").Value = 0;
             cruises.Items.Clear();
             Pick(port);
             Assert.Equal(20m, Field<NumericUpDown>(ptz, "numericUpDownAddress").Value);
-            PuCruiseLine cruise = (PuCruiseLine)Assert.Single(cruises.Items.Cast<ListViewItem>()).Tag;
-            Assert.Equal("Patrol", cruise.name);
-            Assert.Equal(new[] { 0, 1 }, cruise.cruisePoints.Cast<PuCruisePoint>().Select(point => point.presetIdx));
+            Assert.Equal(new[] { 1, 2, 3 }, patrol().cruisePoints.Cast<PuCruisePoint>().Select(point => point.presetIdx));
         }
 
         [Fact]

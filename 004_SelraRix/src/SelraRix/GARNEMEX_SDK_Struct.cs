@@ -1670,7 +1670,7 @@ namespace SelraRix
         public const int GARNEMEX_EVENT_ACTION_EMAIL = 7;
         public const int GARNEMEX_EVENT_ACTION_WINTEXT = 8;
         public const int GARNEMEX_EVENT_ACTION_EVENTRECORD = 9;
-        public const int GARNEMEX_EVENT_ACTION_OPENDIALOG = 10;
+        public const int GARNEMEX_EVENT_ACTION_OPENDIALOG = 20480; // the value the notice handler and the batch pane read
     }
 
     public enum GARNEMEX_Event_ActionType
@@ -1684,7 +1684,7 @@ namespace SelraRix
         GARNEMEX_EVENT_ACTION_SEND_EMAIL,
         GARNEMEX_EVENT_ACTION_SHOW_MSG,
         GARNEMEX_EVENT_ACTION_CU_RECORD,
-        GARNEMEX_EVENT_ACTION_OPEN_DLG,
+        GARNEMEX_EVENT_ACTION_OPEN_DLG = GARNEMEX_LinkAction.GARNEMEX_EVENT_ACTION_OPENDIALOG,
     }
 
     /// <summary>The user and group commands of a control result, numbered as GARNEMEX_SUBMETHOD.</summary>
@@ -1778,8 +1778,9 @@ namespace SelraRix
 
     public enum GARNEMEX_CONF_TYPE
     {
-        GARNEMEX_CONF_TYPE_MANAGEABLE_CONF = 1,
-        GARNEMEX_CONF_TYPE_RESTOREABLE_CONF = 2,
+        // the numbers of the conference lists the monitor asks for (FormSwitchConf.EnumGetConfList, Conf.ConfType)
+        GARNEMEX_CONF_TYPE_MANAGEABLE_CONF = 3,
+        GARNEMEX_CONF_TYPE_RESTOREABLE_CONF = 1,
     }
 
     public enum GARNEMEX_Conf_Type_ModeFlags
@@ -1910,7 +1911,7 @@ namespace SelraRix
     public enum BV_IMCombMsgOrder
     {
         CMO_MANY_BUT_FIRST = IM_HISTORYORDER.HISTORYORDER_FIRST,
-        CMO_MANY_BUT_MIDDLE = 2,
+        CMO_MANY_BUT_MIDDLE = IM_HISTORYORDER.HISTORYORDER_NONE, // with CMO_MANY_BUT_FIRST, where a message starts (alone, or the first of its parts), as the chat history reads it
     }
 
     public enum RECORDING_RESULT
