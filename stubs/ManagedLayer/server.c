@@ -662,7 +662,10 @@ int configSetCount(void *session, const char *puId, int sub, int index, int size
     Config *c = d && value && sub != SUB_PU_DEVICEINFO && count > 0 ? findConfig(d->info.szID, sub, index, 1, size) : NULL;
     if (d && value && (sub == SUB_PU_DEVICEINFO || c)) {
         copy(id, d->info.szID, 32);
-        if (sub == SUB_PU_DEVICEINFO) { DeviceInfo v = *(const DeviceInfo *)value; copy(v.szID, id, 32); d->info = v; }
+        if (sub == SUB_PU_DEVICEINFO) { /* the device's channels and ports stay its own */
+            DeviceInfo v = *(const DeviceInfo *)value; copy(v.szID, id, 32);
+            memcpy(&v.iWIFICount, &d->info.iWIFICount, (char *)(&v.iGPSCount + 1) - (char *)&v.iWIFICount); d->info = v;
+        }
         else {
             if (c->count != count) { c->data = realloc(c->data, count * size); c->count = count; }
             unsigned char *data = c->data;

@@ -103,7 +103,14 @@ namespace Tests.Manager
         private DeviceNode Port(string id, DeviceNode.PU_DEVICE_TYPE type, int index)
         {
             TreeNode device = Device(id);
-            return device.Nodes.OfType<DeviceNode>().Single(node => node.Type == type && node.PuDeviceIndex == index);
+            Func<DeviceNode> port = () => device.Nodes.OfType<DeviceNode>().SingleOrDefault(node => node.Type == type && node.PuDeviceIndex == index);
+            if (port() == null)
+            {
+                // a device listed anew shows its ports once it is picked and its information comes
+                Click(device);
+                Wait(() => port() != null);
+            }
+            return port();
         }
 
         /// <summary>Picks the device and shows the tab of its page.</summary>

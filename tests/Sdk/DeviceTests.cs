@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using SelraRix;
@@ -85,7 +86,7 @@ namespace Tests.Sdk
             Assert.Equal("Gate camera", gate.Name);
             Assert.True(gate.onlineStatus);
             Assert.Equal(39.908, gate.position.dLat, 6);
-            Assert.Equal(2, hall.channel.deviceInfo.Count);
+            Assert.Equal(2, hall.channel.deviceInfo.Cast<CuSession.Channel>().Count(channel => channel.isSoundVideoChannel)); // and its GPS port's
             Assert.True(hall.getChannel(0).video);
             Assert.False(hall.getChannel(1).video);
             Assert.False(yard.onlineStatus);
