@@ -1,0 +1,209 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using EvneTra;
+using SelraRix;
+using Tests.Library;
+using Xunit;
+
+namespace Tests.Monitor
+{
+    /// <summary>
+    /// The conference page's jobs, each from the menu, button or dialog that starts it in the running
+    /// monitor (logged in as admin), with the operator's login made in-process where a second member
+    /// is to answer.
+    /// </summary>
+    [Collection("Library")]
+    public class ConferenceJobTests : IClassFixture<LoggedInMonitor>
+    {
+        private readonly MonitorGlobalParam gp;
+
+        public ConferenceJobTests(LoggedInMonitor monitor)
+        {
+            gp = monitor.gp;
+            GlobalParam.SetInstace(gp);
+            gp.MonitorMainForm.leftPanelShiftButton.buttonConference_Click(null, null);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return LoggedInMonitor.Field<T>(owner, name);
+        }
+
+        private static void Raise(Control control, string method, EventArgs args)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+        }
+
+        /// <summary>Runs the action given on the form of its type once it shows (a modal dialog).</summary>
+        private static void OnShown<TForm>(Action<TForm> act, Action open) where TForm : Form
+        {
+            bool done = false;
+            using (Timer wait = new Timer { Interval = 100 })
+            {
+                wait.Tick += delegate
+                {
+                    TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(shown => shown.Visible);
+                    if (form == null || done)
+                        return;
+                    done = true;
+                    wait.Stop();
+                    act(form);
+                };
+                wait.Start();
+                open();
+                LibraryHost.Pump(() => done);
+            }
+            Assert.True(done);
+        }
+
+        /// <summary>A conference made from the group menu, shown on the page.</summary>
+        private Conference.Conf NewConference(string name)
+        {
+            OnShown<FormCreateConference>(form =>
+            {
+                form.Controls.Find("textBoxConfName", true)[0].Text = name;
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+            }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "ToolStripMenuItemNewConference").PerformClick());
+            Conference.Conf conf = null;
+            LibraryHost.Pump(() => (conf = gp.conference.ConfList.Cast<Conference.Conf>().FirstOrDefault(c => c.name == name)) != null);
+            Timer delay = Field<Timer>(gp.conferenceLeft, "timerDelay");
+            LibraryHost.Pump(() => (delay == null || !delay.Enabled) && Shown() == conf.id);
+            Assert.Equal(conf.id, Shown());
+            return conf;
+        }
+
+        private string Shown()
+        {
+            Conference.Conf shown = Field<Conference.Conf>(Info(), "m_currentConf");
+            return shown == null ? null : shown.id;
+        }
+
+        private ConferenceDialogInfo Info()
+        {
+            return gp.conferenceRight.GetConferenceParam().m_chatDialog.dialogInfo;
+        }
+
+        private Conference.User Member(Conference.Conf conf, string user)
+        {
+            return conf.userList == null ? null : conf.userList.Cast<Conference.User>().FirstOrDefault(member => member.cuUserName == user);
+        }
+
+        private ListViewItem Row(string user)
+        {
+            return Info().findItemByUserAccount(user);
+        }
+
+        /// <summary>The invite button's user picker: the users checked are added.</summary>
+        private void AddMembers(params string[] users)
+        {
+            OnShown<FormConfAddUser>(form =>
+            {
+                TreeView tree = Field<TreeView>(form, "treeViewUserList");
+                Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
+                foreach (TreeNode node in all(tree.Nodes).Where(node => node.Tag is GARNEMEX_UCFG_User_Online online && users.Contains(online.sUserId)))
+                    node.Checked = true;
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+            }, () => Field<ToolStripButton>(Info(), "toolStripButtonInvite").PerformClick());
+        }
+
+        private void Delete(Conference.Conf conf)
+        {
+            Assert.True(gp.conference.deleteConference(conf.id, Conference.EExitStyle.DELETE));
+        }
+
+        [Fact]
+        public void AnOfflineUserCheckedInTheInviteDialogIsListedAsAMember()
+        {
+            Conference.Conf conf = NewConference("Add offline");
+            AddMembers("operator");
+            LibraryHost.Pump(() => Row("operator") != null);
+            Assert.NotNull(Row("operator"));
+            Assert.NotNull(Member(conf, "operator"));
+            Delete(conf);
+        }
+
+        /// <summary>
+        /// The operator's login elsewhere (its own SDK session): it keeps the commands the server
+        /// puts to it, and answers each as the test says.
+        /// </summary>
+        private sealed class Operator : IDisposable
+        {
+            private static readonly System.Collections.Concurrent.ConcurrentQueue<GARNEMEX_Command> asked = new System.Collections.Concurrent.ConcurrentQueue<GARNEMEX_Command>();
+            private static void OnEvent(IntPtr session, int eventCode, ref GARNEMEX_Event_Common eventCommon) { }
+            private static void OnCommand(IntPtr command) { asked.Enqueue((GARNEMEX_Command)Marshal.PtrToStructure(command, typeof(GARNEMEX_Command))); }
+            private static readonly SessionEventHandler.GARNEMEX_Server_OnEvent onEvent = OnEvent;
+            private static readonly SessionEventHandler.GARNEMEX_Cu_OnCommand onCommand = OnCommand;
+            private readonly MonitorGlobalParam gp;
+            public readonly IntPtr session = IntPtr.Zero;
+
+            public Operator(MonitorGlobalParam gp)
+            {
+                this.gp = gp;
+                while (asked.TryDequeue(out _)) { }
+                GARNEMEX_ServerParam param = new GARNEMEX_ServerParam
+                {
+                    iSize = Marshal.SizeOf(typeof(GARNEMEX_ServerParam)), szClientID = "CU_operator", szUserAgent = "test", szServerAddr = "127.0.0.1",
+                    iServerPort = 9701, szUserName = "operator", szPassword = "op123", szUkeyID = "", szUkeyCode = ""
+                };
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuLogin(gp.garnemexSdkHandle, ref session, ref param, onEvent, onCommand));
+            }
+
+            /// <summary>Waits for the server's next question (its sub-method) and answers it.</summary>
+            public void Answer(int subMethod, int result)
+            {
+                GARNEMEX_Command command = default(GARNEMEX_Command);
+                LibraryHost.Pump(() => asked.TryDequeue(out command));
+                Assert.Equal(subMethod, command.iSubMethod);
+                IntPtr cmd = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Command)));
+                IntPtr reply = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Event_SessionCmd)));
+                Marshal.StructureToPtr(command, cmd, false);
+                Marshal.StructureToPtr(new GARNEMEX_Event_SessionCmd { iResult = result }, reply, false);
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuAfterCuCommand(gp.garnemexSdkHandle, session, cmd, reply));
+                Marshal.FreeHGlobal(cmd);
+                Marshal.FreeHGlobal(reply);
+            }
+
+            public void Dispose()
+            {
+                BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, session);
+            }
+        }
+
+        private const int ADD = 0x22604, START = 0x22602, REFUSED = -1;
+
+        /// <summary>The operator added from the invite dialog as it answers the question, in a conference then started.</summary>
+        private Conference.Conf WithOperator(Operator other, string name)
+        {
+            Conference.Conf conf = NewConference(name);
+            BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
+            AddMembers("operator");
+            other.Answer(ADD, 0);
+            LibraryHost.Pump(() => Row("operator") != null);
+            return conf;
+        }
+
+        [Fact]
+        public void AnOnlineUserAddedIsAskedByItsLoginAndListedOnlyOnceItAccepts()
+        {
+            using (Operator other = new Operator(gp))
+            {
+                Conference.Conf conf = NewConference("Add online");
+                BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
+                AddMembers("operator");
+                other.Answer(ADD, REFUSED);
+                // refused, the user is still offered (a member is not)
+                AddMembers("operator");
+                other.Answer(ADD, 0);
+                LibraryHost.Pump(() => Row("operator") != null);
+                Assert.Equal("CU_operator", Member(conf, "operator").id);
+                Assert.Single(conf.userList.Cast<Conference.User>(), member => member.cuUserName == "operator");
+                Delete(conf);
+            }
+        }
+    }
+}
