@@ -205,5 +205,84 @@ namespace Tests.Monitor
                 Delete(conf);
             }
         }
+    
+        [Fact]
+        public void AStartByAnotherMemberAsksToJoinAndTheAnswerSeatsOrLeavesTheUser()
+        {
+            string saved = gp.config.HandleInvitationJoinConf;
+            gp.config.HandleInvitationJoinConf = "PROMPT";
+            using (Operator other = new Operator(gp))
+            {
+                Conference.Conf conf = WithOperator(other, "Started elsewhere");
+                foreach (string button in new[] { "buttonRefuse", "buttonAgree" })
+                {
+                    OnShown<FormHandleConfStartInvite>(form => Field<Button>(form, button).PerformClick(),
+                        () => BVSDKAdapter.ManagedLayer_ConfStart(gp.garnemexSdkHandle, other.session, Encoding.UTF8.GetBytes(conf.id)));
+                    Conference.User.Status seated = button == "buttonAgree" ? Conference.User.Status.INSEAT : Conference.User.Status.LEAVED;
+                    LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Started && Member(conf, "admin").UserStatus == seated);
+                    Assert.Equal(seated, Member(conf, "admin").UserStatus);
+                    BVSDKAdapter.ManagedLayer_ConfStop(gp.garnemexSdkHandle, other.session, Encoding.UTF8.GetBytes(conf.id));
+                    LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Stopped);
+                }
+                Delete(conf);
+            }
+            gp.config.HandleInvitationJoinConf = saved;
+        }
+    
+        /// <summary>A member's row picked with the right button (its menu opens), then the menu's item clicked.</summary>
+        private void MemberMenu(string user, string item)
+        {
+            ListView list = Field<ListView>(Info(), "listViewConfUser");
+            ListViewItem row = Row(user);
+            list.SelectedItems.Cast<ListViewItem>().ToList().ForEach(selected => selected.Selected = false);
+            row.Selected = true;
+            Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, row.Bounds.X + 2, row.Bounds.Y + 2, 0));
+            foreach (string menu in new[] { "contextMenuStrip", "contextMenuStripAttendChairConf" })
+                Field<ContextMenuStrip>(Info(), menu).Hide();
+            Assert.NotNull(Field<Conference.User>(Info(), "m_currentUser"));
+            Field<ToolStripMenuItem>(Info(), item).PerformClick();
+        }
+
+        [Fact]
+        public void AMembersAliasAndRightsSetInItsDialogAreListed()
+        {
+            Conference.Conf conf = NewConference("Alias");
+            AddMembers("operator");
+            LibraryHost.Pump(() => Row("operator") != null);
+            OnShown<FormConfUserMod>(form =>
+            {
+                form.Controls.Find("tNumEditBoxUsrName", true)[0].Text = "Night shift";
+                ((RadioButton)form.Controls.Find("radioButtonModerator", true)[0]).Checked = true;
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+            }, () => MemberMenu("operator", "toolStripMenuItemModUsrPower"));
+            LibraryHost.Pump(() => Member(conf, "operator").aliasName == "Night shift" && Row("operator").SubItems.Cast<ListViewItem.ListViewSubItem>().Any(cell => cell.Text.Contains("Night shift")));
+            Assert.Equal("Night shift", Member(conf, "operator").aliasName);
+            Assert.True(Member(conf, "operator").IsModetator);
+            Assert.Contains(Row("operator").SubItems.Cast<ListViewItem.ListViewSubItem>(), cell => cell.Text.Contains("Night shift"));
+            Delete(conf);
+        }
+
+        [Fact]
+        public void AMembersVolumeSetInItsDialogIsKeptByTheServer()
+        {
+            Conference.Conf conf = NewConference("Volume");
+            AddMembers("operator");
+            LibraryHost.Pump(() => Row("operator") != null);
+            OnShown<FormConfVolumeChange>(form =>
+            {
+                Assert.Equal(Member(conf, "operator").volume, form.Volume);
+                form.Controls.OfType<TrackBar>().First().Value = 200;
+                form.AcceptButton.PerformClick();
+            }, () => MemberMenu("operator", "toolStripMenuItemVolumeChange"));
+            LibraryHost.Pump(() => Member(conf, "operator").volume == 200);
+            Assert.Equal(200, Member(conf, "operator").volume);
+
+            // read again from the server
+            Member(conf, "operator").volume = 0;
+            BVSDKAdapter.ManagedLayer_CuGetConfInfo(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session, Encoding.UTF8.GetBytes(conf.id), 1);
+            LibraryHost.Pump(() => Member(conf, "operator") != null && Member(conf, "operator").volume == 200);
+            Assert.Equal(200, Member(conf, "operator").volume);
+            Delete(conf);
+        }
     }
 }
