@@ -265,6 +265,7 @@ static int confChange(void *session, const char *confId, int sub, void *data, in
                 else if (!strncmp(m->szID, "PU_", 3)) m->iStatus = findDeviceChannel(m->szID, -1, &online) && online ? ST_INSEAT : ST_OFFLINE;
                 else if (!askLogin(c, SUB_CONF_START, m, m, -1, i, client, applier)) m->iStatus = ST_OFFLINE;
             }
+            if (self >= 0) notifyMembers(c, SUB_LEAVE, client, applier, &c->member[self], sizeof *p); /* the starter is seated */
             break;
         case 0x22603:                                                         /* stop: no one is seated */
             c->base.iConfStatus = 0;

@@ -61,11 +61,13 @@ namespace Tests.Monitor
         }
 
         /// <summary>A conference made from the group menu, shown on the page.</summary>
-        private Conference.Conf NewConference(string name)
+        private Conference.Conf NewConference(string name, string mode = null)
         {
             OnShown<FormCreateConference>(form =>
             {
                 form.Controls.Find("textBoxConfName", true)[0].Text = name;
+                if (mode != null)
+                    Field<RadioButton>(form, mode).Checked = true;
                 ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
             }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "ToolStripMenuItemNewConference").PerformClick());
             Conference.Conf conf = null;
@@ -283,6 +285,46 @@ namespace Tests.Monitor
             LibraryHost.Pump(() => Member(conf, "operator") != null && Member(conf, "operator").volume == 200);
             Assert.Equal(200, Member(conf, "operator").volume);
             Delete(conf);
+        }
+    
+        private void Microphone(string method)
+        {
+            Button microphone = Field<Button>(gp.conferenceRight.GetConferenceParam().m_chatDialog.GetDialogSend(), "buttonMicrophone");
+            Raise(microphone, method, new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+        }
+
+        [Fact]
+        public void InAChairedConferenceTheAdminSpeaksAtOnceAndAMembersRequestIsGranted()
+        {
+            using (Operator other = new Operator(gp))
+            {
+                Conference.Conf conf = NewConference("Chaired", "radioButtonHostConference");
+                Assert.Equal(Conference.Conf.Mode.Chairman, conf.mode);
+                BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
+                AddMembers("operator");
+                other.Answer(ADD, 0);
+                LibraryHost.Pump(() => Row("operator") != null);
+                Field<ToolStripButton>(Info(), "toolStripButtonStartEndLaunchConference").PerformClick();
+                other.Answer(START, 0);
+                LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Started && Member(conf, "operator").UserStatus == Conference.User.Status.INSEAT);
+                Assert.Equal(Conference.User.Status.INSEAT, Member(conf, "admin").UserStatus);
+
+                // the admin holds the microphone button: it speaks until it lets go
+                Microphone("OnMouseDown");
+                LibraryHost.Pump(() => Member(conf, "admin").UserStatus == Conference.User.Status.SPEAKING);
+                Assert.Equal(Conference.User.Status.SPEAKING, Member(conf, "admin").UserStatus);
+                Microphone("OnMouseUp");
+                LibraryHost.Pump(() => Member(conf, "admin").UserStatus == Conference.User.Status.INSEAT);
+                Assert.Equal(Conference.User.Status.INSEAT, Member(conf, "admin").UserStatus);
+
+                // the operator asks to speak: the monitor, the conference's admin, is asked and grants it
+                IntPtr info = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Conf_Participator_Info)));
+                Marshal.StructureToPtr(new GARNEMEX_Conf_Participator_Info { szID = "CU_operator", szUserName = "operator" }, info, false);
+                BVSDKAdapter.ManagedLayer_ConfParticipatorApplySpeak(gp.garnemexSdkHandle, other.session, Encoding.UTF8.GetBytes(conf.id), info, 1);
+                LibraryHost.Pump(() => Member(conf, "operator").UserStatus == Conference.User.Status.SPEAKING);
+                Assert.Equal(Conference.User.Status.SPEAKING, Member(conf, "operator").UserStatus);
+                Delete(conf);
+            }
         }
     }
 }
