@@ -326,5 +326,35 @@ namespace Tests.Monitor
                 Delete(conf);
             }
         }
+    
+        private TreeNode Node(Conference.Conf conf)
+        {
+            TreeView tree = Field<TreeView>(gp.conferenceLeft, "treeView_Conference");
+            return tree.Nodes[0].Nodes.Cast<TreeNode>().First(node => ((ConferenceLeft.ConferenceInfo)node.Tag).conf.id == conf.id);
+        }
+
+        [Fact]
+        public void ASubConferenceMadeFromAConferenceTakesTheMembersPicked()
+        {
+            Conference.Conf parent = NewConference("Parent");
+            AddMembers("operator");
+            LibraryHost.Pump(() => Row("operator") != null);
+            Field<TreeView>(gp.conferenceLeft, "treeView_Conference").SelectedNode = Node(parent);
+            OnShown<FormCreateConfInConf>(form =>
+            {
+                form.Controls.Find("tNumEditBoxConfName", true)[0].Text = "Sub";
+                ((Button)form.Controls.Find("buttonNext", true)[0]).PerformClick();
+                TreeView members = (TreeView)form.Controls.Find("treeViewConfUser", true)[0];
+                Assert.Equal(new[] { "CU_" }, members.Nodes.Cast<TreeNode>().Select(node => node.Name));
+                members.Nodes[0].Checked = true;
+                ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+            }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "toolStripMenuItemCreateConf").PerformClick());
+            Conference.Conf sub = null;
+            LibraryHost.Pump(() => (sub = gp.conference.ConfList.Cast<Conference.Conf>().FirstOrDefault(c => c.name == "Sub")) != null && Member(sub, "operator") != null);
+            Assert.NotNull(Member(sub, "operator"));
+            Assert.NotNull(Member(sub, "admin"));
+            Delete(sub);
+            Delete(parent);
+        }
     }
 }
