@@ -294,7 +294,7 @@ namespace Tests.Monitor
         }
 
         [Fact]
-        public void InAChairedConferenceTheAdminSpeaksAtOnceAndAMembersRequestIsGranted()
+        public void AChairedConferenceStartedByItsAdminWhoSpeaksAtOnceGrantsAMembersRequestAndStops()
         {
             using (Operator other = new Operator(gp))
             {
@@ -304,7 +304,7 @@ namespace Tests.Monitor
                 AddMembers("operator");
                 other.Answer(ADD, 0);
                 LibraryHost.Pump(() => Row("operator") != null);
-                Field<ToolStripButton>(Info(), "toolStripButtonStartEndLaunchConference").PerformClick();
+                StartOrStop();
                 other.Answer(START, 0);
                 LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Started && Member(conf, "operator").UserStatus == Conference.User.Status.INSEAT);
                 Assert.Equal(Conference.User.Status.INSEAT, Member(conf, "admin").UserStatus);
@@ -323,6 +323,9 @@ namespace Tests.Monitor
                 BVSDKAdapter.ManagedLayer_ConfParticipatorApplySpeak(gp.garnemexSdkHandle, other.session, Encoding.UTF8.GetBytes(conf.id), info, 1);
                 LibraryHost.Pump(() => Member(conf, "operator").UserStatus == Conference.User.Status.SPEAKING);
                 Assert.Equal(Conference.User.Status.SPEAKING, Member(conf, "operator").UserStatus);
+                StartOrStop();
+                LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Stopped);
+                Assert.Equal(Conference.Conf.Status.Stopped, conf.status);
                 Delete(conf);
             }
         }
@@ -355,6 +358,68 @@ namespace Tests.Monitor
             Assert.NotNull(Member(sub, "admin"));
             Delete(sub);
             Delete(parent);
+        }
+    
+        private Conference.Conf Conf(string id)
+        {
+            return gp.conference.getConf(id);
+        }
+
+        /// <summary>A click on the conference node's icon: leaves a started conference the user sits in, else returns to it.</summary>
+        private void ClickIcon(Conference.Conf conf)
+        {
+            TreeNode node = Node(conf);
+            Raise(node.TreeView, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X - 40, node.Bounds.Y + 2));
+        }
+
+        private void StartOrStop()
+        {
+            LibraryHost.Pump(() => !Field<bool>(Info(), "_isSendAlready"));
+            Field<ToolStripButton>(Info(), "toolStripButtonStartEndLaunchConference").PerformClick();
+        }
+
+        [Fact]
+        public void AConferenceJoinedFromTheSwitchDialogIsLeftAndReturnedToOnceStartedAndStoppedByItsCreator()
+        {
+            string saved = gp.config.HandleInvitationJoinConf;
+            gp.config.HandleInvitationJoinConf = "AGREE";
+            using (Operator other = new Operator(gp))
+            {
+                // the operator's conference, free to join
+                IntPtr info = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Conf_BaseInfo)));
+                Marshal.StructureToPtr(new GARNEMEX_Conf_BaseInfo { szName = "Open", iMode = 0x20 }, info, false);
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_ConfCreate(gp.garnemexSdkHandle, other.session, Encoding.UTF8.GetBytes("CU_operator"), info));
+                string id = null;
+                OnShown<FormSwitchConf>(form =>
+                {
+                    TreeView list = (TreeView)form.Controls.Find("treeView", true)[0];
+                    Func<TreeNode> open = () => list.Nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(node.Nodes.Cast<TreeNode>())).FirstOrDefault(node => node.Text.Contains("Open"));
+                    LibraryHost.Pump(() => open() != null);
+                    list.SelectedNode = open();
+                    id = open().Name;
+                    ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+                }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "ToolStripMenuItemAttend").PerformClick());
+                LibraryHost.Pump(() => Conf(id) != null && Member(Conf(id), "admin") != null);
+                Conference.Conf conf = Conf(id);
+                Assert.NotNull(Member(conf, "admin"));
+                Assert.Equal("operator", conf.creater.cuUserName);
+
+                // started by its creator: the monitor agrees to take its seat
+                BVSDKAdapter.ManagedLayer_ConfStart(gp.garnemexSdkHandle, other.session, Encoding.UTF8.GetBytes(id));
+                LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Started && Member(conf, "admin").UserStatus == Conference.User.Status.INSEAT);
+                Assert.Equal(Conference.User.Status.INSEAT, Member(conf, "admin").UserStatus);
+                ClickIcon(conf);
+                LibraryHost.Pump(() => Member(conf, "admin").UserStatus == Conference.User.Status.LEAVED);
+                Assert.Equal(Conference.User.Status.LEAVED, Member(conf, "admin").UserStatus);
+                ClickIcon(conf);
+                LibraryHost.Pump(() => Member(conf, "admin").UserStatus == Conference.User.Status.INSEAT);
+                Assert.Equal(Conference.User.Status.INSEAT, Member(conf, "admin").UserStatus);
+                BVSDKAdapter.ManagedLayer_ConfStop(gp.garnemexSdkHandle, other.session, Encoding.UTF8.GetBytes(id));
+                LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Stopped);
+                Assert.Equal(Conference.Conf.Status.Stopped, conf.status);
+                Delete(conf);
+            }
+            gp.config.HandleInvitationJoinConf = saved;
         }
     }
 }
