@@ -91,12 +91,12 @@ namespace Tests.Monitor
 
         private Conference.User Member(Conference.Conf conf, string user)
         {
-            return conf.userList == null ? null : conf.userList.Cast<Conference.User>().FirstOrDefault(member => member.cuUserName == user);
+            return conf.userList == null ? null : conf.userList.Cast<Conference.User>().FirstOrDefault(member => member.cuUserName == user || member.id == user);
         }
 
         private ListViewItem Row(string user)
         {
-            return Info().findItemByUserAccount(user);
+            return user.StartsWith("PU_") ? Info().findItem(user, "", 0) : Info().findItemByUserAccount(user);
         }
 
         /// <summary>The invite button's user picker: the users checked are added.</summary>
@@ -108,6 +108,8 @@ namespace Tests.Monitor
                 Func<TreeNodeCollection, System.Collections.Generic.IEnumerable<TreeNode>> all = null;
                 all = nodes => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(all(node.Nodes)));
                 foreach (TreeNode node in all(tree.Nodes).Where(node => node.Tag is GARNEMEX_UCFG_User_Online online && users.Contains(online.sUserId)))
+                    node.Checked = true;
+                foreach (TreeNode node in Field<TreeView>(form, "treeViewPUList").Nodes.Cast<TreeNode>().Where(node => users.Contains(node.Name)))
                     node.Checked = true;
                 ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
             }, () => Field<ToolStripButton>(Info(), "toolStripButtonInvite").PerformClick());
@@ -420,6 +422,36 @@ namespace Tests.Monitor
                 Delete(conf);
             }
             gp.config.HandleInvitationJoinConf = saved;
+        }
+    
+        /// <summary>The member made to default to the conference from its menu, then its information dialog read.</summary>
+        private void DefaultAndInfo<TForm>(Conference.Conf conf, string member, string info, string nameBox, string name) where TForm : Form
+        {
+            MemberMenu(member, "toolStripMenuItemDefaultConf2");
+            LibraryHost.Pump(() => Member(conf, member).DefaultConf);
+            Assert.True(Member(conf, member).DefaultConf);
+            string shownName = null, shownConf = null;
+            OnShown<TForm>(form =>
+            {
+                TextBox defaultConf = (TextBox)form.Controls.Find("textBoxDefaultConf", true)[0];
+                LibraryHost.Pump(() => defaultConf.Text.Length > 0);
+                shownConf = defaultConf.Text;
+                shownName = form.Controls.Find(nameBox, true)[0].Text;
+                form.Close();
+            }, () => MemberMenu(member, info));
+            Assert.Equal(name, shownName);
+            Assert.Equal("Info(" + conf.id + ")", shownConf);
+        }
+
+        [Fact]
+        public void AMembersInformationShowsTheDefaultConferenceSetFromItsMenu()
+        {
+            Conference.Conf conf = NewConference("Info");
+            AddMembers("operator", "PU_00000001");
+            LibraryHost.Pump(() => Row("operator") != null && Row("PU_00000001") != null);
+            DefaultAndInfo<FormShowUserInfo>(conf, "operator", "toolStripMenuItemShowUserInfo2", "textBoxUserName", "Operator");
+            DefaultAndInfo<FormShowPUInfo>(conf, "PU_00000001", "toolStripMenuItemShowPUInfo", "textBoxPUName", "Gate camera");
+            Delete(conf);
         }
     }
 }
