@@ -453,5 +453,45 @@ namespace Tests.Monitor
             DefaultAndInfo<FormShowPUInfo>(conf, "PU_00000001", "toolStripMenuItemShowPUInfo", "textBoxPUName", "Gate camera");
             Delete(conf);
         }
+    
+        private static string[] Texts(ConferenceDialogReceived chat)
+        {
+            return Field<System.Collections.ArrayList>(chat, "m_ReceiveItemList").Cast<ConferenceDialogReceivedItem>()
+                .SelectMany(item => Field<ConferenceDialogReceived.ReceivedData>(item, "m_listData").listData)
+                .Where(data => data.singleIMMsgData != null).Select(data => data.singleIMMsgData.TextMsg).ToArray();
+        }
+
+        private void Send(string text)
+        {
+            ConferenceDialogSend send = gp.conferenceRight.GetConferenceParam().m_chatDialog.GetDialogSend();
+            Field<RichTextBox>(send, "richTextBoxDialogSend").Text = text;
+            Field<Button>(send, "buttonSend").PerformClick();
+        }
+
+        [Fact]
+        public void TheMessageManagerFindsTheTextsSentToAConference()
+        {
+            Conference.Conf conf = NewConference("History");
+            Send("first note");
+            Send("second note");
+            string[] found = null;
+            OnShown<FormMessageManager>(form =>
+            {
+                // the conferences it manages list the one it made
+                Field<RadioButton>(form, "radioButtonManage").Checked = true;
+                spLoginControlLib.LoginPannel confs = Field<spLoginControlLib.LoginPannel>(form, "cbxConfList");
+                LibraryHost.Pump(() => confs.Items.Find(conf.id, false).Length > 0);
+                TreeNode node = confs.Items.Find(conf.id, false)[0];
+                confs.SelectedNode = node;
+                confs.TbxText.Text = node.Text;
+                Field<Button>(form, "buttonAdvancedQuery").PerformClick();
+                ConferenceDialogReceived chat = Field<ConferenceDialogReceived>(form, "dialogReceived");
+                LibraryHost.Pump(() => Texts(chat).Length >= 2);
+                found = Texts(chat);
+                form.Close();
+            }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "toolStripMenuItemMsgManager").PerformClick());
+            Assert.Equal(new[] { "first note", "second note" }, found.OrderBy(text => text));
+            Delete(conf);
+        }
     }
 }
