@@ -1622,11 +1622,11 @@ namespace EvneTra
                     pGarnemex_Msg[i].msgType = data.imMsgType;
 
 
-                    // Each message body is a fixed 512-byte buffer. UTF-8 text must fit in 512
+                    // Each message body is a fixed 512-byte buffer. UTF-8 text (or a face's code) must fit in 512
                     // bytes, or Array.Copy throws. File and picture entries copy the raw
                     // GARNEMEX_IM_File bytes into the same buffer.
                     pGarnemex_Msg[i].stMsg = new byte[512];
-                    if (data.imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_MSG_TEXT || data.imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_MSG_DISPATCHER)
+                    if (data.imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_MSG_TEXT || data.imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_MSG_DISPATCHER || data.imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_FACE)
                     {
                         byte[] msgBytes = System.Text.Encoding.UTF8.GetBytes(data.TextMsg);
                         Array.Copy(msgBytes, pGarnemex_Msg[i].stMsg, msgBytes.Length);

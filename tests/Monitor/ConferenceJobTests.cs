@@ -469,10 +469,17 @@ namespace Tests.Monitor
         }
 
         [Fact]
-        public void TheMessageManagerFindsTheTextsSentToAConference()
+        public void TheMessageManagerFindsTheTextsAndTheFaceSentToAConference()
         {
             Conference.Conf conf = NewConference("History");
             Send("first note");
+            // a face picked from the chat's face button goes into the input and is sent
+            ConferenceDialogSend send = gp.conferenceRight.GetConferenceParam().m_chatDialog.GetDialogSend();
+            Field<ToolStripButton>(send, "toolStripButtonFace").PerformClick();
+            PictureBox face = send.ChatFace.Controls.Cast<Control>().SelectMany(panel => panel.Controls.OfType<PictureBox>()).First(box => (string)box.Image.Tag == "f003.gif");
+            Raise(face, "OnClick", EventArgs.Empty);
+            Assert.False(send.ChatFace.Visible);
+            Field<Button>(send, "buttonSend").PerformClick();
             Send("second note");
             string[] found = null;
             OnShown<FormMessageManager>(form =>
@@ -486,11 +493,11 @@ namespace Tests.Monitor
                 confs.TbxText.Text = node.Text;
                 Field<Button>(form, "buttonAdvancedQuery").PerformClick();
                 ConferenceDialogReceived chat = Field<ConferenceDialogReceived>(form, "dialogReceived");
-                LibraryHost.Pump(() => Texts(chat).Length >= 2);
+                LibraryHost.Pump(() => Texts(chat).Length >= 3);
                 found = Texts(chat);
                 form.Close();
             }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "toolStripMenuItemMsgManager").PerformClick());
-            Assert.Equal(new[] { "first note", "second note" }, found.OrderBy(text => text));
+            Assert.Equal(new[] { "/base/f003", "first note", "second note" }, found.OrderBy(text => text));
             Delete(conf);
         }
     }
