@@ -26,6 +26,10 @@ namespace Tests.Monitor
             gp = monitor.gp;
             GlobalParam.SetInstace(gp);
             gp.MonitorMainForm.leftPanelShiftButton.buttonConference_Click(null, null);
+            // the ring's sound plays through the winmm stand-in, beside the monitor's assembly
+            string ring = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormRinging).Assembly.Location), "libwinmm.so");
+            if (!System.IO.File.Exists(ring))
+                System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "bin", "libwinmm.so"), ring);
         }
 
         private static T Field<T>(object owner, string name)
@@ -499,6 +503,44 @@ namespace Tests.Monitor
             }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "toolStripMenuItemMsgManager").PerformClick());
             Assert.Equal(new[] { "/base/f003", "first note", "second note" }, found.OrderBy(text => text));
             Delete(conf);
+        }
+    
+        [Fact]
+        public void AnotherMembersRingOpensTheRingListWhoseOkAnswersItInTheConference()
+        {
+            using (Operator other = new Operator(gp))
+            {
+                Conference.Conf conf = WithOperator(other, "Ring");
+                StartOrStop();
+                other.Answer(START, 0);
+                LibraryHost.Pump(() => conf.status == Conference.Conf.Status.Started && Member(conf, "admin").UserStatus == Conference.User.Status.INSEAT);
+
+                // the operator rings the conference (a notice as the chat's ring button sends it)
+                IMMsgData ring = new IMMsgData();
+                ring.setData(GARNEMEX_IM_TYPE.GARNEMEX_BELL_REQ, new GARNEMEX_IM_Notify { iContent = int.MinValue, iAttribute = 14 });
+                IntPtr msg = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_Msg)));
+                Marshal.StructureToPtr(ring.getMsg(), msg, false);
+                string text = null;
+                long ringId = 0;
+                OnShown<FormRinging>(form =>
+                {
+                    text = form.Controls.Find("textBoxText", true)[0].Text;
+                    ringId = Field<System.Collections.Generic.List<FormRinging.RingingInstance>>(form, "m_RingingInstanceList")[0].MsgId;
+                    ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
+                }, () => Assert.Equal(0, BVSDKAdapter.ManagedLayer_SendIMMessage(gp.garnemexSdkHandle, other.session, conf.id, 0, msg, IntPtr.Zero)));
+                Marshal.FreeHGlobal(msg);
+                Assert.Contains("(Ring)", text);
+                Assert.Contains("<Operator>", text);
+                Assert.NotEqual(0, ringId);
+
+                // the answer to that ring goes to the conference: the chat shows it sent
+                ConferenceDialogReceived chat = gp.conferenceRight.GetConferenceDialogReceived(conf.id);
+                Assert.Contains(Field<System.Collections.ArrayList>(chat, "m_ReceiveItemList").Cast<ConferenceDialogReceivedItem>()
+                    .SelectMany(item => Field<ConferenceDialogReceived.ReceivedData>(item, "m_listData").listData),
+                    data => data.singleIMMsgData != null && data.singleIMMsgData.imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_BELL_RESP && data.singleIMMsgData.m_stIMCtrl.iMsgID == ringId);
+                Assert.Null(Field<FormRinging>(gp.conferenceLeft, "m_formRinging"));
+                Delete(conf);
+            }
         }
     }
 }
