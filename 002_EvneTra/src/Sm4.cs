@@ -1,3 +1,4 @@
+using System;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Modes;
@@ -17,17 +18,23 @@ namespace EvneTra {
 
     /// <summary>
     /// The SM4 block cipher (GB/T 32907) in ECB and CBC mode, handed on to BouncyCastle's SM4Engine.
-    /// The key must be 16 bytes long.
+    /// The key schedule reads the first 16 bytes of the key given.
     /// </summary>
     public class Sm4 {
         public void sm4_setkey_enc(Sm4Context ctx, byte[] key) {
             ctx.mode = 1;
-            ctx.key = key;
+            ctx.key = firstBlock(key);
         }
 
         public void sm4_setkey_dec(Sm4Context ctx, byte[] key) {
             ctx.mode = 0;
-            ctx.key = key;
+            ctx.key = firstBlock(key);
+        }
+
+        private static byte[] firstBlock(byte[] key) {
+            byte[] block = new byte[16];
+            Array.Copy(key, block, 16);
+            return block;
         }
 
         public byte[] sm4_crypt_ecb(Sm4Context ctx, byte[] input) {
