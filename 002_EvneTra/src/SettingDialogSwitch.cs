@@ -22,8 +22,9 @@ namespace EvneTra
             // picture show through them.
             this.settingDialogLeft.Parent = this.pictureBoxBackGround;
             this.settingTips.Parent = this.pictureBoxBackGround;
-            // Mono stacks the background picture over the page when the window is made
-            this.Shown += delegate { this.panel1.BringToFront(); };
+            // Mono stacks the background picture over the page each time the window is shown
+            // (BringToFront restacks only when the index changes)
+            this.VisibleChanged += delegate { if (this.Visible) { this.Controls.SetChildIndex(this.panel1, 1); this.panel1.BringToFront(); } };
             settingDialog.onLoadAction(m_globalParam, applyInfoButton, settingDialogLeft);
         }
 
