@@ -45,10 +45,10 @@ namespace EvneTra
             m_instance = this;
         }
 
-        /// <summary>The animation image file; set with the menu "start animation".</summary>
+        /// <summary>The animation image file (set with the menu "start animation"), in a path GDI+ on Mono opens.</summary>
         public static string AnimationFile
         {
-            get { return SelraRix.GlobalParam.GetInstance().localData.EXEIconLocation + ANIMATION_FILE; }
+            get { return Path.Combine(SelraRix.GlobalLocalData.AppLocation, "DATA", "EXEIcon", ANIMATION_FILE); }
         }
 
         /// <summary>

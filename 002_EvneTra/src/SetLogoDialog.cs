@@ -105,6 +105,7 @@ namespace EvneTra
                 }
                 else if (path != FormPerviousAnimtion.AnimationFile)
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(FormPerviousAnimtion.AnimationFile));
                     File.Copy(path, FormPerviousAnimtion.AnimationFile, true);
                 }
             }
