@@ -997,14 +997,10 @@ namespace SelraRix
         }
 
         /// <summary>
-        /// The tone file of each alarm kind; null until saved.
+        /// The tone file of each alarm kind ("" for a kind given none).
         /// </summary>
         public ArrayList GetAlarmEventAudioList()
         {
-            if (m_sections[SECTION_ALARM_AUDIO].Count == 0)
-            {
-                return null;
-            }
             ArrayList list = new ArrayList();
             for (int i = 0; i < ALARM_MODE_KEYS.Length; i++)
             {
