@@ -462,14 +462,8 @@ EXPORT int ManagedLayer_CuSetPuChannelInfo(void *sdk, void *session, PUChannelIn
     return 0;
 }
 
-/* The searching list query is not supported: the caller falls back to CuGetPuList / CuGetUserList. */
+/* The searching device list query is not supported: the caller falls back to CuGetPuList. */
 EXPORT int ManagedLayer_Search_PUListV2(void *sdk, void *session, void *request, void *userData)
-{
-    answer(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, RESULT_E_UNSUPPORTED, NULL, 0, 0);
-    return 0;
-}
-
-EXPORT int ManagedLayer_Search_UserList(void *sdk, void *session, void *request, void *userData)
 {
     answer(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, RESULT_E_UNSUPPORTED, NULL, 0, 0);
     return 0;

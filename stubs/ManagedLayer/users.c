@@ -100,6 +100,28 @@ EXPORT int ManagedLayer_CuGetGroupList(void *sdk, void *session, int userData)
     return 0;
 }
 
+/* The user search (type 8): a page of the users of the filter's group (all when it names none), with
+ * the total; the caller's user data comes back with it. */
+EXPORT int ManagedLayer_Search_UserList(void *sdk, void *session, const SearchRequest *request, void *userData)
+{
+    if (!request || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    const char *group = (const char *)request->pData;
+    int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount, total = 0, n = 0;
+    SearchResponse *resp = calloc(1, sizeof *resp + MAX_USERS * sizeof(UcfgUser));
+    UcfgUser *out = (UcfgUser *)(resp + 1);
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < userCount; i++) {
+        if (group[0] && strcmp(group, users[i].sGroupId)) continue;
+        if (total++ < first || (most > 0 && n >= most)) continue;
+        copy(out[n].sId, users[i].sId, 32); copy(out[n].sName, users[i].sName, 64); copy(out[n++].sGroupId, users[i].sGroupId, 32);
+    }
+    pthread_mutex_unlock(&lock);
+    resp->stSearchInfo = request->stSearchInfo; resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total;
+    resp->pData = out;
+    answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, 0, resp, 1);
+    return 0;
+}
+
 /* ---- one user or group: a user that is not there answers with no record ---- */
 static int userInfo(void *session, const UcfgUser *request, void *userData)
 {
