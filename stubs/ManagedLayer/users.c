@@ -2,9 +2,11 @@
  * They are read from ManagedLayer.txt; the user and group lists and the single user or group
  * answer through the query-result callback, add/modify/delete and the password change answer
  * through the control-result callback (with the caller's buffer, which its handler reads and
- * frees) and are told to every session through the notify callback, as the callers wait for. */
+ * frees) and are told to every session through the notify callback, as the callers wait for. The user
+ * search pages the users; a kick-out and an invitation reach the login named as a command. */
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 #include "ManagedLayer.h"
 
 #define MAX_USERS 64
@@ -240,5 +242,49 @@ EXPORT int ManagedLayer_CuDelGroupInfo(void *sdk, void *session, UcfgUserGroup *
     pthread_mutex_unlock(&lock);
     if (!ret) notifyAll(SUB_USER_DELGROUP, group->sId, group, 1, sizeof *group);
     answer(JOB_CONTROL, session, SUB_USER_DELGROUP, group->sId, 0, group, ret, NULL, 0, 0);
+    return 0;
+}
+
+/* ---- online users: a kick-out and an invitation go to the login named by its applier id ---- */
+#define SUB_USER_KICKOUT 0x22007
+#define SUB_PU_OPENDIALOG 0x2000C
+typedef struct { char sTargetId[32], sDevId[32]; int iTargetApplierId, iReason; char szSourceId[32], sAddr[128]; } Kickout;
+typedef struct __attribute__((packed)) { char szID[32]; int iChannelIndex, iStreamIndex, iAVStreamDir, bRecord, iType, iApplierID; char rest[128]; } Invitation;
+
+/* the login of the applier id (and user, when one is named) and the sender's own: 0 when either is not on line */
+static int target(void *session, int applier, const char *user, void **to, Command *cmd)
+{
+    void *handles[MAX_USERS]; char names[MAX_USERS][32], clients[MAX_USERS][32]; int appliers[MAX_USERS], n, from;
+    memset(cmd, 0, sizeof *cmd); *to = NULL;
+    pthread_mutex_lock(&lock);
+    int known = sessionUser(session, cmd->szSourceID, names[0], &from);
+    n = known ? sessionsOf(handles, names, clients, appliers, MAX_USERS) : 0;
+    for (int i = 0; i < n; i++) if (appliers[i] == applier && (!user || !strcmp(names[i], user))) { *to = handles[i]; copy(cmd->szTargetID, clients[i], 32); }
+    pthread_mutex_unlock(&lock);
+    cmd->iSize = sizeof *cmd; cmd->iSourceID = from; cmd->iTargetIndex = applier; cmd->iTimeOut = 30000; cmd->stMsgContent.iDataCount = 1;
+    return *to != NULL;
+}
+
+int ManagedLayer_CuLogout(void *sdk, void *session);
+
+/* The kicked login hears the kick-out command, then is put off line as a logout is (the others hear of it). */
+static void *kickOut(void *to) { usleep(200000); ManagedLayer_CuLogout(NULL, to); return NULL; }
+EXPORT int ManagedLayer_KickOutUser(void *sdk, void *session, Kickout *kick)
+{
+    void *to; Command cmd; pthread_t t;
+    if (!kick || !target(session, kick->iTargetApplierId, kick->sTargetId, &to, &cmd)) return RESULT_E_NOTFOUND;
+    cmd.iSubMethod = SUB_USER_KICKOUT; copy(kick->szSourceId, cmd.szSourceID, 32);
+    commandSession(to, &cmd, kick, sizeof *kick);
+    if (pthread_create(&t, NULL, kickOut, to) == 0) pthread_detach(t);
+    return 0;
+}
+
+/* An invitation to watch a channel: the invited login is sent the open-dialog command with the device and channel. */
+EXPORT int ManagedLayer_InviteOnlineUser(void *sdk, void *session, Invitation *invite)
+{
+    void *to; Command cmd;
+    if (!invite || !target(session, invite->iApplierID, NULL, &to, &cmd)) return RESULT_E_NOTFOUND;
+    cmd.iSubMethod = SUB_PU_OPENDIALOG;
+    commandSession(to, &cmd, invite, sizeof *invite);
     return 0;
 }
