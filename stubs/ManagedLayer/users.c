@@ -245,7 +245,8 @@ EXPORT int ManagedLayer_CuDelGroupInfo(void *sdk, void *session, UcfgUserGroup *
     return 0;
 }
 
-/* ---- online users: a kick-out and an invitation go to the login named by its applier id ---- */
+/* ---- online users: a kick-out and an invitation go to the login named by its applier id, the
+ * sender hearing the control result ---- */
 #define SUB_USER_KICKOUT 0x22007
 #define SUB_PU_OPENDIALOG 0x2000C
 typedef struct { char sTargetId[32], sDevId[32]; int iTargetApplierId, iReason; char szSourceId[32], sAddr[128]; } Kickout;
@@ -276,6 +277,7 @@ EXPORT int ManagedLayer_KickOutUser(void *sdk, void *session, Kickout *kick)
     cmd.iSubMethod = SUB_USER_KICKOUT; copy(kick->szSourceId, cmd.szSourceID, 32);
     commandSession(to, &cmd, kick, sizeof *kick);
     if (pthread_create(&t, NULL, kickOut, to) == 0) pthread_detach(t);
+    answer(JOB_CONTROL, session, SUB_USER_KICKOUT, kick->sTargetId, kick->iTargetApplierId, NULL, 0, NULL, 0, 0);
     return 0;
 }
 
@@ -286,5 +288,6 @@ EXPORT int ManagedLayer_InviteOnlineUser(void *sdk, void *session, Invitation *i
     if (!invite || !target(session, invite->iApplierID, NULL, &to, &cmd)) return RESULT_E_NOTFOUND;
     cmd.iSubMethod = SUB_PU_OPENDIALOG;
     commandSession(to, &cmd, invite, sizeof *invite);
+    answer(JOB_CONTROL, session, SUB_PU_OPENDIALOG, invite->szID, invite->iChannelIndex, NULL, 0, NULL, 0, 0);
     return 0;
 }

@@ -24,7 +24,7 @@ namespace Tests.Manager
         }
 
         /// <summary>A left click on a tree node, as the tree reports it to the pane.</summary>
-        private static void Click(TreeView tree, TreeNode node, MouseButtons button = MouseButtons.Left)
+        internal static void Click(TreeView tree, TreeNode node, MouseButtons button = MouseButtons.Left)
         {
             tree.SelectedNode = node;
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -36,7 +36,7 @@ namespace Tests.Manager
             return new NetCommand { commandType = type, commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET, commandData = data };
         }
 
-        private static TreeNode Node(Control pane, string tree, string name)
+        internal static TreeNode Node(Control pane, string tree, string name)
         {
             TreeNode found = null;
             LibraryHost.Pump(() => (found = ManagerLoginTests.Find(((TreeView)pane.Controls.Find(tree, true)[0]).Nodes, name)) != null);
