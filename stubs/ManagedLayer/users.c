@@ -2,9 +2,11 @@
  * They are read from ManagedLayer.txt; the user and group lists and the single user or group
  * answer through the query-result callback, add/modify/delete and the password change answer
  * through the control-result callback (with the caller's buffer, which its handler reads and
- * frees) and are told to every session through the notify callback, as the callers wait for. */
+ * frees) and are told to every session through the notify callback, as the callers wait for. The user
+ * search pages the users; a kick-out and an invitation reach the login named as a command. */
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 #include "ManagedLayer.h"
 
 #define MAX_USERS 64
@@ -97,6 +99,28 @@ EXPORT int ManagedLayer_CuGetGroupList(void *sdk, void *session, int userData)
     pthread_mutex_unlock(&lock);
     /* the caller's value comes back as the user data (a plug-in's id) and as the target index (UserGroupInfo's pass) */
     answer(JOB_QUERY, session, SUB_USER_GROUPLIST, serverId, userData, (void *)(intptr_t)userData, 0, list, n, sizeof(UcfgUserGroup));
+    return 0;
+}
+
+/* The user search (type 8): a page of the users of the filter's group (all when it names none), with
+ * the total; the caller's user data comes back with it. */
+EXPORT int ManagedLayer_Search_UserList(void *sdk, void *session, const SearchRequest *request, void *userData)
+{
+    if (!request || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    const char *group = (const char *)request->pData;
+    int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount, total = 0, n = 0;
+    SearchResponse *resp = calloc(1, sizeof *resp + MAX_USERS * sizeof(UcfgUser));
+    UcfgUser *out = (UcfgUser *)(resp + 1);
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < userCount; i++) {
+        if (group[0] && strcmp(group, users[i].sGroupId)) continue;
+        if (total++ < first || (most > 0 && n >= most)) continue;
+        copy(out[n].sId, users[i].sId, 32); copy(out[n].sName, users[i].sName, 64); copy(out[n++].sGroupId, users[i].sGroupId, 32);
+    }
+    pthread_mutex_unlock(&lock);
+    resp->stSearchInfo = request->stSearchInfo; resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total;
+    resp->pData = out;
+    answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, 0, resp, 1);
     return 0;
 }
 
@@ -218,5 +242,52 @@ EXPORT int ManagedLayer_CuDelGroupInfo(void *sdk, void *session, UcfgUserGroup *
     pthread_mutex_unlock(&lock);
     if (!ret) notifyAll(SUB_USER_DELGROUP, group->sId, group, 1, sizeof *group);
     answer(JOB_CONTROL, session, SUB_USER_DELGROUP, group->sId, 0, group, ret, NULL, 0, 0);
+    return 0;
+}
+
+/* ---- online users: a kick-out and an invitation go to the login named by its applier id, the
+ * sender hearing the control result ---- */
+#define SUB_USER_KICKOUT 0x22007
+#define SUB_PU_OPENDIALOG 0x2000C
+typedef struct { char sTargetId[32], sDevId[32]; int iTargetApplierId, iReason; char szSourceId[32], sAddr[128]; } Kickout;
+typedef struct __attribute__((packed)) { char szID[32]; int iChannelIndex, iStreamIndex, iAVStreamDir, bRecord, iType, iApplierID; char rest[128]; } Invitation;
+
+/* the login of the applier id (and user, when one is named) and the sender's own: 0 when either is not on line */
+static int target(void *session, int applier, const char *user, void **to, Command *cmd)
+{
+    void *handles[MAX_USERS]; char names[MAX_USERS][32], clients[MAX_USERS][32]; int appliers[MAX_USERS], n, from;
+    memset(cmd, 0, sizeof *cmd); *to = NULL;
+    pthread_mutex_lock(&lock);
+    int known = sessionUser(session, cmd->szSourceID, names[0], &from);
+    n = known ? sessionsOf(handles, names, clients, appliers, MAX_USERS) : 0;
+    for (int i = 0; i < n; i++) if (appliers[i] == applier && (!user || !strcmp(names[i], user))) { *to = handles[i]; copy(cmd->szTargetID, clients[i], 32); }
+    pthread_mutex_unlock(&lock);
+    cmd->iSize = sizeof *cmd; cmd->iSourceID = from; cmd->iTargetIndex = applier; cmd->iTimeOut = 30000; cmd->stMsgContent.iDataCount = 1;
+    return *to != NULL;
+}
+
+int ManagedLayer_CuLogout(void *sdk, void *session);
+
+/* The kicked login hears the kick-out command, then is put off line as a logout is (the others hear of it). */
+static void *kickOut(void *to) { usleep(200000); ManagedLayer_CuLogout(NULL, to); return NULL; }
+EXPORT int ManagedLayer_KickOutUser(void *sdk, void *session, Kickout *kick)
+{
+    void *to; Command cmd; pthread_t t;
+    if (!kick || !target(session, kick->iTargetApplierId, kick->sTargetId, &to, &cmd)) return RESULT_E_NOTFOUND;
+    cmd.iSubMethod = SUB_USER_KICKOUT; copy(kick->szSourceId, cmd.szSourceID, 32);
+    commandSession(to, &cmd, kick, sizeof *kick);
+    if (pthread_create(&t, NULL, kickOut, to) == 0) pthread_detach(t);
+    answer(JOB_CONTROL, session, SUB_USER_KICKOUT, kick->sTargetId, kick->iTargetApplierId, NULL, 0, NULL, 0, 0);
+    return 0;
+}
+
+/* An invitation to watch a channel: the invited login is sent the open-dialog command with the device and channel. */
+EXPORT int ManagedLayer_InviteOnlineUser(void *sdk, void *session, Invitation *invite)
+{
+    void *to; Command cmd;
+    if (!invite || !target(session, invite->iApplierID, NULL, &to, &cmd)) return RESULT_E_NOTFOUND;
+    cmd.iSubMethod = SUB_PU_OPENDIALOG;
+    commandSession(to, &cmd, invite, sizeof *invite);
+    answer(JOB_CONTROL, session, SUB_PU_OPENDIALOG, invite->szID, invite->iChannelIndex, NULL, 0, NULL, 0, 0);
     return 0;
 }
