@@ -1,8 +1,8 @@
 /* Stand-in for ManagedLayer.dll (see server.c): the server's logs of this run, which SearchLog
  * searches: client logins (login, logout), device logins (on line at start, shutdown), media
  * dialogs (open, close) and operations (each control command with its result, each action of a
- * linkage rule that fired). A search takes
- * the filter struct of its type (user or device, time range) and a page (position, count) and
+ * linkage rule that fired; main method control). A search takes the filter struct of its type
+ * (user, device or source, sub-method, time range) and a page (position, count) and
  * answers through the query-result callback with a GARNEMEX_Search_Response. */
 #include <stdio.h>
 #include <stdlib.h>
@@ -54,7 +54,7 @@ void logOperate(const char *client, const char *user, int applier, int sub, cons
     if (opLogCount < MAX_LOG) {
         OperateLog *r = &opLog[opLogCount++]; memset(r, 0, sizeof *r);
         copy(r->szSourceID, client, 32); copy(r->szUserName, user, 64); copy(r->szTargetID, target, 32);
-        r->iMethod = -1; r->iSubMethod = sub; r->iApplierId = applier; r->iTargetIndex = index; r->iOperateTime = time(NULL); r->iResult = result;
+        r->iMethod = 2; r->iSubMethod = sub; r->iApplierId = applier; r->iTargetIndex = index; r->iOperateTime = time(NULL); r->iResult = result;
     }
     pthread_mutex_unlock(&logLock);
 }
@@ -66,7 +66,7 @@ void logAction(const char *rule, const char *target, int index, int kind)
     if (opLogCount < MAX_LOG) {
         OperateLog *r = &opLog[opLogCount++]; memset(r, 0, sizeof *r);
         copy(r->szSourceID, serverId, 32); copy(r->szTargetID, target, 32);
-        r->iMethod = -1; r->iSubMethod = kind; r->iTargetIndex = index; r->iOperateTime = time(NULL);
+        r->iMethod = 2; r->iSubMethod = kind; r->iTargetIndex = index; r->iOperateTime = time(NULL);
         snprintf(r->szDescription, sizeof r->szDescription, "linkage %.64s: action %d done", rule, kind);
     }
     pthread_mutex_unlock(&logLock);
@@ -117,12 +117,12 @@ EXPORT int ManagedLayer_SearchLog(void *sdk, void *session, const SearchRequest 
             if (matches(f->szPUID, r->szPUID) && within(r->iOnlineTime, f->iOnlineTime, f->iOfflineTime)) record = r;
         } else if (type == LOG_OPERATE && i < opLogCount) {
             const OperateLog *f = (const void *)request->pData; OperateLog *r = &opLog[i];
-            if (matches(f->szUserName, r->szUserName) && matches(f->szTargetID, r->szTargetID)
-                && (f->iTargetIndex < 0 || !f->szTargetID[0] || f->iTargetIndex == r->iTargetIndex)
+            if (matches(f->szUserName, r->szUserName) && matches(f->szTargetID, r->szTargetID) && matches(f->szSourceID, r->szSourceID)
+                && (!f->iSubMethod || f->iSubMethod == r->iSubMethod) && (f->iTargetIndex < 0 || !f->szTargetID[0] || f->iTargetIndex == r->iTargetIndex)
                 && within(r->iOperateTime, f->iOperateTime, f->iResult)) record = r;
         } else if (type == LOG_DIALOG && i < dlgLogCount) {
             const DialogLog *f = (const void *)request->pData; DialogLog *r = &dlgLog[i];
-            if (matches(f->szUserName, r->szUserName) && matches(f->szPUID, r->szPUID)
+            if (matches(f->szUserName, r->szUserName) && matches(f->szPUID, r->szPUID) && matches(f->szSourceID, r->szSourceID)
                 && (f->iChannelIndex < 0 || !f->szPUID[0] || f->iChannelIndex == r->iChannelIndex)
                 && within(r->iOpenTime, f->iOpenTime, f->iCloseTime)) record = r;
         } else break;

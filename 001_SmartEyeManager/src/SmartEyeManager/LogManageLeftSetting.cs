@@ -1188,21 +1188,21 @@ namespace SmartEyeManager
             // pData. The struct's marshaled size must fit into the array from CreateDataArray.
             if (index == BVSDKAdapter.GARNEMEX_SEARCH_TYPE.SEARCH_PU_LOGIN_LOG)
             {
-                mem = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_PULoginLog)));
+                mem = AllocZeroed(typeof(BVSearchLogAdapt.GARNEMEX_Search_PULoginLog));
                 Marshal.StructureToPtr(puLoginLog, mem, false);
 
                 Marshal.Copy(mem, stRequest.pData, 0, Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_PULoginLog)));
             }
             else if (index == BVSDKAdapter.GARNEMEX_SEARCH_TYPE.SEARCH_CU_LOGIN_LOG)
             {
-                mem = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_CULoginLog)));
+                mem = AllocZeroed(typeof(BVSearchLogAdapt.GARNEMEX_Search_CULoginLog));
                 Marshal.StructureToPtr(this.cuLoginLog, mem, false);
 
                 Marshal.Copy(mem, stRequest.pData, 0, Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_CULoginLog)));
             }
             else if (index == BVSDKAdapter.GARNEMEX_SEARCH_TYPE.SEARCH_OPERATE_LOG)
             {
-                mem = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_OperateLog)));
+                mem = AllocZeroed(typeof(BVSearchLogAdapt.GARNEMEX_Search_OperateLog));
                 Marshal.StructureToPtr(this.OperateLog, mem, false);
 
                 Marshal.Copy(mem, stRequest.pData, 0, Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_OperateLog)));
@@ -1210,7 +1210,7 @@ namespace SmartEyeManager
             else if (index == BVSDKAdapter.GARNEMEX_SEARCH_TYPE.SEARCH_CHANNEL_LOG)
             {
                 this.ChannelLog.setReserved = 0;
-                mem = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_DialogLog)));
+                mem = AllocZeroed(typeof(BVSearchLogAdapt.GARNEMEX_Search_DialogLog));
                 Marshal.StructureToPtr(this.ChannelLog, mem, false);
 
                 Marshal.Copy(mem, stRequest.pData, 0, Marshal.SizeOf(typeof(BVSearchLogAdapt.GARNEMEX_Search_DialogLog)));
@@ -1228,6 +1228,18 @@ namespace SmartEyeManager
             BVSearchLogAdapt.ManagedLayer_SearchLog( m_globalParam.garnemexSdkHandle, this.m_globalParam.garnemexSession.DefaultSession.session, pMem);
 			Marshal.FreeHGlobal(pMem);
             Marshal.FreeHGlobal(mem);
+        }
+
+        /// <summary>
+        /// A filter block that starts zeroed: Mono's marshaller leaves the bytes of a null array
+        /// field as they were, and the server read them as the ID to match.
+        /// </summary>
+        private static IntPtr AllocZeroed(Type type)
+        {
+            byte[] zeros = new byte[Marshal.SizeOf(type)];
+            IntPtr mem = Marshal.AllocHGlobal(zeros.Length);
+            Marshal.Copy(zeros, 0, mem, zeros.Length);
+            return mem;
         }
 
         private void treeViewPuList_MouseDown(object sender, MouseEventArgs e)

@@ -260,7 +260,9 @@ namespace SmartEyeManager.PUControlManager
             {
                 return;
             }
-            m_globalParam.garnemexDialog.updateDialog(m_ptz.PtzChannel, false, true, EDlgOpenType.EDOT_BROWSE, 1);
+            // a channel not browsed yet has no dialog to update: its dialog is opened
+            if (!m_globalParam.garnemexDialog.updateDialog(m_ptz.PtzChannel, false, true, EDlgOpenType.EDOT_BROWSE, 1))
+                m_globalParam.garnemexDialog.createNewDialog(m_ptz.PtzChannel, null, 0, 0, 0, "", false, 0);
         }
         #endregion
 
