@@ -128,6 +128,33 @@ namespace Tests.Manager
             get { return new DateTime(1970, 1, 1).ToLocalTime().ToString(); }
         }
 
+        /// <summary>Clicks the item, answering its file dialog (the file's name typed and Save pressed) and its notices (OK).</summary>
+        private static void SaveAs(string file, ToolStripMenuItem item)
+        {
+            using (Timer save = new Timer { Interval = 100 })
+            {
+                save.Tick += delegate
+                {
+                    foreach (WinMsgBox box in Application.OpenForms.OfType<WinMsgBox>().Where(form => form.Visible).ToArray())
+                        box.DialogResult = DialogResult.OK;
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.GetType().Name == "DialogForm");
+                    if (dialog == null)
+                        return;
+                    object files = Field<object>(dialog, "owner");
+                    Field<ComboBox>(files, "fileNameComboBox").Text = file;
+                    Field<Button>(files, "openSaveButton").PerformClick();
+                };
+                save.Start();
+                item.PerformClick();
+            }
+        }
+
+        private static NPOI.SS.UserModel.ISheet Sheet(string file)
+        {
+            using (FileStream written = File.OpenRead(file))
+                return new HSSFWorkbook(written).GetSheetAt(0);
+        }
+
         [Fact]
         public void TheOperationLogOfAUserListsItsTwoDeviceInfoChanges()
         {
@@ -137,6 +164,20 @@ namespace Tests.Manager
             string[][] rows = Rows("dataGridViewOperationLog", 2);
             Assert.Equal(2, rows.Length);
             Assert.All(rows, row => Assert.Equal(new[] { "METHOD_CONTROL", "Administrator(admin)", "PU_00000001" }, new[] { row[1], row[4], row[6] }));
+
+            // the page's export writes the rows the query shows
+            string file = Path.Combine(Path.GetTempPath(), "operations-" + Guid.NewGuid().ToString("N") + ".xls");
+            SaveAs(file, Field<ToolStripMenuItem>(page.logQurryResult, "tSMIExportLogToExcel"));
+            try
+            {
+                NPOI.SS.UserModel.ISheet sheet = Sheet(file);
+                Assert.Equal(rows.Length, sheet.LastRowNum);
+                Assert.Equal(rows.Select(row => row[8]), Enumerable.Range(1, rows.Length).Select(n => sheet.GetRow(n).GetCell(8).StringCellValue));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Fact]
@@ -220,43 +261,18 @@ namespace Tests.Manager
             CuSession.Pu hall = manager.gp.garnemexSession.getPu(manager.gp.garnemexSession.DefaultSessionName, "PU_00000002");
             TreeNode node = ManagerLoginTests.Find(manager.Tree.Nodes, "PU_00000002");
             Click(node);
-            using (Timer confirm = new Timer { Interval = 100 })
-            {
-                confirm.Tick += delegate
-                {
-                    foreach (WinMsgBox box in Application.OpenForms.OfType<WinMsgBox>().Where(form => form.Visible).ToArray())
-                        box.DialogResult = DialogResult.OK;
-                };
-                confirm.Start();
-                Field<ToolStripMenuItem>(page.deviceLeft, "toolStripMenuItemPuRestart").PerformClick();
-                LibraryHost.Pump(() => !hall.onlineStatus);
-            }
+            Field<ToolStripMenuItem>(page.deviceLeft, "toolStripMenuItemPuRestart").PerformClick();
+            LibraryHost.Pump(() => !hall.onlineStatus);
             LibraryHost.Pump(() => hall.onlineStatus); // back from its reboot (8 s)
             Assert.True(hall.onlineStatus);
 
             ShowLogs(since);
             string file = Path.Combine(Path.GetTempPath(), "month-" + Guid.NewGuid().ToString("N") + ".xls");
-            using (Timer save = new Timer { Interval = 100 })
-            {
-                // the file dialog: the file's name typed and Save pressed
-                save.Tick += delegate
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.GetType().Name == "DialogForm");
-                    if (dialog == null)
-                        return;
-                    object files = Field<object>(dialog, "owner");
-                    Field<ComboBox>(files, "fileNameComboBox").Text = file;
-                    Field<Button>(files, "openSaveButton").PerformClick();
-                };
-                save.Start();
-                Field<ToolStripMenuItem>(logs, "m_puOnlineTimeReportMenuItem").PerformClick();
-            }
+            SaveAs(file, Field<ToolStripMenuItem>(logs, "m_puOnlineTimeReportMenuItem"));
             try
             {
                 Assert.False(logs.IsPuLoginLogMonthSearch);
-                NPOI.SS.UserModel.ISheet sheet;
-                using (FileStream written = File.OpenRead(file))
-                    sheet = new HSSFWorkbook(written).GetSheetAt(0);
+                NPOI.SS.UserModel.ISheet sheet = Sheet(file);
                 var months = Enumerable.Range(1, sheet.LastRowNum).Select(sheet.GetRow).Where(row => row.GetCell(1).StringCellValue == "全月在线总时长").ToArray();
                 Assert.Equal(manager.gp.garnemexSession.PuList.Count, months.Length);
                 string today = string.Format("{0}.{1}.{2}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
