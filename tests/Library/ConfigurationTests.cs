@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Linq;
 using SelraRix;
 using Xunit;
 
@@ -28,7 +29,7 @@ namespace Tests.Library
             Assert.Equal("SimpChinese.lang", config.LanguageFileName);
             Assert.False(config.AutoLoginString);
             Assert.Equal(new ArrayList(new int[28]), config.AlarmModeList);
-            Assert.Null(config.GetAlarmEventAudioList());
+            Assert.Equal(new ArrayList(new string[28].Select(t => "").ToArray()), config.GetAlarmEventAudioList());
             Assert.False(config.getClientPlugVisibleValue("Map"));
         }
 
