@@ -124,7 +124,7 @@ typedef struct {
 typedef struct {
     char szDeviceID[32], szName[64], szManufacturer[64], szProductName[64], szSoftwareVersion[64], szHardwareVersion[64];
     int iPUType, iLanguage[32], iLanguageIndex, iOnlineThrough, iBootDuration, iDecChanCount, iDispChanCount;
-    int stResolutions[4][8][2]; /* width, height: VGA, HDMI, DVI, YPbPr */
+    int stResolutions[4][6][2]; /* width, height: VGA, HDMI, DVI, YPbPr */
 } DecDeviceInfo;
 typedef struct { int iDecChanIndex, bDecodeEnable, iPoolTime, iDataChanMaxCount, iDataChanCount; void *pDataChanInfo; int iDecodeStatus; } DecoderParam;
 typedef struct { uint8_t data[96]; } DataChanInfo;

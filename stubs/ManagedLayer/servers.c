@@ -48,8 +48,8 @@ static int findDecoder(const char *raw) { int best = -1, score = 0; for (int i =
 int onlineNru(char *id) { for (int i = 0; i < nruCount; i++) if (nrus[i].info.iOnlineStatus) { copy(id, nrus[i].info.szID, 32); return 1; } return 0; }
 
 /* nru id name online disk total-MB free-MB | vtdu id name online up-KB/s down-KB/s | decoder id name online
- * decoding-channels display-channels. A VTDU logs on to this server; a decoder is one with VGA and
- * HDMI outputs of 1920x1080 or 1280x720 in windows of 1, 4 or 9. */
+ * decoding-channels display-channels. A VTDU logs on to this server; a decoder is one speaking simplified
+ * Chinese and English, with VGA and HDMI outputs of 1920x1080 or 1280x720 in windows of 1, 4 or 9. */
 int loadServer(char **t, int n)
 {
     if (!strcmp(t[0], "nru") && n >= 7 && nruCount < MAX_SERVERS) {
@@ -65,13 +65,14 @@ int loadServer(char **t, int n)
         VtduInfo *r = &vtdus[vtduCount++];
         copy(r->szID, t[1], 32); copy(r->szName, t[2], 64); r->iOnlineStatus = atoi(t[3]); copy(r->szSoftwareVersion, "1.0", 64);
         r->iTotalUPBandwidth = atoi(t[4]); r->iTotalDWBandwidth = atoi(t[5]);
-        r->stRegisterServer.iPort = 9701; r->stRegisterServer.s_ip = 0x0100007F; /* 127.0.0.1 */
+        r->stRegisterServer.iPort = 0xE525; r->stRegisterServer.s_ip = 0x0100007F; /* 127.0.0.1:9701, network byte order */
     } else if (!strcmp(t[0], "decoder") && n >= 6 && decoderCount < MAX_SERVERS) {
         Decoder *d = &decoders[decoderCount++];
         copy(d->info.szDeviceID, t[1], 32); copy(d->info.szName, t[2], 64); d->online = atoi(t[3]); d->info.iPUType = 2;
         copy(d->info.szManufacturer, "stand-in", 64); copy(d->info.szProductName, "decoder", 64);
         copy(d->info.szSoftwareVersion, "1.0", 64); copy(d->info.szHardwareVersion, "1.0", 64);
         d->info.iDecChanCount = atoi(t[4]); d->info.iDispChanCount = atoi(t[5]);
+        d->info.iLanguage[0] = 2; d->info.iLanguage[1] = 1;
         for (int k = 0; k < 2; k++) { d->info.stResolutions[k][0][0] = 1920; d->info.stResolutions[k][0][1] = 1080; d->info.stResolutions[k][1][0] = 1280; d->info.stResolutions[k][1][1] = 720; }
         for (int i = 0; i < MAX_DEC_CHANNELS; i++) {
             DecoderParam p = { i, 0, 0, MAX_DEC_CHANNELS, 0, NULL, 0 };

@@ -958,13 +958,13 @@ namespace SelraRix
         public int iBootDuration;
         public int iDecChanCount;
         public int iDispChanCount;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
         public GARNEMEX_ImageSize[] stVgaSupportResolution;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
         public GARNEMEX_ImageSize[] stHdmiSupportResolution;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
         public GARNEMEX_ImageSize[] stDviSupportResolution;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
         public GARNEMEX_ImageSize[] stYpbprSupportResolution;
     }
 

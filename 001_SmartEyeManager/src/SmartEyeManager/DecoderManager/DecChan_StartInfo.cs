@@ -318,6 +318,11 @@ namespace SmartEyeManager.DecoderManager
                 if (null != obj)
                 {
                     listItem.AdditionData = obj;
+                    CDecoderChannelParam.CDataChannelInfo dataChanItem = (CDecoderChannelParam.CDataChannelInfo)obj;
+                    listItem.SubItems[1].Text = dataChanItem.channelParam.stBVChannelInfo.szPUID;
+                    listItem.SubItems[2].Text = dataChanItem.channelParam.stBVChannelInfo.iChannelIndex.ToString();
+                    listItem.SubItems[3].Text = GetEnable(dataChanItem);
+                    listItem.SubItems[4].Text = GetProtoName(dataChanItem.dataChannelType);
                 }
             }
         }
