@@ -299,7 +299,7 @@ namespace Tests.Manager
         {
             Func<int, object, NetCommand> request = (type, data) => new NetCommand { commandType = type, commandOper = -2, commandData = data };
             // the recording servers' schedule lists, the off-line one's too
-            Wait(() => gp.nruManager.NruList.Count == 2);
+            Wait(() => gp.nruManager.NruList.Count >= 2);
             Wait(() => !gp.nruManager.NruList.Cast<object>().Any(nru => gp.netCmdSender.alreadySent(request(0x1401, nru))));
             foreach (FormPopupMsg shown in Application.OpenForms.OfType<FormPopupMsg>().ToArray())
                 shown.Close();

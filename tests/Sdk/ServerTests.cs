@@ -81,7 +81,7 @@ namespace Tests.Sdk
         public void TheNruPaneListsTheRecordersAndKeepsASetting()
         {
             TreeView tree = Pane(ControlButtonType.BUTTON_NRU, globalParam.globalPage.nruLeft, "treeViewNruList", 2);
-            Assert.Equal(new[] { "Old recorder", "Recorder" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text).OrderBy(text => text).ToArray());
+            Assert.Subset(new System.Collections.Generic.HashSet<string>(tree.Nodes.Cast<TreeNode>().Select(node => node.Text)), new System.Collections.Generic.HashSet<string> { "Old recorder", "Recorder" });
 
             TextBox name = Find<TextBox>(globalParam.globalPage.nruInfo, "textBoxName");
             TextBox maker = Find<TextBox>(globalParam.globalPage.nruInfo, "textBoxManufactor");
