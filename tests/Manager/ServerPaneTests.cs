@@ -93,6 +93,13 @@ namespace Tests.Manager
             return timer;
         }
 
+        /// <summary>Waits until the set of that kind has its result.</summary>
+        private void Done(int type, int oper)
+        {
+            NetworkCmdSend.NetCommand set = new NetworkCmdSend.NetCommand { commandType = type, commandOper = oper };
+            LibraryHost.Pump(() => !gp.netCmdSender.alreadySent(set));
+        }
+
         private static string Sheet(string name, string id, int type)
         {
             string file = Path.Combine(Path.GetTempPath(), "ServerPaneTests_" + Guid.NewGuid().ToString("N") + name);
@@ -173,12 +180,14 @@ namespace Tests.Manager
             TabControl tabs = Find<TabControl>(page, "tabControlDecoderDevice");
             ComboBox language = Find<ComboBox>(page, "ComboBoxLanguage");
             NumericUpDown timeout = Find<NumericUpDown>(gp.globalPage.decoderOptions, "numericUpDownExTimeOut");
+            LibraryHost.Pump(() => tabs.TabCount == 2); // the options have come
             Assert.Equal(2, language.Items.Count);
             language.SelectedIndex = 1;
             Find<Button>(page, "buttonConfig").PerformClick();
             tabs.SelectedIndex = 1;
             timeout.Value = 5000;
             Find<Button>(page, "buttonConfig").PerformClick();
+            Done(0x11101, -1);
 
             language.SelectedIndex = 0;
             timeout.Value = 0;
@@ -212,6 +221,7 @@ namespace Tests.Manager
                 Find<Button>(page, "buttonAdd").PerformClick();
                 Find<Button>(page, "buttonAdd").PerformClick();
                 Find<Button>(page, "DecChanButtonConfig").PerformClick();
+                Done(0x7301, NetworkCmdSend.NetCommand.OPER_QUEUE);
                 Show(channel, page);
                 LibraryHost.Pump(() => rows().SequenceEqual(new[] { "PU_00000001/0", "PU_00000002/0" }));
                 Assert.Equal(new[] { "PU_00000001/0", "PU_00000002/0" }, rows());
@@ -226,6 +236,7 @@ namespace Tests.Manager
             Find<Button>(page, "buttonDelete").PerformClick();
             Assert.Equal(new[] { "PU_00000001/1" }, rows());
             Find<Button>(page, "DecChanButtonConfig").PerformClick();
+            Done(0x7301, NetworkCmdSend.NetCommand.OPER_QUEUE);
             list.Items.Clear();
             Show(channel, page);
             LibraryHost.Pump(() => rows().SequenceEqual(new[] { "PU_00000001/1" }));
