@@ -301,7 +301,7 @@ namespace SelraRix
                 }
             }
 
-            schedule.recordAudio = 0;
+            schedule.recordAudio = schedule.iDownFileType = schedule.iNetThrough = 0;
             schedule.puList.Clear();
             for (int i = 0; i < puList.Length; i++)
             {
@@ -312,6 +312,8 @@ namespace SelraRix
                     foreach (GARNEMEX_NRUCFG_Storage_Channel channel in channelArrayLists[i])
                     {
                         pu.channelList.Add(channel.iChannelIndex);
+                        schedule.iDownFileType |= channel.iDownFileType;
+                        schedule.iNetThrough |= channel.iNetThrough;
                         if (channel.bRecordAudio == 1)
                         {
                             schedule.recordAudio = 1;
