@@ -272,7 +272,11 @@ namespace Tests.Manager
             TreeNode nru = tree.Nodes["NRU_00000001"];
             Func<string, TreeNode> schedule = name => nru.Nodes.Cast<TreeNode>().FirstOrDefault(node => node.Text == name);
             using (Answer<FormAddSchedule>(form => fill(form, "textBoxName", "night")))
-            using (Answer<FormAddDownloadSchedule>(form => fill(form, "textBox_DownloadName", "fetch")))
+            using (Answer<FormAddDownloadSchedule>(form =>
+            {
+                Find<CheckBox>(form, "checkBox_DownloadPicture").Checked = Find<CheckBox>(form, "checkBoxDTWifi").Checked = true;
+                fill(form, "textBox_DownloadName", "fetch");
+            }))
             {
                 Click(nru, MouseButtons.Right);
                 nru.ContextMenuStrip.Items["toolStripMenuItemAddSchedule"].PerformClick();
@@ -280,6 +284,13 @@ namespace Tests.Manager
                 LibraryHost.Pump(() => schedule("night") != null && schedule("fetch") != null);
                 Assert.NotNull(schedule("night"));
                 Assert.NotNull(schedule("fetch"));
+
+                // the download schedule clicked shows again the file types and network picked
+                Control page = gp.globalPage.nruScheduleInfo;
+                Click(schedule("fetch"));
+                LibraryHost.Pump(() => !Find<CheckBox>(page, "checkBoxDTEthernet").Checked);
+                Assert.Equal(new[] { true, true, false, false, true, false }, new[] { "checkBox_DownloadRecord", "checkBox_DownloadPicture",
+                    "checkBox_DownloadAudio", "checkBoxDTEthernet", "checkBoxDTWifi", "checkBoxDTRadio" }.Select(box => Find<CheckBox>(page, box).Checked));
 
                 foreach (string name in new[] { "night", "fetch" })
                 {
