@@ -203,7 +203,7 @@ namespace SmartEyeManager
             // 
             // BVManager
             // 
-            this.ClientSize = new Size(1200, 800);
+            this.ClientSize = new Size(1272, 800);
             this.Controls.Add(this.splitContainerMain);
             this.Controls.Add(this.toolStripNavigation);
             this.Controls.Add(this.menuStripMain);

@@ -625,7 +625,7 @@ namespace SmartEyeManager.CentralServerManager
             // CentralServer_Info
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.tabControlCentralServer);
             this.Controls.Add(this.panelTop);
             this.Name = "CentralServer_Info";
