@@ -1750,6 +1750,7 @@ namespace SmartEyeManager
             this.label20perP_.Size = new System.Drawing.Size(19, 14);
             this.label20perP_.TabIndex = 34;
             this.label20perP_.Text = "20";
+            this.label20perP_.UseCompatibleTextRendering = true;
             this.label20perP_.Click += new System.EventHandler(this.labelItemsPerP_Click);
             // 
             // label50perP_
@@ -1762,6 +1763,7 @@ namespace SmartEyeManager
             this.label50perP_.Size = new System.Drawing.Size(19, 14);
             this.label50perP_.TabIndex = 5;
             this.label50perP_.Text = "50";
+            this.label50perP_.UseCompatibleTextRendering = true;
             this.label50perP_.Click += new System.EventHandler(this.labelItemsPerP_Click);
             // 
             // label100perP_
@@ -1774,6 +1776,7 @@ namespace SmartEyeManager
             this.label100perP_.Size = new System.Drawing.Size(25, 14);
             this.label100perP_.TabIndex = 35;
             this.label100perP_.Text = "100";
+            this.label100perP_.UseCompatibleTextRendering = true;
             this.label100perP_.Click += new System.EventHandler(this.labelItemsPerP_Click);
             // 
             // ShowLogQurryResult
