@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using SmartEyeManager;
 using SmartEyeManager.CentralServerManager;
@@ -11,28 +10,8 @@ namespace Tests.Manager
 {
     /// <summary>The manager's panes laid out on Mono in its main window, logged in as admin.</summary>
     [Collection("Library")]
-    public class ManagerLayoutTests : IDisposable
+    public class ManagerLayoutTests : LoggedInManagerTest
     {
-        private readonly ManagerGlobalParam gp;
-        private readonly BVManager manager;
-
-        static ManagerLayoutTests()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(LibraryHost).TypeHandle);
-        }
-
-        public ManagerLayoutTests()
-        {
-            manager = ManagerLoginTests.Start(out gp);
-            ManagerLoginTests.Login(gp, "admin123");
-            LibraryHost.Pump(() => gp.garnemexSession.DefaultSession != null && gp.garnemexSession.DefaultSession.status);
-        }
-
-        public void Dispose()
-        {
-            ManagerLoginTests.Stop(gp, manager);
-        }
-
         [Fact]
         public void TheBlackWhiteListPageShowsItsAddByIdAndImportButtons()
         {

@@ -246,4 +246,33 @@ namespace Tests.Manager
             manager.Dispose();
         }
     }
+
+    /// <summary>A test class each test of which starts the manager logged in as admin and stops it after.</summary>
+    public abstract class LoggedInManagerTest : IDisposable
+    {
+        protected readonly ManagerGlobalParam gp;
+        protected readonly BVManager manager;
+
+        static LoggedInManagerTest()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(LibraryHost).TypeHandle);
+        }
+
+        protected LoggedInManagerTest()
+        {
+            manager = ManagerLoginTests.Start(out gp);
+            ManagerLoginTests.Login(gp, "admin123");
+            LibraryHost.Pump(() => gp.garnemexSession.DefaultSession != null && gp.garnemexSession.DefaultSession.status);
+        }
+
+        public void Dispose()
+        {
+            ManagerLoginTests.Stop(gp, manager);
+        }
+
+        protected static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+    }
 }

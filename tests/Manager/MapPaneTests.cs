@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using SelraRix;
@@ -18,33 +17,8 @@ namespace Tests.Manager
     /// trees' menus and their editors' buttons.
     /// </summary>
     [Collection("Library")]
-    public class MapPaneTests : IDisposable
+    public class MapPaneTests : LoggedInManagerTest
     {
-        private readonly ManagerGlobalParam globalParam;
-        private readonly BVManager manager;
-
-        static MapPaneTests()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(LibraryHost).TypeHandle);
-        }
-
-        public MapPaneTests()
-        {
-            manager = ManagerLoginTests.Start(out globalParam);
-            ManagerLoginTests.Login(globalParam, "admin123");
-            LibraryHost.Pump(() => globalParam.garnemexSession.DefaultSession != null && globalParam.garnemexSession.DefaultSession.status);
-        }
-
-        public void Dispose()
-        {
-            ManagerLoginTests.Stop(globalParam, manager);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         /// <summary>Picks the pane and waits for its tree to show the node.</summary>
         private TreeView Pane(ControlButtonType button, Control left, string node)
         {
@@ -86,9 +60,9 @@ namespace Tests.Manager
         [Fact]
         public void AFenceAddedInThePathPaneIsListedAndItsDeleteRemovesItsNode()
         {
-            TreeView tree = Pane(ControlButtonType.BUTTON_PATH, globalParam.globalPage.pathLeft, "REGION_0001");
-            Control editor = globalParam.globalPage.pathLeft._mapRegionCreateForm;
-            Assert.Contains(editor, globalParam.globalPage.panelMainPage.Controls.Cast<Control>());
+            TreeView tree = Pane(ControlButtonType.BUTTON_PATH, gp.globalPage.pathLeft, "REGION_0001");
+            Control editor = gp.globalPage.pathLeft._mapRegionCreateForm;
+            Assert.Contains(editor, gp.globalPage.panelMainPage.Controls.Cast<Control>());
 
             TreeNode fences = tree.Nodes.Find("FencingPlanning", true).Single();
             Click(tree, fences, MouseButtons.Right);
@@ -113,8 +87,8 @@ namespace Tests.Manager
         [Fact]
         public void ARouteModifiedInTheRoutePaneKeepsItsPoints()
         {
-            TreeView tree = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, globalParam.globalPage.routeLeft, "ROUTE_0001");
-            RoutePlanLeftSetting pane = globalParam.globalPage.routeLeft;
+            TreeView tree = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, gp.globalPage.routeLeft, "ROUTE_0001");
+            RoutePlanLeftSetting pane = gp.globalPage.routeLeft;
             NumericUpDown width = Find<NumericUpDown>(pane._mapRegionCreateForm.routeManager, "numericUpDownWidth");
             foreach (int radius in new[] { 35, 30 })
             {
@@ -136,7 +110,7 @@ namespace Tests.Manager
         [Fact]
         public void TheRoutePlanSummaryListsTheRoutesPlansAndExportsARowAPlan()
         {
-            TreeView tree = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, globalParam.globalPage.routeLeft, "ROUTE_0001");
+            TreeView tree = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, gp.globalPage.routeLeft, "ROUTE_0001");
             string file = Path.Combine(Path.GetTempPath(), "plans-" + Guid.NewGuid().ToString("N") + ".xls");
             ListView plans = null;
             using (Timer confirm = Confirm())
@@ -145,7 +119,7 @@ namespace Tests.Manager
                 // the summary window: its query, then its list exported as its export button does (past the file dialog)
                 answer.Tick += delegate
                 {
-                    FormExportInfo summary = globalParam.globalPage.routeLeft.formExportInfo;
+                    FormExportInfo summary = gp.globalPage.routeLeft.formExportInfo;
                     if (summary == null || !summary.Visible || plans != null)
                         return;
                     plans = Find<ListView>(summary, "listViewRouteInfo");

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using SelraRix;
 using SmartEyeManager;
@@ -20,33 +19,8 @@ namespace Tests.Manager
     /// black/white list, the decoder with its channels, the NRU's schedules and the VTDU's settings.
     /// </summary>
     [Collection("Library")]
-    public class ServerPaneTests : IDisposable
+    public class ServerPaneTests : LoggedInManagerTest
     {
-        private readonly ManagerGlobalParam gp;
-        private readonly BVManager manager;
-
-        static ServerPaneTests()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(LibraryHost).TypeHandle);
-        }
-
-        public ServerPaneTests()
-        {
-            manager = ManagerLoginTests.Start(out gp);
-            ManagerLoginTests.Login(gp, "admin123");
-            LibraryHost.Pump(() => gp.garnemexSession.DefaultSession != null && gp.garnemexSession.DefaultSession.status);
-        }
-
-        public void Dispose()
-        {
-            ManagerLoginTests.Stop(gp, manager);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         private TreeView Pane(ControlButtonType button, Control left, string tree, Func<TreeView, bool> listed)
         {
             Find<ToolStrip>(manager, "toolStripNavigation").Items[(int)button].PerformClick();
