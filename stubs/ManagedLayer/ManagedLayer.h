@@ -152,6 +152,11 @@ typedef struct { int iEventType; char szID[32]; int iSubDevIdx; char szDevID[32]
 typedef struct { char szID[32], szName[64], szPassword[64]; int iMode, iConfStatus, iRecordStatus; char szRecordNRUID[32]; int iTimeOut; } ConfBase;
 typedef struct { char szID[32], szUserName[64], szAliasName[64], szAddr[128]; int iApplierID, iPID, iAllowedMediaDir, iStatus, iVolume, iPower, iTag, bSuccess, iListCount; } Participator;
 typedef struct { int64_t iMsgID; int msgType; WallTime msgSendTime; uint8_t stMsg[512]; } ImMsg;
+/* records.c, playback.c: a recorded file as a search returns it */
+typedef struct {
+    int iRecordType, iFileType; uint32_t iFileSize; int iRecordID; int64_t iTimeBegin, iTimeEnd, iTimeRecord;
+    char szFilePath[256], szDesc1[64], szDesc2[64], szSourceID[32];
+} FileRecord;
 #pragma pack(pop)
 typedef struct { int iResult; int iPercent; CmdMsgContent stContent; } EventSessionCmd;
 

@@ -22,12 +22,6 @@
 
 typedef void (*PlayEvent)(void *dialog, int eventCode, int errorCode, int mediaDir);
 typedef void (*RenderEvent)(void *dialog, int mediaType, int64_t pts);
-#pragma pack(push, 1)
-typedef struct {
-    int iRecordType, iFileType; uint32_t iFileSize; int iRecordID; int64_t iTimeBegin, iTimeEnd, iTimeRecord;
-    char szFilePath[256], szDesc1[64], szDesc2[64], szSourceID[32];
-} FileRecord;
-#pragma pack(pop)
 typedef struct Play {
     void *dialog; PlayEvent onEvent; RenderEvent onRender;
     int64_t begin, length, at; /* file start (s), length and position (ms) */

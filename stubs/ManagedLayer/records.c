@@ -17,12 +17,6 @@
 #define MAX_RECORDS 64
 #define SEARCH_FILE 1
 
-#pragma pack(push, 1)
-typedef struct {
-    int iRecordType, iFileType; uint32_t iFileSize; int iRecordID; int64_t iTimeBegin, iTimeEnd, iTimeRecord;
-    char szFilePath[256], szDesc1[64], szDesc2[64], szSourceID[32];
-} FileRecord;
-#pragma pack(pop)
 typedef struct { char pu[32], storage[32]; int channel; FileRecord file; } Record;
 static Record records[MAX_RECORDS]; static int recordCount;
 static int nextPlay = 0x10000;
