@@ -1111,6 +1111,7 @@ namespace EvneTra
             }
             if (eList == FormSwitchConf.EnumGetConfList.MANAGEABLE_CONF)
             {
+                m_bGetManagedfList = true; // got (the manage dialog's own request too): GetManagedConfiList asks it no more
                 for (int i = 0; i < confList.Count; ++i)
                 {
                     Conf oneConf = (Conf)confList[i];

@@ -28,6 +28,7 @@ namespace EvneTra
         private ContextMenuStrip m_menu;
         private ToolStripMenuItem m_menuClose;
         private ToolStripMenuItem m_menuRecord;
+        private ToolStripMenuItem m_menuSnapshot;
         private ToolStripMenuItem m_menuOnWall;
         private ToolStripMenuItem m_menuNetInfo;
         private string m_title = "";
@@ -61,12 +62,14 @@ namespace EvneTra
             m_menu = new ContextMenuStrip();
             m_menuClose = new ToolStripMenuItem(MultiLanguage.ConvertString("VideoDialog", "Close", "关闭视频"), null, (s, e) => m_globalParam.monitors.close(this));
             m_menuRecord = new ToolStripMenuItem(MultiLanguage.ConvertString("VideoDialog", "Record", "本地录像"), null, (s, e) => clickRecordCtrl(!m_recording));
+            m_menuSnapshot = new ToolStripMenuItem(MultiLanguage.ConvertString("VideoDialog", "Snapshot", "本地抓拍"), null, (s, e) => m_globalParam.dialogManager.FindDialogNodeWithCtrl(this).SnapShot());
             m_menuOnWall = new ToolStripMenuItem(MultiLanguage.ConvertString("VideoDialog", "OnWall", "上墙"), null, (s, e) => toggleTvWall());
             m_menuNetInfo = new ToolStripMenuItem(MultiLanguage.ConvertString("VideoDialog", "NetInfo", "网络信息"), null, (s, e) => requestNetworkInfo());
-            m_menu.Items.AddRange(new ToolStripItem[] { m_menuClose, m_menuRecord, m_menuOnWall, m_menuNetInfo });
+            m_menu.Items.AddRange(new ToolStripItem[] { m_menuClose, m_menuRecord, m_menuSnapshot, m_menuOnWall, m_menuNetInfo });
             m_menu.Opening += (s, e) =>
             {
                 m_menuRecord.Checked = m_recording;
+                m_menuSnapshot.Enabled = m_globalParam.dialogManager.FindDialogNodeWithCtrl(this) != null; // the snapshot is its DialogNode's
                 m_menuOnWall.Checked = BOnTvWall;
                 m_menuOnWall.Enabled = BOnTvWall || m_globalParam.tvWalls.Count > 0;
                 e.Cancel = !Used;

@@ -217,6 +217,7 @@ int onlineNru(char *id); /* the first NRU on line, lock held */
 int addRecord(const char *pu, int channel, const char *storage, time_t begin, int seconds, int kb, int fileType, int recordType); /* lock held */
 int playStart(void *dialog, const void *file, int offset, void *onEvent, void *onRender); /* a remote play opened on a file found (NULL: none) */
 int playClose(void *dialog);
+int dialogRecord(void *hDialog, const char *folder); /* dialogs.c: a live dialog's local recording into folder ("": its end) */
 int ManagedLayer_CuAfterCuCommand(void *sdk, void *session, Command *cmd, EventSessionCmd *reply); /* call.c: a login's answer to a command */
 /* events.c: the server's events, and the linkage rules they fire */
 int loadEvent(char **t, int n);

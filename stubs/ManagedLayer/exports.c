@@ -30,5 +30,4 @@ EXPORT int ManagedLayer_DispSetDisplayFontFunc(void) { return 0; }
 EXPORT int ManagedLayer_GetDialogInfo(void) { return 0; }
 EXPORT int ManagedLayer_GetUserOnlineInfo(void) { return 0; }
 EXPORT int ManagedLayer_InviteJionOrShiftOutConf(void) { return 0; }
-EXPORT int ManagedLayer_SetAfterRender(void) { return 0; }
 EXPORT int ManagedLayer_SetEncrypt(void) { return 0; }

@@ -4,9 +4,11 @@
  * time stamp, microseconds since 1970 UTC) every 200 ms at its speed (in hundredths: 25 to 800)
  * until paused; a step moves it one frame (40 ms); a jump moves it to an offset from the file's
  * start (ms); at the file's end it reports the dialog's end (event 3). A play of another file
- * reports a failed open. A snapshot writes a blank image (a BMP, whatever the name) at the path
- * given; saving a play (a storage path) writes the stream's bytes (1 Mbit/s) as it advances into a
- * file of the recording's name in that folder, until a save with an empty path or the close. */
+ * reports a failed open. A snapshot of a play or a live dialog writes a blank image (a BMP,
+ * whatever the name) at the path given; saving a play (a storage path) writes the stream's bytes
+ * (1 Mbit/s) as it advances into a file of the recording's name in that folder, until a save with
+ * an empty path or the close; a live dialog's storage path is its local recording (dialogs.c).
+ * Paths come as byte arrays with no terminator: the length the runtime keeps before them bounds them. */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -133,7 +135,8 @@ EXPORT int ManagedLayer_CuDialogChangeSpeed(void *sdk, void *dialog, int speed) 
 /* a Windows path as the callers build it: backslashes are folders */
 static void unixPath(const char *raw, char *path, size_t n)
 {
-    copy(path, raw, n);
+    uintptr_t kept = ((const uintptr_t *)raw)[-1];
+    copy(path, raw, kept < n ? kept + 1 : n);
     for (char *c = path; *c; c++) if (*c == '\\') *c = '/';
 }
 
@@ -155,17 +158,17 @@ EXPORT int ManagedLayer_CuSnapshot(void *sdk, void *dialog, const char *file, in
     return 0;
 }
 
-/* A remote play saves into the folder; a live dialog's recording is the SDK's local storage,
- * which this stand-in does not keep: it accepts the call. */
+/* A remote play saves into the folder; a live dialog records into it (dialogs.c). */
 EXPORT int ManagedLayer_CuSetRecordStorageParam(void *sdk, void *dialog, const char *folder, int maxFileSeconds)
 {
-    char path[1024];
+    char path[1024] = "";
     int ret = 0;
+    if (folder) unixPath(folder, path, sizeof path);
     pthread_mutex_lock(&playLock);
     Play *p = findPlay(dialog);
-    if (p && p->save) { fclose(p->save); p->save = NULL; }
-    if (p && folder && folder[0]) {
-        unixPath(folder, path, sizeof path);
+    if (!p) { pthread_mutex_unlock(&playLock); return dialogRecord(dialog, path); }
+    if (p->save) { fclose(p->save); p->save = NULL; }
+    if (path[0]) {
         for (char *c = path + 1; ; c++) if (*c == '/' || !*c) { char end = *c; *c = 0; mkdir(path, 0777); if (!(*c = end)) break; }
         size_t len = strlen(path);
         snprintf(path + len, sizeof path - len, "/%s", p->name);

@@ -135,6 +135,26 @@ namespace Tests.Monitor
             Delete(conf);
         }
 
+        [Fact]
+        public void TheManageDialogListsEachConferenceOnceOnItsFirstOpening()
+        {
+            Conference.Conf conf = NewConference("Managed once");
+            // the dialog's first opening since the login: the managed list not asked for yet
+            typeof(ConferenceLeft).GetField("m_bGetManagedfList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(gp.conferenceLeft, false);
+            string[] listed = null;
+            OnShown<FormManageConference>(form =>
+            {
+                TreeNodeCollection confs = Field<TreeView>(form, "treeView_ConfManage").Nodes[0].Nodes;
+                LibraryHost.Pump(() => confs.Count > 0);
+                DateTime settled = DateTime.Now.AddSeconds(1); // a second answer would have come
+                LibraryHost.Pump(() => DateTime.Now > settled);
+                listed = confs.Cast<TreeNode>().Select(node => node.Name).ToArray();
+                form.Close();
+            }, () => Field<ToolStripMenuItem>(gp.conferenceLeft, "ToolStripMenuItemManage").PerformClick());
+            Assert.Single(listed, conf.id);
+            Delete(conf);
+        }
+
         /// <summary>
         /// The operator's login elsewhere (its own SDK session): it keeps the commands the server
         /// puts to it, and answers each as the test says.

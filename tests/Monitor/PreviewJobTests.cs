@@ -412,6 +412,87 @@ namespace Tests.Monitor
             }
         }
 
+        /// <summary>The rows the record check's local search lists for a device's channel (its tree's nodes as named).</summary>
+        private DataGridViewRow[] LocalRecords(string device, string channel)
+        {
+            ((Button)monitor.main.Controls.Find("RecordCheck", true)[0]).PerformClick();
+            RecordCheckControl check = gp.recordCheck;
+            check.tabControl.SelectedIndex = 1;
+            check.tabControl.SelectedTab = check.tabPageLocalRecord;
+            TreeView tree = LoggedInMonitor.Field<TreeView>(check, "treeViewLocalRecord");
+            tree.SelectedNode = tree.Nodes[device].Nodes.Cast<TreeNode>().Single(node => node.Text == channel);
+            return LoggedInMonitor.Field<DataGridView>(gp.recordDataSheet, "dataGridViewRecord").Rows.Cast<DataGridViewRow>().ToArray();
+        }
+
+        [Fact]
+        public void ASnapshotFromTheWindowMenuIsListedByTheLocalSearch()
+        {
+            PatrolAgent();
+            VideoDialog window = gp.monitors.getUnusedDialog();
+            review.GettoolStripMenuItemOpenDialog().PerformClick();
+            DialogNode node = null;
+            LibraryHost.Pump(() => (node = gp.dialogManager.FindDialogNodeWithCtrl(window)) != null && LoggedInMonitor.Field<DateTime>(node, "m_TimeStamp").Year > 1);
+            string folder = Path.Combine(Path.GetTempPath(), "monitor-snapshot-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                gp.config.SaveCapture2DefaultPath = true;
+                gp.config.DefaultCaptureRoot = folder;
+                DateTime before = DateTime.Now.AddSeconds(-2);
+                window.ContextMenuStrip.Items[2].PerformClick();
+                string picture = Directory.GetFiles(folder, "patrol_0_*.jpg", SearchOption.AllDirectories).Single();
+                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Path.GetFileName(Path.GetDirectoryName(picture)));
+
+                DataGridViewRow row = LocalRecords(node.GetDeviceID(), "0").Single();
+                Assert.Equal(Path.GetFileName(picture), Path.GetFileName((string)row.Cells[10].Value));
+                Assert.InRange(DateTime.Parse((string)row.Cells[4].Value), before, DateTime.Now);
+            }
+            finally
+            {
+                gp.config.SaveCapture2DefaultPath = false;
+                ShowPreviewPage();
+                review.GettoolStripMenuItemOpenDialog().PerformClick();
+                LibraryHost.Pump(() => !window.Used);
+                Field<TabControl>("tabControlPuList").SelectedTab = Field<TabPage>("LocalGroup");
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ALocalRecordingFromTheWindowMenuIsListedWithItsTimes()
+        {
+            VideoDialog window = OpenGate();
+            string folder = Path.Combine(Path.GetTempPath(), "monitor-record-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Func<string> title = () => window.Controls.OfType<Label>().First().Text;
+            try
+            {
+                gp.config.LocalRecordPath = folder;
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                window.ContextMenuStrip.Items[1].PerformClick();
+                LibraryHost.Pump(() => title().Contains("[REC]"));
+                string file = Directory.GetFiles(folder, "*.mkv", SearchOption.AllDirectories).Single();
+                // two seconds of the stream (1 Mbit/s)
+                LibraryHost.Pump(() => new FileInfo(file).Length >= 250000);
+                window.ContextMenuStrip.Items[1].PerformClick();
+                LibraryHost.Pump(() => !title().Contains("[REC]") && File.Exists(Path.Combine(Path.GetDirectoryName(file), "File.nfo")));
+                long length = new FileInfo(file).Length;
+
+                DataGridViewRow row = LocalRecords(GATE, "Gate").Single();
+                Assert.Equal(file, ((string)row.Cells[10].Value).Replace('\\', '/'));
+                DateTime begin = DateTime.Parse((string)row.Cells[4].Value), end = DateTime.Parse((string)row.Cells[5].Value);
+                Assert.InRange(begin, before, end.AddSeconds(-2));
+                Assert.InRange(end, begin, DateTime.Now);
+                Assert.InRange(length, (long)((end - begin).TotalSeconds - 1) * 125000, (long)((end - begin).TotalSeconds + 1) * 125000);
+            }
+            finally
+            {
+                ShowPreviewPage();
+                gp.monitors.close(window);
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void TheDeviceBroadcastPanelBroadcastsToTheDevicesListed()
         {

@@ -79,6 +79,7 @@ namespace SelraRix
             public int fileStorageFormat;
             public string localPath = "";
             public DateTime recordBegin;
+            public string recordFile; // the file its recording writes, as the storage events name it
         }
 
         private GlobalParam m_globalParam;
@@ -954,6 +955,7 @@ namespace SelraRix
         {
             dlg.recording = true;
             dlg.recordBegin = begin;
+            dlg.recordFile = fileName;
             if (dlg.playDialog != null)
             {
                 m_globalParam.cuToInterface.storageRecordOk(dlg.playDialog);
@@ -961,13 +963,13 @@ namespace SelraRix
         }
 
         /// <summary>
-        /// A recording file was closed: it is kept with its begin and end times.
+        /// A recording file was closed: the dialog that opened it keeps it with its begin and end times.
         /// </summary>
         public void onStorageClose(string fileName, DateTime end)
         {
             foreach (Dialog dlg in m_dialogList)
             {
-                if (dlg.recording)
+                if (fileName == dlg.recordFile)
                 {
                     m_globalParam.cuToInterface.storageRecordClosed(dlg.playDialog, dlg.channel, fileName, dlg.recordBegin, end);
                     dlg.recordBegin = end;
