@@ -288,6 +288,7 @@ EXPORT int ManagedLayer_InviteOnlineUser(void *sdk, void *session, Invitation *i
     if (!invite || !target(session, invite->iApplierID, NULL, &to, &cmd)) return RESULT_E_NOTFOUND;
     cmd.iSubMethod = SUB_PU_OPENDIALOG;
     commandSession(to, &cmd, invite, sizeof *invite);
-    answer(JOB_CONTROL, session, SUB_PU_OPENDIALOG, invite->szID, invite->iChannelIndex, NULL, 0, NULL, 0, 0);
+    /* the result carries the command sent, the invitation, as its content */
+    answerSent(JOB_CONTROL, session, SUB_PU_OPENDIALOG, invite->szID, invite->iChannelIndex, NULL, 0, memcpy(malloc(sizeof *invite), invite, sizeof *invite), 1, 1);
     return 0;
 }

@@ -543,5 +543,123 @@ namespace Tests.Manager
             type.SelectedItem = "ANALOG";
             ApplyChannel(source.tabPage_SourceOfInput);
         }
+
+        [Fact]
+        public void TheEncoderParametersOfAChannelShowItsStreamsAndAFrameRateAppliedIsReadBack()
+        {
+            PuConf_AVEncoderParam encoder = Field<PuConf_AVEncoderParam>(page.puConfigChannel, "EncoderPage");
+            NumericUpDown frameRate = Field<NumericUpDown>(encoder, "numericUpDownExFramesPerSec");
+            Pick(Channel("PU_00000001"));
+            Wait(() => Field<TabControl>(page.puConfigChannel, "tabControlEncoderChannel").TabPages.Contains(Field<TabPage>(page.puConfigChannel, "tabPageEncoder")));
+            Assert.Equal(new object[] { "存储流", "传输流" }, Field<ComboBox>(encoder, "comboBoxEncodeStreamType").Items.Cast<object>());
+            Assert.Equal("704 X 576", Field<ComboBox>(encoder, "comboBoxImageRect").SelectedItem);
+            Assert.Equal(25m, frameRate.Value);
+            frameRate.Value = 15;
+            ApplyChannel(Field<TabPage>(page.puConfigChannel, "tabPageEncoder"));
+            Idle(300);
+
+            Pick(Channel("PU_00000002"));
+            frameRate.Value = 25;
+            Click(Channel("PU_00000001"));
+            Wait(() => frameRate.Value == 15);
+            // the video input's page reads the transfer stream's frame rate from the page at once
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.Equal(15, page.puConfigChannel.GetMinFrameRate());
+            Assert.True(watch.ElapsedMilliseconds < 1000);
+            frameRate.Value = 25;
+            ApplyChannel(Field<TabPage>(page.puConfigChannel, "tabPageEncoder"));
+            Idle(300);
+        }
+
+        /// <summary>Creates a device group with the devices from the menu of the session node or of its parent group.</summary>
+        private TreeNode CreateGroup(TreeNode parent, string id, params string[] devices)
+        {
+            using (Dialogs(dialog =>
+            {
+                Field<TNumEditBox>(dialog, "tNumEditBoxID").Text = id;
+                Field<TNumEditBox>(dialog, "tNumEditBoxGroupName").Text = "Group " + id;
+                foreach (TreeNode node in Field<TreeView>(dialog, "treeViewExPuList").Nodes)
+                    node.Checked = devices.Contains(node.Name);
+                Field<Button>(dialog, "buttonOK").PerformClick();
+            }))
+            {
+                Click(parent, MouseButtons.Right);
+                parent.ContextMenuStrip.Items[parent.Parent == null ? "toolStripMenuItemCreateRemotePuGroup" : "toolStripMenuItemAddRemotePuGroup"].PerformClick();
+            }
+            TreeNode group = null;
+            Wait(() => (group = ManagerLoginTests.Find(manager.Tree.Nodes, id)) != null);
+            return group;
+        }
+
+        /// <summary>Deletes a device group from its menu; true when it has left the model and the tree.</summary>
+        private bool DeleteGroup(TreeNode group)
+        {
+            using (Dialogs())
+            {
+                Click(group, MouseButtons.Right);
+                Idle(300); // as a user's next click comes: the group's page the click showed has read it
+                group.ContextMenuStrip.Items["toolStripMenuItemDelRemotePuGroup"].PerformClick();
+            }
+            Func<bool> gone = () => gp.remotePuGroup.getGroup(group.Name) == null && ManagerLoginTests.Find(manager.Tree.Nodes, group.Name) == null;
+            LibraryHost.Pump(gone);
+            return gone();
+        }
+
+        [Fact]
+        public void ADeletedDeviceGroupLeavesTheTreeAndItsParentCanThenBeDeleted()
+        {
+            TreeNode parent = CreateGroup(manager.Tree.Nodes[0], "G_DEL_PARENT");
+            TreeNode child = CreateGroup(parent, "G_DEL_CHILD", "PU_00000003");
+            Assert.Same(parent, child.Parent);
+            Assert.True(DeleteGroup(child));
+            Assert.True(DeleteGroup(parent));
+            Assert.NotNull(Device("PU_00000003"));
+        }
+
+        [Fact]
+        public void ADeviceInAGroupGoesOffLineAndBackAfterARestartWithTheCountersFollowing()
+        {
+            Control counts = Field<Control>(page.deviceLeft, "puQuantityShowManageLeft");
+            Label total = Field<Label>(counts, "labelPuCount"), online = Field<Label>(counts, "labelOnlinePuCount");
+            Func<string> counted = () => total.Text + "/" + online.Text;
+            TreeNode group = CreateGroup(manager.Tree.Nodes[0], "G_RESTART", "PU_00000002");
+            try
+            {
+                TreeNode hall = Device("PU_00000002");
+                Assert.Same(group, hall.Parent);
+                Click(hall, MouseButtons.Right);
+                hall.ContextMenuStrip.Items["toolStripMenuItemPuRestart"].PerformClick();
+                Wait(() => counted() == "3/1");
+                Assert.Same(hall, Assert.Single(group.Nodes.Cast<TreeNode>()));
+                Wait(() => counted() == "3/2"); // back 8 s later
+                Assert.Same(hall, Assert.Single(group.Nodes.Cast<TreeNode>()));
+            }
+            finally
+            {
+                Assert.True(DeleteGroup(group));
+            }
+        }
+
+        [Fact]
+        public void ThePoliceInfoAppliedIsLoggedUnderItsNameAsAreTheVideoInAndVoiceCallResults()
+        {
+            // the programs read the package in their own folder: the one the build put beside the tests
+            new MultiLanguage(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", "SimpChinese.lang"));
+            try
+            {
+                Show("PU_00000001", page.puConfigPoliceInfo.tabPagePoliceInfo);
+                using (Dialogs(dialog => dialog.Close()))
+                {
+                    Apply();
+                    Wait(() => gp.eventLog.AllEvent.Cast<Event.EventRecord>().Any(record => record.message.Contains("执法仪信息")));
+                }
+                Assert.Equal("CMOS采集参数", BVSDKAdapter.ConvertSubMethodToString(BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_VIDEOIN_CMOS));
+                Assert.Equal("语音呼叫", BVSDKAdapter.ConvertSubMethodToString(BVSDKAdapter.GARNEMEX_METHOD_USR_SEND_VOICECMD));
+            }
+            finally
+            {
+                new MultiLanguage(gp.localData.LanguageLocation + "\\" + gp.config.LanguageFileName);
+            }
+        }
     }
 }

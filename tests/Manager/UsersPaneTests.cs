@@ -509,6 +509,11 @@ namespace Tests.Manager
             ManagerGlobalParam globalParam;
             BVManager manager = ManagerLoginTests.Start(out globalParam);
             Login other = null;
+            // The test host keeps running past an exception on the SDK's thread (its config sets the
+            // legacy unhandled-exception policy), where the program ends: such an exception fails the test.
+            Exception unhandled = null;
+            UnhandledExceptionEventHandler record = (sender, e) => unhandled = (Exception)e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += record;
             try
             {
                 ManagerLoginTests.Login(globalParam, "admin123");
@@ -537,9 +542,15 @@ namespace Tests.Manager
                 GARNEMEX_PUCFG_OpenDialog invitation = (GARNEMEX_PUCFG_OpenDialog)other.contents[0];
                 Assert.Equal("PU_00000001", invitation.szID);
                 Assert.Equal(0, invitation.iChannelIndex);
+                // the sender's own control result is logged: the manager has handled it and runs on
+                Func<bool> logged = () => globalParam.eventLog.AllEvent.Cast<Event.EventRecord>().Any(entry => entry.message.Contains(BVSDKAdapter.ConvertSubMethodToString(131084)));
+                LibraryHost.Pump(() => logged() || unhandled != null);
+                Assert.Null(unhandled);
+                Assert.True(logged());
             }
             finally
             {
+                AppDomain.CurrentDomain.UnhandledException -= record;
                 BVSDKAdapter.ManagedLayer_CuLogout(globalParam.garnemexSdkHandle, other?.session ?? IntPtr.Zero);
                 ManagerLoginTests.Stop(globalParam, manager);
             }

@@ -1633,7 +1633,7 @@ namespace SmartEyeManager
                         {
                             nodePu.SelectedImageIndex = nodePu.ImageIndex = IMAGE_IDX_PU_DEVICE_ONLINE + (pu.onlineStatus ? 0 : 1);
 
-                            SessionRoot.Nodes.Remove(nodePu);
+                            nodePuParent.Nodes.Remove(nodePu);
                             bPuStatusChanged = true;
                         }
                         if (nodePu.Text != Name)

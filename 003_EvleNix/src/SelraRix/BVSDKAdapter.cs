@@ -875,6 +875,9 @@ namespace SelraRix
                 "METHOD_PU_GPSSPEEDLIMIT",
                 "METHOD_PU_CARINFO",
                 "METHOD_PU_BLUETOOTH",
+                "METHOD_PU_VIDEOIN_CMOS",
+                "METHOD_PU_ZFYINFO",
+                "METHOD_PU_MISCHARDWARE",
             };
             int subMethodDescPUIndex = GARNEMEX_SUBMETHOD.PU_DEVICEINFO;
 
@@ -996,6 +999,12 @@ namespace SelraRix
             };
             int subMethodDescControlBackListControlIndex = GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_BWLIST_INFO_SET;
 
+            string[] subMethodDescVoiceCall =
+            {
+                "METHOD_USR_SEND_VOICECMD",
+            };
+            int subMethodDescVoiceCallIndex = GARNEMEX_METHOD_USR_SEND_VOICECMD;
+
             // The ranges are tested in order and the first match wins. Each range is [base, base +
             // array length), and the text is the array entry at subMethod - base. For example,
             // PU_DEVICEINFO + 2 (0x00010002) maps to "METHOD_PU_DEVICETIME". When a constant is
@@ -1093,6 +1102,10 @@ namespace SelraRix
             else if (subMethod >= subMethodDescControlBackListControlIndex && subMethod < subMethodDescControlBackListControlIndex + subMethodDescControlBackListControl.Length)
             {
                 return MultiLanguage.ConvertDynamicString(subMethodDescControlBackListControl[subMethod - subMethodDescControlBackListControlIndex]);
+            }
+            else if (subMethod >= subMethodDescVoiceCallIndex && subMethod < subMethodDescVoiceCallIndex + subMethodDescVoiceCall.Length)
+            {
+                return MultiLanguage.ConvertDynamicString(subMethodDescVoiceCall[subMethod - subMethodDescVoiceCallIndex]);
             }
             // Unmatched codes keep their number in the text so the log still shows which method it
             // was.

@@ -141,7 +141,64 @@ namespace SelraRix
             m_globalParam.cuToInterface.onGetChannelEncoderInfo(channel);
         }
 
-        /// <summary>The encoder channel's indexes go onto the channel; its stream list stays the caller's.</summary>
+        /// <summary>The options a device offers (the entries not zero), each with its index in the device's table.</summary>
+        private static ArrayList Options(IEnumerable table)
+        {
+            ArrayList options = new ArrayList();
+            int i = 0;
+            foreach (object value in table)
+            {
+                if (Convert.ToInt32(value) != 0)
+                {
+                    options.Add(new PuAVEncoderParam { index = i, data = Convert.ToInt32(value) });
+                }
+                i++;
+            }
+            return options;
+        }
+
+        /// <summary>One time slice of a stream as the encoder page reads it (the inverse of its getEncoderStreamParam).</summary>
+        private static PuEncoderParam ReadEncoderParam(GARNEMEX_PUCFG_EncoderParam p)
+        {
+            PuVideoEncodecParam video = new PuVideoEncodecParam();
+            video.videoEnable = p.bVideoEnable != 0;
+            video.PuSetSupportEncodecType(p.iVideoCodecAll, p.iVideoCodecIndex);
+            video.SetVideoSupportRateControl(p.iRateControlAll, p.iRateControl);
+            for (int i = 0; i < p.iImageSizeAll.Length; i++)
+            {
+                if (p.iImageSizeAll[i].iWidth != 0)
+                {
+                    video.imageRect.Add(new ImageRect(i, new ImageSize(p.iImageSizeAll[i].iWidth, p.iImageSizeAll[i].iHeight), new ImagePos(0, 0)));
+                }
+            }
+            video.imageIndex = p.iImageSizeIndex;
+            video.SetVideoEncodecParam(p.iVideoCodecIndex, p.iRateControl, p.iFramesPerSec, p.iKeyFrameInterval, p.iOverlay);
+            video.SetVideoImageQuality(p.iImageQuality, p.iKbpsLimitMin, p.iKbpsLimitMax, p.iKbpsLimitCurrent, p.iKbpsCustom);
+            video.stEncodeRect = p.stEncodeRect;
+            PuAudioEncodecParam audio = new PuAudioEncodecParam(p.iAudioCodecIndex);
+            audio.audioEnable = p.bAudioEnable != 0;
+            for (int i = 0; i < p.iAudioCodecAll.Length; i++)
+            {
+                GARNEMEX_PUCFG_AudioEncoderParam codec = p.iAudioCodecAll[i];
+                if (codec.iCodecID != 0)
+                {
+                    PuAudioParam param = new PuAudioParam(i, codec.iCodecID);
+                    param.channelCount = Options(codec.iChannelCount);
+                    param.bitPerSample = Options(codec.iBitsPerSample);
+                    param.samplePerSec = Options(codec.iSamplesPerSec);
+                    param.bitRate = Options(codec.iBitRate);
+                    param.channelCountIndex = codec.iChannelCountIndex;
+                    param.bitPerSampleIndex = codec.iBitsPerSampleIndex;
+                    param.samplePerSecIndex = codec.iSamplesPerSecIndex;
+                    param.bitRateIndex = codec.iBitRateIndex;
+                    audio.audioCodec.Add(param);
+                }
+            }
+            GARNEMEX_DayTimeSlice t = p.stTime;
+            return new PuEncoderParam(new SliceTime(t.cHourBegin, t.cMinuteBegin, t.cSecondBegin, t.cHourEnd, t.cMinuteEnd, t.cSecondEnd), audio, video);
+        }
+
+        /// <summary>The encoder channel's indexes and its streams, each with its time slices, go onto the channel.</summary>
         public void OnGetEncoderParam(IntPtr session, string puId, int index, IntPtr data)
         {
             GARNEMEX_PUCFG_EncoderChannel encoder = (GARNEMEX_PUCFG_EncoderChannel)Marshal.PtrToStructure(data, typeof(GARNEMEX_PUCFG_EncoderChannel));
@@ -153,6 +210,17 @@ namespace SelraRix
             channel.videoInIndex = encoder.iVideoInIndex;
             channel.audioInIndex = encoder.iAudioInIndex;
             channel.audioOutIndex = encoder.iAudioOutIndex;
+            CuSession.ChannelDevice streams = new CuSession.ChannelDevice();
+            foreach (GARNEMEX_PUCFG_EncoderStreamParam stream in ReadArray<GARNEMEX_PUCFG_EncoderStreamParam>(encoder.pParams, encoder.iCount))
+            {
+                PuEncoderStreamParam param = new PuEncoderStreamParam(stream.iStreamType, stream.bEnableTransfer != 0);
+                foreach (GARNEMEX_PUCFG_EncoderParam slice in ReadArray<GARNEMEX_PUCFG_EncoderParam>(stream.pstParams, stream.iCount))
+                {
+                    param.encoderParamList.Add(ReadEncoderParam(slice));
+                }
+                streams.deviceInfo.Add(param);
+            }
+            channel.encoderStream = streams;
             if (null == deleEncoderParam) deleEncoderParam = procEncoderParam;
             m_globalParam.mainForm.BeginInvoke(deleEncoderParam, new object[] { puId, index, channel });
         }
