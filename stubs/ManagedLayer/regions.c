@@ -3,7 +3,7 @@
  * route paths with their coordinates and the route plans that put a device on a route. Lists and
  * gets answer through the query-result callback, adds, sets and deletes through the control-result
  * callback (a region's with the caller's buffer, which its handler reads and frees). An add with no
- * id gets one from the server. */
+ * id gets one from the server, one that no region, route or plan holds. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -58,8 +58,6 @@ static RoutePath *routeBlock(const RoutePath *r)
     return b;
 }
 
-static void newId(char *id, const char *kind) { if (!id[0]) snprintf(id, 32, "%s_%04d", kind, nextId++); }
-
 static int findRegion(const char *owner, const char *id)
 {
     for (int i = 0; i < regionCount; i++) if (!strcmp(regions[i].owner, owner) && !strncmp(regions[i].region->stBase.szID, id, 32)) return i;
@@ -67,6 +65,14 @@ static int findRegion(const char *owner, const char *id)
 }
 static int findRoute(const char *id) { for (int i = 0; i < routeCount; i++) if (!strncmp(routes[i]->szID, id, 32)) return i; return -1; }
 static int findPlan(const char *id) { for (int i = 0; i < planCount; i++) if (!strncmp(plans[i].szID, id, 32)) return i; return -1; }
+
+/* an id of the server's for an add that sends none, past the ids in use */
+static int idInUse(const char *id)
+{
+    for (int i = 0; i < regionCount; i++) if (!strncmp(regions[i].region->stBase.szID, id, 32)) return 1;
+    return findRoute(id) >= 0 || findPlan(id) >= 0;
+}
+static void newId(char *id, const char *kind) { if (!id[0]) do snprintf(id, 32, "%s_%04d", kind, nextId++); while (idInUse(id)); }
 
 static void wallTime(const char *text, WallTime *w) /* YYYY-MM-DD HH:MM:SS */
 {

@@ -397,15 +397,15 @@ EXPORT int ManagedLayer_CuGetSessionInfo(void *sdk, void *session, SessionInfo *
 }
 
 /* ---- lists ---- */
-/* One block: the PUChannelInfo array of devices [first, first + n), then each device's channels. */
-static unsigned char *puBlock(int first, int n)
+/* One block: head bytes, the PUChannelInfo array of the devices which[0..n), then each device's channels. */
+static unsigned char *puBlockOf(const int *which, int n, size_t head)
 {
     int i;
-    size_t size = n * sizeof(PUChannelInfo);
-    for (i = first; i < first + n; i++) size += devices[i].count * sizeof(PUOneChannelInfo);
-    unsigned char *block = calloc(1, size ? size : 1), *chans = block + n * sizeof(PUChannelInfo);
+    size_t size = head + n * sizeof(PUChannelInfo);
+    for (i = 0; i < n; i++) size += devices[which[i]].count * sizeof(PUOneChannelInfo);
+    unsigned char *block = calloc(1, size ? size : 1), *chans = block + head + n * sizeof(PUChannelInfo);
     for (i = 0; i < n; i++) {
-        PUChannelInfo *p = (PUChannelInfo *)block + i; Device *d = &devices[first + i];
+        PUChannelInfo *p = (PUChannelInfo *)(block + head) + i; Device *d = &devices[which[i]];
         copy(p->szPUID, d->info.szID, 32); copy(p->szPUName, d->info.szName, 64);
         p->iChannelCount = d->count; p->pChannel = chans; p->iOnlineStatus = d->online; p->iOnlineThrough = 2;
         p->iLatitude = d->info.iLatitude; p->iLongitude = d->info.iLongitude; p->iVideoInCount = p->iAVCount = d->info.iVideoInCount;
@@ -415,6 +415,14 @@ static unsigned char *puBlock(int first, int n)
         memcpy(chans, d->ch, d->count * sizeof(PUOneChannelInfo)); chans += d->count * sizeof(PUOneChannelInfo);
     }
     return block;
+}
+
+/* The devices [first, first + n) */
+static unsigned char *puBlock(int first, int n)
+{
+    int which[MAX_ITEMS];
+    for (int i = 0; i < n; i++) which[i] = first + i;
+    return puBlockOf(which, n, 0);
 }
 
 EXPORT int ManagedLayer_CuGetPuList(void *sdk, void *session, int userData)
@@ -462,10 +470,30 @@ EXPORT int ManagedLayer_CuSetPuChannelInfo(void *sdk, void *session, PUChannelIn
     return 0;
 }
 
-/* The searching device list query is not supported: the caller falls back to CuGetPuList. */
-EXPORT int ManagedLayer_Search_PUListV2(void *sdk, void *session, void *request, void *userData)
+/* The device search (type 6): a page of the devices whose id or name holds the filter's keyword (any
+ * case), of the status asked (0 all, 1 on line, 2 off line), those on line first, with the total; the
+ * caller's user data comes back with it. Another search (the user agents', type 10) is not supported. */
+EXPORT int ManagedLayer_Search_PUListV2(void *sdk, void *session, const SearchRequest *request, void *userData)
 {
-    answer(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, RESULT_E_UNSUPPORTED, NULL, 0, 0);
+    typedef struct { char szIDOrName[64], szGroupID[32]; int iOnlineStatus, iTimeBegin, iTimeEnd; } PuFilter;
+    if (!request || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    if (request->stSearchInfo.iType != 6) { answer(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, RESULT_E_UNSUPPORTED, NULL, 0, 0); return 0; }
+    const PuFilter *f = (const PuFilter *)request->pData; char key[65];
+    int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount, which[MAX_ITEMS], total = 0, n = 0;
+    copy(key, f->szIDOrName, sizeof key);
+    pthread_mutex_lock(&lock);
+    for (int on = 1; on >= 0; on--) for (int i = 0; i < deviceCount; i++) {
+        Device *d = &devices[i];
+        if ((d->online != 0) != on || (f->iOnlineStatus == 1 && !d->online) || (f->iOnlineStatus == 2 && d->online)) continue;
+        if (key[0] && !strcasestr(d->info.szID, key) && !strcasestr(d->info.szName, key)) continue;
+        if (total++ < first || (most > 0 && n >= most)) continue;
+        which[n++] = i;
+    }
+    SearchResponse *resp = (SearchResponse *)puBlockOf(which, n, sizeof(SearchResponse));
+    pthread_mutex_unlock(&lock);
+    resp->stSearchInfo = request->stSearchInfo; resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total;
+    resp->pData = resp + 1;
+    answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, 0, resp, 1);
     return 0;
 }
 

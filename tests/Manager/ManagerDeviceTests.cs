@@ -201,6 +201,23 @@ namespace Tests.Manager
         }
 
         [Fact]
+        public void TheDeviceTreesLoadThroughTheSearchAndAnIdTheTreeDoesNotShowIsFoundOnTheServer()
+        {
+            // the search's counters in the device pane, and the route pane's device tree
+            Control counters = Field<Control>(page.deviceLeft, "loadPuListControl");
+            Wait(() => Field<Label>(counters, "labelLoadedCount").Text == "3" && Field<Label>(counters, "labelAllCount").Text == "3");
+            TreeView route = Field<TreeView>(page.routeLeft, "treeViewPuInfo");
+            Wait(() => route.Nodes.Count == 1 && route.Nodes[0].Nodes.Count == 3);
+
+            // the tree shows a device's number, not its id: the id is searched on the server, which finds the device
+            SearchTree search = Field<SearchTree>(page.deviceLeft, "m_findTreeNode");
+            manager.Tree.SelectedNode = null;
+            Field<TextBox>(search, "textBoxSearch").Text = "PU_00000002";
+            Field<Button>(search, "buttonSearch").PerformClick();
+            Wait(() => Field<SearchPuListManual.KeyWord_SearchData>(gp.m_SearchPuListManual, "m_keyWordSearchData").iSearchCount == 1);
+        }
+
+        [Fact]
         public void DeletingDevicesLowersTheCountersAndTheirLogOnAgainRaisesThem()
         {
             Control counts = Field<Control>(page.deviceLeft, "puQuantityShowManageLeft");

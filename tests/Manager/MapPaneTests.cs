@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using SelraRix;
+using SPRouteMapFacade;
 using SmartEyeManager;
+using SmartEyeManager.PathManager;
 using SmartEyeManager.RoutePlanning;
 using Tests.Library;
 using Xunit;
@@ -107,16 +109,17 @@ namespace Tests.Manager
             }
         }
 
-        [Fact]
-        public void TheRoutePlanSummaryListsTheRoutesPlansAndExportsARowAPlan()
+        /// <summary>
+        /// The route's plan summary, from its menu: its query's rows (name, device, route) and
+        /// the plan names of its .xls export (as its export button writes it, past the file dialog).
+        /// </summary>
+        private string[][] Summary(TreeView tree, string routeId, out string[] exported)
         {
-            TreeView tree = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, gp.globalPage.routeLeft, "ROUTE_0001");
             string file = Path.Combine(Path.GetTempPath(), "plans-" + Guid.NewGuid().ToString("N") + ".xls");
             ListView plans = null;
             using (Timer confirm = Confirm())
             using (Timer answer = new Timer { Interval = 100 })
             {
-                // the summary window: its query, then its list exported as its export button does (past the file dialog)
                 answer.Tick += delegate
                 {
                     FormExportInfo summary = gp.globalPage.routeLeft.formExportInfo;
@@ -129,25 +132,156 @@ namespace Tests.Manager
                     summary.Close();
                 };
                 answer.Start();
-                TreeNode route = tree.Nodes.Find("ROUTE_0001", true).Single();
+                TreeNode route = tree.Nodes.Find(routeId, true).Single();
                 Click(tree, route, MouseButtons.Right);
                 Menu(tree, route, "menuItemExport");
             }
             try
             {
-                ListViewItem plan = Assert.Single(plans.Items.Cast<ListViewItem>());
-                Assert.Equal(new[] { "Night patrol", "PU_00000001", "Patrol route" }, new[] { plan.Text, plan.SubItems[3].Text, plan.SubItems[4].Text });
                 using (FileStream written = File.OpenRead(file))
                 {
                     NPOI.SS.UserModel.ISheet sheet = new HSSFWorkbook(written).GetSheetAt(0);
-                    Assert.Equal(1, sheet.LastRowNum);
-                    Assert.Equal("Night patrol", sheet.GetRow(1).GetCell(0).StringCellValue);
+                    exported = Enumerable.Range(1, sheet.LastRowNum).Select(row => sheet.GetRow(row).GetCell(0).StringCellValue).ToArray();
                 }
+                return plans.Items.Cast<ListViewItem>().Select(plan => new[] { plan.Text, plan.SubItems[3].Text, plan.SubItems[4].Text }).ToArray();
             }
             finally
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void TheRoutePlanSummaryListsTheRoutesPlansAndExportsARowAPlan()
+        {
+            TreeView tree = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, gp.globalPage.routeLeft, "ROUTE_0001");
+            string[] exported;
+            Assert.Equal(new[] { new[] { "Night patrol", "PU_00000001", "Patrol route" } }, Summary(tree, "ROUTE_0001", out exported));
+            Assert.Equal(new[] { "Night patrol" }, exported);
+        }
+
+        [Fact]
+        public void ADevicePlanAddedForTheHallCameraIsReadBackSummedUpExportedAndDeleted()
+        {
+            RoutePlanLeftSetting pane = gp.globalPage.routeLeft;
+            TreeView routes = Pane(ControlButtonType.BUTTON_ROUTE_PLAN, pane, "ROUTE_0001");
+            Find<TabControl>(pane, "tabControlRoutePlan").SelectedIndex = 1;
+            TreeView devices = Find<TreeView>(pane, "treeViewPuInfo");
+            LibraryHost.Pump(() => devices.Nodes.Find("PU_00000002", true).Any());
+            DevicePlan plan = pane._mapRegionCreateForm.devicePlan;
+            // the device's plans, as picking it asks for them (the list is emptied, then answered)
+            Func<string[]> plans = () =>
+            {
+                Click(devices, devices.Nodes.Find("PU_00000002", true).Single(), MouseButtons.Left);
+                object asked = ManagerDeviceTests.Field<object>(plan, "m_planList");
+                LibraryHost.Pump(() => ManagerDeviceTests.Field<object>(plan, "m_planList") != asked);
+                return Find<ListView>(plan, "listViewPlan").Items.Cast<ListViewItem>().Select(item => item.Text + " " + item.SubItems[1].Text).ToArray();
+            };
+            Click(devices, devices.Nodes.Find("PU_00000002", true).Single(), MouseButtons.Left);
+
+            // a new plan: the route picked in its dialog, a name, then the route form's Apply
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += delegate
+                {
+                    FormAddDevicePlan dialog = Application.OpenForms.OfType<FormAddDevicePlan>().FirstOrDefault(form => form.Visible);
+                    if (dialog == null)
+                        return;
+                    TreeView list = Find<TreeView>(dialog, "trMapRegionList");
+                    Click(list, list.Nodes.Find("ROUTE_0001", true).Single(), MouseButtons.Left);
+                    Find<TextBox>(dialog, "textBoxPlanName").Text = "Hall patrol";
+                    Find<Button>(dialog, "buttonOK").PerformClick();
+                };
+                answer.Start();
+                Find<Button>(plan, "buttonAdd").PerformClick();
+            }
+            Find<Button>(pane._mapRegionCreateForm, "buttonApply").PerformClick();
+            Assert.Equal(new[] { "Hall patrol ROUTE_0001" }, plans());
+
+            string[] exported;
+            Assert.Contains(new[] { "Hall patrol", "PU_00000002", "Patrol route" }, Summary(routes, "ROUTE_0001", out exported));
+            Assert.Contains("Hall patrol", exported);
+
+            plans();
+            Find<ListView>(plan, "listViewPlan").Items[0].Selected = true;
+            Find<Button>(plan, "buttonDel").PerformClick();
+            Find<Button>(pane._mapRegionCreateForm, "buttonApply").PerformClick();
+            Assert.DoesNotContain("Hall patrol", Summary(routes, "ROUTE_0001", out exported).Select(row => row[0]));
+        }
+
+        private static TreeNode Fence(TreeView tree, string name)
+        {
+            return tree.Nodes.Find("FencingPlanning", true).Single().Nodes.Cast<TreeNode>().FirstOrDefault(node => node.Text == name);
+        }
+
+        /// <summary>The fence picked: its node made anew once its information has come, with its paths' nodes under it.</summary>
+        private static TreeNode Region(TreeView tree, string name, int paths)
+        {
+            TreeNode clicked = null, region = null;
+            LibraryHost.Pump(() => (clicked = Fence(tree, name)) != null);
+            Click(tree, clicked, MouseButtons.Left);
+            LibraryHost.Pump(() => (region = Fence(tree, name)) != clicked && region != null && region.Nodes.Count == paths);
+            return region;
+        }
+
+        /// <summary>The editor's Apply, and the fences listed again as its reply asks (the fence's node made anew).</summary>
+        private void Apply(TreeView tree, string name)
+        {
+            TreeNode applied = Fence(tree, name);
+            Find<Button>(gp.globalPage.pathLeft._mapRegionCreateForm, "buttonApply").PerformClick();
+            LibraryHost.Pump(() => Fence(tree, name) != applied && Fence(tree, name) != null);
+        }
+
+        [Fact]
+        public void AFencesPathWidthIsReadBackAsItWasOnceTheFenceIsApplied()
+        {
+            PathManagerLeftSetting pane = gp.globalPage.pathLeft;
+            TreeView tree = Pane(ControlButtonType.BUTTON_PATH, pane, "REGION_0001");
+            Func<double> width = () =>
+            {
+                MapRegionAPP fence;
+                pane._mapRegionManageCmd.Get(((SmartEyeManager.PathManager.MapRegionTreeNodeTag)Region(tree, "Yard fence", 1).Tag).BaseRegion, out fence);
+                return fence.MapPathAppManage.PathList.Single().PathWidth;
+            };
+            Assert.Equal(50, width());
+            Apply(tree, "Yard fence");
+            Assert.Equal(50, width());
+        }
+
+        [Fact]
+        public void AFencesPathIsListedUnderItAndCopiedOntoAnotherFence()
+        {
+            PathManagerLeftSetting pane = gp.globalPage.pathLeft;
+            Control editor = pane._mapRegionCreateForm;
+            TreeView tree = Pane(ControlButtonType.BUTTON_PATH, pane, "REGION_0001");
+            TreeNode fences = tree.Nodes.Find("FencingPlanning", true).Single();
+            Click(tree, fences, MouseButtons.Right);
+            Menu(tree, fences, "menuItemAdd");
+            Find<Button>(editor, "buttonPanelSwitch").PerformClick(); // the editor's panel shown, as its button does
+            Find<TextBox>(editor, "tbxCMS").Text = "Depot fence";
+            Find<TextBox>(editor, "tbxPathName").Text = "Depot gate";
+            Find<Button>(editor, "btnAdd").PerformClick();
+            Apply(tree, "Depot fence");
+
+            // the yard fence's path, from its node's menu, pasted on the new fence, which is applied
+            TreeNode path = Region(tree, "Yard fence", 1).Nodes[0];
+            Assert.Equal("Yard fence", path.Text);
+            Click(tree, path, MouseButtons.Right);
+            Menu(tree, path, "menuItemCopy");
+            TreeNode depot = Region(tree, "Depot fence", 1);
+            Click(tree, depot, MouseButtons.Right);
+            Menu(tree, depot, "menuItemPast");
+            Apply(tree, "Depot fence");
+            depot = Region(tree, "Depot fence", 2);
+            Assert.Equal(new[] { "Depot gate", "Yard fence" }, depot.Nodes.Cast<TreeNode>().Select(node => node.Text).OrderBy(text => text));
+
+            using (Confirm())
+            {
+                Click(tree, depot, MouseButtons.Right);
+                Menu(tree, depot, "menuItemDel");
+            }
+            LibraryHost.Pump(() => Fence(tree, "Depot fence") == null);
+            Assert.Null(Fence(tree, "Depot fence"));
         }
     }
 }

@@ -100,18 +100,16 @@ namespace Tests.Monitor
         [Fact]
         public void RefreshDeviceListAsksAgainOnceTheListHasCome()
         {
-            NetworkCmdSend.NetCommand puList = new NetworkCmdSend.NetCommand
-            {
-                commandType = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_LIST,
-                commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET,
-                commandData = gp.garnemexSession.DefaultSession
-            };
+            // the list comes through the device search, with its counters; a refresh searches anew
+            CuSession.Session session = gp.garnemexSession.DefaultSession;
+            Control counters = LoggedInMonitor.Field<Control>(gp.videoReview, "loadPuListControl");
+            Func<string> counted = () => LoggedInMonitor.Field<Label>(counters, "labelLoadedCount").Text + "/" + LoggedInMonitor.Field<Label>(counters, "labelAllCount").Text;
             ToolStripMenuItem refresh = LoggedInMonitor.Field<ToolStripMenuItem>(monitor.main, "Menu_Operation_RefreshPUList");
             refresh.PerformClick();
-            Assert.True(gp.netCmdSender.alreadySent(puList));
-            LibraryHost.Pump(() => !gp.netCmdSender.alreadySent(puList));
-            Assert.False(gp.netCmdSender.alreadySent(puList));
+            Assert.Empty(session.puList);
+            LibraryHost.Pump(() => session.puList.Count == 3 && monitor.Devices().Count() == 3 && counted() == "3/3");
             Assert.Equal(3, monitor.Devices().Count());
+            Assert.Equal("3/3", counted());
         }
 
         [Fact]

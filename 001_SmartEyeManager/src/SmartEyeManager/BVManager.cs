@@ -455,16 +455,19 @@ namespace SmartEyeManager
         public override void OnBeginSearchPuList()
         {
             m_globalParam.globalPage.deviceLeft.OnBeginOneSearchManual();
+            m_globalParam.globalPage.routeLeft.OnBeginOneSearchManual();
         }
 
         public override void OnFinishSearchPuList()
         {
             m_globalParam.globalPage.deviceLeft.OnFinshOneSearchManual();
+            m_globalParam.globalPage.routeLeft.OnFinshOneSearchManual();
         }
 
         public override void OnFinishSearchPuListAll()
         {
             m_globalParam.globalPage.deviceLeft.OnFinshOneSearchManual();
+            m_globalParam.globalPage.routeLeft.OnFinshOneSearchManual();
         }
 
         public override void OnSupportSearch()

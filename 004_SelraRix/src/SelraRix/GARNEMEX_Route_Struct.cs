@@ -15,9 +15,10 @@ namespace SelraRix
             szPathName = name;
             bEnable = isEnable ? 1 : 0;
             iActionType = actionType;
-            iWidth = (int)width;
-            iMaxSpeed = (int)maxSpeed;
-            iMinSpeed = (int)minSpeed;
+            // in the units the map pages read them in: the width in thousandths, the speeds (km/h) as 36/10000 per unit
+            iWidth = (int)Math.Round(width * 1000);
+            iMaxSpeed = (int)Math.Round(maxSpeed * 10000 / 36);
+            iMinSpeed = (int)Math.Round(minSpeed * 10000 / 36);
             iBufferTime = bufferTime;
         }
     }

@@ -89,12 +89,15 @@ namespace SmartEyeManager.PathManager
         }
         /// <summary>
         /// Each info reply is stored in the cache first, even when no node is selected, so that
-        /// later rebuilds and pastes see the newest data. It is shown in the form only when the
-        /// selected node is a Region.
+        /// later rebuilds and pastes see the newest data, and the tree is rebuilt from it (the
+        /// region's paths as nodes under it). It is shown in the form only when the selected node
+        /// is a Region.
         /// </summary>
         public void OnGetMapRegionInfo(GARNEMEX_Region_Info regionInfo)
         {
             _mapRegionManageCmd.Set(regionInfo);
+            _TreeViewMapRegionListLinkage();
+            trMapRegionList.ExpandAll();
 
             if (MouseClickSelectNode == null)
             {

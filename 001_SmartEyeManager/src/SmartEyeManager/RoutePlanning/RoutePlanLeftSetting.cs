@@ -85,7 +85,7 @@ namespace SmartEyeManager.RoutePlanning
             loadPuListControl.ImageBtnSortEnter = SmartEyeManager.Properties.Resources.buttonTreeSOrtEnter;
 
             m_findTreeNode.SetTree(treeViewPuInfo, true);
-            m_findTreeNode.SetGlobalParam(m_globalParam);
+            m_findTreeNode.SetGlobalParam(globalParam);
             m_findTreeNode.SetSearchServer(true);
             m_globalParam = globalParam;
             aParam = new FormRouteMapRegion.AddPathPlanningPreludeParma();
