@@ -229,6 +229,7 @@ static void *run(void *arg)
         memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
         cmd.iSize = sizeof cmd; cmd.iSubMethod = j->sub; cmd.iTargetIndex = j->index; cmd.pUserData = j->userData;
         cmd.stMsgContent.iDataCount = j->sentCount; /* how many records the command sent */
+        if (j->sentCount && j->data) cmd.stMsgContent.pData = j->data; /* an answer whose block is the command sent */
         copy(cmd.szSourceID, serverId, 32); copy(cmd.szTargetID, j->target, 32);
         ev.iResult = j->result; ev.iPercent = j->percent; ev.stContent.iDataCount = j->count; ev.stContent.pData = j->data;
         CmdResult cb = j->kind == JOB_QUERY ? queryCb : controlCb;
@@ -692,7 +693,6 @@ int configSetCount(void *session, const char *puId, int sub, int index, int size
             if (c->count != count) { c->data = realloc(c->data, count * size); c->count = count; }
             unsigned char *data = c->data;
             memcpy(data, value, count * size);
-            if (sub == 0x10008) memset(data + 68, 0, size - 68); /* the encoder channel's stream list is the caller's memory */
         }
         ret = 0;
     }
