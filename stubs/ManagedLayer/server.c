@@ -189,13 +189,37 @@ void *findDeviceChannel(const char *puId, int channel, int *online)
 
 /* ---- answers, from a worker thread ---- */
 typedef struct Job { int kind; void *session; int sub, index, result, percent, count, code, sentCount, sourceIndex, keep; size_t itemSize;
-    char target[32], source[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; } Job;
+    char target[32], source[32]; void *userData; unsigned char *data; ServerOnEvent onEvent; int slot; unsigned turn; } Job;
 enum { JOB_NOTIFY = JOB_CONTROL + 1, JOB_NOTIFY_ONE, JOB_COMMAND };
+
+/* A session's query and control results reach it in the order of its calls, as a server's answers
+ * come over the session's one connection: each session's answers posted and delivered so far. */
+#define MAX_TURNS 64
+static struct { void *session; unsigned posted, delivered; } turns[MAX_TURNS];
+static pthread_mutex_t turnLock = PTHREAD_MUTEX_INITIALIZER; static pthread_cond_t turnDone = PTHREAD_COND_INITIALIZER;
+
+/* the session's entry (turnLock held): its own, else one with nothing outstanding */
+static int turnOf(void *session)
+{
+    int idle = -1;
+    for (int i = 0; i < MAX_TURNS; i++) {
+        if (turns[i].session == session) return i;
+        if (idle < 0 && turns[i].posted == turns[i].delivered) idle = i;
+    }
+    if (idle >= 0) { turns[idle].session = session; turns[idle].posted = turns[idle].delivered = 0; }
+    return idle;
+}
 
 static void *run(void *arg)
 {
     Job *j = arg;
+    int t = j->slot;
     usleep(20000);
+    if (t >= 0) {
+        pthread_mutex_lock(&turnLock);
+        while (turns[t].delivered != j->turn) pthread_cond_wait(&turnDone, &turnLock);
+        pthread_mutex_unlock(&turnLock);
+    }
     if (j->kind == JOB_EVENT) {
         EventCommon ev = { j->code };
         if (j->onEvent) j->onEvent(j->session, j->sub, &ev);
@@ -235,6 +259,7 @@ static void *run(void *arg)
         CmdResult cb = j->kind == JOB_QUERY ? queryCb : controlCb;
         if (cb) cb(j->session, &cmd, &ev);
     }
+    if (t >= 0) { pthread_mutex_lock(&turnLock); turns[t].delivered++; pthread_cond_broadcast(&turnDone); pthread_mutex_unlock(&turnLock); }
     if (!j->keep) free(j->data);
     free(j);
     return NULL;
@@ -243,7 +268,13 @@ static void *run(void *arg)
 static void post(Job *j)
 {
     pthread_t t;
-    if (pthread_create(&t, NULL, run, j) == 0) pthread_detach(t); else { free(j->data); free(j); }
+    pthread_mutex_lock(&turnLock);
+    j->slot = j->session && (j->kind == JOB_QUERY || j->kind == JOB_CONTROL) ? turnOf(j->session) : -1;
+    if (j->slot >= 0) j->turn = turns[j->slot].posted;
+    int made = pthread_create(&t, NULL, run, j) == 0;
+    if (made && j->slot >= 0) turns[j->slot].posted++;
+    pthread_mutex_unlock(&turnLock);
+    if (made) pthread_detach(t); else { free(j->data); free(j); }
 }
 
 /* block: malloc'd data the answer owns and frees; sent: the records the command carried */

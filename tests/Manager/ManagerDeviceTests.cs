@@ -614,7 +614,6 @@ namespace Tests.Manager
             using (Dialogs())
             {
                 Click(group, MouseButtons.Right);
-                Idle(300); // as a user's next click comes: the group's page the click showed has read it
                 group.ContextMenuStrip.Items["toolStripMenuItemDelRemotePuGroup"].PerformClick();
             }
             Func<bool> gone = () => gp.remotePuGroup.getGroup(group.Name) == null && ManagerLoginTests.Find(manager.Tree.Nodes, group.Name) == null;
