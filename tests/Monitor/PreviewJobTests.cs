@@ -431,7 +431,7 @@ namespace Tests.Monitor
             VideoDialog window = gp.monitors.getUnusedDialog();
             review.GettoolStripMenuItemOpenDialog().PerformClick();
             DialogNode node = null;
-            LibraryHost.Pump(() => (node = gp.dialogManager.FindDialogNodeWithCtrl(window)) != null && LoggedInMonitor.Field<DateTime>(node, "m_TimeStamp").Year > 1);
+            LibraryHost.Pump(() => (node = gp.dialogManager.FindDialogNodeWithCtrl(window)) != null && node.GetBeginTrans() && LoggedInMonitor.Field<DateTime>(node, "m_TimeStamp").Year > 1);
             string folder = Path.Combine(Path.GetTempPath(), "monitor-snapshot-" + Guid.NewGuid().ToString("N"));
             try
             {
