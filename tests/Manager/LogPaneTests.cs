@@ -141,6 +141,10 @@ namespace Tests.Manager
                     if (dialog == null)
                         return;
                     object files = Field<object>(dialog, "owner");
+                    // Mono's dialog opens in the folder last used and refuses a name while that folder is gone: it goes to the file's folder first
+                    object view = Field<object>(files, "mwfFileView");
+                    object filter = files.GetType().GetProperty("CustomFilter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(files, null);
+                    view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string), typeof(string) }).Invoke(view, new[] { null, Path.GetDirectoryName(file), filter });
                     Field<ComboBox>(files, "fileNameComboBox").Text = file;
                     Field<Button>(files, "openSaveButton").PerformClick();
                 };
