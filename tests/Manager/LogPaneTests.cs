@@ -140,17 +140,27 @@ namespace Tests.Manager
                     Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.GetType().Name == "DialogForm");
                     if (dialog == null)
                         return;
-                    object files = Field<object>(dialog, "owner");
-                    // Mono's dialog opens in the folder last used and refuses a name while that folder is gone: it goes to the file's folder first
-                    object view = Field<object>(files, "mwfFileView");
-                    object filter = files.GetType().GetProperty("CustomFilter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(files, null);
-                    view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string), typeof(string) }).Invoke(view, new[] { null, Path.GetDirectoryName(file), filter });
+                    object files = ToFolderOf(dialog, file);
                     Field<ComboBox>(files, "fileNameComboBox").Text = file;
                     Field<Button>(files, "openSaveButton").PerformClick();
                 };
                 save.Start();
                 item.PerformClick();
             }
+        }
+
+        /// <summary>
+        /// Takes Mono's file dialog to the file's folder and gives its FileDialog: the dialog opens in the folder last
+        /// used (kept in ~/.mono/mwf_config) or the desktop, and while that folder is gone it refuses a name with a
+        /// message box of its own, shown from inside the caller's timer tick, which nothing then closes.
+        /// </summary>
+        internal static object ToFolderOf(Form dialog, string file)
+        {
+            object files = Field<object>(dialog, "owner");
+            object view = Field<object>(files, "mwfFileView");
+            object filter = files.GetType().GetProperty("CustomFilter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(files, null);
+            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string), typeof(string) }).Invoke(view, new[] { null, Path.GetDirectoryName(file), filter });
+            return files;
         }
 
         private static NPOI.SS.UserModel.ISheet Sheet(string file)

@@ -72,6 +72,7 @@ namespace Tests.Manager
         /// <summary>The file dialog is given the path in its file-name box and opened.</summary>
         private static void OpenFile(Form dialog, string path)
         {
+            LogPaneTests.ToFolderOf(dialog, path);
             All(dialog).OfType<ComboBox>().First(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             All(dialog).OfType<Button>().First(button => button.Text == "Open").PerformClick();
         }
