@@ -135,12 +135,14 @@ namespace Tests.Library
         }
 
         /// <summary>
-        /// The newest popup that names the server at 127.0.0.1 (the login error's): a popup of an
-        /// earlier test's late answer may be open beside it.
+        /// The newest popup that tells of a failed login at 127.0.0.1: a popup of an earlier test's
+        /// late answer, or the notice of an earlier logout from that server, may be open beside it.
         /// </summary>
         public static FormPopupMsg LoginErrorPopup()
         {
-            return Application.OpenForms.OfType<FormPopupMsg>().LastOrDefault(shown => shown.Controls.OfType<Label>().First().Text.Contains("127.0.0.1"));
+            string failed = MultiLanguage.ConvertDynamicString("CuSession_LoginFail");
+            return Application.OpenForms.OfType<FormPopupMsg>().LastOrDefault(shown => shown.Controls.OfType<Label>().First().Text.Contains("127.0.0.1")
+                && shown.Controls.OfType<Label>().First().Text.Contains(failed));
         }
 
         public static void Pump(Func<bool> done)

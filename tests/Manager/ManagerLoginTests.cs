@@ -46,6 +46,17 @@ namespace Tests.Manager
             BVManager manager = Start(out globalParam);
             try
             {
+                // The wrong password first: the program shows one popup in two seconds, and the
+                // notice of a logout just before would take the login error's place.
+                Login(globalParam, "wrong");
+                LibraryHost.Pump(() => LibraryHost.LoginErrorPopup() != null);
+                FormPopupMsg error = LibraryHost.LoginErrorPopup();
+                Assert.NotNull(error);
+                Assert.Contains("127.0.0.1:9701", error.Controls.OfType<Label>().First().Text);
+                Assert.Null(globalParam.garnemexSession.DefaultSession); // the failed session is logged out
+                Assert.True(globalParam.loginForm.Visible);
+                error.Close();
+
                 Login(globalParam, "admin123");
                 LibraryHost.Pump(() => SessionNode(manager, globalParam) != null && SessionNode(manager, globalParam).Nodes.Count == 3);
                 Assert.True(globalParam.garnemexSession.DefaultSession.status);
@@ -56,24 +67,6 @@ namespace Tests.Manager
                 TreeNode session = SessionNode(manager, globalParam);
                 Assert.Equal(new[] { "PU_00000001", "PU_00000002", "PU_00000003" },
                     session.Nodes.Cast<TreeNode>().Select(node => node.Name).OrderBy(name => name).ToArray());
-
-                CuSession.Session first = globalParam.garnemexSession.DefaultSession;
-                globalParam.garnemexSession.logout("127.0.0.1", 9701);
-                LibraryHost.Pump(() => !first.status);
-                globalParam.loginForm.Show();
-                foreach (FormPopupMsg shown in Application.OpenForms.OfType<FormPopupMsg>().ToArray())
-                {
-                    shown.Close();
-                }
-
-                Login(globalParam, "wrong");
-                LibraryHost.Pump(() => LibraryHost.LoginErrorPopup() != null);
-                FormPopupMsg error = LibraryHost.LoginErrorPopup();
-                Assert.NotNull(error);
-                Assert.Contains("127.0.0.1:9701", error.Controls.OfType<Label>().First().Text);
-                Assert.Null(globalParam.garnemexSession.DefaultSession); // the failed session is logged out
-                Assert.True(globalParam.loginForm.Visible);
-                error.Close();
             }
             finally
             {
