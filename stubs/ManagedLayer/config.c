@@ -126,7 +126,7 @@ static EncoderChannel **encoderKept(const char *pu, int index)
 
 EXPORT int ManagedLayer_CuGetPuEncoderChannel(void *sdk, void *session, const char *puId, int index)
 {
-    char id[32]; EncoderChannel **kept, *block = NULL;
+    char id[32] = ""; EncoderChannel **kept, *block = NULL;
     pthread_mutex_lock(&lock);
     if (deviceId(puId, id) && (kept = encoderKept(id, index))) block = encoderBlock(*kept);
     pthread_mutex_unlock(&lock);
