@@ -205,6 +205,15 @@ namespace EvneTra
             openDialog.szApplyerUserID = m_globalParam.currentUser.id;
             openDialog.szApplyeeUserID = p2pTalkNode.TalkUser.id;
             openDialog.szCallID = string.Empty;
+            DialogParam callParam = bInvite ? null : m_globalParam.p2pTalk.BuildUaDialogParam(m_globalParam.garnemexSession.DefaultSessionName,
+                p2pTalkNode.TalkUser.id, p2pTalkNode.DeviceID, p2pTalkNode.ApplierID, 0, "");
+            if (callParam != null)
+            {
+                // a hang-up names the call it ends: the id its dialog was opened with
+                callParam.MediaDirection = (int)GARNEMEX_MEDIA_DIRECTION.GARNEMEX_MEDIA_FORWARD_RECV;
+                DialogNode call = m_globalParam.dialogManager.FindDialogNodeWithData(callParam);
+                openDialog.szCallID = call != null ? call.GetDialogParam().CallID : string.Empty;
+            }
 
             BVUserData.UserInfoData userData = new BVUserData.UserInfoData();
             userData.m_Type = BVUserData.UserInfoType.P2PTalk;

@@ -195,6 +195,7 @@ int degrees(const char *text); /* degrees as the SDK carries them: times 10^7 */
 int checkPassword(const char *user, const char *password);
 int userKnown(const char *id); /* with lock held */
 int userLevel(const char *id); /* a user's level (its PTZ priority), -1 unknown; lock held */
+const char *userName(const char *id); /* a user's name, its id when unknown; lock held */
 void *findDeviceChannel(const char *puId, int channel, int *online);
 int idMatch(const char *raw, const char *known);
 int deviceId(const char *raw, char *id);

@@ -177,8 +177,8 @@ int sessionUser(void *session, char *client, char *user, int *applier)
 void *findDeviceChannel(const char *puId, int channel, int *online)
 {
     Device *d = findDevice(puId);
-    if (!d) { /* a user agent on line streams its camera, channel 0 */
-        for (int i = 0; i < sessionCount; i++) if (!strncmp(sessions[i].client, "UA_", 3) && idMatch(puId, sessions[i].client) && channel <= 0) { *online = 1; return &sessions[i]; }
+    if (!d) { /* a login on line (a user agent's camera, a user's voice call) streams at channel 0 */
+        for (int i = 0; i < sessionCount; i++) if (idMatch(puId, sessions[i].client) && channel <= 0) { *online = 1; return &sessions[i]; }
         return NULL;
     }
     *online = d->online;
@@ -502,13 +502,40 @@ EXPORT int ManagedLayer_CuSetPuChannelInfo(void *sdk, void *session, PUChannelIn
     return 0;
 }
 
+/* The user-agent search (type 10): a page of the user agents on line whose user's id or name and whose
+ * client id hold the filter's keywords (any case), with the total; the caller's user data comes back. */
+static int searchUserAgents(void *session, const SearchRequest *request, void *userData)
+{
+    typedef struct { char szUserIDOrName[64], szDevIDOrName[64]; } UaFilter;
+    typedef struct { char szUserID[32], szUserName[64], szDevID[32], szDevName[64]; } UaInfo;
+    const UaFilter *f = (const UaFilter *)request->pData; char userKey[65], devKey[65];
+    int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount, total = 0, n = 0;
+    copy(userKey, f->szUserIDOrName, sizeof userKey); copy(devKey, f->szDevIDOrName, sizeof devKey);
+    SearchResponse *resp = calloc(1, sizeof *resp + MAX_ITEMS * sizeof(UaInfo));
+    UaInfo *out = (UaInfo *)(resp + 1);
+    pthread_mutex_lock(&lock);
+    for (int i = 0; i < sessionCount; i++) {
+        Session *s = &sessions[i]; const char *name = userName(s->user);
+        if (strncmp(s->client, "UA_", 3) || (devKey[0] && !strcasestr(s->client, devKey))) continue;
+        if (userKey[0] && !strcasestr(s->user, userKey) && !strcasestr(name, userKey)) continue;
+        if (total++ < first || (most > 0 && n >= most)) continue;
+        copy(out[n].szUserID, s->user, 32); copy(out[n].szUserName, name, 64); copy(out[n++].szDevID, s->client, 32);
+    }
+    pthread_mutex_unlock(&lock);
+    resp->stSearchInfo = request->stSearchInfo; resp->stSearchInfo.iCount = resp->iCount = n; resp->stSearchInfo.iTotalCount = total;
+    resp->pData = out;
+    answerBlock(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, 0, resp, 1);
+    return 0;
+}
+
 /* The device search (type 6): a page of the devices whose id or name holds the filter's keyword (any
  * case), of the status asked (0 all, 1 on line, 2 off line), those on line first, with the total; the
- * caller's user data comes back with it. Another search (the user agents', type 10) is not supported. */
+ * caller's user data comes back with it. Another search but the user agents' (type 10) is not supported. */
 EXPORT int ManagedLayer_Search_PUListV2(void *sdk, void *session, const SearchRequest *request, void *userData)
 {
     typedef struct { char szIDOrName[64], szGroupID[32]; int iOnlineStatus, iTimeBegin, iTimeEnd; } PuFilter;
     if (!request || !sessionValid(session)) return RESULT_E_NOTFOUND;
+    if (request->stSearchInfo.iType == 10) return searchUserAgents(session, request, userData);
     if (request->stSearchInfo.iType != 6) { answer(JOB_QUERY, session, SUB_SEARCH_LIST, serverId, 0, userData, RESULT_E_UNSUPPORTED, NULL, 0, 0); return 0; }
     const PuFilter *f = (const PuFilter *)request->pData; char key[65];
     int first = request->stSearchInfo.iPosition, most = request->stSearchInfo.iCount, which[MAX_ITEMS], total = 0, n = 0;

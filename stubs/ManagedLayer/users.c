@@ -47,6 +47,7 @@ int checkPassword(const char *user, const char *password)
 
 static int findUser(const char *id) { for (int i = 0; i < userCount; i++) if (!strcmp(users[i].sId, id)) return i; return -1; }
 int userKnown(const char *id) { return findUser(id) >= 0; } /* with lock held */
+const char *userName(const char *id) { int i = findUser(id); return i < 0 ? id : users[i].sName; } /* with lock held */
 int userLevel(const char *id) { int i = findUser(id); return i < 0 ? -1 : users[i].szSysadmin.ptz; } /* with lock held */
 static int findGroup(const char *id) { for (int i = 0; i < groupCount; i++) if (!strcmp(groups[i].sId, id)) return i; return -1; }
 

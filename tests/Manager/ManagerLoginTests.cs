@@ -67,6 +67,10 @@ namespace Tests.Manager
                 TreeNode session = SessionNode(manager, globalParam);
                 Assert.Equal(new[] { "PU_00000001", "PU_00000002", "PU_00000003" },
                     session.Nodes.Cast<TreeNode>().Select(node => node.Name).OrderBy(name => name).ToArray());
+                // the login's user-agent search lists patrol's phone client
+                LibraryHost.Pump(() => globalParam.garnemexSession.UAList.Count > 0);
+                GARNEMEX_Search_UAInfo agent = Assert.Single(globalParam.garnemexSession.UAList.Cast<GARNEMEX_Search_UAInfo>());
+                Assert.Equal(new[] { "UA_00000101", "patrol", "Patrol" }, new[] { agent.szDevID, agent.szUserID, agent.szUserName });
             }
             finally
             {

@@ -562,5 +562,36 @@ namespace Tests.Monitor
                 Delete(conf);
             }
         }
+
+        [Fact]
+        public void AVoiceCallTheOperatorAcceptsLastsUntilHungUpAndLeavesTheCallsMessageInTheChat()
+        {
+            using (Operator other = new Operator(gp))
+            {
+                // the operator's chat, from its node of the point-to-point tree once it is on line
+                BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
+                TreeView tree = Field<TreeView>(gp.conferenceLeft, "treeViewP2PTalk");
+                P2PTalkTreeNode user = null;
+                LibraryHost.Pump(() => (user = tree.Nodes.Find("operator", true).OfType<P2PTalkTreeNode>().FirstOrDefault()) != null && user.DeviceID == "CU_operator");
+                Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(user, MouseButtons.Left, 2, 0, 0));
+                P2PTalkNode talk = gp.p2pTalkMain.GetCurrentSelectNode();
+                Assert.Equal("operator", talk.TalkUser.id);
+
+                // the title's call button; the operator's login accepts and the call's dialog opens
+                Field<Button>(talk.GetTalkTitleDialog(), "buttonVoiceCall").PerformClick();
+                other.Answer(0x2000C, 0);
+                LibraryHost.Pump(() => talk.VoiceCallStatus != P2PTalkNode.EVoiceCallStatus.Inviting);
+                Assert.Equal(P2PTalkNode.EVoiceCallStatus.Chating, talk.VoiceCallStatus);
+
+                // hung up: the call's message, with its id, comes to the chat
+                Raise(Field<Label>(gp.p2pTalkMain.GetP2PTalkSendDialog(), "labelHangUp"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal(P2PTalkNode.EVoiceCallStatus.Normal, talk.VoiceCallStatus);
+                Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+                all = control => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                IMVoiceCallCtrl record = null;
+                LibraryHost.Pump(() => (record = all(talk.GetTalkRecvDialog()).OfType<IMVoiceCallCtrl>().FirstOrDefault()) != null);
+                Assert.StartsWith("CALL_", Field<GARNEMEX_IM_AV_Call>(record, "m_stAVCall").szCallID);
+            }
+        }
     }
 }
