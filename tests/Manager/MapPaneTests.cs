@@ -209,27 +209,27 @@ namespace Tests.Manager
             Assert.DoesNotContain("Hall patrol", Summary(routes, "ROUTE_0001", out exported).Select(row => row[0]));
         }
 
-        private static TreeNode Fence(TreeView tree, string name)
+        private static TreeNode Fence(TreeView tree, string name, string kind = "FencingPlanning")
         {
-            return tree.Nodes.Find("FencingPlanning", true).Single().Nodes.Cast<TreeNode>().FirstOrDefault(node => node.Text == name);
+            return tree.Nodes.Find(kind, true).Single().Nodes.Cast<TreeNode>().FirstOrDefault(node => node.Text == name);
         }
 
-        /// <summary>The fence picked: its node made anew once its information has come, with its paths' nodes under it.</summary>
-        private static TreeNode Region(TreeView tree, string name, int paths)
+        /// <summary>The fence (or the route region, of kind "PathPlanning") picked: its node made anew once its information has come, with its paths' nodes under it.</summary>
+        private static TreeNode Region(TreeView tree, string name, int paths, string kind = "FencingPlanning")
         {
             TreeNode clicked = null, region = null;
-            LibraryHost.Pump(() => (clicked = Fence(tree, name)) != null);
+            LibraryHost.Pump(() => (clicked = Fence(tree, name, kind)) != null);
             Click(tree, clicked, MouseButtons.Left);
-            LibraryHost.Pump(() => (region = Fence(tree, name)) != clicked && region != null && region.Nodes.Count == paths);
+            LibraryHost.Pump(() => (region = Fence(tree, name, kind)) != clicked && region != null && region.Nodes.Count == paths);
             return region;
         }
 
         /// <summary>The editor's Apply, and the fences listed again as its reply asks (the fence's node made anew).</summary>
-        private void Apply(TreeView tree, string name)
+        private void Apply(TreeView tree, string name, string kind = "FencingPlanning")
         {
-            TreeNode applied = Fence(tree, name);
+            TreeNode applied = Fence(tree, name, kind);
             Find<Button>(gp.globalPage.pathLeft._mapRegionCreateForm, "buttonApply").PerformClick();
-            LibraryHost.Pump(() => Fence(tree, name) != applied && Fence(tree, name) != null);
+            LibraryHost.Pump(() => Fence(tree, name, kind) != applied && Fence(tree, name, kind) != null);
         }
 
         [Fact]
@@ -282,6 +282,48 @@ namespace Tests.Manager
             }
             LibraryHost.Pump(() => Fence(tree, "Depot fence") == null);
             Assert.Null(Fence(tree, "Depot fence"));
+        }
+
+        [Fact]
+        public void ARoutesPathSettingsTypedInThePathPanelAreReadBackOnceApplied()
+        {
+            PathManagerLeftSetting pane = gp.globalPage.pathLeft;
+            FormMapRegion editor = pane._mapRegionCreateForm;
+            TreeView tree = Pane(ControlButtonType.BUTTON_PATH, pane, "REGION_0001");
+            TreeNode routes = tree.Nodes.Find("PathPlanning", true).Single();
+            Click(tree, routes, MouseButtons.Right);
+            Menu(tree, routes, "menuItemAdd");
+            Find<Button>(editor, "buttonPanelSwitch").PerformClick();
+            Find<TextBox>(editor, "tbxCMS").Text = "Depot route";
+            Find<TextBox>(editor, "tbxPathName").Text = "Depot lane";
+            Find<Button>(editor, "btnAdd").PerformClick(); // the new path, picked in the panel's list
+
+            // typed in the panel, with a new name and then with the same, and the route applied
+            foreach (var typed in new[] { new { Name = "Depot road", Enable = true, Width = 20.0, Max = 72.0, Min = 18.0, Buffer = 15 },
+                                          new { Name = "Depot road", Enable = false, Width = 35.0, Max = 36.0, Min = 9.0, Buffer = 40 } })
+            {
+                ManagerDeviceTests.Field<TextBox>(editor.pathPanel, "textBoxName").Text = typed.Name;
+                ManagerDeviceTests.Field<CheckBox>(editor.pathPanel, "checkBoxEnable").Checked = typed.Enable;
+                ManagerDeviceTests.Field<TextBox>(editor.pathPanel, "textBoxWidth").Text = typed.Width.ToString();
+                ManagerDeviceTests.Field<NumericUpDown>(editor.pathPanel, "numericUpDownMaxVel").Value = (decimal)typed.Max;
+                ManagerDeviceTests.Field<NumericUpDown>(editor.pathPanel, "numericUpDownMinVel").Value = (decimal)typed.Min;
+                ManagerDeviceTests.Field<TextBox>(editor.pathPanel, "digitTextBoxBufferTime").Text = typed.Buffer.ToString();
+                Apply(tree, "Depot route", "PathPlanning");
+                MapRegionAPP route;
+                pane._mapRegionManageCmd.Get(((SmartEyeManager.PathManager.MapRegionTreeNodeTag)Region(tree, "Depot route", 1, "PathPlanning").Tag).BaseRegion, out route);
+                MapPathAPP path = route.MapPathAppManage.PathList.Single();
+                Assert.Equal(new object[] { typed.Name, typed.Enable, typed.Width, typed.Max, typed.Min, typed.Buffer },
+                             new object[] { path.Name, path.IsEnable, path.PathWidth, path.MaxSpeed, path.MinSpeed, path.BufferTime });
+                Find<ListView>(editor.pathPanel, "listViewPathList").Items[0].Selected = true; // picked again in the route shown anew
+            }
+
+            using (Confirm())
+            {
+                TreeNode route = Fence(tree, "Depot route", "PathPlanning");
+                Click(tree, route, MouseButtons.Right);
+                Menu(tree, route, "menuItemDel");
+            }
+            LibraryHost.Pump(() => Fence(tree, "Depot route", "PathPlanning") == null);
         }
     }
 }

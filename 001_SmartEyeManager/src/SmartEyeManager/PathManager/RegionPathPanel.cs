@@ -209,18 +209,27 @@ namespace CustomControl
         private void updatePath(MapPathAPP path)
         {
             MapPathManageAPP manage = m_region.MapPathAppManage;
-            manage.SetPath(path.ID, textBoxName.Text.Trim());
-            manage.SetPath(path.ID, checkBoxEnable.Checked);
-            double width;
-            if (textBoxWidth != null && double.TryParse(textBoxWidth.Text, out width))
+            // Every control is read before anything is set: the path's name, enable and width
+            // setters refill the controls from the path (IsSelect).
+            string name = textBoxName.Text.Trim();
+            bool isEnable = checkBoxEnable.Checked;
+            double width = 0;
+            bool hasWidth = textBoxWidth != null && double.TryParse(textBoxWidth.Text, out width);
+            LimitType type = (LimitType)Math.Max(0, comboBoxType.SelectedIndex);
+            double maxVel = (double)numericUpDownMaxVel.Value;
+            double minVel = (double)numericUpDownMinVel.Value;
+            int bufferTime;
+            bool hasBufferTime = int.TryParse(digitTextBoxBufferTime.Text, out bufferTime);
+            manage.SetPath(path.ID, name);
+            manage.SetPath(path.ID, isEnable);
+            if (hasWidth)
             {
                 manage.SetPath(path.ID, width);
             }
-            manage.SetPath(path.ID, (LimitType)Math.Max(0, comboBoxType.SelectedIndex));
-            manage.SetPathMaxVel(path.ID, (double)numericUpDownMaxVel.Value);
-            manage.SetPathMinVel(path.ID, (double)numericUpDownMinVel.Value);
-            int bufferTime;
-            if (int.TryParse(digitTextBoxBufferTime.Text, out bufferTime))
+            manage.SetPath(path.ID, type);
+            manage.SetPathMaxVel(path.ID, maxVel);
+            manage.SetPathMinVel(path.ID, minVel);
+            if (hasBufferTime)
             {
                 manage.SetPath(path.ID, bufferTime);
             }
