@@ -204,12 +204,27 @@ namespace EvneTra
 
         /// <summary>
         /// Starts or stops local recording of the stream into the configured record folder.
+        /// A window that plays a DialogNode (a user agent's) records through the node, as its
+        /// snapshot is taken; the node's storage events mark the window as for a CuDialog.
         /// </summary>
         public void clickRecordCtrl(bool begin)
         {
             CuDialog.Dialog dlg = getDialog();
             if (dlg == null)
             {
+                SelraRix.DialogNode node = m_globalParam == null ? null : m_globalParam.dialogManager.FindDialogNodeWithCtrl(this);
+                if (node == null)
+                {
+                    return;
+                }
+                if (begin)
+                {
+                    node.StartRecord();
+                }
+                else if (node.StopRecord())
+                {
+                    storageClosed();
+                }
                 return;
             }
             byte[] path = Encoding.UTF8.GetBytes(begin ? m_globalParam.config.LocalRecordPath : "");

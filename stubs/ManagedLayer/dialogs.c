@@ -6,9 +6,10 @@
  * An open media dialog renders: every 200 ms the after-render callback (SetAfterRender) hears the
  * time of its frame (microseconds since 1970 UTC) for each DialogNode dialog of a login. A local
  * recording (CuSetRecordStorageParam with a folder, playback.c) names its file in that folder
- * (device_channel_date_time.mkv), lets the storage callback place it (event 4: the caller rewrites
- * the name), opens it (event 5) and writes the stream's bytes (1 Mbit/s) as time passes, until a
- * storage with an empty folder or the close ends it (event 6, the end's time). */
+ * (device_channel_date_time.mkv; a user agent's camera: its id for the device's), lets the storage
+ * callback place it (event 4: the caller rewrites the name), opens it (event 5) and writes the
+ * stream's bytes (1 Mbit/s) as time passes, until a storage with an empty folder or the close ends
+ * it (event 6, the end's time). */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -26,7 +27,8 @@ typedef void (*DialogEventV2)(void *dialog, int eventCode, int errorCode, int me
 typedef void (*StorageEvent)(void *dialog, int eventCode, int errorCode, char *fileName, int64_t timeStamp, void *userData);
 typedef void (*AfterRender)(void *dialog, int mediaType, int64_t pts);
 typedef struct { int id, mediaDir; DialogEvent onEvent; ChannelDialogEvent onChannelEvent; DialogEventV2 onEventV2;
-    char pu[32], client[32]; int channel, applier; void *session; StorageEvent onStorage; FILE *rec; int64_t recAt; char recName[1024]; } Dialog;
+    char pu[32], client[32]; int channel, applier; void *session; StorageEvent onStorage; FILE *rec; int64_t recAt; char recName[1024];
+    char recId[32]; /* the id a recording is named by: the device's, or a user agent's own (no device's) */ } Dialog;
 #pragma pack(push, 1)
 /* the head of GARNEMEX_DialogParam: the fields read here */
 typedef struct { int iSize; void *hSession; int iTargetCount; DialogTarget *pTarget; int iAVStreamDir; } DialogParam;
@@ -134,7 +136,8 @@ static int openDialog(void **hDialog, void *session, const char *puId, int chann
     char user[32];
     if (error) *d = dialogs[--dialogCount];
     else if (sessionUser(session, d->client, user, &d->applier)) {
-        deviceId(puId, d->pu); d->channel = channel;
+        copy(d->recId, deviceId(puId, d->pu) ? d->pu : puId, sizeof d->recId);
+        d->channel = channel;
         logDialog(d->id, d->client, user, d->applier, d->pu, channel, mediaDir);
     }
     pthread_mutex_unlock(&lock);
@@ -200,7 +203,7 @@ int dialogRecord(void *hDialog, const char *folder)
     int ended = d && recordEnd(d, last, &at);
     if (d && folder[0]) {
         localtime_r(&now, &tm);
-        size_t len = snprintf(name, sizeof name, "%s/%s_%02d_", folder, d->pu, d->channel);
+        size_t len = snprintf(name, sizeof name, "%s/%s_%02d_", folder, d->recId, d->channel);
         strftime(name + len, sizeof name - len, "%Y%m%d_%H%M%S.mkv", &tm);
     }
     pthread_mutex_unlock(&lock);

@@ -494,6 +494,54 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void AUserAgentsLocalRecordingFromTheWindowMenuIsListedWithItsTimes()
+        {
+            PatrolAgent();
+            VideoDialog window = gp.monitors.getUnusedDialog();
+            review.GettoolStripMenuItemOpenDialog().PerformClick();
+            DialogNode node = null;
+            LibraryHost.Pump(() => (node = gp.dialogManager.FindDialogNodeWithCtrl(window)) != null && node.GetBeginTrans());
+            string folder = Path.Combine(Path.GetTempPath(), "monitor-ua-record-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Func<string> title = () => window.Controls.OfType<Label>().First().Text;
+            try
+            {
+                gp.config.LocalRecordPath = folder;
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                // the window plays the node's dialog, no CuDialog: the node records
+                Assert.Null(gp.garnemexDialog.getDialog(window));
+                window.ContextMenuStrip.Items[1].PerformClick();
+                LibraryHost.Pump(() => title().Contains("[REC]"));
+                Assert.True(node.bRecording);
+                string file = Directory.GetFiles(folder, "*.mkv", SearchOption.AllDirectories).Single();
+                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Path.GetFileName(Path.GetDirectoryName(file)));
+                Assert.StartsWith(node.GetDeviceID() + "_00_", Path.GetFileName(file));
+                Assert.EndsWith("_patrol.mkv", file);
+                // two seconds of the stream (1 Mbit/s)
+                LibraryHost.Pump(() => new FileInfo(file).Length >= 250000);
+                window.ContextMenuStrip.Items[1].PerformClick();
+                LibraryHost.Pump(() => !title().Contains("[REC]") && File.Exists(Path.Combine(Path.GetDirectoryName(file), "File.nfo")));
+                Assert.False(node.bRecording);
+                long length = new FileInfo(file).Length;
+
+                DataGridViewRow row = LocalRecords(node.GetDeviceID(), "0").Single();
+                Assert.Equal(file, ((string)row.Cells[10].Value).Replace('\\', '/'));
+                DateTime begin = DateTime.Parse((string)row.Cells[4].Value), end = DateTime.Parse((string)row.Cells[5].Value);
+                Assert.InRange(begin, before, end.AddSeconds(-2));
+                Assert.InRange(end, begin, DateTime.Now);
+                Assert.InRange(length, (long)((end - begin).TotalSeconds - 1) * 125000, (long)((end - begin).TotalSeconds + 1) * 125000);
+            }
+            finally
+            {
+                ShowPreviewPage();
+                review.GettoolStripMenuItemOpenDialog().PerformClick();
+                LibraryHost.Pump(() => !window.Used);
+                Field<TabControl>("tabControlPuList").SelectedTab = Field<TabPage>("LocalGroup");
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void TheDeviceBroadcastPanelBroadcastsToTheDevicesListed()
         {
             ClickNode(monitor.Tree, GateNode(), MouseButtons.Right);

@@ -1746,9 +1746,11 @@ namespace SelraRix
         GARNEMEX_DIALOG_OPENED_V2 = 4,
     }
 
+    /// <summary>A dialog's storage events (the local recording): the file named, for the caller to place
+    /// it, then opened and closed, as CuDialog and DialogNode handle them (4, 5, 6).</summary>
     public enum GARNEMEX_OnStorageEventCode
     {
-        GARNEMEX_STORAGE_FILESTART = 1,
+        GARNEMEX_STORAGE_FILESTART = 4,
     }
 
     public enum GARNEMEX_SearchType
