@@ -224,6 +224,7 @@ int ManagedLayer_CuAfterCuCommand(void *sdk, void *session, Command *cmd, EventS
 int loadEvent(char **t, int n);
 void eventsStart(void); /* at a login: the data file's events count from the first */
 void serverEvent(void *except, int type, const char *id, int index, const char *devId); /* to every session but except (NULL: all) */
+void serverEventValue(void *except, int type, const char *id, int index, const char *devId, int value); /* with its value (a login's applier) */
 void rebootLater(const char *puId); /* a device rebooting comes back on line */
 void setDeviceOnline(const char *puId, int online); /* server.c: the sessions hear the change and the event */
 int firedRules(const EventSource *ev, LinkAction **out, int most); /* linkactions.c: copies of the enabled rules a source of which is ev's */

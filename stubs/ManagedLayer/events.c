@@ -76,11 +76,13 @@ static void fire(const EventSource *ev)
     }
 }
 
-void serverEvent(void *except, int type, const char *id, int index, const char *devId)
+void serverEvent(void *except, int type, const char *id, int index, const char *devId) { serverEventValue(except, type, id, index, devId, 0); }
+
+void serverEventValue(void *except, int type, const char *id, int index, const char *devId, int value)
 {
     EventSource *ev = calloc(1, sizeof *ev);
     time_t now = time(NULL); struct tm tm; gmtime_r(&now, &tm);
-    ev->iEventType = type; copy(ev->szID, id, 32); ev->iSubDevIdx = index; copy(ev->szDevID, devId, 32);
+    ev->iEventType = type; copy(ev->szID, id, 32); ev->iSubDevIdx = index; copy(ev->szDevID, devId, 32); ev->iValue = value;
     ev->stTime.iYear = tm.tm_year + 1900; ev->stTime.iMonth = tm.tm_mon + 1; ev->stTime.iDay = tm.tm_mday;
     ev->stTime.iHour = tm.tm_hour; ev->stTime.iMinute = tm.tm_min; ev->stTime.iSecond = tm.tm_sec;
     fire(ev);

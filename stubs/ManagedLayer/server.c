@@ -193,7 +193,8 @@ typedef struct Job { int kind; void *session; int sub, index, result, percent, c
 enum { JOB_NOTIFY = JOB_CONTROL + 1, JOB_NOTIFY_ONE, JOB_COMMAND };
 
 /* A session's query and control results reach it in the order of its calls, as a server's answers
- * come over the session's one connection: each session's answers posted and delivered so far. */
+ * come over the session's one connection, and the notices to all sessions in the order of their
+ * changes: each session's answers (and the notices) posted and delivered so far. */
 #define MAX_TURNS 64
 static struct { void *session; unsigned posted, delivered; } turns[MAX_TURNS];
 static pthread_mutex_t turnLock = PTHREAD_MUTEX_INITIALIZER; static pthread_cond_t turnDone = PTHREAD_COND_INITIALIZER;
@@ -269,7 +270,7 @@ static void post(Job *j)
 {
     pthread_t t;
     pthread_mutex_lock(&turnLock);
-    j->slot = j->session && (j->kind == JOB_QUERY || j->kind == JOB_CONTROL) ? turnOf(j->session) : -1;
+    j->slot = j->session && (j->kind == JOB_QUERY || j->kind == JOB_CONTROL) ? turnOf(j->session) : j->kind == JOB_NOTIFY ? turnOf(&notifyCb) : -1;
     if (j->slot >= 0) j->turn = turns[j->slot].posted;
     int made = pthread_create(&t, NULL, run, j) == 0;
     if (made && j->slot >= 0) turns[j->slot].posted++;
@@ -389,21 +390,21 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_EVENT; j->session = *session; j->sub = 1; j->code = code; j->onEvent = onEvent;
     post(j);
-    if (code == 0) { eventsStart(); serverEvent(*session, 20480, param->szUserName, 0, param->szClientID); } /* the others hear of the login */
+    if (code == 0) { eventsStart(); serverEventValue(*session, 20480, param->szUserName, 0, param->szClientID, 1000 + id); } /* the others hear of the login */
     return 0;
 }
 
 EXPORT int ManagedLayer_CuLogout(void *sdk, void *session)
 {
-    ServerOnEvent onEvent = NULL; char user[32] = "", client[32] = "";
+    ServerOnEvent onEvent = NULL; char user[32] = "", client[32] = ""; int applier = 0;
     pthread_mutex_lock(&lock);
     for (int i = 0; i < sessionCount; i++) if (sessions[i].id == (int)(intptr_t)session) {
-        copy(user, sessions[i].user, 32); copy(client, sessions[i].client, 32);
+        copy(user, sessions[i].user, 32); copy(client, sessions[i].client, 32); applier = sessions[i].applier;
         onEvent = sessions[i].onEvent; logCuLogout(sessions[i].applier); sessions[i] = sessions[--sessionCount]; break;
     }
     pthread_mutex_unlock(&lock);
     if (!onEvent) return RESULT_E_NOTFOUND;
-    serverEvent(NULL, 20481, user, 0, client);
+    serverEventValue(NULL, 20481, user, 0, client, applier);
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_EVENT; j->session = session; j->sub = 2; j->onEvent = onEvent;
     post(j);

@@ -568,11 +568,12 @@ namespace Tests.Monitor
         {
             using (Operator other = new Operator(gp))
             {
-                // the operator's chat, from its node of the point-to-point tree once it is on line
-                BVSDKAdapter.ManagedLayer_CuGetOnlineUserList(gp.garnemexSdkHandle, gp.garnemexSession.DefaultSession.session);
+                // the operator's chat, from its node of the point-to-point tree once its login's notice has come
+                GARNEMEX_SessionInfo login = new GARNEMEX_SessionInfo();
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuGetSessionInfo(gp.garnemexSdkHandle, other.session, ref login));
                 TreeView tree = Field<TreeView>(gp.conferenceLeft, "treeViewP2PTalk");
                 P2PTalkTreeNode user = null;
-                LibraryHost.Pump(() => (user = tree.Nodes.Find("operator", true).OfType<P2PTalkTreeNode>().FirstOrDefault()) != null && user.DeviceID == "CU_operator");
+                LibraryHost.Pump(() => (user = tree.Nodes.Find("operator", true).OfType<P2PTalkTreeNode>().FirstOrDefault()) != null && user.Value == login.iApplierID);
                 Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(user, MouseButtons.Left, 2, 0, 0));
                 P2PTalkNode talk = gp.p2pTalkMain.GetCurrentSelectNode();
                 Assert.Equal("operator", talk.TalkUser.id);
