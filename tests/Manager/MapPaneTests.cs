@@ -248,19 +248,25 @@ namespace Tests.Manager
             Assert.Equal(50, width());
         }
 
+        /// <summary>A region of the kind's node added from its menu in the editor, with a path.</summary>
+        private void Add(TreeView tree, string kind, string name, string path)
+        {
+            Control editor = gp.globalPage.pathLeft._mapRegionCreateForm;
+            TreeNode regions = tree.Nodes.Find(kind, true).Single();
+            Click(tree, regions, MouseButtons.Right);
+            Menu(tree, regions, "menuItemAdd");
+            Find<Button>(editor, "buttonPanelSwitch").PerformClick(); // the editor's panel shown, as its button does
+            Find<TextBox>(editor, "tbxCMS").Text = name;
+            Find<TextBox>(editor, "tbxPathName").Text = path;
+            Find<Button>(editor, "btnAdd").PerformClick();
+        }
+
         [Fact]
         public void AFencesPathIsListedUnderItAndCopiedOntoAnotherFence()
         {
             PathManagerLeftSetting pane = gp.globalPage.pathLeft;
-            Control editor = pane._mapRegionCreateForm;
             TreeView tree = Pane(ControlButtonType.BUTTON_PATH, pane, "REGION_0001");
-            TreeNode fences = tree.Nodes.Find("FencingPlanning", true).Single();
-            Click(tree, fences, MouseButtons.Right);
-            Menu(tree, fences, "menuItemAdd");
-            Find<Button>(editor, "buttonPanelSwitch").PerformClick(); // the editor's panel shown, as its button does
-            Find<TextBox>(editor, "tbxCMS").Text = "Depot fence";
-            Find<TextBox>(editor, "tbxPathName").Text = "Depot gate";
-            Find<Button>(editor, "btnAdd").PerformClick();
+            Add(tree, "FencingPlanning", "Depot fence", "Depot gate");
             Apply(tree, "Depot fence");
 
             // the yard fence's path, from its node's menu, pasted on the new fence, which is applied
@@ -290,13 +296,7 @@ namespace Tests.Manager
             PathManagerLeftSetting pane = gp.globalPage.pathLeft;
             FormMapRegion editor = pane._mapRegionCreateForm;
             TreeView tree = Pane(ControlButtonType.BUTTON_PATH, pane, "REGION_0001");
-            TreeNode routes = tree.Nodes.Find("PathPlanning", true).Single();
-            Click(tree, routes, MouseButtons.Right);
-            Menu(tree, routes, "menuItemAdd");
-            Find<Button>(editor, "buttonPanelSwitch").PerformClick();
-            Find<TextBox>(editor, "tbxCMS").Text = "Depot route";
-            Find<TextBox>(editor, "tbxPathName").Text = "Depot lane";
-            Find<Button>(editor, "btnAdd").PerformClick(); // the new path, picked in the panel's list
+            Add(tree, "PathPlanning", "Depot route", "Depot lane"); // the new path, picked in the panel's list
 
             // typed in the panel, with a new name and then with the same, and the route applied
             foreach (var typed in new[] { new { Name = "Depot road", Enable = true, Width = 20.0, Max = 72.0, Min = 18.0, Buffer = 15 },

@@ -458,10 +458,12 @@ namespace Tests.Monitor
             }
         }
 
-        [Fact]
-        public void ALocalRecordingFromTheWindowMenuIsListedWithItsTimes()
+        /// <summary>
+        /// About two seconds recorded from the window's menu into a folder of its own: the record
+        /// check's local search of the channel lists the file with its times.
+        /// </summary>
+        private void RecordFromTheMenuAndFind(VideoDialog window, string device, string channel)
         {
-            VideoDialog window = OpenGate();
             string folder = Path.Combine(Path.GetTempPath(), "monitor-record-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Func<string> title = () => window.Controls.OfType<Label>().First().Text;
@@ -478,7 +480,7 @@ namespace Tests.Monitor
                 LibraryHost.Pump(() => !title().Contains("[REC]") && File.Exists(Path.Combine(Path.GetDirectoryName(file), "File.nfo")));
                 long length = new FileInfo(file).Length;
 
-                DataGridViewRow row = LocalRecords(GATE, "Gate").Single();
+                DataGridViewRow row = LocalRecords(device, channel).Single();
                 Assert.Equal(file, ((string)row.Cells[10].Value).Replace('\\', '/'));
                 DateTime begin = DateTime.Parse((string)row.Cells[4].Value), end = DateTime.Parse((string)row.Cells[5].Value);
                 Assert.InRange(begin, before, end.AddSeconds(-2));
@@ -488,8 +490,21 @@ namespace Tests.Monitor
             finally
             {
                 ShowPreviewPage();
-                gp.monitors.close(window);
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ALocalRecordingFromTheWindowMenuIsListedWithItsTimes()
+        {
+            VideoDialog window = OpenGate();
+            try
+            {
+                RecordFromTheMenuAndFind(window, GATE, "Gate");
+            }
+            finally
+            {
+                gp.monitors.close(window);
             }
         }
 
@@ -501,43 +516,17 @@ namespace Tests.Monitor
             review.GettoolStripMenuItemOpenDialog().PerformClick();
             DialogNode node = null;
             LibraryHost.Pump(() => (node = gp.dialogManager.FindDialogNodeWithCtrl(window)) != null && node.GetBeginTrans());
-            string folder = Path.Combine(Path.GetTempPath(), "monitor-ua-record-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Func<string> title = () => window.Controls.OfType<Label>().First().Text;
             try
             {
-                gp.config.LocalRecordPath = folder;
-                DateTime before = DateTime.Now.AddSeconds(-1);
-                // the window plays the node's dialog, no CuDialog: the node records
+                // the window plays the agent's DialogNode, no CuDialog: the node records
                 Assert.Null(gp.garnemexDialog.getDialog(window));
-                window.ContextMenuStrip.Items[1].PerformClick();
-                LibraryHost.Pump(() => title().Contains("[REC]"));
-                Assert.True(node.bRecording);
-                string file = Directory.GetFiles(folder, "*.mkv", SearchOption.AllDirectories).Single();
-                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Path.GetFileName(Path.GetDirectoryName(file)));
-                Assert.StartsWith(node.GetDeviceID() + "_00_", Path.GetFileName(file));
-                Assert.EndsWith("_patrol.mkv", file);
-                // two seconds of the stream (1 Mbit/s)
-                LibraryHost.Pump(() => new FileInfo(file).Length >= 250000);
-                window.ContextMenuStrip.Items[1].PerformClick();
-                LibraryHost.Pump(() => !title().Contains("[REC]") && File.Exists(Path.Combine(Path.GetDirectoryName(file), "File.nfo")));
-                Assert.False(node.bRecording);
-                long length = new FileInfo(file).Length;
-
-                DataGridViewRow row = LocalRecords(node.GetDeviceID(), "0").Single();
-                Assert.Equal(file, ((string)row.Cells[10].Value).Replace('\\', '/'));
-                DateTime begin = DateTime.Parse((string)row.Cells[4].Value), end = DateTime.Parse((string)row.Cells[5].Value);
-                Assert.InRange(begin, before, end.AddSeconds(-2));
-                Assert.InRange(end, begin, DateTime.Now);
-                Assert.InRange(length, (long)((end - begin).TotalSeconds - 1) * 125000, (long)((end - begin).TotalSeconds + 1) * 125000);
+                RecordFromTheMenuAndFind(window, node.GetDeviceID(), "0");
             }
             finally
             {
-                ShowPreviewPage();
                 review.GettoolStripMenuItemOpenDialog().PerformClick();
                 LibraryHost.Pump(() => !window.Used);
                 Field<TabControl>("tabControlPuList").SelectedTab = Field<TabPage>("LocalGroup");
-                Directory.Delete(folder, true);
             }
         }
 
