@@ -212,7 +212,7 @@ namespace EvneTra
             CuDialog.Dialog dlg = getDialog();
             if (dlg == null)
             {
-                SelraRix.DialogNode node = m_globalParam == null ? null : m_globalParam.dialogManager.FindDialogNodeWithCtrl(this);
+                SelraRix.DialogNode node = m_globalParam.dialogManager.FindDialogNodeWithCtrl(this);
                 if (node == null)
                 {
                     return;

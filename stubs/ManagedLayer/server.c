@@ -371,7 +371,7 @@ EXPORT int ManagedLayer_CuSetOnResponseCallBack(void *sdk, OnResponse cb) { resp
 
 EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, ServerOnEvent onEvent, CuOnCommand onCommand)
 {
-    int code = RESULT_E_AUTHORIZE_FAILED;
+    int code = RESULT_E_AUTHORIZE_FAILED, applier = 0;
     pthread_mutex_lock(&lock);
     load();
     if (!strcmp(param->szServerAddr, "127.0.0.1") || !strcmp(param->szServerAddr, "localhost")) {
@@ -381,7 +381,7 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     if (code == 0 && sessionCount < MAX_ITEMS) {
         Session *s = &sessions[sessionCount++];
         memset(s, 0, sizeof *s);
-        s->id = id; s->applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->onCommand = onCommand; s->param = *param;
+        s->id = id; s->applier = applier = 1000 + id; s->login = time(NULL); s->onEvent = onEvent; s->onCommand = onCommand; s->param = *param;
         copy(s->user, param->szUserName, 32); copy(s->client, param->szClientID, 32); copy(s->addr, param->szServerAddr, 128);
         logCuLogin(s->client, s->user, s->addr, s->applier, s->login);
     }
@@ -390,7 +390,7 @@ EXPORT int ManagedLayer_CuLogin(void *sdk, void **session, ServerParam *param, S
     Job *j = calloc(1, sizeof *j);
     j->kind = JOB_EVENT; j->session = *session; j->sub = 1; j->code = code; j->onEvent = onEvent;
     post(j);
-    if (code == 0) { eventsStart(); serverEventValue(*session, 20480, param->szUserName, 0, param->szClientID, 1000 + id); } /* the others hear of the login */
+    if (code == 0) { eventsStart(); serverEventValue(*session, 20480, param->szUserName, 0, param->szClientID, applier); } /* the others hear of the login */
     return 0;
 }
 
