@@ -892,6 +892,11 @@ namespace EvneTra
         /// </summary>
         public void resizeVoicePanel(bool bVisible)
         {
+            // Until the control is created its Load handler does the collapse: a panel collapsed
+            // before that (a logout before it was ever shown) is created at no width, and the
+            // labels anchored to its right edge would keep that edge when it opens again.
+            if (!Created)
+                return;
 
             // 原来不显示，现在需要显示
             if (bVisible == true && VoicePanelVisible == false)

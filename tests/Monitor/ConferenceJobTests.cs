@@ -584,8 +584,10 @@ namespace Tests.Monitor
                 LibraryHost.Pump(() => talk.VoiceCallStatus != P2PTalkNode.EVoiceCallStatus.Inviting);
                 Assert.Equal(P2PTalkNode.EVoiceCallStatus.Chating, talk.VoiceCallStatus);
 
-                // hung up: the call's message, with its id, comes to the chat
-                Raise(Field<Label>(gp.p2pTalkMain.GetP2PTalkSendDialog(), "labelHangUp"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                // hung up from the call panel's 挂断: the call's message, with its id, comes to the chat
+                Label hangUp = Field<Label>(gp.p2pTalkMain.GetP2PTalkSendDialog(), "labelHangUp");
+                Assert.True(hangUp.Visible && hangUp.Left >= 0 && hangUp.Right <= hangUp.Parent.Width, hangUp.Bounds + " in " + hangUp.Parent.Width);
+                Raise(hangUp, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Equal(P2PTalkNode.EVoiceCallStatus.Normal, talk.VoiceCallStatus);
                 Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
                 all = control => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));

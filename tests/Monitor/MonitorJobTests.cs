@@ -13,7 +13,7 @@ namespace Tests.Monitor
 {
     /// <summary>
     /// The monitor as Program.cs starts it, logged in to the SDK stand-in as admin through its login
-    /// form; the job tests share it.
+    /// form after one failed login; the job tests share it.
     /// </summary>
     public class LoggedInMonitor : IDisposable
     {
@@ -36,7 +36,11 @@ namespace Tests.Monitor
                 {
                     if (gp.loginForm.Visible && !typed)
                     {
+                        // a mistyped password first, as a user may (its failed login logs out)
                         typed = true;
+                        MonitorLoginTests.Login(gp.loginForm, "wrong");
+                        LibraryHost.Pump(() => LibraryHost.LoginErrorPopup() != null && gp.loginForm.Controls.Find("btnLogin", true)[0].Enabled);
+                        LibraryHost.LoginErrorPopup().Close();
                         MonitorLoginTests.Login(gp.loginForm, "admin123");
                     }
                 };
