@@ -434,6 +434,7 @@ namespace SmartEyeManager.AlarmEventManager
                                     if (Char.IsDigit(item.ToolTipText[k]))
                                         tmp_number += item.ToolTipText[k];
                                 }
+                                itemInfo.Add(tmp_number);
                             }
                             break;
                         case EMAIL:
@@ -584,8 +585,9 @@ namespace SmartEyeManager.AlarmEventManager
                         m_createAction = null;
                         return;
                     }
-                    if (null == m_createAction)
+                    if (null == m_createAction.Action)
                     {
+                        m_createAction = null;
                         return;
                     }
                     // 生成列表项
