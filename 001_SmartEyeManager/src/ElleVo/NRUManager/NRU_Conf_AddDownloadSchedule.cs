@@ -155,6 +155,9 @@ namespace SmartEyeManager.NRUManager
             }
             
             // 下载文件类型
+            this.checkBox_DownloadRecord.Checked = true;
+            this.checkBox_DownloadPicture.Checked = true;
+            this.checkBox_DownloadAudio.Checked = true;
             if (0 != (schedule.iDownFileType & (int)SelraRix.NruManage.Schedule.DOWN_FILE_TYPE.DOWN_FILE_RECORD_ALL))
             {
                 this.checkBox_DownloadRecord.Checked = true;
