@@ -43,8 +43,8 @@ namespace SPMapFacade
             _maxVel = maxVle;
             _minVel = minVel;
             _tbxBufferTime = tbxBufferTime;
-            // Only routes already present receive the controls; routes added later through AddPath
-            // keep none until this is called again.
+            // Routes already present receive the controls here; routes added later through AddPath
+            // receive them when they are added.
             for (int i = 0; i < _pathList.Count; i++)
             {
                 _pathList[i].SetLinkageControl(_listViewPathListLinkage, _checkBoxEnablbeLinkage, _pathNameLinkage, _pathWeithLinkage, _pathTypeLinkage, _maxVel, _minVel, tbxBufferTime);
@@ -99,6 +99,7 @@ namespace SPMapFacade
             MapPathAPP path = GetPath(id);
             if (null == path) {
                 path = new MapPathAPP(pathName, id, LimitType.PATH_ACTION_TYPE_NONE, isEnable, pathWidth, bufferTime);
+                path.SetLinkageControl(_listViewPathListLinkage, _checkBoxEnablbeLinkage, _pathNameLinkage, _pathWeithLinkage, _pathTypeLinkage, _maxVel, _minVel, _tbxBufferTime);
                 _pathList.Add(path);
                 PahtLinkage();
                 return true;
