@@ -383,9 +383,9 @@ namespace SPRouteMapFacade
 
             GARNEMEX_Route_Plan temp1 = new GARNEMEX_Route_Plan();
             IntPtr temp2 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Route_Plan)));
-            // The fDeleteOld argument is true here, while the other StructureToPtr calls in this
-            // class pass false.
-            Marshal.StructureToPtr(temp1, temp2, true);
+            // The fDeleteOld argument is false here, as in the other StructureToPtr calls in this
+            // class.
+            Marshal.StructureToPtr(temp1, temp2, false);
             BVSDKAdapter.ManagedLayer_CuGetRoutePlanInfo(garnemex_handle, bvc_session, temp2);
         }
     }
