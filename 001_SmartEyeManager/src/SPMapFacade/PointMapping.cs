@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using SPMapFacade.SPMap.SPMapEvent;
 
 namespace SPMapFacade
@@ -11,7 +12,8 @@ namespace SPMapFacade
         MAPPoint _gpsPoint;
         public PointMapping(MAPPoint gpsPoint, MAPPoint mapPoint)
         {
-            GpsPoint = MapPoint = gpsPoint;
+            GpsPoint = gpsPoint;
+            MapPoint = mapPoint;
         }
 
         public MAPPoint MapPoint
@@ -41,7 +43,7 @@ namespace SPMapFacade
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked(EqualityComparer<MAPPoint>.Default.GetHashCode(GpsPoint) * 31 + EqualityComparer<MAPPoint>.Default.GetHashCode(MapPoint));
         }
     }
 }
