@@ -89,6 +89,11 @@ namespace SPMapFacade.SPMap.SPMapMember.SPMAPLine
             {
                 Console.WriteLine(exception.Message + "\n" + exception.StackTrace);
             }
+            finally
+            {
+                Marshal.FreeHGlobal(((BVMapAdapter.BVMAP_LineParam)Marshal.PtrToStructure(ParamPtr, typeof(BVMapAdapter.BVMAP_LineParam))).pPoint);
+                Marshal.FreeHGlobal(ParamPtr);
+            }
             return false;
         }
 
