@@ -45,9 +45,9 @@ namespace SPMapFacade.SPMap.SPMapMember.SPMAPLine.SPMAPLineInfo
        {
            //需要手动释放掉堆内存
           IntPtr result= Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVMAP_LineInfo)));
-          // fDeleteOld is true, so StructureToPtr first frees any fields it finds in the fresh,
-          // uninitialised block before writing.
-          Marshal.StructureToPtr(GetCMAPLineInfo(), result, true);
+          // fDeleteOld is false, since the fresh, uninitialised block holds no fields to free
+          // before writing.
+          Marshal.StructureToPtr(GetCMAPLineInfo(), result, false);
           return result;
        }
        
