@@ -302,11 +302,11 @@ namespace SPRouteMapFacade
             }
             garnemexSdkHandle = globalParam.garnemexSdkHandle;
             session = globalParam.garnemexSession.DefaultSession.session;
-            // Requests route plan info with an empty plan struct; fDeleteOld is true on a block
+            // Requests route plan info with an empty plan struct; fDeleteOld is false on a block
             // just allocated.
             GARNEMEX_Route_Plan basePlan = new GARNEMEX_Route_Plan();
             IntPtr t = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Route_Plan)));
-            Marshal.StructureToPtr(basePlan, t, true);
+            Marshal.StructureToPtr(basePlan, t, false);
             
             int iReslut = BVSDKAdapter.ManagedLayer_CuGetRoutePlanInfo(garnemexSdkHandle, session, t);
         }
