@@ -645,6 +645,7 @@ namespace SPRouteMapFacade
             if (path == null)
             {
                 path = new MapPathAPP(pathName, id, LimitType.PATH_ACTION_TYPE_NONE, isEnable, pathWidth, bufferTime);
+                path.SetLinkageControl(_listViewPathListLinkage, _checkBoxEnablbeLinkage, _pathNameLinkage, _pathWeithLinkage, _pathTypeLinkage, _maxVel, _minVel, _tbxBufferTime);
                 _pathList.Add(path);
                 // Rebuilds the whole ListView after each add so it matches _pathList order.
                 this.PahtLinkage();
