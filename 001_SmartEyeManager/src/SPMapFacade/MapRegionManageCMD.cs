@@ -178,15 +178,14 @@ namespace SPMapFacade
         }
 
         /// <summary>
-        /// On a duplicate, the stored region is kept and moved to the end; the passed record is not
-        /// stored.
+        /// On a duplicate, the passed record replaces the stored region and moves to the end.
         /// </summary>
         public void Add(GARNEMEX_Region_Info regionInfo)
         {
             int regionInfoIndex;
             if (Get(regionInfo.stBase, out regionInfoIndex))
             {   //重复Add
-                Set(MapRegionList[regionInfoIndex]);
+                Set(regionInfo);
                 return;
             }
 
@@ -318,7 +317,7 @@ namespace SPMapFacade
                                             System.Guid.NewGuid().ToString(),
                                             (LimitType)(pathInfo.szBase.iActionType),                           
                                             (pathInfo.szBase.bEnable == 0) ? false : true,
-                                           (int)(pathInfo.szBase.iWidth / 1000),
+                                           pathInfo.szBase.iWidth / 1000.0,
                                             (int)(pathInfo.szBase.iBufferTime));
 
                         // Same conversion as in the region overload: 10000 becomes 36.0.

@@ -33,9 +33,9 @@ namespace SPRouteMapFacade
             // not added a second time.
             if (Get(regionInfo.stBase, out index))
             {
-                // When a match exists the stored entry is passed to Set, and the incoming
-                // regionInfo is not kept.
-                Set(MapRegionList[index]);
+                // When a match exists the incoming regionInfo is passed to Set and replaces the
+                // stored entry.
+                Set(regionInfo);
                 return;
             }
             // A new region is appended at the end, so list order follows insertion until Sort is
@@ -182,7 +182,7 @@ namespace SPRouteMapFacade
                     {
                         // This copy gets a fresh GUID instead of the device path ID. The GUID is
                         // replaced again below.
-                        pathApp = new MapPathAPP(path.szBase.szPathName, System.Guid.NewGuid().ToString(), (LimitType)path.szBase.iActionType, (path.szBase.bEnable == 0 ? false : true), path.szBase.iWidth / 1000, path.szBase.iBufferTime);
+                        pathApp = new MapPathAPP(path.szBase.szPathName, System.Guid.NewGuid().ToString(), (LimitType)path.szBase.iActionType, (path.szBase.bEnable == 0 ? false : true), path.szBase.iWidth / 1000.0, path.szBase.iBufferTime);
                         // 3.6/1000 is the same factor as 36/10000 used above, but this copy's
                         // speeds are not rounded.
                         pathApp.MaxSpeed = path.szBase.iMaxSpeed * 3.6 / 1000;
