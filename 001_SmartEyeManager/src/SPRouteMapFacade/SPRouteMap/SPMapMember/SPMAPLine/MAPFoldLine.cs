@@ -79,6 +79,11 @@ namespace SPRouteMapFacade.SPRouteMap.SPMapMember.SPMAPLine
             {
                 Console.WriteLine(E.Message + "\n" + E.StackTrace);
             }
+            finally
+            {
+                Marshal.FreeHGlobal(((BVMAP_LineParam)Marshal.PtrToStructure(pParam, typeof(BVMAP_LineParam))).pPoint);
+                Marshal.FreeHGlobal(pParam);
+            }
             return false;
         }
 
