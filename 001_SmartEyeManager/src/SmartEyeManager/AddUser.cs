@@ -375,6 +375,12 @@ namespace SmartEyeManager
 
             this.labelSelectAll.Visible = this.labelCancelSelect.Visible = false;
 
+            //备份配置树
+            if (this.treeViewResourceList.Nodes.Count > 0)
+            {
+                this.m_configDeviceTree.Clear();
+                this.backupTreeViewNode(this.treeViewResourceList.Nodes, this.m_configDeviceTree);
+            }
             this.treeViewResourceList.Nodes.Clear();
 
             if (null != this.m_addGroupOne)
@@ -1528,6 +1534,11 @@ namespace SmartEyeManager
                 return;
             }
 
+            if ((null != this.m_addUsrOne) && (!this.m_addUsrOne.ValidInput))
+            {
+                return;
+            }
+
             if ((null != this.m_addGroupOne) && (!this.m_addGroupOne.ValidInput))
             {
                 return;
@@ -1929,6 +1940,8 @@ namespace SmartEyeManager
                                 Pu.szPermissions.channel[channelPermission.channelNo] = 1;
                             }
                         }
+
+                        tmpList.Add(Pu);
                     }
                 }
             }
