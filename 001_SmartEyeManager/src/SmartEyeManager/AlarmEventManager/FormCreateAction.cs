@@ -714,10 +714,10 @@ namespace SmartEyeManager.AlarmEventManager
                             + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "checkBoxEmailAttach.Ct", "图片作为附件") + ":" + (this.m_actionSnapshot.SendAttach ? "是" : "否");
                         if (this.m_actionSnapshot.SendEmail)
                         {
-                            action.others += '\n' + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label3.Ct", "发送到:") + this.m_actionEmail.EmailAddr.ToString() + '\n'
-                            + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label4.Ct:", "抄送到:") + this.m_actionEmail.Copy2Addr.ToString() + '\n' 
-                            + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label5.Ct", "暗送到:") + this.m_actionEmail.SlientCopy2Addr.ToString() + '\n' 
-                            + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label6.Ct", "邮件正文:") + this.m_actionEmail.EmailText.ToString();
+                            action.others += '\n' + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label3.Ct", "发送到:") + this.m_actionSnapshot.EmailAddr.ToString() + '\n'
+                            + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label4.Ct:", "抄送到:") + this.m_actionSnapshot.Copy2Addr.ToString() + '\n' 
+                            + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label5.Ct", "暗送到:") + this.m_actionSnapshot.SilentCopy2Addr.ToString() + '\n' 
+                            + SelraRix.MultiLanguage.ConvertString("UserControlActionSnapshot", "label6.Ct", "邮件正文:") + this.m_actionSnapshot.EmailText.ToString();
                         }
                         break;
                     case COMBO_IDX_PTZ:
@@ -1519,7 +1519,7 @@ namespace SmartEyeManager.AlarmEventManager
         /// </summary>
         public int JugeOpenTalking()
         {
-            if (COMBO_IDX_OPENTALKING == this.comboBoxType.SelectedIndex && TREE_NODE_TYPE_PU != (int)treeViewTarget.SelectedNode.Tag)
+            if (COMBO_IDX_OPENTALKING == this.comboBoxType.SelectedIndex && (treeViewTarget.SelectedNode == null || TREE_NODE_TYPE_PU != (int)treeViewTarget.SelectedNode.Tag))
             {
                 return -1;
             }
