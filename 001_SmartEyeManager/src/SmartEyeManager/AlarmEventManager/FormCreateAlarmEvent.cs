@@ -199,6 +199,7 @@ namespace SmartEyeManager.AlarmEventManager
 			 m_currentStep--;
 
 			 panelContainer.Controls.Clear();
+			 buttonOK.Enabled = false;
 			 if (m_currentStep == BASIC_INFO_STEP)
 			 {
 				m_basicInfo.Dock = DockStyle.Fill;
@@ -386,6 +387,8 @@ namespace SmartEyeManager.AlarmEventManager
 			if (BVSDKAdapter.SUCCEEDED(result) == false)
 			{
 				Marshal.FreeHGlobal(IPlinkAction);
+				SelraRix.CuToInterface.showWinMsgBox(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "新建报警联动失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
+				e.Cancel = true;
 			}
 		}
 
