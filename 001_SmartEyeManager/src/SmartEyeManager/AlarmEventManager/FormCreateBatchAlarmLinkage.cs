@@ -79,6 +79,7 @@ namespace SmartEyeManager.AlarmEventManager
             // under BASIC_INFO_STEP.
             m_currentStep--;
             this.panelContainer.Controls.Clear();
+            this.buttonOK.Enabled = false;
             if (BASIC_INFO_STEP == m_currentStep)
             {
                 m_basicInfo.Dock = DockStyle.Fill;
@@ -463,6 +464,9 @@ namespace SmartEyeManager.AlarmEventManager
                     if (!BVSDKAdapter.SUCCEEDED(nRet))
                     {
                         Marshal.FreeHGlobal(linkActionPtr);
+                        SelraRix.CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "创建报警联动失败"),
+                            MessageBoxIcon.Error, MessageBoxButtons.OK);
+                        e.Cancel = true;
                     }
                 }
             }
