@@ -280,6 +280,7 @@ namespace SmartEyeManager.AlarmEventManager
             if (!BVSDKAdapter.SUCCEEDED(BVSDKAdapter.ManagedLayer_EventModLinkAction(m_globalParam.garnemexSdkHandle, m_globalParam.garnemexSession.DefaultSession.session, ipcall)))
             {
                 Marshal.FreeHGlobal(ipcall);
+                CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "修改失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
             }
 
         }

@@ -345,6 +345,7 @@ namespace SmartEyeManager.AlarmEventManager
                                             m_globalParam.garnemexSession.DefaultSession.session, p)))
                 {
                     Marshal.FreeHGlobal(p);
+                    CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "修改失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
                 }
             }
         }
