@@ -234,8 +234,8 @@ namespace SmartEyeManager.AlarmEventManager
                     return -1;
                 }
 
-                // This is a position in a list built from every PuPtz of the device. With two PTZ
-                // entries holding three presets each, the second entry's first preset is 3.
+                // This is a position in the list of the selected PTZ entry of the device, so the
+                // first preset of that entry is 0.
                 return comboBoxPreset.SelectedIndex;
             }
         }
@@ -262,6 +262,7 @@ namespace SmartEyeManager.AlarmEventManager
 
                 foreach (PuPtz ptz in pu.ptzInfo.deviceInfo)
                 {
+                    if (m_parentForm.CurrentDeviceIdx != -1 && ptz.ptzIndex != m_parentForm.CurrentDeviceIdx) continue;
                     foreach (PuPresetPoint preset in ptz.presetArray)
                     {
                         comboBoxPreset.Items.Add(preset.name);
@@ -281,6 +282,7 @@ namespace SmartEyeManager.AlarmEventManager
 
                 foreach (PuPtz ptz in pu.ptzInfo.deviceInfo)
                 {
+                    if (m_parentForm.CurrentDeviceIdx != -1 && ptz.ptzIndex != m_parentForm.CurrentDeviceIdx) continue;
                     foreach (PuCruiseLine line in ptz.cruiseLineArray)
                     {
                         comboBoxPreset.Items.Add(line.name);
@@ -353,14 +355,15 @@ namespace SmartEyeManager.AlarmEventManager
         }
 
         /// <summary>
-        /// This touches controls, so it must run on the UI thread. It appends to the current
-        /// entries without clearing them. Actions other than preset and begin cruise leave the list
+        /// This touches controls, so it must run on the UI thread. It replaces the current
+        /// entries. Actions other than preset and begin cruise leave the list
         /// unchanged.
         /// </summary>
         public void onGetPuPtz(PuPtz ptz)
         {
             if (comboBoxPtzAction.SelectedIndex == COMBO_IDX_PRE_SET)
             {
+                comboBoxPreset.Items.Clear();
                 foreach (PuPresetPoint preset in ptz.presetArray)
                 {
                     comboBoxPreset.Items.Add(preset.name);
@@ -368,6 +371,7 @@ namespace SmartEyeManager.AlarmEventManager
             }
             else if (comboBoxPtzAction.SelectedIndex == COMBO_IDX_BEGIN_CRUISE)
             {
+                comboBoxPreset.Items.Clear();
                 foreach (PuCruiseLine line in ptz.cruiseLineArray)
                 {
                     comboBoxPreset.Items.Add(line.name);
