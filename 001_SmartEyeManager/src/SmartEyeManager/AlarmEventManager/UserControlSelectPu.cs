@@ -426,8 +426,8 @@ namespace SmartEyeManager.AlarmEventManager
 
             // m_bManualSelectNode is true when the tree's mouse click is syncing the box. In that
             // case, unchecking the box after one node was cleared must not clear every other node.
-            // The flag is reset only when this handler runs, which happens only if Checked
-            // actually changes.
+            // The flag is reset by this handler and again by the mouse click after it assigns
+            // Checked, so it never outlasts that click.
             if ( !m_bManualSelectNode || 
                 (m_bManualSelectNode && checkBoxSelectAllPu.Checked && !IsSelectedAllPuNodes())
                )
@@ -461,6 +461,7 @@ namespace SmartEyeManager.AlarmEventManager
                 // handler sees it.
                 m_bManualSelectNode = true; //是通过鼠标点击CheckBox or ImageIndex激活了树节点
                 checkBoxSelectAllPu.Checked = IsSelectedAllPuNodes();
+                m_bManualSelectNode = false;
             }
         }
 
