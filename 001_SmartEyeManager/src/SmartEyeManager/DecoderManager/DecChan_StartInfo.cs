@@ -372,6 +372,10 @@ namespace SmartEyeManager.DecoderManager
                 }
                 
                 CDecoderChannelParam.CDataChannelInfo dataChanItem = new CDecoderChannelParam.CDataChannelInfo();
+                if (null == obj)
+                {
+                    return;
+                }
                 dataChanItem = (CDecoderChannelParam.CDataChannelInfo)obj;
                 // Sub-item indexes 1 to 4 follow the column order built in InitControls: device
                 // ID, channel number, enable flag, protocol.
