@@ -175,7 +175,7 @@ namespace SmartEyeManager.DecoderManager
 
             if (dataChanInfo.enable)
             {
-                strEnable = MultiLanguage.ConvertString("DecoderChanStatus", "DEC_DISABLE", "是");
+                strEnable = MultiLanguage.ConvertString("DecoderChanStatus", "DEC_ENABLE", "是");
             }
             else
             {
