@@ -224,12 +224,18 @@ namespace Tests.Manager
             DisChan_StartInfo page = gp.globalPage.displayChannelStartInfo;
             Show(channel, page);
             NumericUpDown volume = Find<NumericUpDown>(page, "numericUpDownExPlayVolume");
+            ComboBox mode = Find<ComboBox>(page, "imageComboWindowModeSup");
             volume.Value = 60;
+            // the decoder's modes are 1, 4 and 9 windows: 4 picked gives 4 sub-window rows
+            mode.SelectedItem = mode.Items.Cast<object>().Single(item => item.ToString() == "4");
+            Assert.Equal(4, Find<ListView>(page, "listViewSubWindowConfig").Items.Count);
             Find<Button>(page, "DisChanButtonConfig").PerformClick();
             volume.Value = 0;
+            mode.SelectedIndex = 0;
             Show(channel, page);
             LibraryHost.Pump(() => volume.Value == 60);
             Assert.Equal(60m, volume.Value);
+            Assert.Equal("4", mode.SelectedItem.ToString());
         }
 
         [Fact]

@@ -122,12 +122,13 @@ namespace SmartEyeManager.DecoderManager
         //显示通道基本配置信息
         public void GetDisplayChannelInfo(string devcieId, CDisplayChannelParam disChanInfo)
         {
-            // The device id is stored even when the method returns early below, so a later send
-            // targets this device.
+            // The device id is stored even when the method returns early below; Apply is disabled
+            // on those returns.
             m_deviceId = devcieId;
 
             if (null == disChanInfo)
             {
+                DisChanButtonConfig.Enabled = false;
                 return;
             }
 
@@ -137,6 +138,7 @@ namespace SmartEyeManager.DecoderManager
             CDecoderDevice deviceInfo = m_globalParam.decoderManage.getDecoderDevice(devcieId);
             if (null == deviceInfo)
             {
+                DisChanButtonConfig.Enabled = false;
                 return;
             }
 
@@ -272,17 +274,17 @@ namespace SmartEyeManager.DecoderManager
 
             //当前选定画面模式
             int controlIndex;
-            // WindowMode values of 1 through 24 are looked up; anything else leaves the current
+            // WindowMode values of 1 through 25 are looked up; anything else leaves the current
             // selection alone. Changing SelectedIndex fires
             // imageComboWindowModeSup_SelectedIndexChanged, which sets m_windowMode and may add or
             // remove rows. Those rows are then discarded by the Clear below and rebuilt from
             // disChanInfo.
-            if (imageComboWindowModeSup.Items.Count > 0 && disChanInfo.WindowMode >0 && disChanInfo.WindowMode < 25)
+            if (imageComboWindowModeSup.Items.Count > 0 && disChanInfo.WindowMode >0 && disChanInfo.WindowMode <= 25)
             {
-                controlIndex = getImageComboIndex(disChanInfo.WindowMode);
-                // A result of 0 or -1 (count not in the table) takes the else branch and selects
+                controlIndex = getWindowModeComboIndex(disChanInfo.WindowMode);
+                // A result of 0 or -1 (count not in the list) takes the else branch and selects
                 // the first entry.
-                if (controlIndex > 0 && controlIndex < 14)
+                if (controlIndex > 0 && controlIndex < imageComboWindowModeSup.Items.Count)
                 {
 
                     imageComboWindowModeSup.SelectedIndex = controlIndex;
@@ -669,6 +671,42 @@ namespace SmartEyeManager.DecoderManager
             }
         }
 
+        // Sub-window count shown at a mode-combo position, or 0 when there is none.
+        private int getWindowModeCount(int comboIndex)
+        {
+            int pos = -1;
+            for (int i = 0; i < m_disChanInfo.WindowModeSup.Length && i < 12; i++)
+            {
+                if (m_disChanInfo.WindowModeSup[i] > 0)
+                {
+                    pos++;
+                    if (pos == comboIndex)
+                    {
+                        return m_disChanInfo.WindowModeSup[i];
+                    }
+                }
+            }
+            return 0;
+        }
+
+        // Mode-combo position showing a sub-window count, or -1 when it is not listed.
+        private int getWindowModeComboIndex(int windowMode)
+        {
+            int pos = -1;
+            for (int i = 0; i < m_disChanInfo.WindowModeSup.Length && i < 12; i++)
+            {
+                if (m_disChanInfo.WindowModeSup[i] > 0)
+                {
+                    pos++;
+                    if (m_disChanInfo.WindowModeSup[i] == windowMode)
+                    {
+                        return pos;
+                    }
+                }
+            }
+            return -1;
+        }
+
         //获取解码通道索引信息
         private string getDecChannelIndex(SelraRix.CDecoderManage.CDisplayChannelParam disChanInfo, int windowModeIdex)
         {
@@ -999,7 +1037,7 @@ namespace SmartEyeManager.DecoderManager
         {
             int index = imageComboWindowModeSup.SelectedIndex;
 
-            int divideWindow = dividePatternCnt(index);
+            int divideWindow = getWindowModeCount(index);
             // A position with no mapped count leaves both m_windowMode and the rows unchanged.
             if (divideWindow <= 0)
             {
