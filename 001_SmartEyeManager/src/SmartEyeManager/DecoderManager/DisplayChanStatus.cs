@@ -93,7 +93,7 @@ namespace SmartEyeManager.DecoderManager
             // Selects the layout and locks the combo only when the window count maps to one of the
             // 14 items. Otherwise the combo stays enabled and keeps its previous selection.
             if (imageIndex >= 0 && imageIndex <= 13
-                && ComboWindowModeSupStatus.Items.Count > disChanInfo.stStatus.iWindowMode)
+                && ComboWindowModeSupStatus.Items.Count > imageIndex)
             {
                 ComboWindowModeSupStatus.SelectedIndex = imageIndex;
                 if (ComboWindowModeSupStatus.Enabled)
