@@ -158,9 +158,9 @@ namespace SmartEyeManager
             // The bar keeps its default range of 0 to 100, so the value must stay a percentage.
             this.progressBar1.Value = percentToInt;
             this.labelPercent.Text = String.Format("{0}%", percentToInt);
-            // Closing the form raises FormClosed, which writes the file. Reaching 100% is the
-            // normal path that ends the export.
-            if (percentToInt == 100)
+            // Closing the form raises FormClosed, which writes the file. Reaching the last row is
+            // the normal path that ends the export.
+            if (rowNumber >= totalCount)
             {
 
                 this.Close();
