@@ -195,8 +195,8 @@ namespace SmartEyeManager
             m_progressBar.Value = iProcess;
             labelPercent.Text = string.Format("{0}%", iProcess);
 
-            // Reaching 100 closes the dialog, which triggers saveExcel through FormClosed.
-            if (100 == iProcess)
+            // Loading every record closes the dialog, which triggers saveExcel through FormClosed.
+            if (loadedCount >= totalCount)
             {
                 Close();
             }
