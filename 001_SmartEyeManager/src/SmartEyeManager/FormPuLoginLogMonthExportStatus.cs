@@ -195,7 +195,7 @@
                           m_globalParam.garnemexSession.PuList != null)
                       {
                           // This is reported before the index is advanced, so it counts devices
-                          // already finished. When it reaches 100% the form closes and saves. The
+                          // already finished. When it reaches the total the form closes and saves. The
                           // sendSearchCmd call that follows then finds no device at the new index
                           // and sends nothing.
                           displayProcess(m_iPuIndex + 1, m_globalParam.garnemexSession.PuList.Count);
@@ -537,7 +537,7 @@
               int roundPercent = Convert.ToInt32(percent);
               m_progressBar.Value = roundPercent;
               labelPercent.Text = string.Format("{0}%", roundPercent);
-              if (roundPercent == 100)
+              if (loadedCount >= totalCount)
               {
                   Close();
               }
