@@ -476,6 +476,10 @@ namespace SmartEyeManager.NRUManager
         public void onNruOnlineStatusChange(Nru nru)
         {
             TreeNode node = getNruNode(nru);
+            if (null == node)
+            {
+                return;
+            }
             // The icon is the status that ToolStripMenuItemDeleteNRU_Click checks.
             node.ImageIndex = node.SelectedImageIndex = (nru.onlineStatus ? IMG_IDX_NRU_ONLINE : IMG_IDX_NRU_OFFLINE);
             // The details panel is redrawn only if this NRU is the selected node.
@@ -519,7 +523,8 @@ namespace SmartEyeManager.NRUManager
 
         private void ToolStripMenuItemDeleteNRU_Click(object sender, EventArgs e)
         {
-            if (null == m_currentNode)
+            if (null == m_currentNode
+                || null == m_globalParam.garnemexSession.DefaultSession)
             {
                 return;
             }
