@@ -149,6 +149,10 @@ namespace SmartEyeManager.NRUManager
             }
             catch
             {
+                // The page may now hold values from an earlier server, so saving stays off until
+                // a later refresh completes.
+                buttonConfig.Enabled = false;
+                CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "NRU信息显示失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
             }
 
             // This runs even when a step above threw, so an offline server always leaves the page
@@ -179,8 +183,14 @@ namespace SmartEyeManager.NRUManager
             nruFeature.iReservePicDays = (int)numericUpDownCaptureSaveDay.Value;
             nruFeature.iReserveGPSDays = (int)numericUpDownGPSSaveDay.Value;
             nruFeature.iMaxTransferCount = (int)numericUpDownMaxTransConcur.Value;
-            // The control's Maximum is int.MaxValue, so its text always fits in an int.
-            nruFeature.iBandwidthLimit = Convert.ToInt32(textBoxFtpTotalLimitSpeed.Text);
+            // The text box accepts any text, so it must parse as an int before it is sent.
+            int bandwidthLimit;
+            if (!int.TryParse(textBoxFtpTotalLimitSpeed.Text, out bandwidthLimit))
+            {
+                CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "文件传输总限速应为整数"), MessageBoxIcon.Error, MessageBoxButtons.OK);
+                return;
+            }
+            nruFeature.iBandwidthLimit = bandwidthLimit;
             nruFeature.iMaxDownloadCount = (int)numericUpDownfileDownloadNum.Value;
 
             // Stays 0 only if neither format button is checked.
