@@ -860,6 +860,7 @@ namespace SmartEyeManager.PUControlManager
             int.TryParse(remoteDevNum.Text, out curBoxIndex);
             new_IPCChannelInfo.stIpChParam.stOnvifChannelInfo.iRemoteChannelIndex = curBoxIndex;
 
+            curBoxIndex = new_IPCChannelInfo.stIpChParam.stOnvifChannelInfo.iTransStreamModeForLocalMainStream;
             if (nVRMainDevEncode.Text == "auto")
             {
                 curBoxIndex = 0;
@@ -874,6 +875,7 @@ namespace SmartEyeManager.PUControlManager
             }
             new_IPCChannelInfo.stIpChParam.stOnvifChannelInfo.iTransStreamModeForLocalMainStream = curBoxIndex;
 
+            curBoxIndex = new_IPCChannelInfo.stIpChParam.stOnvifChannelInfo.iTransStreamModeForLocalSubStream;
             if (nVRDevSubEncode.Text == "auto")
             {
                 curBoxIndex = 0;
