@@ -472,7 +472,7 @@ namespace SmartEyeManager.PUControlManager
         }
 
         /// <summary>
-        /// The channel-status tab disables Apply; any other tab enables it.
+        /// The channel-status tab disables Apply; any other tab follows the device's config permission.
         /// </summary>
         private void tabControlEncoderChannel_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -484,7 +484,7 @@ namespace SmartEyeManager.PUControlManager
                 }
                 else
                 {
-                    buttonConfig.Enabled = true;
+                    buttonConfig.Enabled = m_channel != null && m_channel.parent.ConfigPermission;
                 }
             }
         }
