@@ -77,6 +77,11 @@ namespace SmartEyeManager.PUControlManager
                     m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(strTemp), CuToInterface.SHOW_MSG_TYPE.SHOW_MSG_WARN);
                     // The buffer is released before the failure return.
                     Marshal.FreeHGlobal(pGARNEMEX_CMSCFG_DialogInfo);
+                    // No reply will arrive, so the tab control is enabled again here.
+                    if (InvokeRequired)
+                        BeginInvoke((MethodInvoker)delegate { tabControlChannelStatus.Enabled = true; });
+                    else
+                        tabControlChannelStatus.Enabled = true;
                     return 10002;
                 }
             }
