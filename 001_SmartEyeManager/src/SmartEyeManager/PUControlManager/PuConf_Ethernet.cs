@@ -58,6 +58,7 @@ namespace SmartEyeManager.PUControlManager
             }
 
             checkBoxUsePPPOE.Checked = (pucfg_eth.bPPPoE == 1);
+            checkBoxUsePPPOE.Enabled = true;
             // A value of -1 disables the dial-up box. Only 1 counts as checked, so -1 also leaves
             // it unchecked.
             if (pucfg_eth.bPPPoE == -1)
@@ -73,6 +74,7 @@ namespace SmartEyeManager.PUControlManager
             }
 
             radioButtonAutoIp.Checked = (pucfg_eth.bDHCP == 1);
+            radioButtonAutoIp.Enabled = true;
             radioButtonAssigndIp.Checked = !radioButtonAutoIp.Checked;
             if (pucfg_eth.bDHCP == -1)
             {
@@ -89,9 +91,12 @@ namespace SmartEyeManager.PUControlManager
             {
                 radioButtonAutoDNS.Checked = false;
                 radioButtonAutoDNS.Enabled = false;
+                textBoxDns1.Text = pucfg_eth.szDNS1;
+                textBoxDns2.Text = pucfg_eth.szDNS2;
             }
             else
             {
+                radioButtonAutoDNS.Enabled = true;
                 radioButtonAutoDNS.Checked = (pucfg_eth.bAutoDNS == 1);
                 if (!radioButtonAutoDNS.Checked)
                 {
