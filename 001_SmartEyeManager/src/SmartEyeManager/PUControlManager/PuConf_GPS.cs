@@ -1658,8 +1658,15 @@ namespace SmartEyeManager.PUControlManager
                     && this.numericUpDownSpeedDelay.Enabled == true
                     && this.numericUpDownAlarmInterval.Enabled == true)
                 {
-                    double dMaxSpeed = Convert.ToDouble(this.textBoxMaxSpeed.Text);
-                    double dMinSpeed = Convert.ToDouble(this.textBoxMinSpeed.Text);
+                    double dMaxSpeed;
+                    double dMinSpeed;
+                    if (!double.TryParse(this.textBoxMaxSpeed.Text, out dMaxSpeed)
+                        || !double.TryParse(this.textBoxMinSpeed.Text, out dMinSpeed))
+                    {
+                        string errText = MultiLanguage.ConvertString("PuConf_GPS", "SPEED_LIMIT_FORMAT_ERROR", "限速值格式错误");
+                        m_globalParam.cuToInterface.showMessageBox(new EventRecord(errText), CuToInterface.SHOW_MSG_TYPE.MSG_ERROR);
+                        return;
+                    }
 
                     // This is the inverse of the conversion in onGetGpsSpeedLimit, and the cast
                     // below truncates. For example 100 km/h gives 27777.777…, rounded to
