@@ -1725,6 +1725,9 @@ namespace SmartEyeManager.PUControlManager
                     GARNEMEX_Event_Action_Online action_Online = (GARNEMEX_Event_Action_Online)Marshal.PtrToStructure(action.pAction, typeof(GARNEMEX_Event_Action_Online));
                     this.numericUpDown_iOnlineTime.Value = action_Online.iOnlineTime;
                     // Each transport is tested as its own bit in iThrough.
+                    this.checkBox_Ethernet.Checked = false;
+                    this.checkBox_WIFI.Checked = false;
+                    this.checkBox_Radio.Checked = false;
                     if ((action_Online.iThrough & GARNEMEX_LoginFlag_Type.GARNEMEX_LOGIN_FLAG_ETHERNET) == GARNEMEX_LoginFlag_Type.GARNEMEX_LOGIN_FLAG_ETHERNET)
                     {
                         this.checkBox_Ethernet.Checked = true;
