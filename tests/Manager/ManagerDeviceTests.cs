@@ -172,6 +172,7 @@ namespace Tests.Manager
             TabPage police = page.puConfigPoliceInfo.tabPagePoliceInfo;
             Show("PU_00000001", police);
             Field<TextBox>(page.puConfigPoliceInfo, "textBox_UserNo").Text = "P0001";
+            Field<TextBox>(page.puConfigPoliceInfo, "textBox_szPostName").Text = "Patrol North";
             TabControl tabs = Field<TabControl>(page.puConfigStartInfo, "tabControlServerNetConf");
             TabControl net = Field<TabControl>(page.puConfigStartInfo, "tabControlNetConfig");
             using (Dialogs(dialog => dialog.Close()))
@@ -196,8 +197,10 @@ namespace Tests.Manager
             }
             Away();
             Field<TextBox>(page.puConfigPoliceInfo, "textBox_UserNo").Text = "";
+            Field<TextBox>(page.puConfigPoliceInfo, "textBox_szPostName").Text = "";
             Show("PU_00000001", police);
             Wait(() => Field<TextBox>(page.puConfigPoliceInfo, "textBox_UserNo").Text == "P0001");
+            Assert.Equal("Patrol North", Field<TextBox>(page.puConfigPoliceInfo, "textBox_szPostName").Text);
         }
 
         [Fact]

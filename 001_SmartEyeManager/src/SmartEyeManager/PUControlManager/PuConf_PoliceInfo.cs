@@ -523,7 +523,9 @@ namespace SmartEyeManager.PUControlManager
 
         internal void applyConfig()
         {
-            if (m_currentPu == null)
+            // The police type list is built when the first record is shown; until then no record
+            // has been read, so there is nothing to apply.
+            if (m_currentPu == null || policeType == null)
             {
                 return;
             }
@@ -578,7 +580,7 @@ namespace SmartEyeManager.PUControlManager
                 return;
             }
 
-            // Device model, IMEI/MEID, post name and current conference are copied from the record
+            // Device model, IMEI/MEID and current conference are copied from the record
             // last read from the device, not from the text boxes.
             SelraRix.GARNEMEX_PUCFG_ZFYInfo zfyInfo = new SelraRix.GARNEMEX_PUCFG_ZFYInfo();
             zfyInfo.szDevModel = m_zfyInfo.szDevModel;
@@ -589,7 +591,7 @@ namespace SmartEyeManager.PUControlManager
             zfyInfo.szUserDescribe = textBox_UserDescribe.Text;
             zfyInfo.szUnitNo = textBox_UnitNo.Text;
             zfyInfo.szUnitName = textBox_UnitName.Text;
-            zfyInfo.szPostName = m_zfyInfo.szPostName;
+            zfyInfo.szPostName = textBox_szPostName.Text;
             zfyInfo.policeType = getPoliceType();
             zfyInfo.szDefaultConference = textBox_DefaultConference.Text;
             zfyInfo.szCurrentConference = m_zfyInfo.szCurrentConference;
