@@ -118,6 +118,8 @@ namespace SmartEyeManager.PUControlManager
             if (tabControlDevConnect.Controls.Count > 0)
             { tabControlDevConnect.Controls.Clear(); }
             string InputType = "";
+            m_IPChannelConfig = null;
+            m_CMOSChannelConfig = null;
             if (null == m_ChannelDevConnectCfg.szChannelConnectTypeOption)
                 return;
 
