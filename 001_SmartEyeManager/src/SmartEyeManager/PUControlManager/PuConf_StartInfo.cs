@@ -492,7 +492,7 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
             if (type == InfoType.LIGHTINFO)
             {
                 if (this.tabControlServerNetConf.SelectedTab == m_globalParam.globalPage.puConfigInfrared.tabPageMiscHardware &&
-                    pu.onlineControl.deviceInfo.Count > 0)
+                    pu.MiscHardware.deviceInfo.Count > 0)
                 {
                     m_globalParam.globalPage.puConfigInfrared.onGetPuMiscHardwareInfo(pu);
                 }
@@ -1039,6 +1039,20 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
 
                         m_globalParam.cuToInterface.showMessageBox(new EventRecord(msg),
                         CuToInterface.SHOW_MSG_TYPE.SHOW_MSG_ERROR);
+                        UpgradeTransfer busyTransfer = getUpgradeTransfer(hTransfer);
+                        if (null != busyTransfer)
+                        {
+                            m_ftpInterface.TransferClose(busyTransfer.transferHandle);
+                            busyTransfer.transferHandle = IntPtr.Zero;
+                            m_UpgradeTransferList.Remove(busyTransfer);
+                            if (m_UpgradeTransferList.Count == 0)
+                            {
+                                m_globalParam.cuFtp.logoutFtp(m_hFtpHandle);
+                                m_hFtpHandle = IntPtr.Zero;
+                            }
+                            restoreControls(true);
+                            this.buttonOpenUpgradeFile.Enabled = true;
+                        }
                     }
                     else
                     {
@@ -1180,6 +1194,7 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
             // The count is decremented after the test, so a count of 50 allows 50 retries after
             // the first attempt, or up to 51 uploads. Once it reaches 0 the test fails and it
             // becomes -1.
+            this.m_UpgradeTransferList.Remove(trans);
             if (trans.iReTry-- > 0)
             {
                 uploadUpgradeFileByNewFtp(trans);
@@ -1338,7 +1353,7 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
                 }
                 // This path matches onUploadUpgradeFailed but closes through m_ftpInterface. The
                 // retry is marshalled the same way.
-                m_globalParam.mainForm.BeginInvoke(deleReUploadBin, upgradeTransfer);
+                m_globalParam.mainForm.BeginInvoke(new ReUploadBin(reUploadBinV2), upgradeTransfer);
                 return;
             }
 
@@ -1710,7 +1725,7 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
             upgradeValue.szFileName = BVSDKAdapter.ParsePathGetFileName(trans.firmwareFullName, -1);
             // bPromptly is set to 1 for every upgrade this panel sends.
             upgradeValue.bPromptly = 1;
-            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_PUCFG_OnlineControl)));
+            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_PUCFG_Upgrade)));
             Marshal.StructureToPtr(upgradeValue, ptr, false);
             //开始升级
             if (null != m_globalParam.garnemexSession.DefaultSession)
