@@ -401,6 +401,10 @@ namespace SmartEyeManager.PUControlManager
 
         private void buttonFormat_Click(object sender, EventArgs e)
         {
+            if (m_globalParam.garnemexSession.DefaultSession == null)
+            {
+                return;
+            }
             string strIsDisconnect = "是否格式化?";
             string szIsDisconnect = SelraRix.MultiLanguage.ConvertString("SHOW_BOX_MSG", "IS_FORMAT", strIsDisconnect);
             // Formatting needs two confirmations in a row; cancelling either one sends nothing.
