@@ -203,7 +203,11 @@ namespace SmartEyeManager.PUControlManager
         DeleAfterClick afterClickCell;
         private void CallCellAfterClick(RectangleWeekData date)
         {
-            afterClickCell(date);
+            DeleAfterClick handler = afterClickCell;
+            if (handler != null)
+            {
+                handler(date);
+            }
         }
         public event DeleAfterClick AfterClickCell
         {
@@ -338,6 +342,14 @@ namespace SmartEyeManager.PUControlManager
             {
                 RectangleWeekData.Periods = strPeriods;
                 RectangleWeekData.Weeks = strWeeks;
+                for (int i = 1; i <= Periods.Length && i <= strPeriods.Length; i++)
+                {
+                    rectangleDataArray[i][0].strDraw = strPeriods[i - 1];
+                }
+                for (int j = 1; j <= Weeks.Length && j <= strWeeks.Length; j++)
+                {
+                    rectangleDataArray[0][j].strDraw = strWeeks[j - 1];
+                }
                 Invalidate();
                 isLanguageChanged = true;
             }
@@ -570,12 +582,12 @@ namespace SmartEyeManager.PUControlManager
             }
             #endregion
             /// <summary>
-            /// Only the first rectangle is kept. Later calls, including those from repaints after a
-            /// resize, are ignored.
+            /// The rectangle is stored on the first call and replaced whenever a later call, such as
+            /// a repaint after a resize, passes a different one.
             /// </summary>
             public void setRect(RectangleF rectF)
             {
-                if (!isRectBeSeted)
+                if (!isRectBeSeted || rectangleF != rectF)
                 {
                     rectangleF = rectF;
                     // Fractional coordinates are truncated for the integer invalidation area.
