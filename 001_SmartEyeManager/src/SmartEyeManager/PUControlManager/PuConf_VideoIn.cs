@@ -169,7 +169,7 @@ namespace SmartEyeManager.PUControlManager
         {
             // At most 6 formats are read, and the first 0 ends the list. An unknown code is zeroed
             // and also ends the list, so the device later sees the list stop there.
-            string[] VideoTypeInput = new string[6];
+            string[] VideoTypeInput = new string[7];
             int i=0;
             for (; i < 6; i++)
             {
