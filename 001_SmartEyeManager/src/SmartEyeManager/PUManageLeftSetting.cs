@@ -1026,7 +1026,7 @@ namespace SmartEyeManager
 
                     // Skips a PU whose id already names a direct child of the session node. PUs
                     // inside group nodes are not found by this check.
-                    var resNodes = treeViewPuInfo.Nodes[0].Nodes.Find(pu.id, false);
+                    var resNodes = (TreeNode[])Invoke(new Func<TreeNode[]>(delegate { return treeViewPuInfo.Nodes[0].Nodes.Find(pu.id, false); }));
                     if (resNodes != null && resNodes.Length > 0)
                     {
                         continue;
@@ -1039,8 +1039,11 @@ namespace SmartEyeManager
                 }
 
                 // Only PUs that passed the duplicate check are added to the online count.
-                m_iOnlinePuCount += list_Online.Count;
-                puQuantityShowManageLeft.UpdatePuQuantityShow(m_iPuCount, m_iOnlinePuCount);
+                Invoke(new Action(delegate
+                {
+                    m_iOnlinePuCount += list_Online.Count;
+                    puQuantityShowManageLeft.UpdatePuQuantityShow(m_iPuCount, m_iOnlinePuCount);
+                }));
 
                 
                 // Builds one PU node with its device children per entry. A null entry leaves its
@@ -1546,9 +1549,11 @@ namespace SmartEyeManager
                     for (int i = 0; i < m_globalParam.garnemexSession.UAList.Count; i++)
                     {
                         GARNEMEX_Search_UAInfo ua = (GARNEMEX_Search_UAInfo)m_globalParam.garnemexSession.UAList[i];
-                        // Logout compares case-insensitively and so finds the upper-cased entry.
-                        // Only the first match is removed.
-                        if (source.szDevID.Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase))
+                        // Logout compares case-insensitively, both as sent (entries from the
+                        // user-agent search) and with the prefix mapped as above (entries from a
+                        // login). Only the first match is removed.
+                        if (source.szDevID.Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase)
+                            || source.szDevID.Replace("UA_", "PU_").Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase))
                         {
                             m_globalParam.garnemexSession.UAList.RemoveAt(i);
                             break;
@@ -3656,6 +3661,15 @@ namespace SmartEyeManager
                     if (nodeParentGroup == null)
                     {
                         return;
+                    }
+                    if (bNewNodeGroup)
+                    {
+                        nodeParentGroup.Nodes.Insert(0, nodeGroup);
+                    }
+                    else if (nodeGroup.Parent != nodeParentGroup)
+                    {
+                        nodeGroup.Parent.Nodes.Remove(nodeGroup);
+                        nodeParentGroup.Nodes.Insert(0, nodeGroup);
                     }
                 }
             }
