@@ -957,11 +957,12 @@ namespace SmartEyeManager.PathManager
 			tbxCMS.Text = regionApp.Name;
 			tbxCMS.Tag = regionApp.ID;
 			tbxPathName.Text = "";//路径名稍后赋值.
+            _currentCtrlMapRegion = null;
             comboBoxType.SelectedIndex = -1;
             // Resetting to -1 first makes SelectedIndexChanged fire even when the type is
             // unchanged, so the controller panel is rebuilt. The index is the region type minus
             // one, so path must stay item 0 and fence item 1. While these events run,
-            // _currentCtrlMapRegion still holds the previously edited region.
+            // _currentCtrlMapRegion is null, so no region is changed by them.
             comboBoxType.SelectedIndex = (int)regionApp.RegionType - 1;
             // Version 1 maps to index 0. Only "1" is in the list, so any other version is out of
             // range.
