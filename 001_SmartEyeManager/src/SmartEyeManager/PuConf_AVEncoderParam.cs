@@ -926,8 +926,8 @@ namespace SmartEyeManager
 
             foreach (PuAudioParam audio in encoderParam.audioEncoderParam.audioCodec)//编码器集合
             {
-                // Looks up the codec whose device index equals the combo position.
-                if (comboBoxAudioEncoder.SelectedIndex == audio.index)//当前编码器的音频参数设置
+                // Looks up the codec at the combo position in the device list.
+                if (comboBoxAudioEncoder.SelectedIndex == encoderParam.audioEncoderParam.audioCodec.IndexOf(audio))//当前编码器的音频参数设置
                 {
                     SetAudioEncoderParam(audio);//默认参数或数据库参数
                     break;
@@ -1305,7 +1305,7 @@ namespace SmartEyeManager
                     if (m_timeSliceAVParamStorage != null)
                     {
                         m_timeSliceAVParam = m_timeSliceAVParamStorage;
-                        Console.WriteLine("切换到存储流，value = {0}", m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex].kpbs);
+                        Console.WriteLine("切换到存储流，value = {0}", (comboBoxTimeSlot.SelectedIndex >= 0 && comboBoxTimeSlot.SelectedIndex < m_timeSliceAVParam.Length && m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex] != null) ? m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex].kpbs.ToString() : "");
                     }
                     break;
                 case (int)GARNEMEX_PUCfg_EncoderStreamType.GARNEMEX_PUCFG_ENCODERSTREAM_TRANSFER:
@@ -1313,7 +1313,7 @@ namespace SmartEyeManager
                     if (m_timeSliceAVParamTransfor != null)
                     { 
                         m_timeSliceAVParam = m_timeSliceAVParamTransfor;
-                        Console.WriteLine("切换到传输流，value = {0}", m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex].kpbs);
+                        Console.WriteLine("切换到传输流，value = {0}", (comboBoxTimeSlot.SelectedIndex >= 0 && comboBoxTimeSlot.SelectedIndex < m_timeSliceAVParam.Length && m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex] != null) ? m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex].kpbs.ToString() : "");
                     }
                     break;
                 case (int)GARNEMEX_PUCfg_EncoderStreamType.GARNEMEX_PUCFG_ENCODERSTREAM_UNKNOWN:
