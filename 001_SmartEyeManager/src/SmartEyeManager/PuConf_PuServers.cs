@@ -625,6 +625,10 @@ namespace SmartEyeManager
             {
                 m_GARNEMEX_PUCFG_OnlineControl.stRESMS.szCardNum[idx].szCardNum_One = dataGridViewPhoneList.Rows[idx].Cells[0].Value.ToString();
             }
+            for (Int32 idx = dataGridViewPhoneList.RowCount; idx < m_GARNEMEX_PUCFG_OnlineControl.stRESMS.szCardNum.Length; ++idx)
+            {
+                m_GARNEMEX_PUCFG_OnlineControl.stRESMS.szCardNum[idx].szCardNum_One = "";
+            }
 
             m_GARNEMEX_PUCFG_OnlineControl.stRESMS.szContent = textBoxSmsContent.Text;
             m_GARNEMEX_PUCFG_OnlineControl.stRESMS.bReply = Convert.ToInt32(checkBoxReply.Checked);
@@ -1158,13 +1162,27 @@ namespace SmartEyeManager
             }
         }
 
+        private bool m_bShowingSlice = false;
+
         private void displayOnlineControlInfo()
         {
-            showTimeSliceSetting(sliceDes.iWeek, sliceDes.iPeriod);
+            m_bShowingSlice = true;
+            try
+            {
+                showTimeSliceSetting(sliceDes.iWeek, sliceDes.iPeriod);
+            }
+            finally
+            {
+                m_bShowingSlice = false;
+            }
         }
 
         private void updateOnlineControlInfo()
         {
+            if (m_bShowingSlice)
+            {
+                return;
+            }
             // In set-every-day mode, one edit is written into the same period of all 7 days.
             // Otherwise, only the selected day and period are written.
             if (!puConf_TimeSlice_OnlineControl.isBSetEveryday)
