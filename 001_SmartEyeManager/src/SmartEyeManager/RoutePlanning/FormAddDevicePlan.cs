@@ -50,6 +50,8 @@ namespace SmartEyeManager.RoutePlanning
 
         private void addTreeNode()
         {
+            if (trMapRegionList.Nodes["session"] == null)
+            { return; }
             // Clearing first keeps a repeated call from adding the same routes twice.
             trMapRegionList.Nodes["session"].Nodes["PathPlanning"].Nodes.Clear();
             TreeNodeCollection tnc = trMapRegionList.Nodes["session"].Nodes;
