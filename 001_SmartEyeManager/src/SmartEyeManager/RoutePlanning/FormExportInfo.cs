@@ -100,8 +100,8 @@ namespace SmartEyeManager.RoutePlanning
             DateTime endTime = dateTimePickerEnd.Value;
             // The pickers show only the date, but Value keeps the time of day. Both ends are sent
             // as UTC.
-            searchCondition.stBeginTime = this.convertWallTime(dateTimePickerBegin.Value.ToUniversalTime());
-            searchCondition.stEndTime = this.convertWallTime(dateTimePickerEnd.Value.ToUniversalTime());
+            searchCondition.stBeginTime = this.convertWallTime(dateTimePickerBegin.Value.Date.ToUniversalTime());
+            searchCondition.stEndTime = this.convertWallTime(dateTimePickerEnd.Value.Date.AddDays(1).AddSeconds(-1).ToUniversalTime());
 
             //标识为线路运单详情查询
             this.m_globalParam.globalPage.routeLeft.routePlanType = BVSDKAdapter.ERoutePlanType.eRouteType_Path;
