@@ -361,6 +361,7 @@ namespace SmartEyeManager.RoutePlanning
             }
             map.MapRegionManageApp.AddMapRegion(regionApp);
             map.MapLineManagerCmd.ClearMapLine();
+            _currentCtrlMapRegion = regionApp;
             // Only route-plan regions are bound to the route manager and device plan. Other region
             // types are just added to the map.
             if (regionApp.RegionType == BVMapRegionType.REGION_EDIT_MAP_ROUTE_PLAN)
