@@ -367,6 +367,38 @@ namespace Tests.Manager
         }
 
         [Fact]
+        public void UsersImportedFromCsvAreNotCreatedWhenThePasswordIsCancelled()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = ManagerLoginTests.Start(out globalParam);
+            string file = Path.Combine(Path.GetTempPath(), "UsersPaneTests_" + Guid.NewGuid().ToString("N") + ".csv");
+            string id = "csv" + Environment.TickCount % 100000;
+            try
+            {
+                ManagerLoginTests.Login(globalParam, "admin123");
+                File.WriteAllText(file, "userId,userName,userGroup\n" + id + ",Imported,Administrators/Operators\n");
+                TreeNode group = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "G_0002");
+                ManagerJobTests.Click(group.TreeView, group);
+                WithDialogs(dialog =>
+                {
+                    if (dialog.GetType().Name == "DialogForm")
+                        OpenFile(dialog, file);
+                    else if (dialog is FormSetPassword)
+                        Find<Button>(dialog, "buttonCancel").PerformClick();
+                }, () => Find<Button>(globalParam.globalPage.groupInfo, "buttonImportUser").PerformClick());
+
+                // The server has no such account: not one with an empty password either.
+                Assert.False(OtherLogin(globalParam, id, "").loggedIn);
+                Assert.Null(globalParam.userGroupInfo.getUser(id));
+            }
+            finally
+            {
+                File.Delete(file);
+                ManagerLoginTests.Stop(globalParam, manager);
+            }
+        }
+
+        [Fact]
         public void GroupsImportedFromCsvAreAddedUnderTheirPath()
         {
             ManagerGlobalParam globalParam;

@@ -394,6 +394,11 @@ namespace SmartEyeManager
             // Every user imported from this file gets this one password, and bSetPasswd asks for
             // it to be set.
             String password = formSetPassword.Password;
+            if (formSetPassword.DialogResult != DialogResult.OK)
+            {
+                formSetPassword.Dispose();
+                return;
+            }
 
             for(int i = 0; i < ds.Rows.Count;i++)
             {
