@@ -262,7 +262,7 @@ namespace SmartEyeManager
                     ToolStripMenuItemAudioOnly.Enabled = false;
                     ToolStripMenuItemVideoAudio.Enabled = false;
                 }
-                else if (curChannel.avDirection.audioSnd == true && curChannel.avDirection.audioRecv == true)//对讲
+                if (curChannel.avDirection.audioSnd == true && curChannel.avDirection.audioRecv == true)//对讲
                 {
                     ToolStripMenuItemTalkOnly.Enabled = true;
                 }
