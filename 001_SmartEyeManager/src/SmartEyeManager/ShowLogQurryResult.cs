@@ -434,6 +434,7 @@ namespace SmartEyeManager
                             (m_LogResult.searchInfo.iPostition + m_LogResult.searchInfo.iCount))
                         {
                             m_LogResult.puLoginLog.RemoveRange(0, m_LogResult.searchInfo.iCount / 2);
+                            m_LogResult.searchInfo.iPostition += m_LogResult.searchInfo.iCount / 2;
                             m_LogResult.puLoginLog.AddRange(logResult.puLoginLog);
                         }
                         else if (logResult.searchInfo.iPostition + logResult.searchInfo.iCount == m_LogResult.searchInfo.iPostition)
@@ -465,6 +466,7 @@ namespace SmartEyeManager
                             logResult.puLoginLog.AddRange(m_LogResult.puLoginLog);
                             m_LogResult.puLoginLog = logResult.puLoginLog;
                             m_LogResult.searchInfo.iPostition -= logResult.searchInfo.iCount;
+                            m_LogResult.searchInfo.iCount += logResult.searchInfo.iCount;
                         }
                         else
                         {
@@ -481,6 +483,7 @@ namespace SmartEyeManager
                             (m_LogResult.searchInfo.iPostition + m_LogResult.searchInfo.iCount))
                         {
                             m_LogResult.cuLoginLog.RemoveRange(0, m_LogResult.searchInfo.iCount / 2);
+                            m_LogResult.searchInfo.iPostition += m_LogResult.searchInfo.iCount / 2;
                             m_LogResult.cuLoginLog.AddRange(logResult.cuLoginLog);
                         }
                         else if (logResult.searchInfo.iPostition + logResult.searchInfo.iCount == m_LogResult.searchInfo.iPostition)
@@ -508,6 +511,7 @@ namespace SmartEyeManager
                             logResult.cuLoginLog.AddRange(m_LogResult.cuLoginLog);
                             m_LogResult.cuLoginLog = logResult.cuLoginLog;
                             m_LogResult.searchInfo.iPostition -= logResult.searchInfo.iCount;
+                            m_LogResult.searchInfo.iCount += logResult.searchInfo.iCount;
                         }
                         else
                         {
@@ -524,6 +528,7 @@ namespace SmartEyeManager
                             (m_LogResult.searchInfo.iPostition + m_LogResult.searchInfo.iCount))
                         {
                             m_LogResult.dialogLog.RemoveRange(0, m_LogResult.searchInfo.iCount / 2);
+                            m_LogResult.searchInfo.iPostition += m_LogResult.searchInfo.iCount / 2;
                             m_LogResult.dialogLog.AddRange(logResult.dialogLog);
                         }
                         else if (logResult.searchInfo.iPostition + logResult.searchInfo.iCount == m_LogResult.searchInfo.iPostition)
@@ -551,6 +556,7 @@ namespace SmartEyeManager
                             logResult.dialogLog.AddRange(m_LogResult.dialogLog);
                             m_LogResult.dialogLog = logResult.dialogLog;
                             m_LogResult.searchInfo.iPostition -= logResult.searchInfo.iCount;
+                            m_LogResult.searchInfo.iCount += logResult.searchInfo.iCount;
                         }
                         else
                         {
@@ -567,6 +573,7 @@ namespace SmartEyeManager
                             (m_LogResult.searchInfo.iPostition + m_LogResult.searchInfo.iCount))
                         {
                             m_LogResult.operateLog.RemoveRange(0, m_LogResult.searchInfo.iCount / 2);
+                            m_LogResult.searchInfo.iPostition += m_LogResult.searchInfo.iCount / 2;
                             m_LogResult.operateLog.AddRange(logResult.operateLog);
                         }
                         else if (logResult.searchInfo.iPostition + logResult.searchInfo.iCount == m_LogResult.searchInfo.iPostition)
@@ -594,6 +601,7 @@ namespace SmartEyeManager
                             logResult.operateLog.AddRange(m_LogResult.operateLog);
                             m_LogResult.operateLog = logResult.operateLog;
                             m_LogResult.searchInfo.iPostition -= logResult.searchInfo.iCount;
+                            m_LogResult.searchInfo.iCount += logResult.searchInfo.iCount;
                         }
                         else
                         {
@@ -737,7 +745,7 @@ namespace SmartEyeManager
                             }
                             if (iBeginPage - m_ShowLogResult.itemsPerPage < iBeginLResult)
                             {
-                                requireResult(m_LogResult, iBeginLResult + 1);
+                                requireResult(m_LogResult, iBeginLResult - m_ShowLogResult.iCountPerResult);
                             }
                         }
                     }
