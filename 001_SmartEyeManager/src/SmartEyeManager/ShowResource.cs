@@ -534,7 +534,7 @@ namespace SmartEyeManager
                     {
                         // The device is already listed from the user list, so only group channels
                         // not yet under it are added. They are matched by channel number string.
-                        for (int j = 0; j < resInfo.channel.Count; j++)
+                        for (int j = 0; resInfo.channel != null && j < resInfo.channel.Count; j++)
                         {
                             UserGroupInfo.ChannelPermission resChlInfo = (UserGroupInfo.ChannelPermission)resInfo.channel[j];
                             bool channelMatch = false;
