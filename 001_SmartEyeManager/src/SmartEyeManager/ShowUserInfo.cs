@@ -671,7 +671,7 @@ namespace SmartEyeManager
         private TreeNode m_preCheckedNode;
         /// <summary>
         /// Checking a group node unchecks the previously checked one, so at most one department is
-        /// picked. Unchecking restores the text but leaves CurrentUserGroup at the last checked
+        /// picked. Unchecking restores both the text and CurrentUserGroup to the user's original
         /// group.
         /// </summary>
         private void treeViewUserGroupList_MouseClick(object sender, MouseEventArgs e)
@@ -697,6 +697,7 @@ namespace SmartEyeManager
                 else
                 {
                     textBoxUserGroup.Text = m_initGroupText;
+                    CurrentUserGroup = m_userInfo.groupInfo;
                 }
             }
         }
