@@ -1265,11 +1265,13 @@ namespace SmartEyeManager
             {
                 // Delete routes to the same handlers as the menu items, including their
                 // confirmations.
-                if (m_currentNode.Type == TreeNodeUsrType.UserNodeType.User)
+                bool bAdd = false, bModify = false, bDelete = false, bAddUsr = false, bModifyUsr = false, bDeleteUsr = false, bChangePsw = false;
+                getUserGroupPermission(ref bAdd, ref bModify, ref bDelete, ref bAddUsr, ref bModifyUsr, ref bDeleteUsr, ref bChangePsw);
+                if (m_currentNode.Type == TreeNodeUsrType.UserNodeType.User && bDeleteUsr)
                 {
                     toolStripMenuItemDelUser_Click(sender, new EventArgs());
                 }
-                if (m_currentNode.Type == TreeNodeUsrType.UserNodeType.UserGroup)
+                if (m_currentNode.Type == TreeNodeUsrType.UserNodeType.UserGroup && bDelete)
                 {
                     toolStripMenuItemDelUsrGroup_Click(sender, new EventArgs());
                 }
