@@ -289,6 +289,10 @@ namespace SmartEyeManager.VTDUManager
             vtdu.stRegisterServer.iPort = getPort(m_vtdu.stRegisterServer.iPort);
             vtdu.stRegisterServer.s_ip = getIP(m_vtdu.stRegisterServer.s_ip);
            
+            if (this.m_globalParam.garnemexSession.DefaultSession == null)
+            {
+                return;
+            }
             IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_VTDUCFG_VTDUInfo)));
             Marshal.StructureToPtr(vtdu, ptr, false);
             if (!BVSDKAdapter.SUCCEEDED(BVSDKAdapter.ManagedLayer_VtduSetInfo(this.m_globalParam.garnemexSdkHandle, this.m_globalParam.garnemexSession.DefaultSession.session, ptr)))
