@@ -363,7 +363,11 @@ namespace EvneTra
             using (System.IO.Stream responseStream = response.GetResponseStream())
             {
                 result = new byte[response.ContentLength];
-                int n = responseStream.Read(result, 0, result.Length);
+                int n = 0, r;
+                while (n < result.Length && (r = responseStream.Read(result, n, result.Length - n)) > 0)
+                {
+                    n += r;
+                }
                 if (n <= 0)
                 {
                     software.headDescrpion = infoTranslate("Server error");
