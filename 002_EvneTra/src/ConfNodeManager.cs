@@ -64,9 +64,9 @@ namespace EvneTra
             {
                 return null;
             }
-            // An image is returned only when the index is the last slot in the image list. Any
+            // An image is returned only when the index is a slot in the image list. Any
             // other index gives null.
-            if (iNodeIndex != m_confTreeImageList.Images.Count - 1)
+            if (iNodeIndex >= m_confTreeImageList.Images.Count)
             {
                 return null;
             }
