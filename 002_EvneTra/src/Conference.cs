@@ -1142,6 +1142,10 @@ namespace EvneTra
                     }
                     #endregion
                     User newModUser = this.onGetUserInfo(conf, participatorInfo);
+                    if (newModUser == null)
+                    {
+                        return;
+                    }
                     newModUser.StatusCode = participatorInfo.iStatus;
                     newModUser.iPower = participatorInfo.iPower;
                     newModUser.mediaDir = participatorInfo.iAllowedMediaDir;
