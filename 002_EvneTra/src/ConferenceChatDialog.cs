@@ -44,7 +44,7 @@ namespace EvneTra
             m_CurrentConferenceNode = node;
             m_conf = conf;
             // History panels are created lazily, the first time a conference is displayed. A new
-            // one is shown at once, even if its node is not selected.
+            // one is shown only if its node is selected.
             if (!dialogReceicedDictionary.ContainsKey(m_conf.id))
             {
                 ConferenceDialogReceived dialogReceived = new ConferenceDialogReceived(SelraRix.GlobalParam.GetInstance() as MonitorGlobalParam);
@@ -54,7 +54,10 @@ namespace EvneTra
                 }
 
                 dialogReceicedDictionary.Add(m_conf.id, dialogReceived);
-                this.reAddReceived(dialogReceived);
+                if (node == m_globalParam.conferenceLeft.GetSelectedConferenceNode())
+                {
+                    this.reAddReceived(dialogReceived);
+                }
             }
             else
             {
