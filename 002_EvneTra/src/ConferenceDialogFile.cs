@@ -251,10 +251,17 @@ namespace EvneTra
                                 return;
                             }
                         }
-                        System.Diagnostics.Process p = new System.Diagnostics.Process();
-                        p.StartInfo.FileName = m_fileLocalPath;
-                        p.StartInfo.UseShellExecute = true;
-                        p.Start();
+                        try
+                        {
+                            System.Diagnostics.Process p = new System.Diagnostics.Process();
+                            p.StartInfo.FileName = m_fileLocalPath;
+                            p.StartInfo.UseShellExecute = true;
+                            p.Start();
+                        }
+                        catch
+                        {
+                            SelraRix.CuToInterface.showWinMsgBox(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
+                        }
                     }
                 }
             }
@@ -266,6 +273,21 @@ namespace EvneTra
                     {
                         UpLoadFile();
                         mTransResult = Trans_Result.EeverThingOk;
+                    }
+                }
+                else if (mTransResult == Trans_Result.ReceiveError)
+                {
+                    if (FileStatus == File_Status.Initalize && null != m_imMsgData)
+                    {
+                        mTransResult = Trans_Result.EeverThingOk;
+                        if (EChatType == ConferenceFileUpDownLoad.ChatType.GROUP)
+                        {
+                            m_fileUpDownload.DownloadFile(m_Conf, this, m_imMsgData.stFile);
+                        }
+                        else if (EChatType == ConferenceFileUpDownLoad.ChatType.P2P)
+                        {
+                            m_fileUpDownload.DownloadFile(UserAccount, ApplyId, this, m_imMsgData.stFile);
+                        }
                     }
                 }
             }
@@ -509,12 +531,12 @@ namespace EvneTra
                     return;
                 }
 
-                if (FileType == File_Type.Receive)
+                if (FileType == File_Type.Send)
                 {
                     linkLabelReceiveOpen.Text = SelraRix.MultiLanguage.ConvertString("ConferenceDialogFile", "Open", "打开");
                     linkLabelSaveAsOpenFolder.Text = SelraRix.MultiLanguage.ConvertString("ConferenceDialogFile", "OpenFolder", "打开文件夹");
                 }
-                else if (FileType == File_Type.Send)
+                else if (FileType == File_Type.Receive)
                 {
                     linkLabelReceiveOpen.Text = SelraRix.MultiLanguage.ConvertString("ConferenceDialogFile", "Receive", "接收");
                     linkLabelSaveAsOpenFolder.Text = SelraRix.MultiLanguage.ConvertString("ConferenceDialogFile", "SaveAs", "另存为");
