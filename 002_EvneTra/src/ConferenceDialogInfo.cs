@@ -894,7 +894,7 @@ namespace EvneTra
             item.SubItems.AddRange(new ListViewItem.ListViewSubItem[] { column2, column3, column4, column6,column5 });
             // An existing row for the same member is removed before the new one is inserted, so a
             // rejoin replaces the row instead of adding a second one. Devices match by id; clients
-            // match by id, PID and identical display text.
+            // match by id, PID and account.
             if (user.type == Conference.User.Type.Device)
             {
                 foreach (ListViewItem tempitem in listViewConfUser.Items)
@@ -912,9 +912,12 @@ namespace EvneTra
                 {
                     if(tempitem.Name.Equals(user.id, StringComparison.CurrentCultureIgnoreCase) &&
                        (int)tempitem.SubItems[3].Tag == user.PID &&
-                       tempitem.SubItems[3].Text.Equals(getCuItemText(user),StringComparison.CurrentCultureIgnoreCase))
+                       ((tempitem.SubItems[3].Text.Equals(strCurrentUser) && m_globalParam.currentUser != null &&
+                         user.cuUserName.Equals(m_globalParam.currentUser.id, StringComparison.CurrentCultureIgnoreCase)) ||
+                        Conference.User.GetCuUsrAccountFromText(tempitem.SubItems[3].Text).Equals(user.cuUserName, StringComparison.CurrentCultureIgnoreCase)))
                     {
                         listViewConfUser.Items.Remove(tempitem);
+                        break;
                     }
                 }
             }
@@ -1397,7 +1400,7 @@ namespace EvneTra
         }
         private void buttonStartEndLaunchConference_Click(object sender, EventArgs e)
 		{
-            if (isSendAlready)
+            if (isSendAlready || m_currentConf == null)
             {
                 return;
             }
