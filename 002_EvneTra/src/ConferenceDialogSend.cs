@@ -298,6 +298,9 @@ namespace EvneTra
 			// Only '\n' is trimmed, at both ends. Spaces and other whitespace count as content, so
 			// a message of spaces alone is still sent.
 			string szTextMsg = richTextBoxDialogSend.Text.Trim(new char[] { '\n' });
+			// Embedded-object positions count from the untrimmed text, so they are shifted back by
+			// the leading newlines removed here.
+			int nLeadTrim = richTextBoxDialogSend.Text.Length - richTextBoxDialogSend.Text.TrimStart(new char[] { '\n' }).Length;
 			if (szTextMsg.Length == 0)
 			{
 				richTextBoxDialogSend.Text = String.Empty;
@@ -358,7 +361,7 @@ namespace EvneTra
 							{
 								szImgName = szImgName.Remove(index);
 							}
-							FaceMsg fm = new FaceMsg(ReObj.cp, szImgName);
+							FaceMsg fm = new FaceMsg(ReObj.cp - nLeadTrim, szImgName);
 							FaceMsgList.Add(fm);
 							// The box is stopped and disposed as soon as its name is read; only
 							// the FaceMsg is used from here on.
@@ -415,9 +418,9 @@ namespace EvneTra
 				{
 					SingleIMMsgData FaceIm = new SingleIMMsgData();
 					FaceIm.imMsgType = GARNEMEX_IM_TYPE.GARNEMEX_FACE;
-					// Indexes the last emoticon by the embedded-object count, so this relies on
-					// every object having produced exactly one FaceMsg.
-					FaceIm.TextMsg = FaceMsgList[nCountObj - 1].m_szFaceName;
+					// Indexes the last emoticon by the FaceMsg count, so objects that produced no
+					// FaceMsg are not counted.
+					FaceIm.TextMsg = FaceMsgList[FaceMsgList.Count - 1].m_szFaceName;
 					FaceIm.imMsg = getCurrentSendUTCTime();
 					if (MsgDataList.Count < Once_Send_Max_Msg_Count)
 					{
@@ -426,12 +429,12 @@ namespace EvneTra
 					// Trailing text exists only when the last emoticon is not the final character.
 					// Its length is Length - 1 - position, e.g. 7 - 1 - 5 = 1 for the example
 					// above.
-					if (FaceMsgList[nCountObj - 1].m_iFacePos < (szTextMsg.Length - 1))
+					if (FaceMsgList[FaceMsgList.Count - 1].m_iFacePos < (szTextMsg.Length - 1))
 					{
-						Int32 nTextLength = szTextMsg.Length - 1 - FaceMsgList[nCountObj - 1].m_iFacePos;
+						Int32 nTextLength = szTextMsg.Length - 1 - FaceMsgList[FaceMsgList.Count - 1].m_iFacePos;
 						if (MsgDataList.Count < Once_Send_Max_Msg_Count)
 						{
-							splitOnePassageLengthText(szTextMsg.Substring(FaceMsgList[nCountObj - 1].m_iFacePos + 1, nTextLength));
+							splitOnePassageLengthText(szTextMsg.Substring(FaceMsgList[FaceMsgList.Count - 1].m_iFacePos + 1, nTextLength));
 						}
 					}
 				}
@@ -611,7 +614,7 @@ namespace EvneTra
 			m_currentUser = m_globalParam.conference.getUser(m_conf, m_globalParam.garnemexSession.DefaultSession.cuId,
 			   m_globalParam.currentUser.id, m_globalParam.garnemexSession.DefaultSession.applyId);
             // Only a member who is seated or already speaking may ask for the floor.
-            if (m_currentUser.UserStatus != User.Status.INSEAT && m_currentUser.UserStatus != User.Status.SPEAKING)
+            if (m_currentUser == null || (m_currentUser.UserStatus != User.Status.INSEAT && m_currentUser.UserStatus != User.Status.SPEAKING))
             {//没进入此会议
                 string strMsg = MultiLanguage.ConvertString("ConferenceDialogSend", "NoAttendConf", "未进入此会议");
                 m_globalParam.cuToInterface.showMessageBox(new EventRecord(strMsg), CuToInterface.SHOW_MSG_TYPE.FAILED);
