@@ -602,10 +602,13 @@ namespace EvneTra
             userData.hSession = m_globalParam.garnemexSession.DefaultSession.session;
 
             // An empty local path means the directory could not be made or the path was refused.
-            // The method then returns without touching the queue or the busy state.
+            // The item is then reported as failed and removed from the queue.
             string szLocalFilePath = GetLocalStorageFile(currentFileData.m_imFile.FilePath);
             if (string.IsNullOrEmpty(szLocalFilePath))
             {
+                currentFileData.errorDes = "local path unavailable";
+                uploadArray.Remove(currentFileData);
+                onUpDownLoadFileFailed(IntPtr.Zero, currentFileData.ptUserData, FileTransferNew.FTPVersion.FTP_VERSION_NEW);
                 return;
             }
 
@@ -666,6 +669,7 @@ namespace EvneTra
                     {
                         if (!BVSDKAdapter.SUCCEEDED(iResult))
                         {
+                            fileData.isUploadingOrDownloading = false;
                             fileData.errorDes = iResult.ToString();
                             onUpDownLoadFileFailed(IntPtr.Zero, fileData.ptUserData, FileTransferNew.FTPVersion.FTP_VERSION_NEW);
                             return;
@@ -681,6 +685,7 @@ namespace EvneTra
                     break;
                 case BVSDKAdapter.EVENT_FILE_TRANSFER.BV_EVENT_FILE_TRANSFER_CLOSED:
                     {
+                        fileData.isUploadingOrDownloading = false;
                         if (BVSDKAdapter.SUCCEEDED(iResult))
                         {
                             // Upload or download is chosen from this instance's load type, not
@@ -738,7 +743,7 @@ namespace EvneTra
             {
                 // A path set through SetFileLocationPath takes priority for file downloads. Only
                 // its directory is created, and the name is used exactly as given.
-                if (String.IsNullOrEmpty(m_localFileName))
+                if (String.IsNullOrEmpty(m_fileLocation))
                 {
                     pathLocalFile = m_globalParam.localData.ChatFileLocation(m_globalParam.garnemexSession.DefaultSession.ip,
                 m_globalParam.currentUser.name, m_globalParam.currentUser.id);
@@ -747,13 +752,13 @@ namespace EvneTra
                 {
                     try
                     {
-                        var strDir = m_localFileName.Substring(0, m_localFileName.LastIndexOf("\\"));
+                        var strDir = m_fileLocation.Substring(0, m_fileLocation.LastIndexOf("\\"));
                         //提前检测目录是否存在,创建目录
                         if (!Directory.Exists(strDir))
                         {
                             Directory.CreateDirectory(strDir);
                         }
-                        return m_localFileName;
+                        return m_fileLocation;
                     }
                     catch (System.Exception)
                     {
@@ -1189,6 +1194,7 @@ namespace EvneTra
             {
                 uploadArray.Remove((ConferenceFile)conferenceFile);
             }
+            string szFinishedLocalFile = m_localFileName;
             isDoingUploadPicture = false;
             if (uploadArray.Count > 0)
             {
@@ -1197,7 +1203,7 @@ namespace EvneTra
 
             if (m_fileType == FileType.PICTURE)
             {
-                FileInfo fi = new FileInfo(m_localFileName);
+                FileInfo fi = new FileInfo(szFinishedLocalFile);
                 long size = fi.Length;
                 // 10485760 is 10 × 1024 × 1024, so pictures over 10 MiB raise a message box. The
                 // check runs after the item has left the queue and the next transfer has started,
@@ -1210,7 +1216,7 @@ namespace EvneTra
             }
             else if (m_fileType == FileType.FILE)
             {
-                FileInfo fi = new FileInfo(m_localFileName);
+                FileInfo fi = new FileInfo(szFinishedLocalFile);
                 long size = fi.Length;
                 // ChatMaxFileSize is in megabytes. For example, a setting of 50 gives a limit of
                 // 50 × 1024 × 1024 = 52428800 bytes.
@@ -1623,6 +1629,7 @@ namespace EvneTra
         public void SetFileLocationPath(string fileLocation)
         {
             m_localFileName = fileLocation;
+            m_fileLocation = fileLocation;
         }
 
         /// <summary>
