@@ -170,9 +170,12 @@ namespace EvneTra
                 return;
             }
 
-            mainConferenceDialog.displayAConference(m_Tree_Node, conf, false);
-            this.Enabled = true;
-            mainConferenceDialog.Enabled = true;
+            if (m_conf != null && conf.id.Equals(m_conf.id, StringComparison.CurrentCultureIgnoreCase))
+            {
+                mainConferenceDialog.displayAConference(m_Tree_Node, conf, false);
+                this.Enabled = true;
+                mainConferenceDialog.Enabled = true;
+            }
 
             modChatPanelUserName(conf, userInfo);
         }
