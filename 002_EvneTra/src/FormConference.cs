@@ -909,6 +909,10 @@ namespace EvneTra
                                     image = imageList.Images[8];
                                 }
                             }
+                            else
+                            {
+                                image = imageList.Images[8];
+                            }
                         }
                         else
                         {
