@@ -225,9 +225,23 @@ namespace EvneTra
             {
                 // New rows start at this index, so the download begins with the first new row.
                 int oldCtrollCount = m_ucDownloadFileItemList.Controls.Count;
+                List<Control> oldItems = new List<Control>();
+                foreach (Control c in m_ucDownloadFileItemList.Controls)
+                {
+                    oldItems.Add(c);
+                }
                 for (int i = 0; i < searchResponse.fileInfo.Count; i++)
                 {
                     AddUCDownloadFileItem(searchResponse.fileInfo[i]);
+                }
+                // Old rows that were replaced are gone, so only the remaining old rows come first.
+                oldCtrollCount = 0;
+                foreach (Control c in oldItems)
+                {
+                    if (m_ucDownloadFileItemList.Controls.Contains(c))
+                    {
+                        oldCtrollCount++;
+                    }
                 }
 
                 // Rows are added even without a save path, but the form is not shown and no
@@ -244,8 +258,7 @@ namespace EvneTra
                 // reaches them in order.
                 if (CurrentDownloadFileItem == null)
                 {
-                    // Replacing duplicates can leave the count unchanged. For example, with 5 rows
-                    // all re-added, the old count of 5 is clamped to the last row at index 4.
+                    // The index is clamped so that it never points past the last row.
                     if (oldCtrollCount >= m_ucDownloadFileItemList.Controls.Count)
                     {
                         oldCtrollCount = m_ucDownloadFileItemList.Controls.Count - 1;
