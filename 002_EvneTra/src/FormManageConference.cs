@@ -405,7 +405,7 @@ namespace EvneTra
         
         private void buttonStartEndLaunchConference_Click(object sender, EventArgs e)
         {
-            if(isSendAlready)
+            if(isSendAlready || m_currentConf == null)
             {
                 return;
             }
@@ -521,6 +521,10 @@ namespace EvneTra
             }
             // The password is sent in every join mode. The struct is copied into unmanaged memory
             // for the native call.
+            if (m_currentConf == null)
+            {
+                return;
+            }
             GARNEMEX_Conf_BaseInfo info = new GARNEMEX_Conf_BaseInfo
             {
                 szID= m_currentConf.id,
