@@ -391,7 +391,7 @@ namespace EvneTra
                         // A point is kept when its segment turns by more than the angle limit,
                         // compared either with the direction at the last kept point or with the
                         // previous segment.
-                        if (Math.Abs(currang - _first) > angle || Math.Abs(currang - _last) > angle)
+                        if (Math.Min(Math.Abs(currang - _first), 360 - Math.Abs(currang - _first)) > angle || Math.Min(Math.Abs(currang - _last), 360 - Math.Abs(currang - _last)) > angle)
                         {
                             mFilterPointList.Add(currPoint);
                             // Distance is measured from the last kept point, so a run of short
