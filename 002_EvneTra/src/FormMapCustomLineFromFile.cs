@@ -523,6 +523,10 @@ namespace EvneTra
             else if (sender == mBtnOK)
             {
                 // The result is accepted only when the selected stretch fits the route limit.
+                if (!mIsLoadOK)
+                {
+                    return;
+                }
                 Int32 count = 1 + mEndIndex - mStartIndex;
                 if (count > MAX_CUSTOM_LINE_POINT_COUNT)
                 {
@@ -562,11 +566,12 @@ namespace EvneTra
                 if (_dr == System.Windows.Forms.DialogResult.OK || _dr == System.Windows.Forms.DialogResult.Yes)
                 {
                     mTxtFile.Text = dialg.FileName;
+                    mIsLoadOK = false;
                     updateUI = new Action(() =>
                     {
                         // Parsing and filtering run off the UI thread. Controls are touched only
                         // inside BeginInvoke.
-                        Boolean isLoadOK = mLoadGPSFile(dialg.FileName, out mGPSDataList);
+                        Boolean isLoadOK = mLoadGPSFile(dialg.FileName, out mGPSDataList) && mGPSDataList.Count > 0;
                         Int32 distance = 10;
                         if (isLoadOK)
                         {
