@@ -76,7 +76,7 @@ namespace EvneTra
 				int index = mListDst.SelectedIndex;
 				if (index >= 0)
 				{
-					mListDst.Items.Remove(mListDst.SelectedItem);
+					mListDst.Items.RemoveAt(index);
 					// After removal the selection is clamped to the new last item; on an empty
 					// list this sets -1, which clears the selection.
 					if (index >= mListDst.Items.Count)
