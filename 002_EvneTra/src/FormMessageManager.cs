@@ -429,7 +429,7 @@ namespace EvneTra
                 if (m_bDateTimePickerEnd_CloseUp)
                 {
                     CuToInterface.showWinMsgBox(strMessage, MessageBoxIcon.Error, MessageBoxButtons.OK);
-                    dateTimePickerEnd.Value = DateTime.Now;
+                    dateTimePickerEnd.Value = dateTimePickerBegin.Value;
                 }
             }
         }
@@ -637,8 +637,8 @@ namespace EvneTra
             location = new PointF(e.Node.Bounds.Location.X, e.Node.Bounds.Location.Y + (e.Node.Bounds.Height - stringSize.Height) / 2);
 
             // Split parts are drawn only when the node is indented past its parent. A user node is
-            // always placed under a group node, so Parent is not null here.
-            if (array.Length > 1)
+            // always placed under a group node; a split root node is drawn by the group branch.
+            if (array.Length > 1 && e.Node.Parent != null)
             {
                 if (e.Node.Bounds.X > e.Node.Parent.Bounds.X)
                 {
