@@ -84,6 +84,10 @@ namespace EvneTra
 					// check mark.
 					getCheckedNodeDeviceIdList();
 				}
+				else
+				{
+					m_CheckedNodeDeviceIdList.Clear();
+				}
 
 				treeViewUAList.Nodes.Clear();
 
@@ -343,7 +347,7 @@ namespace EvneTra
 			SelraRix.DialogParam dialogParam = getDialogParam(node.Name, node.DeviceID);
 			if (dialogParam == null)
 			{
-				imageIdx = 1;
+				return 1;
 			}
 
 			dialogParam.MediaDirection = (int)SelraRix.DIALOG_MEDIA_DIRECTION.DMD_S2C_Audio;
@@ -409,6 +413,10 @@ namespace EvneTra
 				if (node.GetNodeType() == PersonnalList.TreeNodePersonnal.NodeType.UserAgent && node.IsOnline)
 				{
 					SelraRix.DialogParam dialogParam = getDialogParam(node.Name, node.DeviceID);
+					if (dialogParam == null)
+					{
+						continue;
+					}
 					dialogParam.MediaDirection = (int)SelraRix.DIALOG_MEDIA_DIRECTION.DMD_S2C_Audio;
 					SelraRix.DialogNode dialogNode = m_globalParam.dialogManager.FindDialogNodeWithData(dialogParam);
 					if (dialogNode != null)
@@ -460,6 +468,10 @@ namespace EvneTra
 				if (node.GetNodeType() == PersonnalList.TreeNodePersonnal.NodeType.UserAgent && node.IsOnline && !node.Checked)
 				{
 					SelraRix.DialogParam dialogParam = getDialogParam(node.Name, node.DeviceID);
+					if (dialogParam == null)
+					{
+						continue;
+					}
 					dialogParam.MediaDirection = (int)SelraRix.DIALOG_MEDIA_DIRECTION.DMD_S2C_Audio;
 					SelraRix.DialogNode dialogNode = m_globalParam.dialogManager.FindDialogNodeWithData(dialogParam);
 					if (dialogNode != null)
@@ -610,13 +622,13 @@ namespace EvneTra
 		{
 			if (this.Visible)
 			{
+				this.Close();
+
 				treeViewUAList.Nodes.Clear();
 				listViewPropagandaUA.Items.Clear();
 
 				m_serialNumber = 0;
 				m_CheckedNodeDeviceIdList.Clear();
-
-				this.Close();
 			}
 		}
 
