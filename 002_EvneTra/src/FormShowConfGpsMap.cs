@@ -25,9 +25,11 @@ namespace EvneTra
         private Button buttonSendMap;
         private TextBox textBoxLocation;
         private Button buttonSearch;
+        private CLocation m_location;
         public FormShowConfGpsMap(GlobalParam globalParam, ConferenceDialogGps.DialogType dlgType)
         {
             InitializeComponent();
+            this.FormClosed += new FormClosedEventHandler(this.FormShowConfGpsMap_FormClosed);
             m_globalParam = globalParam;
             m_dialogGps = new ConferenceDialogGps(ConferenceDialogGps.ShowType.ShowMap);
             m_dlgType = dlgType;
@@ -57,8 +59,21 @@ namespace EvneTra
                 this.buttonSearch.Visible = false;
             }
             m_dialogGps.showMap(m_dlgType, this);
-            CLocation cLocationClass = new CLocation(m_dialogGps);
-            cLocationClass.GetLocationEvent();
+            if (m_location != null)
+            {
+                m_location.Stop();
+            }
+            m_location = new CLocation(m_dialogGps);
+            m_location.GetLocationEvent();
+        }
+
+        private void FormShowConfGpsMap_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (m_location != null)
+            {
+                m_location.Stop();
+                m_location = null;
+            }
         }
 
         /// <summary>
@@ -276,6 +291,17 @@ namespace EvneTra
 
             private void SetPosition(double Latitude, double Longitude)
             {
+            }
+
+            public void Stop()
+            {
+                if (watcher != null)
+                {
+                    watcher.PositionChanged -= watcher_PositionChanged;
+                    watcher.Stop();
+                    watcher.Dispose();
+                    watcher = null;
+                }
             }
 
         }
