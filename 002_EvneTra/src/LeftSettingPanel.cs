@@ -680,9 +680,10 @@ namespace EvneTra
                 if(bar!=null)
                 {
                     // Tag holds the click EventHandler until SetPlugRailing replaces it with a
-                    // PlugInterface. In that case this cast throws, so the timer only works for
-                    // buttons whose Tag is still a handler.
-                    EventHandler h = (EventHandler)bar.Tag;              
+                    // PlugInterface. In that case the plug click handler is used.
+                    EventHandler h = bar.Tag as EventHandler;
+                    if (h == null && bar.Tag is PlugInterface)
+                        h = buttonPlug_Click;
                     if(h!= null)
                     {
                         h.Invoke(bar,null);
