@@ -57,11 +57,11 @@ namespace EvneTra.MainLeftPanel
                         // Lighting horizontal switches vertical off, so at most one split button
                         // is lit at a time.
                         this.pictureBoxV.BackgroundImage = this.ImageVN;
-                        this.OnDisplayModeChanged(DisplayMode.HORIZONTAL);
+                        if (this.OnDisplayModeChanged != null) this.OnDisplayModeChanged(DisplayMode.HORIZONTAL);
                     }
                     else
                     {
-                        this.OnDisplayModeChanged(DisplayMode.NONE);
+                        if (this.OnDisplayModeChanged != null) this.OnDisplayModeChanged(DisplayMode.NONE);
                     }
 
                 }
@@ -74,11 +74,11 @@ namespace EvneTra.MainLeftPanel
                     {
 
                         this.pictureBoxH.BackgroundImage = ImageHN;
-                        this.OnDisplayModeChanged(DisplayMode.VERTICAL);
+                        if (this.OnDisplayModeChanged != null) this.OnDisplayModeChanged(DisplayMode.VERTICAL);
                     }
                     else
                     {
-                        this.OnDisplayModeChanged(DisplayMode.NONE);
+                        if (this.OnDisplayModeChanged != null) this.OnDisplayModeChanged(DisplayMode.NONE);
                     }
                 }
 
@@ -110,7 +110,7 @@ namespace EvneTra.MainLeftPanel
 				this.pictureBoxH.BackgroundImage = this.ImageH;
 			else if (mode == DisplayMode.VERTICAL)
 				this.pictureBoxV.BackgroundImage = this.ImageV;
-            this.OnDisplayModeChanged(mode);
+            if (this.OnDisplayModeChanged != null) this.OnDisplayModeChanged(mode);
         }
 
 		public void ChangeLanguage()
