@@ -179,6 +179,24 @@ namespace EvneTra.MainLeftPanel
                     }
                 }
             }
+            for (int j = node.Nodes.Count - 1; j >= 0; j--)
+            {
+                string staleName = node.Nodes[j].Name;
+                if (!this.puTreeNodeList.Exists(t => t.Name == staleName))
+                {
+                    foreach (ListViewItem item in this.listViewPropagandaPu.Items)
+                    {
+                        if ((item.SubItems.Count > 2) && (item.SubItems[2].Text == staleName))
+                        {
+                            int index = item.Index;
+                            this.listViewPropagandaPu.Items.Remove(item);
+                            this.UpdateListViewItemSerialNumb(index);
+                            break;
+                        }
+                    }
+                    node.Nodes.RemoveAt(j);
+                }
+            }
             node.Expand();
             if (selectNode != null)
             {
