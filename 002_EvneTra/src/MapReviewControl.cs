@@ -1078,7 +1078,7 @@ namespace EvneTra
                 else
                 {
                     MapReviewTreeType parentNode = getLocalFolderNode(sessionNode, folder.parent.id);
-                    if(parentNode == null)
+                    if(parentNode == null && m_globalParam.puGroup.PuFolderList.Contains(folder.parent))
                     {
                         // A folder whose parent has not been built yet is moved to the end of
                         // PuFolderList and the same index is tried again. A child is attached only
@@ -1089,7 +1089,9 @@ namespace EvneTra
                     }
                     else
                     {
-                        parentNode.Nodes.Add(folderNode);
+                        // A folder whose parent is no longer in the list goes under the session
+                        // node, as it does after the list is read again.
+                        (parentNode ?? sessionNode).Nodes.Add(folderNode);
                     }
                 }
             }
@@ -1667,12 +1669,12 @@ namespace EvneTra
                         m_globalParam.recordPlay.DeleteMapPoint(item.hand);
                     }
                 }
-                for (int i = 0; i < mark.AtLineList.Count; i++)
+                List<string> atLineIds = new List<string>(mark.AtLineList);
+                for (int i = 0; i < atLineIds.Count; i++)
                 {
-                    string atLineId = mark.AtLineList[i];
+                    string atLineId = atLineIds[i];
                     CustomMapMarkPointLine atLine = m_globalParam.localData.mapCustomMarkPointLine.GetMark(atLineId);
                     atLine.Remove(mark);
-                    i = 0;
                     // A mark-point line needs at least two points. If one point or none remains
                     // after this removal, the line is deleted from every map and from the store,
                     // and mark-line mode ends. Otherwise each copy is redrawn with the points that
@@ -2492,18 +2494,17 @@ namespace EvneTra
         //点击轨迹数据 显示轨迹
         public void showTrack(CuSession.Pu pu)
         {
-            // Turns tracking on from outside the menu, and does nothing if the track item is
-            // already checked.
+            // Turns tracking on from outside the menu, and does nothing if the device's track is
+            // already shown.
             if (m_globalParam.garnemexSession.DefaultSession == null || pu == null || m_globalParam.mapReviewer == null)
             {
                 return;
             }
             PuGpsTrackData trackData = mGetPuGpsTrackData(pu.id);
-            if (toolStripMenuItemShowTrack.Checked)
+            if (trackData.IsShowTrack)
             {
                 return;
             }
-            toolStripMenuItemShowTrack.Checked = true;
             // Unlike the menu handler, this evicts no lines; at 15 lines the request is refused.
             bool bRet = m_globalParam.mapReviewer.getLineCount() < 15;
 
@@ -2516,6 +2517,10 @@ namespace EvneTra
                 }
                 pu.m_bShowGps = true;
                 trackData.IsShowGps = true;
+                if (m_currentNode != null && pu.id.Equals(m_currentNode.Name, StringComparison.CurrentCultureIgnoreCase))
+                {
+                    toolStripMenuItemShowTrack.Checked = true;
+                }
             }
             else
             {
@@ -2523,8 +2528,8 @@ namespace EvneTra
                 CuToInterface.showWinMsgBox(strMai, MessageBoxIcon.Error, MessageBoxButtons.OK);
                 return;
             }
-            pu.m_bShowTrack = toolStripMenuItemShowTrack.Checked;
-            trackData.IsShowTrack = toolStripMenuItemShowTrack.Checked;
+            pu.m_bShowTrack = true;
+            trackData.IsShowTrack = true;
         }
 
         /// <summary>
@@ -3418,8 +3423,9 @@ namespace EvneTra
                 // does not leave two copies.
                 if (limit.MapLineHandle != IntPtr.Zero)
                 {
-                    BVMapAdapter.ManagedLayer_BVMapDeleteLine(m_globalParam.garnemexSdkHandle,
+                    BVMapAdapter.ManagedLayer_BVMapDeleteLine(m_globalParam.bvMapHandle,
                         limit.MapLineHandle);
+                    limit.MapLineHandle = IntPtr.Zero;
                 }
 
                 IntPtr lineHandle = IntPtr.Zero;
@@ -3457,8 +3463,9 @@ namespace EvneTra
             {
                 if (limit.MapLineHandle != IntPtr.Zero)
                 {
-                    BVMapAdapter.ManagedLayer_BVMapDeleteLine(m_globalParam.garnemexSdkHandle,
+                    BVMapAdapter.ManagedLayer_BVMapDeleteLine(m_globalParam.bvMapHandle,
                         limit.MapLineHandle);
+                    limit.MapLineHandle = IntPtr.Zero;
                 }
             }
         }
