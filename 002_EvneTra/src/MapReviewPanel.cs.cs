@@ -377,9 +377,8 @@ namespace EvneTra
                         videoDlg = (VideoDialog)dialog.playDialog;
                         if ((videoDlg != null) && !videoDlg.CheckShouldClose(dialog_Map.mapDlg))
                         {
-                            // This leaves the whole method, not just this entry, so the later
-                            // entries are not closed.
-                            return;
+                            // This skips only this entry, so the later entries are still closed.
+                            continue;
                         }
                         // A preview dialog means the stream was taken from another window when it
                         // was shown on the map. The stream is moved back into that window's handle
@@ -653,6 +652,11 @@ namespace EvneTra
             if (dialog != null)
             {
                 Dialog_Map dialog_Map = this.getDialogMap(dialog.channel);
+                if (dialog_Map == null)
+                {
+                    dlg.ClearAfterOffWall();
+                    return realBase;
+                }
                 if (m_globalParam.MonitorMainForm.CurrentLeftPanel == 3)
                 {
                     GARNEMEX_Rect rect = new GARNEMEX_Rect();
@@ -1177,8 +1181,19 @@ namespace EvneTra
                     if (response != null)
                     {
                         Stream responseStream = response.GetResponseStream();
-                        Image image = Image.FromStream(responseStream);
-                        responseStream.Close();
+                        Image image = null;
+                        try
+                        {
+                            image = Image.FromStream(responseStream);
+                        }
+                        catch (ArgumentException)
+                        {
+                            image = null;
+                        }
+                        finally
+                        {
+                            responseStream.Close();
+                        }
                         if (image == null)
                         {
                             if ((this.m_globalParam != null) && (this.m_globalParam.cuToInterface != null))
