@@ -40,8 +40,9 @@ namespace EvneTra
                     }
                     break;
                 case MapReviewTreeType.NodeType.NODETYPE_CHANNEL:   //通道
-                    // Equal channel numbers return -1 rather than 0, so two channels with the same
-                    // number never compare as equal.
+                    // Channels are ordered by channel number; equal numbers compare as equal.
+                    if(obj1.ChannelNo == obj2.ChannelNo)
+                        return 0;
                     if(obj1.ChannelNo > obj2.ChannelNo)
                         return 1;
                     return -1;
