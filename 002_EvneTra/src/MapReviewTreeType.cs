@@ -470,6 +470,7 @@ namespace EvneTra
             // show flag.
             BOnline = pu.onlineStatus;
             BShowOnMap = pu.m_bShowGps;
+            initStatus(BOnline);
             if (!BOnline)
             {
                 m_GPSDialogStatusMgr.OnTryCloseDialog();
