@@ -549,6 +549,14 @@ namespace EvneTra
                 transParam.ftpSession = IntPtr.Zero;
             }
 
+            if (m_currentDownloadingNru != null && m_currentDownloadingNru.id == transParam.id && !String.IsNullOrEmpty(m_currentDownloadingNru.currentDownFileName)
+                && Path.ChangeExtension(m_currentDownloadingNru.currentDownFileName, null) == Path.ChangeExtension(transParam.remoteFileName, null))
+            {
+                m_currentDownloadingNru.currentDownFileName = "";
+                m_currentDownloadingNru.hTransfer = IntPtr.Zero;
+                m_currentDownloadingNru = null;
+            }
+
             m_transParamList.Remove(transParam);
         }
 
@@ -945,20 +953,21 @@ namespace EvneTra
             string strGps = transParam.localFileName;
             FileOperation.FileDelete(strGps);
             //下载gps文件时，优先查看本地是否有同名的gps文件，有则复制过来
+            string strGpsName = Path.GetFileName(strGps);
             int nIndex = 0;
-            int nIndex2 = strGps.IndexOf('_');
+            int nIndex2 = strGpsName.IndexOf('_');
             //PU_015
-            if (strGps.Substring(nIndex, nIndex2).Equals("PU"))//有PU标准
+            if (strGpsName.Substring(nIndex, nIndex2).Equals("PU"))//有PU标准
             {
                 //再跳过第一个_
-                nIndex2 = strGps.IndexOf('_', nIndex2 + 1);
+                nIndex2 = strGpsName.IndexOf('_', nIndex2 + 1);
             }
-            string puid = strGps.Substring(nIndex, nIndex2);
+            string puid = strGpsName.Substring(nIndex, nIndex2);
             //_PU_10000000902_06_20140601_214038.mkv
-            nIndex = strGps.IndexOf('_', nIndex2 + 1) + 1;
+            nIndex = strGpsName.IndexOf('_', nIndex2 + 1) + 1;
             //_PU_10000000902_06_20140601_214038 
-            nIndex2 = strGps.LastIndexOf(".gps");
-            string filename = strGps.Substring(nIndex, nIndex2 - nIndex);
+            nIndex2 = strGpsName.LastIndexOf(".gps");
+            string filename = strGpsName.Substring(nIndex, nIndex2 - nIndex);
 
             String localSaveDir = getLocalSaveDir(nru, info);
             if (localSaveDir == null || localSaveDir.Length == 0)
@@ -966,13 +975,13 @@ namespace EvneTra
                 return;
             }
 
-            // A local file with the same id and time stamp that is not a video is copied instead
-            // of being downloaded. File.Copy throws if strGps still exists, which is why it was
+            // A local GPS file with the same id and time stamp is copied instead of being
+            // downloaded. File.Copy throws if strGps still exists, which is why it was
             // deleted above.
             IEnumerable<string> sDirs = Directory.EnumerateFiles(localSaveDir);
             foreach (string dir in sDirs)
             {
-                if (!dir.EndsWith(".mkv") && dir.ToLower().Contains(puid.ToLower()) && dir.Contains(filename))
+                if (dir.EndsWith(".gps") && dir.ToLower().Contains(puid.ToLower()) && dir.Contains(filename))
                 {
                     File.Copy(dir, strGps);
                     closeFtpTransferAndSession(transParam);
