@@ -266,12 +266,12 @@ namespace EvneTra
                 // becomes 300x300.
                 if(OriginImage.Width > OriginImage.Height)
                 {
-                    // The ratio is computed in double and then truncated, so a very thin image can
-                    // produce a height of 0.
-                    size = new Size(wide, (int)((OriginImage.Height* 1.0/OriginImage.Width) * wide));
+                    // The ratio is computed in double and then truncated, with a floor of 1 so a very
+                    // thin image still gets a height of at least 1.
+                    size = new Size(wide, Math.Max(1, (int)((OriginImage.Height* 1.0/OriginImage.Width) * wide)));
                 }else
                 {
-                    size = new Size((int)((OriginImage.Width * 1.0 / OriginImage.Height) * height), height);
+                    size = new Size(Math.Max(1, (int)((OriginImage.Width * 1.0 / OriginImage.Height) * height)), height);
                 }
 
                 // The thumbnail is a new image, so the original can be disposed right after, which
