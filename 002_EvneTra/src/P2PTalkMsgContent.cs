@@ -85,10 +85,17 @@ namespace EvneTra
         private void Initialize()
         {
             //设置文本字体(默认)
-            FontFamily fontFam = new FontFamily("微软雅黑");
+            FontFamily fontFam = null;
+            try
+            {
+                fontFam = new FontFamily("微软雅黑");
+            }
+            catch (ArgumentException)
+            {
+            }
             InstalledFontCollection instance = new InstalledFontCollection();
             // Falls back to a second font family when the first is not installed.
-            if (!instance.Families.Contains(fontFam))
+            if (fontFam == null || !instance.Families.Contains(fontFam))
             {
                 fontFam = new FontFamily("宋体");
             }
@@ -180,7 +187,7 @@ namespace EvneTra
         /// <returns></returns>
         BVMapAdapter.BVMAP_Point GetGpsData(P2PTalkMsg.P2PTalkSingleMsg recvItem)
         {
-            SingleIMMsgData stGpsData = recvItem.m_singleIMMsgData;
+            SingleIMMsgData stGpsData = recvItem != null ? recvItem.m_singleIMMsgData : null;
             BVMapAdapter.BVMAP_Point point = new BVMapAdapter.BVMAP_Point();
             if (stGpsData != null && stGpsData.imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_GPS)
             {
