@@ -81,9 +81,9 @@ namespace EvneTra
             /// 
             /// Message content width = maxWidth - head portrait width and location and interval.
             /// 
-            int iMaxMsgContentWidth = iMaxWidth - m_MsgHeadPortrait.Location.X - m_MsgHeadPortrait.Width - m_iIntervalMessage;
-            // The content width comes from the current head portrait position. With the head at
-            // X=8 and a maximum width of 225, it is 225-8-38-6=173.
+            int iMaxMsgContentWidth = iMaxWidth - m_iIntervalHead - m_MsgHeadPortrait.Width - m_iIntervalMessage;
+            // The content width comes from the head portrait interval, whichever side the head is on.
+            // With an interval of 8 and a maximum width of 225, it is 225-8-38-6=173.
             m_MsgContent.SetMaxWidth(iMaxMsgContentWidth);	    //控件的宽度置为合适大小 (Set the proper width of control)
             /// User name needs no action.
             if (iMaxWidth <= 0)
