@@ -209,7 +209,7 @@ namespace EvneTra
 			// The popup is built once and then reused for every later message.
 			if (m_FaceImagePopup == null)
 			{
-                m_FaceImagePopup = new ConferenceImagePopup()
+                ConferenceImagePopup faceImagePopup = new ConferenceImagePopup()
                 {
 					ImagePath = m_globalParam.localData.ChatFaceLocation,
                     CustomImagePath = m_globalParam.localData.ChatCustomFaceLocation,
@@ -234,7 +234,8 @@ namespace EvneTra
 				{
 					return ;
 				}
-                m_FaceImagePopup.Init(24, 24, 8, 8, 12, 8, p2pTalkFaceList.m_TalkFaceImageList);
+                faceImagePopup.Init(24, 24, 8, 8, 12, 8, p2pTalkFaceList.m_TalkFaceImageList);
+                m_FaceImagePopup = faceImagePopup;
 			}
 			for (int i = 0; i < talkMessage.m_TalkMsgList.Count; i++)
 			{
