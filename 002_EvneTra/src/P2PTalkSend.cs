@@ -180,6 +180,7 @@ namespace EvneTra
             // Only newline characters are trimmed, and only at both ends. Spaces are kept, and
             // newlines in the middle remain part of the text.
             string szImText = richTextBoxP2PTalkSend.Text.Trim(new char[] { '\n' });
+            int nLeadTrim = richTextBoxP2PTalkSend.Text.Length - richTextBoxP2PTalkSend.Text.TrimStart(new char[] { '\n' }).Length;
             if (szImText.Length <= 0)
             {
                 richTextBoxP2PTalkSend.Text = string.Empty;
@@ -228,7 +229,7 @@ namespace EvneTra
                 {
                     faceName = faceName.Remove(nPos);
                 }
-                FaceMsg faceMsg = new FaceMsg(reobject.cp, faceName);
+                FaceMsg faceMsg = new FaceMsg(reobject.cp - nLeadTrim, faceName);
                 faceLst.Add(faceMsg);
                 // The GifBox is stopped and disposed once its name has been read. After this, only
                 // the gathered face names are used and the box contents are not read again.
