@@ -343,6 +343,8 @@ namespace EvneTra
                 SelraRix.CuToInterface.showWinMsgBox(msg, MessageBoxIcon.Hand, MessageBoxButtons.OK);
                 this.m_globalParam.cuFtp.logoutFtp(this.m_currentNru.ftpHandle);
                 this.m_currentNru.ftpHandle = IntPtr.Zero;
+                this.m_currentNru.currentUploadDir = "";
+                this.m_dirDepth = 0;
             }
         }
 
@@ -415,7 +417,7 @@ namespace EvneTra
             NruList.Nru nru = this.m_globalParam.nruList.getNru(picture.szFTPID);
             // A non-zero hTransfer means a transfer is in progress on that NRU, so the request is
             // queued in m_synList instead of being started.
-            if (nru.hTransfer == IntPtr.Zero)
+            if ((nru == null) || (nru.hTransfer == IntPtr.Zero))
             {
                 this.startSyn(puid, picture);
             }
@@ -808,6 +810,8 @@ namespace EvneTra
                         SelraRix.CuToInterface.showWinMsgBox(msg, MessageBoxIcon.Hand, MessageBoxButtons.OK);
                         this.m_globalParam.cuFtp.logoutFtp(this.m_currentNru.ftpHandle);
                         this.m_currentNru.ftpHandle = IntPtr.Zero;
+                        this.m_currentNru.currentUploadDir = "";
+                        this.m_dirDepth = 0;
                     }
                 }
             }
