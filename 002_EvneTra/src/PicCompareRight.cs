@@ -110,8 +110,9 @@ namespace EvneTra
 
                     ListViewItem item = new ListViewItem();
                     item.Tag = records[i].szPUID;
-                    // Name holds the server path until the download succeeds and replaces it with
-                    // the local path. Open, Delete and Open Folder all act on Name.
+                    // Name holds the server path until the download succeeds or a readable local
+                    // file is found, either of which replaces it with the local path. Open, Delete
+                    // and Open Folder all act on Name.
                     item.Name = records[i].szFileName;
                     item.Text = records[i].szFileName.Substring(records[i].szFileName.LastIndexOf("\\") + 1);
                     string localFile = getLocalSaveDir(records[i].szFileName, records[i].szPUID);
@@ -237,6 +238,7 @@ namespace EvneTra
                         m_currentDownloadIndex++;
                         return;
                     }
+                    listView_Pic.Items[m_currentDownloadIndex].Name = path;
                     m_currentDownloadIndex++;
                     dowmloadNext();
                 }
