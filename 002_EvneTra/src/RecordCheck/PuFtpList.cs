@@ -230,6 +230,10 @@ namespace EvneTra.RecordCheck
             }
 
             //添加到列表
+            if (m_searchRecord == null)
+            {
+                m_searchRecord = new ArrayList();
+            }
             foreach (GARNEMEX_FTP_RecordFileInfo record in records)
             {
                 // Results are appended, not replaced, so several batches build one list.
