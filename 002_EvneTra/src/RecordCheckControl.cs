@@ -2544,6 +2544,10 @@ namespace EvneTra
                     downloadParam.transferParam.remoteFileName, info.Length / downloadParam.m_totalSizeKb, RecordCheckWorkingArea.EmumDownloadProgressType.DOWNLOAD_CLOSED);
                 // A finished .gps is followed by its .evt on the same FTP session.
                 DownloadNruEvtFile(downloadParam);
+                if (downloadParam.transferParam.remoteFileName.EndsWith(".evt"))
+                {
+                    return;
+                }
             }
             if (downloadParam.transferParam.remoteFileName.EndsWith(".jpg"))
             {
