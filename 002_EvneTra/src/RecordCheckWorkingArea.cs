@@ -979,17 +979,17 @@ namespace EvneTra
             int iTotalPage = 0;
             if (m_recordThrough == RecordThrough.THROUGH_FTP)
             {
-                // With the GPS, video, snapshot and audio boxes all checked, the full count is
+                // With the GPS, video, snapshot, audio and log boxes all checked, the full count is
                 // used. Otherwise only the checked types are summed. For example, 12 GPS and 30
                 // video at 20 per page gives 42, which is 3 pages.
-                if (rcc.getCheckGPS() && rcc.getCheckVideo() && rcc.getCheckFigure() && rcc.getCheckAudio())
+                if (rcc.getCheckGPS() && rcc.getCheckVideo() && rcc.getCheckFigure() && rcc.getCheckAudio() && rcc.getCheckLog())
                 {
                     iTotalPage = m_records.Count / m_itemsPerPage + (m_records.Count % m_itemsPerPage == 0 ? 0 : 1);
                 }
                 else
                 {
                     setCountFilterType();
-                    iTotalPage = (gpsCount + videoCount + figureCount + audioCount) / m_itemsPerPage + ((gpsCount + videoCount + figureCount + audioCount) % m_itemsPerPage == 0 ? 0 : 1);
+                    iTotalPage = (gpsCount + videoCount + figureCount + audioCount + logCount) / m_itemsPerPage + ((gpsCount + videoCount + figureCount + audioCount + logCount) % m_itemsPerPage == 0 ? 0 : 1);
                 }
             }
             else if (m_recordThrough == RecordThrough.THROUGH_SEARCH)
@@ -1028,6 +1028,11 @@ namespace EvneTra
             }
 
             dataGridViewRecord.Rows.Clear();
+
+            if (m_recordThrough == RecordThrough.THROUGH_FTP && records.Count > 0 && m_recordLeftCtrl.FilterFileType != 0)
+            {
+                records = filterRecordsByFileType(records);
+            }
 
             // In search mode `records` holds just the current page from the cache, so it is walked
             // from 0. In FTP mode it is the full list, so it starts at the page offset. For
@@ -1171,6 +1176,28 @@ namespace EvneTra
             {
                 setRecordContextMenuStrip(contextMenuStripLocal);
             }
+        }
+        private ArrayList filterRecordsByFileType(ArrayList records)
+        {
+            int filter = m_recordLeftCtrl.FilterFileType;
+            ArrayList result = new ArrayList();
+            foreach (RecordCheckControl.LocalFileRecord record in records)
+            {
+                int bit = 0;
+                switch (record.fileType)
+                {
+                    case RecordCheckControl.FileType.VIDEO: bit = 1; break;
+                    case RecordCheckControl.FileType.FIGURE: bit = 2; break;
+                    case RecordCheckControl.FileType.GPS: bit = 4; break;
+                    case RecordCheckControl.FileType.AUDIO: bit = 8; break;
+                    case RecordCheckControl.FileType.LOG: bit = 16; break;
+                }
+                if (bit == 0 || (filter & bit) == bit)
+                {
+                    result.Add(record);
+                }
+            }
+            return result;
         }
         public float scanRemoteSaveFolderPercent(string filePath, float remoteSize, RecordType type)
         {//扫描保存路径，计算文件下载的进度
