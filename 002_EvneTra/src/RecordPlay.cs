@@ -881,7 +881,7 @@ namespace EvneTra
                 {
                     if (files[0].EndsWith(".mkv") || files[0].EndsWith(".dav") || files[0].EndsWith(".gps"))
                     {
-                        e.Effect = DragDropEffects.Move;
+                        e.Effect = DragDropEffects.Copy;
                     }
                 }
             }
@@ -918,7 +918,7 @@ namespace EvneTra
             // The extension check here ignores case, unlike the drag-enter check.
             if (openFileDialog.FileName.EndsWith(".gps", StringComparison.CurrentCultureIgnoreCase))
             {
-                m_currentDialog = new RecordPlayReplaceDialog();
+                RecordPlayReplaceDialog m_currentDialog = new RecordPlayReplaceDialog();
                 m_currentDialog.szPUID = "";
                 m_currentDialog.isLocal = true;
 
@@ -978,6 +978,7 @@ namespace EvneTra
 
                 trackBarStepSpeed.Enabled = true;
 
+                this.m_currentDialog = m_currentDialog;
 
                 //画线
                 onGetGpsData(m_currentDialog.m_gpsTimer, null);
@@ -1567,7 +1568,7 @@ namespace EvneTra
 
             IntPtr pLi = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVMAP_LineInfo)));
 
-            Marshal.StructureToPtr(li, pLi, true);
+            Marshal.StructureToPtr(li, pLi, false);
 
             IntPtr pPoint = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVMAP_LineParam)));
 
@@ -1797,6 +1798,9 @@ namespace EvneTra
             Marshal.StructureToPtr(bp, pBp, false);
 
             BVSDKAdapter.SUCCEEDED(ManagedLayer_BVMapControlPoint_picture(m_globalParam.bvMapHandle, hPoint, pBp));
+
+            Marshal.DestroyStructure(pBp, typeof(BVMAP_Picture));
+            Marshal.FreeHGlobal(pBp);
         }
 
         /// <summary>
