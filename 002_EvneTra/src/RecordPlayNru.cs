@@ -687,6 +687,7 @@ namespace EvneTra
             // This path always uses "NRU_" as the server folder, whatever server the file came
             // from.
             var filePath = getLocalSaveDir("NRU_", szFileName);
+            if (string.IsNullOrEmpty(filePath)) return string.Empty;
             return filePath+"\\" +  BVSDKAdapter.ParsePathGetFileName(szFileName);
         }
 
