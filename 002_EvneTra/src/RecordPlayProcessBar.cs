@@ -237,7 +237,7 @@ namespace EvneTra
             {
                 
 
-                if( recordCache != null && RectangleInfoRecord.isLocationInRectangle(location, recordCache.rectangleF))
+                if( recordCache != null && szRectangle.Contains(recordCache) && RectangleInfoRecord.isLocationInRectangle(location, recordCache.rectangleF))
                 {
                     isChanged = false;
                     return recordCache;
@@ -624,9 +624,13 @@ namespace EvneTra
                     // block's. i then steps back one, so the block closes at the previous sample
                     // and the next block starts from that same sample; neighbouring blocks share a
                     // boundary sample.
-                    if (!record.setEffective(effective) || (i == m_szTime.Count - 1))
+                    bool bSameState = record.setEffective(effective);
+                    if (!bSameState || (i == m_szTime.Count - 1))
                     {
-                        i--;
+                        if (!bSameState)
+                        {
+                            i--;
+                        }
 
                         timeEndTicks = m_szTime[i] - m_szTime[0];
 
@@ -635,7 +639,7 @@ namespace EvneTra
                         szRectangle.Add(record);
                         bRefreshBeginTime = true;
 
-                        if ((i + 1) == (m_szTime.Count - 1))
+                        if (i == (m_szTime.Count - 1))
                         {
                             break;
                         }
