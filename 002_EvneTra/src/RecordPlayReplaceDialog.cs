@@ -596,9 +596,8 @@ namespace EvneTra
         }
 
         /// <summary>
-        /// Returns the index of the point at or before the tick, with a strict inequality inside
-        /// the loop. A tick that exactly equals an inner point's time falls through to the last
-        /// index. An empty list returns -1.
+        /// Returns the index of the point at or before the tick. A tick that exactly equals an
+        /// inner point's time returns that point's index. An empty list returns -1.
         /// </summary>
         public int getTimeTickIndex(long timeTick)
         {
@@ -612,7 +611,7 @@ namespace EvneTra
 
             for (int i = 1; i < GpsDataList.Count; i++)
             {
-                if (GpsDataList[i - 1].time.Ticks < timeTick
+                if (GpsDataList[i - 1].time.Ticks <= timeTick
                     && GpsDataList[i].time.Ticks > timeTick)
                 {
                     return (i - 1);
