@@ -63,7 +63,7 @@ namespace EvneTra
             // has elapsed since then. TickCount subtraction stays correct across wraparound. With
             // m_iTickCount at zero, the first tick plays as soon as TickCount exceeds the
             // interval.
-            if (System.Environment.TickCount - m_iTickCount > m_iRepeatInterval * 1000 && m_bPlayFinish)
+            if (unchecked((uint)(System.Environment.TickCount - m_iTickCount)) > m_iRepeatInterval * 1000 && m_bPlayFinish)
             {
                 // Cleared before playback so later ticks cannot start an overlapping play; only
                 // the finish callback sets it again.
