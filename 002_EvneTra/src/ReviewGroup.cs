@@ -107,10 +107,10 @@ namespace EvneTra
 			{
 				Directory.CreateDirectory(REVIEW_GROUP_DIRECTORY_NAME);
 			}
-			// The old file is removed before rewriting, so an empty group list leaves no file on
-			// disk, and loadXml then loads nothing.
+			// The old file is removed before rewriting, so an empty group list with no other
+			// sessions leaves no file on disk, and loadXml then loads nothing.
 			SelraRix.FileOperation.FileDelete(fullName);
-			if(m_groupList.Count == 0) return;
+			if(m_groupList.Count == 0 && m_sessionList.Count == 0) return;
 			XmlDocument doc = new XmlDocument();
 			XmlNode node = doc.CreateXmlDeclaration("1.0", "utf-8", null);
 			doc.AppendChild(node);
@@ -162,6 +162,7 @@ namespace EvneTra
 		public void loadXml()
 		{
 			m_groupList.Clear();
+			m_sessionList.Clear();
 			string fullName = REVIEW_GROUP_DIRECTORY_NAME + "\\" + REVIEW_GROUP_FILE;
 			if ( !Directory.Exists(REVIEW_GROUP_DIRECTORY_NAME) ||
 				 !File.Exists(fullName) )
