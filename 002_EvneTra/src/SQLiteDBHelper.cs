@@ -198,10 +198,8 @@ namespace EvneTra
                     if (parameters != null)
                         cmd.Parameters.AddRange(parameters);
 
-                    SQLiteDataAdapter sda = new SQLiteDataAdapter(cmd);
-                    DataTable dt = new DataTable();
-                    sda.Fill(dt);
-                    return dt;
+                    conn.Open();
+                    return cmd.ExecuteScalar();
                 }
             }
         }
