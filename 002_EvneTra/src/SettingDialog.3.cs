@@ -886,7 +886,7 @@ namespace EvneTra
                     // strDevId is declared inside the loop, so each task captures its own device
                     // id rather than one shared loop variable. Each task calls the SDK separately
                     // and writes the result label only if its call fails.
-                    Task.Factory.StartNew(() => { if (!SetEncrypt(strDevId, key, algoName)) { labelShowRes.Text = szAddModFaild; m_SetKeyResTimer.Enabled = true; } });
+                    Task.Factory.StartNew(() => { if (!SetEncrypt(strDevId, key, algoName)) { this.BeginInvoke((MethodInvoker)(() => { labelShowRes.Text = szAddModFaild; m_SetKeyResTimer.Enabled = true; })); } });
                 }
                 // The success count is shown right away, before the tasks finish. A task that
                 // fails later replaces this text.
