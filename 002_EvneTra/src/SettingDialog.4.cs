@@ -41,27 +41,38 @@ namespace EvneTra
                 return;
             }
 
+            List<string> delPuids = new List<string>();
             for (int i = 0; i < m_TreeViewSelListName.Count; i++)
             {
-                string puid = (string)m_TreeViewSelListName[i];
-                System.Threading.Tasks.Task.Factory.StartNew(() =>
+                delPuids.Add((string)m_TreeViewSelListName[i]);
+            }
+            System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                Task<bool>[] delTasks = new Task<bool>[delPuids.Count];
+                for (int i = 0; i < delPuids.Count; i++)
                 {
-                    if (!DelEncrypt(puid, EncDecType))
+                    string puid = delPuids[i];
+                    delTasks[i] = System.Threading.Tasks.Task.Factory.StartNew(() => DelEncrypt(puid, EncDecType));
+                }
+                Task.WaitAll(delTasks);
+                this.BeginInvoke(new Action(() =>
+                {
+                    string failPuid = null;
+                    for (int i = 0; i < delPuids.Count; i++)
                     {
-                        labelShowRes.Text = szDelFaild + puid;
-                        m_SetKeyResTimer.Enabled = true;
+                        if (!delTasks[i].Result)
+                        {
+                            failPuid = delPuids[i];
+                            continue;
+                        }
+                        CSVHelper.DelDataTable(ref m_globalParam.LocalKeyDataTable, delPuids[i]);
+                        string filepath = m_globalParam.localData.UserLocation + "\\DecodeKey.dat";
+                        CSVHelper.SaveCSV(m_globalParam.LocalKeyDataTable, filepath);
                     }
-                });
-            }
-           
-            labelShowRes.Text = szDelSucc + m_TreeViewSelListName.Count;
-            m_SetKeyResTimer.Enabled = true;
-            for (int i = 0; i < m_TreeViewSelListName.Count; i++)
-            {
-                CSVHelper.DelDataTable(ref m_globalParam.LocalKeyDataTable, (string)m_TreeViewSelListName[i]);
-                string filepath = m_globalParam.localData.UserLocation + "\\DecodeKey.dat";
-                CSVHelper.SaveCSV(m_globalParam.LocalKeyDataTable, filepath);
-            }
+                    labelShowRes.Text = failPuid != null ? szDelFaild + failPuid : szDelSucc + delPuids.Count;
+                    m_SetKeyResTimer.Enabled = true;
+                }));
+            });
         }
 
         /// <summary>
