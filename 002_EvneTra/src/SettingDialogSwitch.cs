@@ -40,12 +40,16 @@ namespace EvneTra
         //界面点击OK按钮
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            // buttonOK_Click returns true when the save fails; the dialog then stays open.
             if (settingDialog.buttonOK_Click() == true)
             {
                 DialogResult = DialogResult.None;
             }
-
-            this.Close();            
+            else
+            {
+                DialogResult = DialogResult.OK;
+                this.Close();
+            }
         }
 
 

@@ -101,6 +101,25 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void ARefusedOkKeepsTheDialogOpenAndAGoodOkClosesItWithOk()
+        {
+            SettingDialogSwitch shown = null;
+            string[] refused = null;
+            InSettings((dialog, settings) =>
+            {
+                shown = dialog;
+                settings.selectTabpage_Click(SettingDialogLeft.SettingType.GENERALSETTING);
+                Dialogs.Find<Control>(settings, "digitTextBoxDialogMinDelay").Text = "900";
+                Dialogs.Find<Control>(settings, "digitTextBoxDialogMaxDelay").Text = "100";
+                refused = MonitorRuleTests.Answering(Dialogs.Find<Button>(dialog, "buttonOK").PerformClick).ToArray();
+            },
+            // once the refusal is answered the dialog is still open, the saved delays back in their boxes: OK saves them and closes it
+            Tuple.Create<Func<bool>, Action>(() => refused != null && shown.Visible, () => Dialogs.Find<Button>(shown, "buttonOK").PerformClick()));
+            Assert.Equal(new[] { "延时最小值不能大于最大值" }, refused.Distinct());
+            Assert.Equal(DialogResult.OK, shown.DialogResult);
+        }
+
+        [Fact]
         public void TheLockScreenPasswordSetOnItsPageIsAskedByTheLock()
         {
             InSettings((dialog, settings) =>
