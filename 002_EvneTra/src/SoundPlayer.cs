@@ -43,7 +43,7 @@ namespace EvneTra
             {
                 m_parent = parent;
                 m_playerElementList = new List<PlayerElement>();
-                m_iTickCount = 0;
+                m_iTickCount = unchecked(Environment.TickCount - iIntervalSec - 1);
                 m_iIntervalSec = iIntervalSec;
             }
             public void AddSoundFile(String szSoundFile)
@@ -57,7 +57,7 @@ namespace EvneTra
             }
             public bool PlayerPoll()
             {
-                // m_iTickCount starts at 0, so the first poll normally plays at once; later plays
+                // m_iTickCount starts one interval in the past, so the first poll plays at once; later plays
                 // wait until more than m_iIntervalSec tick-count milliseconds pass, e.g. 1200
                 // gives 1.2 s between plays.
                 if (Environment.TickCount - m_iTickCount > m_iIntervalSec)
