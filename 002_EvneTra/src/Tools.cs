@@ -16,18 +16,23 @@ namespace EvneTra
         /// <param name="obj">序列化对象</param>
         public static void BinarySerializer<T>(T obj, String filename)
         {
-            using (Stream fStream = new FileStream(filename,
-                                                    FileMode.Create,
-                                                    FileAccess.Write))
+            using (MemoryStream mStream = new MemoryStream())
             {
                 DataContractSerializer serializer = new DataContractSerializer(typeof(T));//创建序列化器
                 try
                 {
-                    serializer.WriteObject(fStream, obj);
+                    serializer.WriteObject(mStream, obj);
                 }
                 catch (System.Runtime.Serialization.SerializationException ex)
                 {
                     Trace.WriteLine(ex);
+                    return;
+                }
+                using (Stream fStream = new FileStream(filename,
+                                                        FileMode.Create,
+                                                        FileAccess.Write))
+                {
+                    mStream.WriteTo(fStream);
                 }
             }
         }
