@@ -188,6 +188,7 @@ namespace EvneTra
 			{
 				return false;
 			}
+			szPuID = szPuID.Replace("UA", "PU");
 			TreeNodeInType session = m_Parent.getSession(m_globalParam.garnemexSession.DefaultSessionName);
 			if (session == null)
 			{
