@@ -209,7 +209,7 @@ namespace EvneTra
                                 DateTime time1 = new DateTime(1970, 1, 1).AddMilliseconds(pts / 1000);
                                 CursorNonius nonius = ucPlan.TagNonius as CursorNonius;
                                 mTimeScale.SetNoniusCurrentTime(nonius.Index, time1.ToLocalTime());
-                                file.SelectTime = time1;
+                                file.SelectTime = time1.ToLocalTime();
                             }
                         }));
                     }
