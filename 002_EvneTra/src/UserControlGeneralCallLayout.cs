@@ -87,7 +87,12 @@ namespace EvneTra
         public void displayAConference(Conference.Conf conf)
         {
             SetBtnStartOrEndGeneralCallEnabled(true);
+            this.m_currentConf = conf;
             m_ucGeneralCallRight.onCreateConf(conf);
+            if (this.m_dialogReceived != null)
+            {
+                this.m_dialogReceived.diaplayAConference(conf);
+            }
         }
 
         public void onGetIMMsg(SelraRix.IMMsgData IMdata)
