@@ -306,8 +306,8 @@ namespace EvneTra
                     // Root folders go straight under the session node. A folder whose parent node
                     // has not been built yet is moved to the end of the list and the same index is
                     // tried again. Parents are therefore always built before their children,
-                    // whatever order the list is in. If a parent id never appears in the tree,
-                    // this loop does not end.
+                    // whatever order the list is in. A folder whose parent is no longer in the list
+                    // goes under the session node, as it does after the list is read again.
                     if (null == t.parent)
                     {
                         sessionNode.Nodes.Add(node);
@@ -315,7 +315,7 @@ namespace EvneTra
                     else
                     {
                         TreeNodeInType parentNode = getLocalFolderNode(sessionNode, t.parent.id);
-                        if (null == parentNode)
+                        if (null == parentNode && m_globalParam.puGroup.PuFolderList.Contains(t.parent))
                         {
                             // Remove and Add move this folder to the end of the list. The i--
                             // makes the next pass look at whichever folder has now shifted into
@@ -326,7 +326,7 @@ namespace EvneTra
                         }
                         else
                         {
-                            parentNode.Nodes.Add(node);
+                            (parentNode ?? sessionNode).Nodes.Add(node);
                         }
                     }
                 }
