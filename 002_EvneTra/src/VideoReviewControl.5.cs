@@ -871,9 +871,9 @@ namespace EvneTra
             {
                 foreach (GARNEMEX_Search_UAInfo ua in m_globalParam.garnemexSession.UAList)
                 {
-                    // Logout compares the raw "UA_" id against the stored ids, which were
-                    // rewritten to "PU_" on login.
-                    if (source.szDevID.Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase))
+                    // Logout rewrites the "UA_" id to "PU_" the same way as login before
+                    // comparing it against the stored ids.
+                    if (source.szDevID.Replace("UA_", "PU_").Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase))
                     {
                         // Returns straight after removing so the foreach never goes on over a list
                         // it has changed.
