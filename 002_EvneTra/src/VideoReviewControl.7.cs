@@ -175,6 +175,8 @@ namespace EvneTra
                 if (iOptionType == 3)
                 {
                     GARNEMEX_PUCFG_IPChannelConfig newParam = m_GARNEMEX_PUCFG_VideoIn.stChannelDevConnectCfg.stParam[i].stIPChannelConfig;
+                    ptrIPC_Connect = IntPtr.Zero;
+                    ptrIPC_Find = IntPtr.Zero;
                     if (newParam.iIPChannelConnectCount > 0)
                     {
                         // Buffer size is the native size of one GARNEMEX_PUCFG_IPChannelInfo times the
@@ -191,15 +193,10 @@ namespace EvneTra
                         // at index 1.
                         System.Runtime.InteropServices.Marshal.Copy(m_IPC_list[1], 0, ptrIPC_Find, System.Runtime.InteropServices.Marshal.SizeOf(typeof(GARNEMEX_PUCFG_IPChannelInfo)) * newParam.iIPChannelFindCount);
                     }
-                    if (ptrIPC_Connect != IntPtr.Zero)
-                    {
-                        newParam.pstIPChannelConnectList = ptrIPC_Connect;
-                    }
-
-                    if (ptrIPC_Find != IntPtr.Zero)
-                    {
-                        newParam.pstIPChannelFindList = ptrIPC_Find;
-                    }
+                    // Both pointers are always replaced, so the result callback frees only blocks
+                    // allocated here; an empty list is passed as IntPtr.Zero.
+                    newParam.pstIPChannelConnectList = ptrIPC_Connect;
+                    newParam.pstIPChannelFindList = ptrIPC_Find;
 
                     // The struct is a value copy, so the edited newParam has to be written back
                     // into stParam[i] for the new pointers to reach the marshaled data.
@@ -255,9 +252,8 @@ namespace EvneTra
             // do not keep settings the device refused.
             if (!result)
             {
-                // Passing a null list sets m_IPC_list to null, so a later apply that finds a
-                // nonzero IP channel count would fail on m_IPC_list[0].
-                onGetVideoColorCtl(null, pUCFG_VideoIn, null);
+                // The current list is passed back so m_IPC_list stays usable for a later apply.
+                onGetVideoColorCtl(null, pUCFG_VideoIn, m_IPC_list);
             }
         }
 
