@@ -1145,7 +1145,22 @@ namespace EvneTra
             m_CurrentIMMsgData.stFile.FilePath = m_localFileName;
             ReceivedData data = new ReceivedData(ConferenceDialogReceivedItem.MessageBelong.OTHERS);
             
-            ReceivedDataItem item = new ReceivedDataItem(m_CurrentIMMsgData.im_Type, m_CurrentIMMsgData.stFile);
+            SingleIMMsgData picMsgData = null;
+            for (int i = 0; i < m_CurrentIMMsgData.MsgList.Count; i++)
+            {
+                if (m_CurrentIMMsgData.MsgList[i].imMsgType == GARNEMEX_IM_TYPE.GARNEMEX_IM_PICMSG)
+                {
+                    picMsgData = m_CurrentIMMsgData.MsgList[i];
+                    break;
+                }
+            }
+            if (picMsgData == null)
+            {
+                return;
+            }
+            ReceivedDataItem item = new ReceivedDataItem(picMsgData);
+            item.m_EDataType = picMsgData.imMsgType;
+            item.resetPicture(m_localFileName);
             data.user = getConfFromLocalById(m_CurrentIMMsgData.sourceId, m_CurrentIMMsgData.iSourceIndex, m_CurrentIMMsgData.userAccount);
 
             data.listData.Add(item);
