@@ -171,7 +171,7 @@ namespace EvleNix
                     // Effect stays None and the drop is refused.
                     if (flist[0].EndsWith(".jpg", StringComparison.OrdinalIgnoreCase) || flist[0].EndsWith(".jpeg", StringComparison.OrdinalIgnoreCase) || flist[0].EndsWith(".png", StringComparison.OrdinalIgnoreCase) || flist[0].EndsWith(".bmp", StringComparison.OrdinalIgnoreCase))
                     {
-                        e.Effect = DragDropEffects.Move;
+                        e.Effect = DragDropEffects.Copy;
                     }
                 }
             }
@@ -220,7 +220,12 @@ namespace EvleNix
                 {
                     image = Image.FromFile(filename);
                 }
+                var oldImage = this.picMain.Image;
                 this.picMain.Image = image;
+                if (oldImage != null && oldImage != image)
+                {
+                    oldImage.Dispose();
+                }
                 // Zoom is fitted before the title is built, so the title shows the fitted
                 // percentage.
                 this.picMain.ZoomAuto();
