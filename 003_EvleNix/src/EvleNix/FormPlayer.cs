@@ -808,26 +808,33 @@ namespace EvleNix
         /// </summary>
         private void mPanelPlay_SizeChanged(object sender, EventArgs e)
         {
-            if (mTickCountToChanged == 0)
+            if (Interlocked.CompareExchange(ref mTickCountToChanged, 3, 0) == 0)
             {
-                mTickCountToChanged = 3;
-
                 new Thread(new ThreadStart(() =>
                     {
-                        while ((--mTickCountToChanged) > 1)
+                        while (Interlocked.Decrement(ref mTickCountToChanged) > 1)
                         {
                             Thread.Sleep(200);
                         }
                         // The UpdateDisplay call goes through BeginInvoke because this lambda runs
                         // on its own thread. The counter is set back to 0 afterwards so the next
                         // resize starts a new thread.
-                        BeginInvoke(mParam.mPlayPanelSizeChanged);
-                        mTickCountToChanged = 0;
+                        try
+                        {
+                            if (!IsDisposed && IsHandleCreated)
+                            {
+                                BeginInvoke(mParam.mPlayPanelSizeChanged);
+                            }
+                        }
+                        catch (InvalidOperationException)
+                        {
+                        }
+                        Interlocked.Exchange(ref mTickCountToChanged, 0);
                     })).Start();
             }
             else
             {
-                mTickCountToChanged = 3;
+                Interlocked.Exchange(ref mTickCountToChanged, 3);
             }
         }
         private void mProPlayPanelSizeChanged()
@@ -847,7 +854,7 @@ namespace EvleNix
                 {
                     if (a[0].EndsWith(".mkv") || a[0].EndsWith(".dav") || a[0].EndsWith(".mp4") || a[0].EndsWith(".jpg") || a[0].EndsWith(".aac"))
                     {
-                        e.Effect = DragDropEffects.Move;
+                        e.Effect = DragDropEffects.Copy;
                     }
                 }
             }
