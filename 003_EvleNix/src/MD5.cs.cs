@@ -36,7 +36,11 @@ public class MD5Encrypt
         {
             return JnMD5.JnMD5String16(strText);
         }
-        byte[] retval = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strText));
+        byte[] retval;
+        lock (md5)
+        {
+            retval = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strText));
+        }
         return BitConverter.ToString(retval, 4, 8).Replace("-", ""); //16
     }
 
@@ -46,7 +50,11 @@ public class MD5Encrypt
         {
             return JnMD5.JnMD5String32(strText);
         }
-        byte[] retval = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strText));
+        byte[] retval;
+        lock (md5)
+        {
+            retval = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strText));
+        }
         return BitConverter.ToString(retval).Replace("-", ""); //32
     }
 
