@@ -160,7 +160,7 @@ namespace SelraRix
             //gb2312转为unicode
             gb = gb2312.GetBytes(text);
             unicode = System.Text.Encoding.Convert(gb2312, utf8, gb);
-            return gb2312.GetString(unicode);
+            return utf8.GetString(unicode);
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace SelraRix
             byte[] unicode = utf8.GetBytes(text);
             byte[] gb = System.Text.Encoding.Convert(utf8, gb2312, unicode);
 
-            return utf8.GetString(gb);
+            return gb2312.GetString(gb);
         }
 
         #endregion
