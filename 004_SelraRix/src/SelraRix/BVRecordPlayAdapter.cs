@@ -37,7 +37,7 @@ namespace SelraRix
             public Int32 iDataSize;
             public Int32 iStreamIndex;
             public Int32 iFlags;
-            public SAV_PICTURE_TYPE ePictType;
+            public Int32 ePictType;
         }
 
         public struct BVRect
