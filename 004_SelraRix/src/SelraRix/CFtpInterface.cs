@@ -220,19 +220,26 @@ namespace SelraRix
             m_onSearchFileEvent = onSearchFileEvent;
 
             IntPtr pFilter = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_FTP_RecordFileFilter)));
-            // This buffer is not freed in this method.
             Marshal.StructureToPtr(recordFileFilter, pFilter, true);
 
-            if (BVSDKAdapter.SUCCEEDED(BVSDKAdapter.ManagedLayer_BVFtpSearchRecordV2(
-                m_globalParam.garnemexSdkHandle,
-                ftpSession,
-                pFilter,
-                searchFileParam.pUserData)))
+            try
             {
-                return true;
-            }
+                if (BVSDKAdapter.SUCCEEDED(BVSDKAdapter.ManagedLayer_BVFtpSearchRecordV2(
+                    m_globalParam.garnemexSdkHandle,
+                    ftpSession,
+                    pFilter,
+                    searchFileParam.pUserData)))
+                {
+                    return true;
+                }
 
-            return false;
+                return false;
+            }
+            finally
+            {
+                Marshal.DestroyStructure(pFilter, typeof(GARNEMEX_FTP_RecordFileFilter));
+                Marshal.FreeHGlobal(pFilter);
+            }
         }
 
         public bool DownloadFileFtp(

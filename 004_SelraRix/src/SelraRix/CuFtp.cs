@@ -133,12 +133,20 @@ namespace SelraRix
             IntPtr pRecFilter = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_FTP_RecordFileFilter)));
             Marshal.StructureToPtr(recFilter, pRecFilter, true);
 
-            if (BVSDKAdapter.SUCCEEDED(BVSDKAdapter.ManagedLayer_BVFtpSearchRecordV2(m_globalParam.garnemexSdkHandle, ftpSession, pRecFilter, pUserData)))
+            try
             {
-                return true;
-            }
+                if (BVSDKAdapter.SUCCEEDED(BVSDKAdapter.ManagedLayer_BVFtpSearchRecordV2(m_globalParam.garnemexSdkHandle, ftpSession, pRecFilter, pUserData)))
+                {
+                    return true;
+                }
 
-            return false;
+                return false;
+            }
+            finally
+            {
+                Marshal.DestroyStructure(pRecFilter, typeof(GARNEMEX_FTP_RecordFileFilter));
+                Marshal.FreeHGlobal(pRecFilter);
+            }
         }
 
         /// <summary>
