@@ -670,7 +670,7 @@ namespace SelraRix
                     
                     
                 }
-                else if ((0 < response.iCount)
+                else if ((0 <= response.iCount)
                     && (iMaxDeviceCount >= response.iCount)
                     && (m_iOfflineCounts + response.iCount >= response.stSearchInfo.iTotalCount))
                 {
