@@ -1184,6 +1184,7 @@ namespace SelraRix
         /// </summary>
         public void loginRetry()
         {
+            releaseReloginTimer();
             m_loginRetryTimer = new Timer(reloginTimer);
             m_loginRetryTimer.Change(m_globalParam.config.ServerRetryInterval * 1000,
                 m_globalParam.config.ServerRetryInterval * 1000);
@@ -1667,6 +1668,7 @@ namespace SelraRix
                 pu.onlineStatus = (puInfo[ipu].puChannelInfo.iOnlineStatus == 1) ? true : false; ;
                 //reinit the channel
                 pu.channel.deviceInfo.Clear();
+                pu.serialInfo.deviceInfo.Clear();
                 pu.channel.DeviceCount = puInfo[ipu].puChannelInfo.iChannelCount;
                 setPuOnlineThrough(pu, puInfo[ipu].puChannelInfo);
                 for (int ichannel = 0; ichannel < puInfo[ipu].channels.Length; ichannel++)
@@ -1881,6 +1883,7 @@ namespace SelraRix
             pu.onlineStatus = (puInfo.puChannelInfo.iOnlineStatus == 1)?true:false;;
             //reinit the channel
             pu.channel.deviceInfo.Clear();
+            pu.serialInfo.deviceInfo.Clear();
             pu.channel.DeviceCount = puInfo.puChannelInfo.iChannelCount;
             setPuOnlineThrough(pu, puInfo.puChannelInfo);
             for (int ichannel = 0; ichannel < puInfo.channels.Length; ichannel++)
@@ -2849,6 +2852,7 @@ namespace SelraRix
                 pu.onlineStatus = (searchPuInfoList[ipu].puChannelInfo.iOnlineStatus == 1) ? true : false; ;
                 //reinit the channel
                 pu.channel.deviceInfo.Clear();
+                pu.serialInfo.deviceInfo.Clear();
                 pu.channel.DeviceCount = searchPuInfoList[ipu].puChannelInfo.iChannelCount;
 
                 setPuOnlineThrough(pu, searchPuInfoList[ipu].puChannelInfo);
