@@ -729,6 +729,13 @@ namespace SelraRix
                         item.ConvertId2Mark();
                         if (item.PointList.Count > 1)
                         {
+                            foreach (var point in item.PointList)
+                            {
+                                if (!point.AtLineList.Contains(item.Id))
+                                {
+                                    point.AtLineList.Add(item.Id);
+                                }
+                            }
                             LineList.Add(item);
                             count++;
                         }                        
