@@ -4,8 +4,8 @@ using System.Net;
 namespace SelraRix
 {
     /// <summary>
-    /// The callback is held in a static field, so a new request replaces it for any lookup still
-    /// pending.
+    /// Each request carries its own callback in its state object, so a new request does not
+    /// replace it for any lookup still pending.
     /// </summary>
     public class DNSHelper
     {
@@ -15,6 +15,8 @@ namespace SelraRix
             private string hostName;
             // IP address resolved by the GetHostEntry method in the callback.
             private IPHostEntry resolvedIPs;
+            // Callback of the request that owns this state.
+            public DNSCallBackFunction callBack;
 
             // Constructor.
             public ResolveState(string host)
@@ -39,6 +41,7 @@ namespace SelraRix
 
         //  Description: Get the domain name resolution server. 
         protected static  void  GetHostEntryCallback(System.IAsyncResult ar){
+            DNSCallBackFunction callBackFunction = ar.AsyncState is DNSHelper.ResolveState ? ((DNSHelper.ResolveState)ar.AsyncState).callBack : DNSHelper.callBackFunction;
             //  The user cancelled the query
             if(!ar.IsCompleted){
                 callBackFunction(false, "用户取消操作");
@@ -100,6 +103,7 @@ namespace SelraRix
             //  Prepare data
             DNSHelper.ResolveState state = new DNSHelper.ResolveState(hostname);
             callBackFunction = fun;
+            state.callBack = fun;
             System.Net.Dns.BeginGetHostEntry(state.host, new System.AsyncCallback(GetHostEntryCallback), state);
         }
 
