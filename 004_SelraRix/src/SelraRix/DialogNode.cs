@@ -872,6 +872,7 @@ namespace SelraRix
                             {
                                 CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "密码错误"), MessageBoxIcon.Error, MessageBoxButtons.OK);
                                 ManuallyClose = true;
+                                m_beginTrans = true;
                                 CloseDialog();
                                 return;
                             }
@@ -879,6 +880,7 @@ namespace SelraRix
                         else
                         {
                             ManuallyClose = true;
+                            m_beginTrans = true;
                             CloseDialog();
                             return;
                         }
@@ -1183,11 +1185,17 @@ namespace SelraRix
             StorageFile storageFile = null;
             for (int i = 0; i < m_storageFileList.Count; i++)
             {
-                storageFile = (StorageFile)m_storageFileList[i];
-                if (szFileName.Equals(storageFile.szFileName, StringComparison.CurrentCultureIgnoreCase))
+                StorageFile item = (StorageFile)m_storageFileList[i];
+                if (szFileName.Equals(item.szFileName, StringComparison.CurrentCultureIgnoreCase))
                 {
+                    storageFile = item;
                     break;
                 }
+            }
+
+            if (null == storageFile)
+            {
+                return;
             }
 
             m_globalParam.cuToInterface.storageRecordClosed(this, szFileName, storageFile.beginTme, dateTime);
