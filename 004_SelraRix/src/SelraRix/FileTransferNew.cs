@@ -32,7 +32,7 @@ namespace SelraRix
         /// Holds the delegate passed to native code so it stays referenced and is not
         /// garbage-collected while the SDK can still call it.
         /// </summary>
-        BVSDKAdapter.DeleOnTransferOpenEvent m_OnTransferOpenEvent;
+        static BVSDKAdapter.DeleOnTransferOpenEvent m_OnTransferOpenEvent;
 
       
         //Important delegates
