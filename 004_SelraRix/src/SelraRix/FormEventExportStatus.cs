@@ -108,7 +108,7 @@ namespace SelraRix
         /// <summary>
         /// Builds the whole workbook in memory before the form is shown. The file is only written
         /// when the form closes. The form takes over the stream and closes it after a successful
-        /// write.
+        /// write, or at once when the rows do not fit in the sheet.
         /// </summary>
         public FormEventExportStatus(DataGridView dataGridView, System.IO.FileStream file)
         {
@@ -120,7 +120,16 @@ namespace SelraRix
             // Must follow initializeExcelSheet, which resets the row counter to 0. Must precede
             // exportLogData, which needs the m_Sheet and m_CellStyle created here.
             createSheet();
-            exportLogData();
+            try
+            {
+                exportLogData();
+            }
+            catch (ArgumentException)
+            {
+                // 行数超出.xls上限：关闭文件，由调用者提示失败
+                m_File.Close();
+                throw;
+            }
         }
 
         /// <summary>
