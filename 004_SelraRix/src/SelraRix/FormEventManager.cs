@@ -557,11 +557,6 @@ namespace SelraRix
                             {
                                 subTypeString = BVSDKAdapter.ConvertEvent2String(record.subType);
                             }
-                            if (!showFilterEvent(record, subTypeString))
-                            {
-                                return;
-                            }
-
                             // The time of day is cut at '.', which drops fractional seconds. For
                             // example, "08:15:30.1234567" becomes "08:15:30".
                             string[] rowData = {topStr, record.time.Date.ToShortDateString()+" "+record.time.TimeOfDay.ToString().Split(new char[]{'.'})[0],
@@ -576,6 +571,11 @@ namespace SelraRix
                                 dvrData.ContextMenuStrip = this.contextMenuStripDataGrid;
                             }
                             dvrData.CreateCells(dataGridView, rowData);
+                            AddEvent(dvrData);
+                            if (!showFilterEvent(record, subTypeString))
+                            {
+                                return;
+                            }
                             // The newest event goes on top and becomes the selected, current row.
                             dataGridView.Rows.Insert(0, dvrData);
                             dataGridView.ClearSelection();
@@ -1016,6 +1016,10 @@ namespace SelraRix
 
         private void toolStripMenuItemOper_Click(object sender, EventArgs e)
         {
+            if (m_globalParam.garnemexSession.DefaultSession == null || m_globalParam.currentUser == null)
+            {
+                return;
+            }
             eventOper("");
         }
 
@@ -1120,6 +1124,7 @@ namespace SelraRix
                     dvrData.ContextMenuStrip = this.contextMenuStripDataGrid;
                 }
                 dvrData.CreateCells(dataGridView, rowData);
+                dataGridView.Rows.Insert(0, dvrData);
             }
         }
 
@@ -1514,14 +1519,14 @@ namespace SelraRix
             return willShowEventList;
         }
         /// <summary>
-        /// Adds the next batch to the bottom of the grid. Export is disabled whenever nothing is
-        /// left to add, including after the last batch has been shown.
+        /// Adds the next batch to the bottom of the grid. When nothing is left to add, export
+        /// stays enabled only while the grid holds rows.
         /// </summary>
         private void ShowEventData()
         {
             if (m_beLoadedEventList == null || m_iWillLoadEventListStartIndex >= m_beLoadedEventList.Count)
             {
-                buttonExport.Enabled = false;
+                buttonExport.Enabled = dataGridView.Rows.Count > 0;
                 return;
             }
             buttonExport.Enabled = true;
