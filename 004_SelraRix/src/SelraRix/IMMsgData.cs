@@ -188,10 +188,10 @@ namespace SelraRix
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_PICTURE:
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_AUDIO:
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_CONF_AUDIO:
-                        // A payload too short for its struct ends the whole constructor: later
-                        // entries are not decoded and msg_TimeType is left at its default.
+                        // A payload too short for its struct skips only this entry; later
+                        // entries are still decoded.
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_File)))
-                            return;
+                            break;
                         tmpData.stFile = new GARNEMEX_IM_File();
                         IntPtr fileData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_File)));
                         Marshal.Copy(msgList[i].stMsg, 0, fileData, Marshal.SizeOf(typeof(GARNEMEX_IM_File)));
@@ -201,7 +201,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_GPS:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GPSData)))
-                            return;
+                            break;
                         tmpData.stGpsData = new GARNEMEX_PUCFG_GPSData();
                         IntPtr gpsData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GPSData)));
                         Marshal.Copy(msgList[i].stMsg, 0, gpsData, Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GPSData)));
@@ -211,7 +211,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_CALL_AUDIO:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_AV_Call)))
-                            return;
+                            break;
                         tmpData.stAVCall = new GARNEMEX_IM_AV_Call();
                         IntPtr avCall = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_AV_Call)));
                         Marshal.Copy(msgList[i].stMsg, 0, avCall, Marshal.SizeOf(typeof(GARNEMEX_IM_AV_Call)));
@@ -221,7 +221,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_NOTIFY:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_Notify)))
-                            return;
+                            break;
                         tmpData.m_stIMNotify = new GARNEMEX_IM_Notify();
                         IntPtr notify = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_Notify)));
                         Marshal.Copy(msgList[i].stMsg, 0, notify, Marshal.SizeOf(typeof(GARNEMEX_IM_Notify)));
@@ -231,7 +231,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_CTRL:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_IMCtrl)))
-                            return;
+                            break;
                         tmpData.m_stIMCtrl = new GARNEMEX_IM_IMCtrl();
                         IntPtr imCtrl = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_IMCtrl)));
                         Marshal.Copy(msgList[i].stMsg, 0, imCtrl, Marshal.SizeOf(typeof(GARNEMEX_IM_IMCtrl)));
@@ -417,10 +417,10 @@ namespace SelraRix
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_PICTURE:
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_AUDIO:
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_CONF_AUDIO:
-                        // As in the batch constructor, one short payload stops the loop, so this
-                        // and all later entries are not added.
+                        // As in the batch constructor, one short payload skips only this entry;
+                        // later entries are still added.
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_File)))
-                            return;
+                            break;
                         tmpData.stFile = new GARNEMEX_IM_File();
                         IntPtr fileData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_File)));
                         Marshal.Copy(msgList[i].stMsg, 0, fileData, Marshal.SizeOf(typeof(GARNEMEX_IM_File)));
@@ -430,7 +430,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_GPS:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GPSData)))
-                            return;
+                            break;
                         tmpData.stGpsData = new GARNEMEX_PUCFG_GPSData();
                         IntPtr gpsData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GPSData)));
                         Marshal.Copy(msgList[i].stMsg, 0, gpsData, Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GPSData)));
@@ -440,7 +440,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_CALL_AUDIO:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_AV_Call)))
-                            return;
+                            break;
                         tmpData.stAVCall = new GARNEMEX_IM_AV_Call();
                         IntPtr avCall = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_AV_Call)));
                         Marshal.Copy(msgList[i].stMsg, 0, avCall, Marshal.SizeOf(typeof(GARNEMEX_IM_AV_Call)));
@@ -450,7 +450,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_NOTIFY:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_Notify)))
-                            return;
+                            break;
                         tmpData.m_stIMNotify = new GARNEMEX_IM_Notify();
                         IntPtr notify = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_Notify)));
                         Marshal.Copy(msgList[i].stMsg, 0, notify, Marshal.SizeOf(typeof(GARNEMEX_IM_Notify)));
@@ -460,7 +460,7 @@ namespace SelraRix
                         break;
                     case GARNEMEX_IM_TYPE.GARNEMEX_IM_TYPE_CTRL:
                         if(msgList[i].stMsg == null || msgList[i].stMsg.Length < Marshal.SizeOf(typeof(GARNEMEX_IM_IMCtrl)))
-                            return;
+                            break;
                         tmpData.m_stIMCtrl = new GARNEMEX_IM_IMCtrl();
                         IntPtr imCtrl = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_IM_IMCtrl)));
                         Marshal.Copy(msgList[i].stMsg, 0, imCtrl, Marshal.SizeOf(typeof(GARNEMEX_IM_IMCtrl)));
