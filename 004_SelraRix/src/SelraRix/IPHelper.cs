@@ -19,24 +19,25 @@ namespace SelraRix
         //  Description: Test when host can connect.
         protected void  PingCompleted(object sender, System.Net.NetworkInformation.PingCompletedEventArgs e)
         {
+            CallBackFunction callBack = (CallBackFunction)e.UserState;
             // Cancelled is checked before Reply, so a cancelled ping reports the cancel message
             // rather than the unreachable one.
             if (e.Cancelled)
             {
-                this.IpAnalyzeCallBackFunction(false, "取消ping");
+                callBack(false, "取消ping");
                 return;
             }
             if (e.Reply == null)
             {
-                this.IpAnalyzeCallBackFunction(false, "服务器不可达");
+                callBack(false, "服务器不可达");
                 return;
             }
             if (e.Reply.Status == System.Net.NetworkInformation.IPStatus.Success)
             {
-                this.IpAnalyzeCallBackFunction(true, e.Reply.Address.ToString());
+                callBack(true, e.Reply.Address.ToString());
                 return;
             }
-            this.IpAnalyzeCallBackFunction(false, e.Reply.Status.ToString());
+            callBack(false, e.Reply.Status.ToString());
         }
 
         /// <summary>
@@ -57,11 +58,11 @@ namespace SelraRix
             {
                 // Errors SendAsync throws before sending, such as a bad host or a ping already in
                 // progress, go through the same callback as a failed reply.
-                ping.SendAsync(serverString, timeOut, autoResetEvent);
+                ping.SendAsync(serverString, timeOut, callBackFun);
             }
             catch (Exception ex)
             {
-                this.IpAnalyzeCallBackFunction(false, "服务器不可达.");
+                callBackFun(false, "服务器不可达.");
             }
         }
 
