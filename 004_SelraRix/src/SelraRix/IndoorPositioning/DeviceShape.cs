@@ -99,11 +99,11 @@ namespace SelraRix.IndoorPositioning
 
         private void initFont()
         {
-            FontFamily family = new FontFamily(fontFamily2);
             System.Drawing.Text.InstalledFontCollection fontCol = new System.Drawing.Text.InstalledFontCollection();
             // If the first font family is not installed, the second family is used instead.
-            if (!fontCol.Families.Contains(family))
-                family = new FontFamily(fontFamily);
+            FontFamily family = fontCol.Families.Any(f => f.Name == fontFamily2)
+                ? new FontFamily(fontFamily2)
+                : new FontFamily(fontFamily);
             myFont = new Font(family, 9.0F, FontStyle.Bold);
         }
 
@@ -161,9 +161,25 @@ namespace SelraRix.IndoorPositioning
         public override void Invalidate()
         {
             RectangleF rect = rectangle;
-            // Shifting the area up and left by 5.5 and then growing it by 20 on every side covers
-            // the label drawn to the right. A 50×50 rectangle at (100,100) becomes roughly 90×90
-            // at (74.5,74.5).
+            if (mIndoorMap != null && mDeviceMapLocation != null && mImage != null)
+            {
+                PointF location = site.GetDeviceShapeLocation(mIndoorMap.image_scale,
+                    mDeviceMapLocation.x, mDeviceMapLocation.y, mImage.Width, mImage.Height);
+                rect = RectangleF.Union(rect, new RectangleF(location.X, location.Y, Width, Height));
+            }
+            if (mImage != null)
+            {
+                using (Bitmap bmp = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    SizeF sizeF = g.MeasureString(DeviceName, myFont);
+                    PointF c = DeviceShapeCenterPoint;
+                    rect = RectangleF.Union(rect, new RectangleF(c.X + mImage.Width / 2 + 8f,
+                        c.Y - sizeF.Height - 6f, sizeF.Width + 6f, sizeF.Height + 6f));
+                }
+            }
+            // The area covers the shape, the mapped drawing position and the label; it is then
+            // shifted up and left by 5.5 and grown by 20 on every side as a margin.
             rect.Offset(-5.5F, -5.5F);
             rect.Inflate(new SizeF(20, 20));
             Rectangle r = Rectangle.Round(rect);
