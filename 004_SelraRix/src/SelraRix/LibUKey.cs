@@ -208,10 +208,10 @@ namespace SelraRix
              public System.UInt32 iRequestLen;                   //请求长度
              public System.UInt32 iDataLen;                      //数据长度
              /// <summary>
-             /// LPArray marshals as a pointer, not an inline 128-byte block, so SizeConst here does
-             /// not reserve inline space.
+             /// ByValArray marshals as an inline 128-byte block, so SizeConst here reserves
+             /// inline space.
              /// </summary>
-             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeConst = LibUkey.UKEY_MAX_DATA_LEN)]
+             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = LibUkey.UKEY_MAX_DATA_LEN)]
              public System.Byte[] szData;                        //用户数据内容
          }
 
