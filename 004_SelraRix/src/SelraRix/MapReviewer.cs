@@ -799,8 +799,10 @@ namespace SelraRix
                     .PtrToStructure(param_p, typeof(BVMapAdapter.BVMAP_PointParam));
                 Trace.WriteLine(string.Format("history location: lat={0} lng={1} time={2}", temp.stPoint.dLat, temp.stPoint.dLng, temp.sGpsTime));
                 // Fixes that are older than the marker's current GPS time are dropped. An equal
-                // time still updates. Both strings must parse as dates, or DateTime.Parse throws.
-                if (DateTime.Parse(param.sGpsTime) < DateTime.Parse(temp.sGpsTime))
+                // time still updates. The check is skipped when either time is empty; otherwise
+                // both strings must parse as dates, or DateTime.Parse throws.
+                if (!string.IsNullOrEmpty(param.sGpsTime) && !string.IsNullOrEmpty(temp.sGpsTime)
+                    && DateTime.Parse(param.sGpsTime) < DateTime.Parse(temp.sGpsTime))
                 {
                     Marshal.FreeHGlobal(param_p);
                     Trace.WriteLine(string.Format("point:{0}|{1} don't need updata,receive message time={2}", 
