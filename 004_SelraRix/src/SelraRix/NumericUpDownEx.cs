@@ -32,10 +32,10 @@ namespace SelraRix
             // Count the text that will remain once the typed key replaces the selection. With a
             // limit of 3, "123" with "2" selected gives 3 - 1 = 2, so one more key is allowed.
             TextBox txtBox = (TextBox)source;
-            // A minus sign is always refused, so negative numbers can't be typed. Once the
-            // remaining length reaches MaxDigitLength, every key except backspace (char 8) is
-            // refused.
-            if ((e.KeyChar == '-')||((txtBox.TextLength - txtBox.SelectedText.Length >= m_maxDigitLength)&&(!(e.KeyChar==8))))
+            // A minus sign is always refused, so negative numbers can't be typed. When
+            // MaxDigitLength is above 0 and the remaining length reaches it, every key except
+            // backspace (char 8) is refused.
+            if ((e.KeyChar == '-')||((m_maxDigitLength > 0)&&(txtBox.TextLength - txtBox.SelectedText.Length >= m_maxDigitLength)&&(!(e.KeyChar==8))))
             {
                 e.Handled = true;
             }
