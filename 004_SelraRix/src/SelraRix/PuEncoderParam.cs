@@ -61,6 +61,7 @@ namespace SelraRix
 
         public void SetVideoEncodecParam(int codecIndex, int rateControl, int framesPerSec, int keyFrameInterval, int iOverlay)
         {
+            this.codecIndex = codecIndex;
             this.rateControl = rateControl;
             this.framesPerSec = framesPerSec;
             this.keyFrameInterval = keyFrameInterval;
