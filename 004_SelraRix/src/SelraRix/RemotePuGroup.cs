@@ -305,10 +305,18 @@ namespace SelraRix
                     {
                         group.parent.childGroupList.Remove(group);
                     }
+                    else
+                    {
+                        m_groupList.Remove(group);
+                    }
 
                     if (null != parent)
                     {
                         parent.childGroupList.Add(group);
+                    }
+                    else
+                    {
+                        m_groupList.Add(group);
                     }
                 }
             }
@@ -450,11 +458,11 @@ namespace SelraRix
                 info.szParentID = group.parent.id;
             info.szDescription = descript;
             // The buffer is sized for every listed device, but only devices the session knows are
-            // written. The count still reports the full list, so any unfilled tail entries are
-            // left as allocated.
+            // written. The count reports only the written entries.
             info.iPUCount = group.puList.Count;
             info.pPU = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GroupPU)) * info.iPUCount);
             IntPtr buf = info.pPU;
+            info.iPUCount = 0;
 
             foreach (string puid in group.puList)
             {
@@ -465,6 +473,7 @@ namespace SelraRix
                     pu.szPUID = session_pu.id;
                     Marshal.StructureToPtr(pu, buf, false);
                     buf += Marshal.SizeOf(typeof(GARNEMEX_PUCFG_GroupPU));
+                    info.iPUCount++;
                 }
             }
 
