@@ -339,7 +339,7 @@ namespace SelraRix
             }
             SearchCommon.SearchUserData tempUserData = new SearchCommon.SearchUserData();
             // The user data is a two-level block: the outer SearchUserData carries pData, which
-            // points at the copied SearchPuList_UserData. Both blocks were allocated when the
+            // points at the copied SearchUAList_UserData. Both blocks were allocated when the
             // request was sent and are released here.
             tempUserData = (SearchCommon.SearchUserData)Marshal.PtrToStructure(userData, typeof(SearchCommon.SearchUserData));
             if (tempUserData.pData == IntPtr.Zero || tempUserData.stSearchInfo.iType !=
@@ -353,7 +353,8 @@ namespace SelraRix
             SearchPuList_UserData tempData = new SearchPuList_UserData();
             // The inner struct is copied out before its memory is freed, so tempData stays usable
             // below.
-            tempData = (SearchPuList_UserData)Marshal.PtrToStructure(tempUserData.pData, typeof(SearchPuList_UserData));
+            SearchUAList_UserData uaData = (SearchUAList_UserData)Marshal.PtrToStructure(tempUserData.pData, typeof(SearchUAList_UserData));
+            tempData.searchType = uaData.searchType;
             Marshal.FreeHGlobal(tempUserData.pData);
             Marshal.FreeHGlobal(userData);
 
