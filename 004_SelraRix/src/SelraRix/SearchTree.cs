@@ -80,13 +80,15 @@ namespace SelraRix
                 {
                     if (tnRestart != null)
                     {
-                        SearchFromServer();
+                        if (m_bSearchServer && i == 1)
+                            SearchFromServer();
                     }
                     else
                     {
                         // With no selection the first pass already began at the top, so a second
                         // pass would repeat it.
-                        SearchFromServer();
+                        if (m_bSearchServer)
+                            SearchFromServer();
                         break;
                     }
                 }
@@ -130,13 +132,13 @@ namespace SelraRix
                         Console.WriteLine("搜索到最后一个节点");
                         // The server is asked only when SetSearchServer enabled it and the manual
                         // search list reports server support.
-                        if (m_bSearchServer && m_globalParam != null && m_globalParam.m_SearchPuListManual.bServerSupport)
+                        if (m_bSearchServer && m_globalParam != null && m_globalParam.m_SearchPuListManual != null && m_globalParam.m_SearchPuListManual.bServerSupport)
                             SearchFromServer();
                     }
                     else
                     {
                         Console.WriteLine("没有搜索到节点");
-                        if (m_bSearchServer && m_globalParam != null && m_globalParam.m_SearchPuListManual.bServerSupport)
+                        if (m_bSearchServer && m_globalParam != null && m_globalParam.m_SearchPuListManual != null && m_globalParam.m_SearchPuListManual.bServerSupport)
                             SearchFromServer();
                         break;
                     }
