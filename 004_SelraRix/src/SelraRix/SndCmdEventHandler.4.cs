@@ -415,10 +415,10 @@ namespace SelraRix
                         break;
 
                     case GARNEMEXDataDefine.GARNEMEX_METHOD_GETLIST_ALARMEVENTACTION:
-                        // A null target, or one starting with "C" or "c" in either case, is taken
-                        // as a server-wide query. Any other id is handled as a per-device query
+                        // A null or empty target, or one starting with "C" or "c" in either case, is
+                        // taken as a server-wide query. Any other id is handled as a per-device query
                         // for that id.
-                        if (pNewCommand.szTargetID == null ||
+                        if (string.IsNullOrEmpty(pNewCommand.szTargetID) ||
                             "C" == pNewCommand.szTargetID.Substring(0, 1) ||
                             "c" == pNewCommand.szTargetID.Substring(0, 1)
                             )
