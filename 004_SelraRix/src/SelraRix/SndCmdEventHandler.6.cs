@@ -89,7 +89,7 @@ namespace SelraRix
 
         private delegate void OnGetSearchResponse(BVSearchResponse searchResponse, IntPtr pUserData, string szTargetId);
 
-        private delegate void SearchServerEventResponse(GARNEMEX_Search_Response response);
+        private delegate void SearchServerEventResponse(GARNEMEX_Search_Response response, GARNEMEX_Event_SourceSaved[] eventList);
 
         public struct ConferenceInfo
         {
@@ -293,10 +293,10 @@ namespace SelraRix
                     {
                         deleSearchServerEventResponse = new SearchServerEventResponse(procSearchServerEventResponse);
                     }
-                    // Only the response struct is queued, so procSearchServerEventResponse later
-                    // walks respons.pData on the user interface thread. That buffer must therefore
-                    // still be valid when the queued call runs.
-                    m_globalParam.mainForm.BeginInvoke(deleSearchServerEventResponse, new Object[] { respons });
+                    // The records are read from respons.pData here, on the native callback thread,
+                    // while the buffer is still valid. Only the managed copy is queued.
+                    GARNEMEX_Event_SourceSaved[] eventList = readServerEventList(respons);
+                    m_globalParam.mainForm.BeginInvoke(deleSearchServerEventResponse, new Object[] { respons, eventList });
                 }
             }
 
@@ -398,7 +398,7 @@ namespace SelraRix
         }
 
         //服务器事件查询的结果
-        private void procSearchServerEventResponse(GARNEMEX_Search_Response response)
+        private static GARNEMEX_Event_SourceSaved[] readServerEventList(GARNEMEX_Search_Response response)
         {
             IntPtr pCmsSource = response.pData;
             GARNEMEX_Event_SourceSaved[] eventList = new GARNEMEX_Event_SourceSaved[response.iCount];
@@ -408,7 +408,11 @@ namespace SelraRix
                 eventList[i] = temp;
                 pCmsSource += Marshal.SizeOf(typeof(GARNEMEX_Event_SourceSaved));
             }
+            return eventList;
+        }
 
+        private void procSearchServerEventResponse(GARNEMEX_Search_Response response, GARNEMEX_Event_SourceSaved[] eventList)
+        {
             // m_globalParam was already dereferenced before this call was queued, so this check
             // only guards the later event log access.
             if (m_globalParam == null)
