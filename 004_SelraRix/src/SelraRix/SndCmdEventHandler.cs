@@ -141,7 +141,7 @@ namespace SelraRix
             BVSDKAdapter.ManagedLayer_CuSetOnResponseCallBack(m_globalParam.garnemexSdkHandle, onResponseResult);
 
             //定时获取PU设备信息
-            Timer m_getPuDeviceInfoTimer = new System.Windows.Forms.Timer();
+            m_getPuDeviceInfoTimer = new System.Windows.Forms.Timer();
             m_getPuDeviceInfoTimer.Tick += new System.EventHandler(getPuDeviceInfoTick);
             // The interval is in milliseconds, so 2000 gives one tick every two seconds.
             m_getPuDeviceInfoTimer.Interval = 2000;     //2s
