@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -208,6 +209,53 @@ namespace Tests.Manager
             finally
             {
                 Stop(globalParam, manager);
+            }
+        }
+
+        [Fact]
+        public void TheNextStartFillsInThePasswordOnlyOfTheUserWhoHadItRemembered()
+        {
+            string home = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            string dir = Path.Combine(Path.GetTempPath(), "manager-login-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            ManagerGlobalParam globalParam = null;
+            BVManager manager = null;
+            try
+            {
+                // admin logs in with "remember password" ticked, then operator (same server) unticked
+                foreach (string[] login in new[] { new[] { "admin", "admin123", "True" }, new[] { "operator", "op123", "False" } })
+                {
+                    manager = Start(out globalParam);
+                    FormLogin form = globalParam.loginForm;
+                    ((spLoginControlLib.LoginPannel)form.Controls.Find("tbxServerAddress", true)[0]).Text = "127.0.0.1";
+                    ((spLoginControlLib.LoginPannel)form.Controls.Find("cbxUserName", true)[0]).Text = login[0];
+                    form.Controls.Find("tbxPassword", true)[0].Text = login[1];
+                    ((CheckBox)form.Controls.Find("cbxIsSavePsd", true)[0]).Checked = bool.Parse(login[2]);
+                    ((Button)form.Controls.Find("btnLogin", true)[0]).PerformClick();
+                    ManagerGlobalParam started = globalParam;
+                    LibraryHost.Pump(() => started.garnemexSession.DefaultSession != null && started.garnemexSession.DefaultSession.status);
+                    Assert.True(globalParam.garnemexSession.DefaultSession.status);
+                    Stop(globalParam, manager);
+                    manager = null;
+                }
+
+                // The next start's login form remembers both; picking one fills in its password only if it was remembered.
+                manager = Start(out globalParam);
+                FormLogin next = globalParam.loginForm;
+                spLoginControlLib.LoginPannel user = (spLoginControlLib.LoginPannel)next.Controls.Find("cbxUserName", true)[0];
+                Control password = next.Controls.Find("tbxPassword", true)[0];
+                user.ItemClick("admin", spLoginControlLib.ItemClickType.Select);
+                Assert.Equal("admin123", password.Text);
+                user.ItemClick("operator", spLoginControlLib.ItemClickType.Select);
+                Assert.Equal("", password.Text);
+            }
+            finally
+            {
+                if (manager != null)
+                    Stop(globalParam, manager);
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+                Directory.Delete(dir, true);
             }
         }
 

@@ -93,10 +93,13 @@ namespace SelraRix
                         // passed in, and its fields are overwritten next.
                         string user1 = user.UserName;
                         string pwd1 = user.Password;
+                        bool rem1 = user.IsRememberPassword;
                         userList[i].UserName = userList[0].UserName;
                         userList[i].Password = userList[0].Password;
+                        userList[i].IsRememberPassword = userList[0].IsRememberPassword;
                         userList[0].UserName = user1;
                         userList[0].Password = pwd1;
+                        userList[0].IsRememberPassword = rem1;
                     }
                 }
                 UserBubbling(user.UserName);
@@ -380,10 +383,6 @@ namespace SelraRix
             if (passwordString.EndsWith("|"))
             {
                 passwordString = passwordString.Remove(passwordString.Length - 1);
-            }
-            if (passwordString.StartsWith("|"))
-            {
-                passwordString = passwordString.Substring(1);
             }
             return passwordString;
         }
