@@ -288,9 +288,9 @@ namespace spPlugInterrelate
             {
                 return;
             }
-            // Latitude and longitude are passed without scaling here. The list parsers divide the
-            // same kind of fields by 10^7.
-            GARNEMEXPoint point = new GARNEMEXPoint((decimal)deviceInfo.iLatitude, (decimal)deviceInfo.iLongitude);
+            // Latitude and longitude are divided by 10^7 here, as the list parsers do for the
+            // same kind of fields.
+            GARNEMEXPoint point = new GARNEMEXPoint((decimal)deviceInfo.iLatitude / 10000000, (decimal)deviceInfo.iLongitude / 10000000);
             var session = globalParam.mainForm.GarnemexSession;
             IBVCUPu pu = null;
             if (!session.PuManage.Get(deviceInfo.szID, out pu))
