@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SelraRix;
@@ -281,7 +282,7 @@ namespace SmartEyeManager.DecoderManager
             // disChanInfo.
             if (imageComboWindowModeSup.Items.Count > 0 && disChanInfo.WindowMode >0 && disChanInfo.WindowMode <= 25)
             {
-                controlIndex = getWindowModeComboIndex(disChanInfo.WindowMode);
+                controlIndex = getShownWindowModes().IndexOf(disChanInfo.WindowMode);
                 // A result of 0 or -1 (count not in the list) takes the else branch and selects
                 // the first entry.
                 if (controlIndex > 0 && controlIndex < imageComboWindowModeSup.Items.Count)
@@ -600,111 +601,19 @@ namespace SmartEyeManager.DecoderManager
             }
         }
 
-        /// <summary>
-        /// Inverse of dividePatternCnt: sub-window count to combo position, for example 9 -&gt; 5.
-        /// Counts not in the table give -1.
-        /// </summary>
-        private int getImageComboIndex(int divide)
+        // The sub-window counts in mode-combo order: the entries of WindowModeSup that
+        // GetDisplayChannelInfo lists.
+        private List<int> getShownWindowModes()
         {
-            switch (divide)
-            {
-                case 1:
-                    {
-                        return 0;
-                    }
-                case 2:
-                    {
-                        return 1;
-                    }
-                case 4:
-                    {
-                        return 2;
-                    }
-                case 6:
-                    {
-                        return 3;
-                    }
-                case 8:
-                    {
-                        return 4;
-                    }
-                case 9:
-                    {
-                        return 5;
-                    }
-                case 10:
-                    {
-                        return 6;
-                    }
-                case 13:
-                    {
-                        return 7;
-                    }
-                case 14:
-                    {
-                        return 8;
-                    }
-                case 16:
-                    {
-                        return 9;
-                    }
-                case 17:
-                    {
-                        return 10;
-                    }
-                case 19:
-                    {
-                        return 11;
-                    }
-                case 22:
-                    {
-                        return 12;
-                    }
-                case 25:
-                    {
-                        return 13;
-                    }
-                default:
-                    {
-                        return -1;
-                    }
-            }
-        }
-
-        // Sub-window count shown at a mode-combo position, or 0 when there is none.
-        private int getWindowModeCount(int comboIndex)
-        {
-            int pos = -1;
+            List<int> modes = new List<int>();
             for (int i = 0; i < m_disChanInfo.WindowModeSup.Length && i < 12; i++)
             {
                 if (m_disChanInfo.WindowModeSup[i] > 0)
                 {
-                    pos++;
-                    if (pos == comboIndex)
-                    {
-                        return m_disChanInfo.WindowModeSup[i];
-                    }
+                    modes.Add(m_disChanInfo.WindowModeSup[i]);
                 }
             }
-            return 0;
-        }
-
-        // Mode-combo position showing a sub-window count, or -1 when it is not listed.
-        private int getWindowModeComboIndex(int windowMode)
-        {
-            int pos = -1;
-            for (int i = 0; i < m_disChanInfo.WindowModeSup.Length && i < 12; i++)
-            {
-                if (m_disChanInfo.WindowModeSup[i] > 0)
-                {
-                    pos++;
-                    if (m_disChanInfo.WindowModeSup[i] == windowMode)
-                    {
-                        return pos;
-                    }
-                }
-            }
-            return -1;
+            return modes;
         }
 
         //获取解码通道索引信息
@@ -1037,7 +946,8 @@ namespace SmartEyeManager.DecoderManager
         {
             int index = imageComboWindowModeSup.SelectedIndex;
 
-            int divideWindow = getWindowModeCount(index);
+            List<int> modes = getShownWindowModes();
+            int divideWindow = (index >= 0 && index < modes.Count) ? modes[index] : 0;
             // A position with no mapped count leaves both m_windowMode and the rows unchanged.
             if (divideWindow <= 0)
             {
