@@ -1347,12 +1347,8 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
             upgradeTransfer.transferHandle = IntPtr.Zero;
             if (upgradeTransfer.iReTry-- > 0)
             {
-                if (null == deleReUploadBin)
-                {
-                    deleReUploadBin = new ReUploadBin(reUploadBin);
-                }
-                // This path matches onUploadUpgradeFailed but closes through m_ftpInterface. The
-                // retry is marshalled the same way.
+                // This path matches onUploadUpgradeFailed but closes through m_ftpInterface and
+                // retries through reUploadBinV2, marshalled the same way.
                 m_globalParam.mainForm.BeginInvoke(new ReUploadBin(reUploadBinV2), upgradeTransfer);
                 return;
             }
