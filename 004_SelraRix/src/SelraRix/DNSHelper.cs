@@ -37,11 +37,10 @@ namespace SelraRix
             }            
         } 
         public delegate void DNSCallBackFunction(bool isSuccess,string msg);
-        protected static DNSCallBackFunction callBackFunction;
 
         //  Description: Get the domain name resolution server. 
         protected static  void  GetHostEntryCallback(System.IAsyncResult ar){
-            DNSCallBackFunction callBackFunction = ar.AsyncState is DNSHelper.ResolveState ? ((DNSHelper.ResolveState)ar.AsyncState).callBack : DNSHelper.callBackFunction;
+            DNSCallBackFunction callBackFunction = ((DNSHelper.ResolveState)ar.AsyncState).callBack;
             //  The user cancelled the query
             if(!ar.IsCompleted){
                 callBackFunction(false, "用户取消操作");
@@ -102,7 +101,6 @@ namespace SelraRix
             //  Create a state object for this request.  The state object is used to store the IP address resolved when the asynchronous GetHostEntry method returns.
             //  Prepare data
             DNSHelper.ResolveState state = new DNSHelper.ResolveState(hostname);
-            callBackFunction = fun;
             state.callBack = fun;
             System.Net.Dns.BeginGetHostEntry(state.host, new System.AsyncCallback(GetHostEntryCallback), state);
         }

@@ -12,7 +12,6 @@ namespace SelraRix
         private System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
 
         public delegate void CallBackFunction(bool isSuccess, string msg);
-        protected CallBackFunction IpAnalyzeCallBackFunction;
 
         #region Ping related
 
@@ -46,8 +45,6 @@ namespace SelraRix
         /// </summary>
         public void SynAnalyzeServerAddress(string serverString, int timeOut, CallBackFunction callBackFun)
         {
-            this.IpAnalyzeCallBackFunction = callBackFun;
-            System.Threading.AutoResetEvent autoResetEvent = new System.Threading.AutoResetEvent(false);
             // Removing the handler before adding it keeps exactly one subscription across repeated
             // calls, so each reply raises the callback once.
             ping.PingCompleted -=
