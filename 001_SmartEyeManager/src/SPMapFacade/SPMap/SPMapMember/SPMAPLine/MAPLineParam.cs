@@ -109,8 +109,8 @@ namespace SPMapFacade.SPMap.SPMapMember.SPMAPLine
 
         public IntPtr GetCPtrMapLineParam()
         {
-            // The caller owns the returned block and must call FreeHGlobal on it, as MAPFoldLine
-            // does.
+            // The caller owns the returned block and the pPoint block inside it and must free
+            // both, as MAPFoldLine does.
             IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(BVMapAdapter.BVMAP_LineParam)));
             Marshal.StructureToPtr(this.GetCMapLineParam(), ptr, true);
             return ptr;
