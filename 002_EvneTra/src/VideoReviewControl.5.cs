@@ -871,9 +871,11 @@ namespace EvneTra
             {
                 foreach (GARNEMEX_Search_UAInfo ua in m_globalParam.garnemexSession.UAList)
                 {
-                    // Logout rewrites the "UA_" id to "PU_" the same way as login before
-                    // comparing it against the stored ids.
-                    if (source.szDevID.Replace("UA_", "PU_").Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase))
+                    // Logout compares case-insensitively, both as sent (entries from the
+                    // user-agent search) and with "UA_" rewritten to "PU_" as above (entries
+                    // from a login), as the manager does.
+                    if (source.szDevID.Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase)
+                        || source.szDevID.Replace("UA_", "PU_").Equals(ua.szDevID, StringComparison.OrdinalIgnoreCase))
                     {
                         // Returns straight after removing so the foreach never goes on over a list
                         // it has changed.
