@@ -99,10 +99,10 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            // Both widths of the session handle are sent. On a 32-bit process ToInt32 and ToInt64
-            // carry the same value. On a 64-bit process ToInt32 throws OverflowException when the
-            // handle does not fit in 32 bits.
-            request.session32 = sessionHandle.ToInt32();
+            // Both widths of the session handle are sent. On a 32-bit process both fields
+            // carry the same value. On a 64-bit process session32 keeps only the low 32 bits
+            // of the handle.
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = method;
             request.submethod = subMethod;
@@ -131,7 +131,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             // Fixed method and submethod codes for recording search. The SDK routes the request by
             // these numbers, so they must stay paired with the Search_Request payload built below.
@@ -165,7 +165,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             // This method code together with customType selects a custom layer operation. The
             // submethod stays 0, and the payload type must match the LCMT value chosen below.
@@ -216,7 +216,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = 524287;
             request.submethod = 0;
@@ -242,7 +242,7 @@ namespace spPlugInterrelate_Cmd
 			SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
 			// 构建请求
 			ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-			request.session32 = sessionHandle.ToInt32();
+			request.session32 = unchecked((int)sessionHandle.ToInt64());
 			request.session64 = sessionHandle.ToInt64();
 			request.method = 524287;
 			request.submethod = 0;
@@ -281,7 +281,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = 524287;
             request.submethod = 0;
@@ -318,7 +318,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = 524287;
             request.submethod = 0;
@@ -341,7 +341,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = 524287;
             request.submethod = 0;
@@ -365,7 +365,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = 524287;
             request.submethod = 0;
@@ -400,7 +400,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = 524287;
             request.submethod = 0;
@@ -423,7 +423,7 @@ namespace spPlugInterrelate_Cmd
             SelraRix.GlobalParam garnemexGlobal = SelraRix.GlobalParam.GetInstance();
             // 构建请求
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
-            request.session32 = sessionHandle.ToInt32();
+            request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
             request.method = 524287;
             request.submethod = 0;
@@ -813,7 +813,10 @@ namespace spPlugInterrelate_Cmd
             // handled, and it sends no payload data.
             GetMsgContent(ref command.stMsgContent, cmd.MsgContent, cmd.SubMethod);
             Marshal.StructureToPtr(command, pCommand, true);
-            return SendCmd_Original(sessionHandle, pCommand);
+            ResultValue ret = SendCmd_Original(sessionHandle, pCommand);
+            Marshal.DestroyStructure(pCommand, typeof(SelraRix.GARNEMEX_Command));
+            Marshal.FreeHGlobal(pCommand);
+            return ret;
         }
         private void GetMsgContent(ref SelraRix.GARNEMEX_CmdMsgContent cmdMsgContent, IList<object> dataList, GARNEMEXCmdSubMethod subMethod)
         {
