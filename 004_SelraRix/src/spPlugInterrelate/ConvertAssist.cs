@@ -423,13 +423,16 @@ namespace spPlugInterrelate
                     case ChannelType.GPS:
 
                         IBVCUGps gps = null;
-                        if (!garnemexPu.ChannelManage.GpsManage.Get(puInfo[i].channels[j].iChannelIndex, out gps))
+                        // A GPS entity keeps the local index (0 for the first GPS), which Open and
+                        // Type offset into the GPS range again.
+                        int gpsId = puInfo[i].channels[j].iChannelIndex - (int)ChannelIndexValueRange.GARNEMEX_SUBDEV_INDEXMAJOR_MIN_GPS;
+                        if (!garnemexPu.ChannelManage.GpsManage.Get(gpsId, out gps))
                         {
                             gps = new GARNEMEXGps(garnemexPu);
                             InvokeMember.InvokeUity.InvockFunction(garnemexPu.ChannelManage.GpsManage, "Add", gps);
                         }
                         // Each reply resets the GPS data to a new, empty GARNEMEXGpsData.
-                        InvokeMember.InvokeUity.InvockFunction(gps, "Set", puInfo[i].channels[j].iChannelIndex, puInfo[i].channels[j].szName, new GARNEMEXGpsData());
+                        InvokeMember.InvokeUity.InvockFunction(gps, "Set", gpsId, puInfo[i].channels[j].szName, new GARNEMEXGpsData());
                         break;
 
                     case ChannelType.TSP:
@@ -487,12 +490,13 @@ namespace spPlugInterrelate
                     case ChannelType.GPS:
 
                         IBVCUGps gps = null;
-                        if (!garnemexPu.ChannelManage.GpsManage.Get((int)pu.pChannel[j].iChannelIndex, out gps))
+                        int gpsId = (int)pu.pChannel[j].iChannelIndex - (int)ChannelIndexValueRange.GARNEMEX_SUBDEV_INDEXMAJOR_MIN_GPS;
+                        if (!garnemexPu.ChannelManage.GpsManage.Get(gpsId, out gps))
                         {
                             gps = new GARNEMEXGps(garnemexPu);
                             InvokeMember.InvokeUity.InvockFunction(garnemexPu.ChannelManage.GpsManage, "Add", gps);
                         }
-                        InvokeMember.InvokeUity.InvockFunction(gps, "Set", (int)pu.pChannel[j].iChannelIndex, pu.pChannel[j].szName, new GARNEMEXGpsData());
+                        InvokeMember.InvokeUity.InvockFunction(gps, "Set", gpsId, pu.pChannel[j].szName, new GARNEMEXGpsData());
                         
                         break;
 

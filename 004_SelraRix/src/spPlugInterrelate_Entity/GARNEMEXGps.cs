@@ -55,14 +55,13 @@ namespace spPlugInterrelate_Entity
         public string Name { get; protected set; }
 
         /// <summary>
-        /// Classifies the raw ID. A local GPS index such as 0 falls in the audio/video range, not
-        /// GPS.
+        /// Classifies the ID after offsetting it into the GPS channel range, as Open does.
         /// </summary>
         public ChannelType Type
         {
             get
             {
-                return ChannelIndexValueRange.GetChannelType(this.ID);
+                return ChannelIndexValueRange.GetChannelType(this.ID + (int)ChannelIndexValueRange.GARNEMEX_SUBDEV_INDEXMAJOR_MIN_GPS);
             }
         }
 
