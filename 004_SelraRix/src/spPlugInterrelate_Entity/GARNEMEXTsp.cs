@@ -40,7 +40,7 @@ namespace spPlugInterrelate_Entity
             {
                 // The channel type is worked out from ID on every read, so after Set changes the
                 // ID the type changes with it.
-                return spPlugInterrelate_Cmd.ChannelIndexValueRange.GetChannelType(ID);
+                return spPlugInterrelate_Cmd.ChannelIndexValueRange.GetChannelType(ID + (int)spPlugInterrelate_Cmd.ChannelIndexValueRange.GARNEMEX_SUBDEV_INDEXMAJOR_MIN_TSP);
             }
         }
         #endregion
