@@ -80,14 +80,17 @@ namespace spPlugInterrelate_Event
 
         protected void OnGpsDialogDataListener(GARNEMEXGpsDialogDataArgs args)
         {
-            // Only the first matching listener is notified, even in EveryOne mode, because the
-            // loop returns after the first call.
+            // In EveryOne mode every listener is notified; otherwise the loop returns after the
+            // first matching listener.
             for (int index = 0; index < this.GpsDialogDataListenerList.Count; index++)
             {
                 if ((args.Mode == TouchListenerMode.EveryOne) || (this.GpsDialogDataListenerList[index].PlugInfo.ID.GetHashCode() == args.HashCode))
                 {
                     this.GpsDialogDataListenerList[index].OnGetGpsDialogData(args.Sender, args);
-                    return;
+                    if (args.Mode != TouchListenerMode.EveryOne)
+                    {
+                        return;
+                    }
                 }
             }
         }
@@ -134,7 +137,10 @@ namespace spPlugInterrelate_Event
                 if ((args.Mode == TouchListenerMode.EveryOne) || (this.GpsDialogEventListenerList[index].PlugInfo.ID.GetHashCode() == args.HashCode))
                 {
                     this.GpsDialogEventListenerList[index].OnGpsDialogEvent(args.Sender, args);
-                    return;
+                    if (args.Mode != TouchListenerMode.EveryOne)
+                    {
+                        return;
+                    }
                 }
             }
         }
