@@ -112,12 +112,15 @@ namespace spPlugInterrelate_Event
 			//为每一个监听是事件的插件发送消息
 			for (int i = 0; i < AudioVideoDialogEventListenerList.Count; i++)
 			{
-				// The loop breaks after the first delivery, so even in EveryOne mode only the
-				// first listener in the list is notified.
+				// In EveryOne mode every listener is notified; otherwise the loop stops after
+				// the first delivery.
 				if (args.Mode == TouchListenerMode.EveryOne || AudioVideoDialogEventListenerList[i].PlugInfo.ID.GetHashCode() == args.HashCode)
 				{
 					AudioVideoDialogEventListenerList[i].OnAudioVideoDialogEvent(args.Sender, args);
-					break;
+					if (args.Mode != TouchListenerMode.EveryOne)
+					{
+						break;
+					}
 				}
 			}
 		}
