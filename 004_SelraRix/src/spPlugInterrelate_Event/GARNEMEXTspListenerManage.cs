@@ -89,14 +89,15 @@ namespace spPlugInterrelate_Event
             int i;
             for (i = 0; i < TspDialogDataListenerList.Count; i++)
             {
-                // Mode EveryOne matches the first listener; otherwise the listener whose ID hash
+                // Mode EveryOne matches every listener; otherwise the listener whose ID hash
                 // equals args.HashCode is matched.
                 if (args.Mode == TouchListenerMode.EveryOne || TspDialogDataListenerList[i].PlugInfo.ID.GetHashCode() == args.HashCode)
                 {
                     TspDialogDataListenerList[i].OnGetGpsDialogData(args.Sender, args);
                     // The break stops after the first match, so at most one listener is notified
-                    // per call, even in EveryOne mode.
-                    break;
+                    // per call, except in EveryOne mode.
+                    if (args.Mode != TouchListenerMode.EveryOne)
+                        break;
                 }
             }
         }
@@ -167,12 +168,13 @@ namespace spPlugInterrelate_Event
             int i;
             for (i = 0; i < TspDialogEventListenerList.Count; i++)
             {
-                // Same single-delivery rule: the first listener that matches receives the event,
-                // then the loop ends.
+                // Same delivery rule: the first listener that matches receives the event,
+                // then the loop ends, unless the mode is EveryOne.
                 if (args.Mode == TouchListenerMode.EveryOne || TspDialogEventListenerList[i].PlugInfo.ID.GetHashCode() == args.HashCode)
                 {
                     TspDialogEventListenerList[i].OnTspDialogEvent(args.Sender, args);
-                    break;
+                    if (args.Mode != TouchListenerMode.EveryOne)
+                        break;
                 }
             }
         }
