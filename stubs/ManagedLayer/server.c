@@ -110,14 +110,14 @@ static void load(void)
                 /* the GPS and serial ports are listed as channels too, as the server lists them: 0x10000 + n, 0x10100 + n */
                 for (int k = 0; k < d->info.iGPSCount + d->info.iSerialPortCount && d->count < MAX_CHANNELS; k++) {
                     PUOneChannelInfo *c = &d->ch[d->count++]; int gps = k < d->info.iGPSCount, n = gps ? k : k - d->info.iGPSCount;
-                    c->iChannelIndex = (gps ? 0x10000 : 0x10100) + n; c->iPTZIndex = -1; snprintf(c->szName, 64, gps ? "GPS%d" : "COM%d", n + 1);
+                    c->iChannelIndex = (gps ? 0x10000 : 0x10100) + n; c->iPTZIndex = 255; snprintf(c->szName, 64, gps ? "GPS%d" : "COM%d", n + 1);
                 }
                 d->info.iChannelCount = d->count;
             }
         } else if (!strcmp(t[0], "channel") && n >= 5) {
             for (int i = 0; i < deviceCount; i++) if (!strcmp(devices[i].info.szID, t[1]) && devices[i].count < MAX_CHANNELS) {
                 PUOneChannelInfo *c = &devices[i].ch[devices[i].count++];
-                c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = n > 5 ? atoi(t[5]) : -1;
+                c->iChannelIndex = atoi(t[2]); copy(c->szName, t[3], 64); c->iMediaDir = atoi(t[4]); c->iPTZIndex = n > 5 ? atoi(t[5]) : 255; /* 255: no PTZ, as the client reads it */
                 devices[i].info.iChannelCount = devices[i].count; devices[i].info.iVideoInCount++;
             }
         }
@@ -252,7 +252,7 @@ static void *run(void *arg)
     } else {
         Command cmd; EventSessionCmd ev;
         memset(&cmd, 0, sizeof cmd); memset(&ev, 0, sizeof ev);
-        cmd.iSize = sizeof cmd; cmd.iSubMethod = j->sub; cmd.iTargetIndex = j->index; cmd.pUserData = j->userData;
+        cmd.iSize = sizeof cmd; cmd.iMethod = j->kind == JOB_QUERY ? 1 : 2; /* query or control, as the command was sent */ cmd.iSubMethod = j->sub; cmd.iTargetIndex = j->index; cmd.pUserData = j->userData;
         cmd.stMsgContent.iDataCount = j->sentCount; /* how many records the command sent */
         if (j->sentCount && j->data) cmd.stMsgContent.pData = j->data; /* an answer whose block is the command sent */
         copy(cmd.szSourceID, serverId, 32); copy(cmd.szTargetID, j->target, 32);
