@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,6 +8,9 @@ using EvneTra;
 using Microsoft.CSharp;
 using SelraRix;
 using spPlugInterrelate;
+using spPlugInterrelate_Cmd;
+using spPlugInterrelate_Entity;
+using spPlugInterrelate_Event;
 using Tests.Library;
 using Xunit;
 
@@ -101,6 +105,22 @@ namespace Tests.Monitor
                     Assert.Equal("Test plug-in", button.Text);
                     button.PerformClick();
                     Assert.Contains(plug.MainControl, main.Controls.Find("panelWorkingArea", true)[0].Controls.Cast<Control>());
+
+                    // the plug-in lists the devices; the hall camera's first GPS is GPS 0, and it opens
+                    List<IBVCUPu> listed = null;
+                    IBVCUSession session = gp.mainForm.GarnemexSession;
+                    session.EventListener.RegisterListener(plug.Info, (GARNEMEXEventHandler.GARNEMEXGetPuListEventHandler)delegate (object s, GARNEMEXPuListArgs e) { listed = e.PuList; });
+                    Assert.Equal(ResultValue.GARNEMEX_RESULT_S_OK, session.GetPuList(plug.Info));
+                    LibraryHost.Pump(() => listed != null);
+                    IBVCUGps gps;
+                    Assert.True(listed.Single(pu => pu.ID == "PU_00000002").ChannelManage.GpsManage.Get(0, out gps));
+                    Assert.Equal(ChannelType.GPS, gps.Type);
+                    ResultValue? opened = null;
+                    gps.EventListener.RegisterListener(plug.Info, (GARNEMEXEventHandler.GARNEMEXGpsDialogEventHandler)delegate (object s, GARNEMEXGpsDialogEventArgs e) { opened = e.EventCode; });
+                    ((GARNEMEXGps)gps).Open(plug.Info);
+                    LibraryHost.Pump(() => opened != null);
+                    Assert.Equal(ResultValue.GARNEMEX_RESULT_S_OK, opened);
+                    gps.Close(plug.Info);
                 }
                 finally
                 {
