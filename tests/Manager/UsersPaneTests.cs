@@ -330,6 +330,26 @@ namespace Tests.Manager
             }
         }
 
+        /// <summary>
+        /// Logs in, writes a CSV of one user for Administrators/Operators, picks that group and
+        /// imports the file; the password dialog the import shows is handed to answerPassword.
+        /// </summary>
+        private static TreeNode ImportUserFromCsv(ManagerGlobalParam globalParam, string file, string id, Action<Form> answerPassword)
+        {
+            ManagerLoginTests.Login(globalParam, "admin123");
+            File.WriteAllText(file, "userId,userName,userGroup\n" + id + ",Imported,Administrators/Operators\n");
+            TreeNode group = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "G_0002");
+            ManagerJobTests.Click(group.TreeView, group);
+            WithDialogs(dialog =>
+            {
+                if (dialog.GetType().Name == "DialogForm")
+                    OpenFile(dialog, file);
+                else if (dialog is FormSetPassword)
+                    answerPassword(dialog);
+            }, () => Find<Button>(globalParam.globalPage.groupInfo, "buttonImportUser").PerformClick());
+            return group;
+        }
+
         [Fact]
         public void UsersImportedFromCsvJoinTheirGroupWithThePasswordGiven()
         {
@@ -339,20 +359,11 @@ namespace Tests.Manager
             string id = "csv" + Environment.TickCount % 100000;
             try
             {
-                ManagerLoginTests.Login(globalParam, "admin123");
-                File.WriteAllText(file, "userId,userName,userGroup\n" + id + ",Imported,Administrators/Operators\n");
-                TreeNode group = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "G_0002");
-                ManagerJobTests.Click(group.TreeView, group);
-                WithDialogs(dialog =>
+                TreeNode group = ImportUserFromCsv(globalParam, file, id, password =>
                 {
-                    if (dialog.GetType().Name == "DialogForm")
-                        OpenFile(dialog, file);
-                    else if (dialog is FormSetPassword)
-                    {
-                        Find<TextBox>(dialog, "textBoxPassword").Text = Find<TextBox>(dialog, "textBoxConfirm").Text = "imp123";
-                        Find<Button>(dialog, "buttonOK").PerformClick();
-                    }
-                }, () => Find<Button>(globalParam.globalPage.groupInfo, "buttonImportUser").PerformClick());
+                    Find<TextBox>(password, "textBoxPassword").Text = Find<TextBox>(password, "textBoxConfirm").Text = "imp123";
+                    Find<Button>(password, "buttonOK").PerformClick();
+                });
 
                 TreeNode added = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", id);
                 Assert.Same(group, added.Parent);
@@ -375,17 +386,7 @@ namespace Tests.Manager
             string id = "csv" + Environment.TickCount % 100000;
             try
             {
-                ManagerLoginTests.Login(globalParam, "admin123");
-                File.WriteAllText(file, "userId,userName,userGroup\n" + id + ",Imported,Administrators/Operators\n");
-                TreeNode group = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "G_0002");
-                ManagerJobTests.Click(group.TreeView, group);
-                WithDialogs(dialog =>
-                {
-                    if (dialog.GetType().Name == "DialogForm")
-                        OpenFile(dialog, file);
-                    else if (dialog is FormSetPassword)
-                        Find<Button>(dialog, "buttonCancel").PerformClick();
-                }, () => Find<Button>(globalParam.globalPage.groupInfo, "buttonImportUser").PerformClick());
+                ImportUserFromCsv(globalParam, file, id, password => Find<Button>(password, "buttonCancel").PerformClick());
 
                 // The server has no such account: not one with an empty password either.
                 Assert.False(OtherLogin(globalParam, id, "").loggedIn);
