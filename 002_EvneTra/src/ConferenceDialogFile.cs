@@ -186,14 +186,7 @@ namespace EvneTra
                     {
                         if (null != m_imMsgData)
                         {
-                            if (EChatType == ConferenceFileUpDownLoad.ChatType.GROUP)
-                            {
-                                m_fileUpDownload.DownloadFile(m_Conf, this, m_imMsgData.stFile);
-                            }
-                            else if (EChatType == ConferenceFileUpDownLoad.ChatType.P2P)
-                            {
-                                m_fileUpDownload.DownloadFile(UserAccount, ApplyId, this, m_imMsgData.stFile);
-                            }
+                            DownLoadFile();
                         }
                     }
                     else if (m_fileStatus == File_Status.Finish)
@@ -210,32 +203,11 @@ namespace EvneTra
                         //IMDialog/Player.exe
                         if (m_fileLocalPath.EndsWith(".mkv") || m_fileLocalPath.EndsWith(".dav"))
                         {
-                            try
-                            {
-                                System.Diagnostics.Process p = new System.Diagnostics.Process();
-                                p.StartInfo.FileName = Application.StartupPath + "\\Player.exe";
-                                p.StartInfo.Arguments = "\"" + m_fileLocalPath + "\"";
-                                p.StartInfo.UseShellExecute = true;
-                                p.Start();
-                            }
-                            catch
-                            {
-                                SelraRix.CuToInterface.showWinMsgBox(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
-                            }
+                            openLocalFile(Application.StartupPath + "\\Player.exe", "\"" + m_fileLocalPath + "\"");
                         }
                         else
                         {
-                            try
-                            {
-                                System.Diagnostics.Process p = new System.Diagnostics.Process();
-                                p.StartInfo.FileName = m_fileLocalPath;
-                                p.StartInfo.UseShellExecute = true;
-                                p.Start();
-                            }
-                            catch
-                            {
-                                SelraRix.CuToInterface.showWinMsgBox(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
-                            }
+                            openLocalFile(m_fileLocalPath, string.Empty);
                         }
                     }
                 }
@@ -251,17 +223,7 @@ namespace EvneTra
                                 return;
                             }
                         }
-                        try
-                        {
-                            System.Diagnostics.Process p = new System.Diagnostics.Process();
-                            p.StartInfo.FileName = m_fileLocalPath;
-                            p.StartInfo.UseShellExecute = true;
-                            p.Start();
-                        }
-                        catch
-                        {
-                            SelraRix.CuToInterface.showWinMsgBox(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
-                        }
+                        openLocalFile(m_fileLocalPath, string.Empty);
                     }
                 }
             }
@@ -280,14 +242,7 @@ namespace EvneTra
                     if (FileStatus == File_Status.Initalize && null != m_imMsgData)
                     {
                         mTransResult = Trans_Result.EeverThingOk;
-                        if (EChatType == ConferenceFileUpDownLoad.ChatType.GROUP)
-                        {
-                            m_fileUpDownload.DownloadFile(m_Conf, this, m_imMsgData.stFile);
-                        }
-                        else if (EChatType == ConferenceFileUpDownLoad.ChatType.P2P)
-                        {
-                            m_fileUpDownload.DownloadFile(UserAccount, ApplyId, this, m_imMsgData.stFile);
-                        }
+                        DownLoadFile();
                     }
                 }
             }
@@ -574,6 +529,40 @@ namespace EvneTra
                         m_fileUpDownload.UploadFile(UserAccount, ApplyId, this, m_imMsgData.stFile.FilePath);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Downloads the received file through the group's or the peer's chat.
+        /// </summary>
+        private void DownLoadFile()
+        {
+            if (EChatType == ConferenceFileUpDownLoad.ChatType.GROUP)
+            {
+                m_fileUpDownload.DownloadFile(m_Conf, this, m_imMsgData.stFile);
+            }
+            else if (EChatType == ConferenceFileUpDownLoad.ChatType.P2P)
+            {
+                m_fileUpDownload.DownloadFile(UserAccount, ApplyId, this, m_imMsgData.stFile);
+            }
+        }
+
+        /// <summary>
+        /// Starts fileName with its arguments (empty: none); a start that fails is shown.
+        /// </summary>
+        private void openLocalFile(string fileName, string arguments)
+        {
+            try
+            {
+                System.Diagnostics.Process p = new System.Diagnostics.Process();
+                p.StartInfo.FileName = fileName;
+                p.StartInfo.Arguments = arguments;
+                p.StartInfo.UseShellExecute = true;
+                p.Start();
+            }
+            catch
+            {
+                SelraRix.CuToInterface.showWinMsgBox(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开失败"), MessageBoxIcon.Error, MessageBoxButtons.OK);
             }
         }
 
