@@ -1044,14 +1044,7 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
                         {
                             m_ftpInterface.TransferClose(busyTransfer.transferHandle);
                             busyTransfer.transferHandle = IntPtr.Zero;
-                            m_UpgradeTransferList.Remove(busyTransfer);
-                            if (m_UpgradeTransferList.Count == 0)
-                            {
-                                m_globalParam.cuFtp.logoutFtp(m_hFtpHandle);
-                                m_hFtpHandle = IntPtr.Zero;
-                            }
-                            restoreControls(true);
-                            this.buttonOpenUpgradeFile.Enabled = true;
+                            endUpgradeTransfer(busyTransfer);
                         }
                     }
                     else
@@ -1323,9 +1316,17 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
                 MultiLanguage.ConvertString2("SHOW_BOX_MSG", "升级") + upgradeTransfer.pu.id
                 + MultiLanguage.ConvertString2("SHOW_BOX_MSG", "时上传固件失败"),
                 System.Windows.Forms.MessageBoxIcon.Error, MessageBoxButtons.OK);
+            endUpgradeTransfer(upgradeTransfer);
+        }
+
+        /// <summary>
+        /// Drops a transfer that is over and gives the upgrade controls back. The FTP session is
+        /// logged out only when no transfer remains in the list, so other uploads sharing it keep
+        /// running.
+        /// </summary>
+        private void endUpgradeTransfer(UpgradeTransfer upgradeTransfer)
+        {
             m_UpgradeTransferList.Remove(upgradeTransfer);
-            // The FTP session is logged out only when no transfer remains in the list, so other
-            // uploads sharing it keep running.
             if (m_UpgradeTransferList.Count == 0)
             {
                 m_globalParam.cuFtp.logoutFtp(m_hFtpHandle);
@@ -1359,14 +1360,7 @@ namespace SmartEyeManager.PUControlManager//PU配置界面->右侧
                 MultiLanguage.ConvertString2("SHOW_BOX_MSG", "升级") + upgradeTransfer.pu.id
                 + MultiLanguage.ConvertString2("SHOW_BOX_MSG", "时上传固件失败"),
                 System.Windows.Forms.MessageBoxIcon.Error, MessageBoxButtons.OK);
-            m_UpgradeTransferList.Remove(upgradeTransfer);
-            if (m_UpgradeTransferList.Count == 0)
-            {
-                m_globalParam.cuFtp.logoutFtp(m_hFtpHandle);
-                m_hFtpHandle = IntPtr.Zero;
-            }
-            restoreControls(true);
-            this.buttonOpenUpgradeFile.Enabled = true;
+            endUpgradeTransfer(upgradeTransfer);
         }
 
         /// <summary>
