@@ -1286,6 +1286,17 @@ namespace SmartEyeManager
         {
             comboBoxEncodeStreamType.Items.Clear();//重置下拉框
         }
+
+        /// <summary>
+        /// The bit rate of the selected time slot, for the log; empty when no slot of the list is
+        /// selected.
+        /// </summary>
+        private string selectedSliceKbps()
+        {
+            int slot = comboBoxTimeSlot.SelectedIndex;
+            return (slot >= 0 && slot < m_timeSliceAVParam.Length && m_timeSliceAVParam[slot] != null) ? m_timeSliceAVParam[slot].kpbs.ToString() : "";
+        }
+
         /// <summary>
         /// Switches the displayed stream and reloads its time slots. Positions outside 0..2 are
         /// ignored to match the size of ArrayStreamType.
@@ -1305,7 +1316,7 @@ namespace SmartEyeManager
                     if (m_timeSliceAVParamStorage != null)
                     {
                         m_timeSliceAVParam = m_timeSliceAVParamStorage;
-                        Console.WriteLine("切换到存储流，value = {0}", (comboBoxTimeSlot.SelectedIndex >= 0 && comboBoxTimeSlot.SelectedIndex < m_timeSliceAVParam.Length && m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex] != null) ? m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex].kpbs.ToString() : "");
+                        Console.WriteLine("切换到存储流，value = {0}", selectedSliceKbps());
                     }
                     break;
                 case (int)GARNEMEX_PUCfg_EncoderStreamType.GARNEMEX_PUCFG_ENCODERSTREAM_TRANSFER:
@@ -1313,7 +1324,7 @@ namespace SmartEyeManager
                     if (m_timeSliceAVParamTransfor != null)
                     { 
                         m_timeSliceAVParam = m_timeSliceAVParamTransfor;
-                        Console.WriteLine("切换到传输流，value = {0}", (comboBoxTimeSlot.SelectedIndex >= 0 && comboBoxTimeSlot.SelectedIndex < m_timeSliceAVParam.Length && m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex] != null) ? m_timeSliceAVParam[comboBoxTimeSlot.SelectedIndex].kpbs.ToString() : "");
+                        Console.WriteLine("切换到传输流，value = {0}", selectedSliceKbps());
                     }
                     break;
                 case (int)GARNEMEX_PUCfg_EncoderStreamType.GARNEMEX_PUCFG_ENCODERSTREAM_UNKNOWN:
