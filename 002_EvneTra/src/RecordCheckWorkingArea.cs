@@ -1177,22 +1177,24 @@ namespace EvneTra
                 setRecordContextMenuStrip(contextMenuStripLocal);
             }
         }
+        /// <summary>
+        /// The records whose type box is checked in the filter; a record of another type is kept.
+        /// </summary>
         private ArrayList filterRecordsByFileType(ArrayList records)
         {
-            int filter = m_recordLeftCtrl.FilterFileType;
             ArrayList result = new ArrayList();
             foreach (RecordCheckControl.LocalFileRecord record in records)
             {
-                int bit = 0;
+                bool shown = true;
                 switch (record.fileType)
                 {
-                    case RecordCheckControl.FileType.VIDEO: bit = 1; break;
-                    case RecordCheckControl.FileType.FIGURE: bit = 2; break;
-                    case RecordCheckControl.FileType.GPS: bit = 4; break;
-                    case RecordCheckControl.FileType.AUDIO: bit = 8; break;
-                    case RecordCheckControl.FileType.LOG: bit = 16; break;
+                    case RecordCheckControl.FileType.VIDEO: shown = m_recordLeftCtrl.getCheckVideo(); break;
+                    case RecordCheckControl.FileType.FIGURE: shown = m_recordLeftCtrl.getCheckFigure(); break;
+                    case RecordCheckControl.FileType.GPS: shown = m_recordLeftCtrl.getCheckGPS(); break;
+                    case RecordCheckControl.FileType.AUDIO: shown = m_recordLeftCtrl.getCheckAudio(); break;
+                    case RecordCheckControl.FileType.LOG: shown = m_recordLeftCtrl.getCheckLog(); break;
                 }
-                if (bit == 0 || (filter & bit) == bit)
+                if (shown)
                 {
                     result.Add(record);
                 }
