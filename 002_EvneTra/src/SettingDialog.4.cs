@@ -66,9 +66,8 @@ namespace EvneTra
                             continue;
                         }
                         CSVHelper.DelDataTable(ref m_globalParam.LocalKeyDataTable, delPuids[i]);
-                        string filepath = m_globalParam.localData.UserLocation + "\\DecodeKey.dat";
-                        CSVHelper.SaveCSV(m_globalParam.LocalKeyDataTable, filepath);
                     }
+                    CSVHelper.SaveCSV(m_globalParam.LocalKeyDataTable, m_globalParam.localData.UserLocation + "\\DecodeKey.dat");
                     labelShowRes.Text = failPuid != null ? szDelFaild + failPuid : szDelSucc + delPuids.Count;
                     m_SetKeyResTimer.Enabled = true;
                 }));
