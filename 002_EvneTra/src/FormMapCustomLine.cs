@@ -350,6 +350,16 @@ namespace EvneTra
             return err;
         }
 
+        /// <summary>
+        /// The turn between two directions in degrees, the short way round: 350 and 10 are 20
+        /// apart, not 340.
+        /// </summary>
+        private static double mTurn(double angle1, double angle2)
+        {
+            double diff = Math.Abs(angle1 - angle2);
+            return Math.Min(diff, 360 - diff);
+        }
+
         protected void mFilter(double distance, double angle)
         {
             // This rebuilds the list from the untouched mMarkLine.PointList, so filtering twice
@@ -391,7 +401,7 @@ namespace EvneTra
                         // A point is kept when its segment turns by more than the angle limit,
                         // compared either with the direction at the last kept point or with the
                         // previous segment.
-                        if (Math.Min(Math.Abs(currang - _first), 360 - Math.Abs(currang - _first)) > angle || Math.Min(Math.Abs(currang - _last), 360 - Math.Abs(currang - _last)) > angle)
+                        if (mTurn(currang, _first) > angle || mTurn(currang, _last) > angle)
                         {
                             mFilterPointList.Add(currPoint);
                             // Distance is measured from the last kept point, so a run of short
