@@ -113,28 +113,12 @@ namespace SelraRix.IndoorPositioning
             if (mImage != null)
             {
                 // 定位的位置坐标
-                RectangleF tPaintLocationRect = rectangle;
-                if (mIndoorMap != null && mDeviceMapLocation != null && mImage != null)
-                {
-                    PointF location = site.GetDeviceShapeLocation(mIndoorMap.image_scale,
-                        mDeviceMapLocation.x, mDeviceMapLocation.y, mImage.Width, mImage.Height);
-                    // The image is drawn at the mapped position but keeps the shape's Width and
-                    // Height.
-                    tPaintLocationRect = new RectangleF(location.X, location.Y, Width, Height);
-                }
+                RectangleF tPaintLocationRect = imageRect();
                 g.DrawImage(mImage, tPaintLocationRect);
                 StringFormat format = StringFormat.GenericTypographic;
                 format.Alignment = StringAlignment.Center;
                 SizeF sizeF = g.MeasureString(DeviceName, myFont);
-                float rectMargin = 6;
-                // The label's left edge is 8 past half the image's unscaled pixel width, measured
-                // from the centre. With a 64-pixel-wide image it starts 40 right of the centre,
-                // whatever the map scale.
-                float nameRectX = DeviceShapeCenterPoint.X + DeviceImage.Width / 2 + 8f;
-                // The label's top is placed so that its bottom edge, text height plus margin,
-                // lands exactly on the centre line.
-                float nameRectY = DeviceShapeCenterPoint.Y - sizeF.Height - rectMargin;
-                RectangleF nameRect = new RectangleF(nameRectX, nameRectY, sizeF.Width + rectMargin, sizeF.Height + rectMargin);
+                RectangleF nameRect = labelRect(sizeF);
                 g.FillRectangle(Brushes.DarkGray, nameRect);
                 // This gives half the margin, 3, so the text sits vertically centred in the grey
                 // box.
@@ -157,25 +141,45 @@ namespace SelraRix.IndoorPositioning
             }
         }
 
-        // 刷新图形周围的区域
-        public override void Invalidate()
+        /// <summary>
+        /// Where the image is drawn: at the mapped position when the map knows the device's
+        /// location, else at the shape's rectangle; it keeps the shape's Width and Height.
+        /// </summary>
+        private RectangleF imageRect()
         {
-            RectangleF rect = rectangle;
             if (mIndoorMap != null && mDeviceMapLocation != null && mImage != null)
             {
                 PointF location = site.GetDeviceShapeLocation(mIndoorMap.image_scale,
                     mDeviceMapLocation.x, mDeviceMapLocation.y, mImage.Width, mImage.Height);
-                rect = RectangleF.Union(rect, new RectangleF(location.X, location.Y, Width, Height));
+                return new RectangleF(location.X, location.Y, Width, Height);
             }
+            return rectangle;
+        }
+
+        /// <summary>
+        /// The grey box of the device name, for a text of textSize with a margin of 6. Its left
+        /// edge is 8 past half the image's unscaled pixel width, measured from the centre: with a
+        /// 64-pixel-wide image it starts 40 right of the centre, whatever the map scale. Its
+        /// bottom edge lands exactly on the centre line.
+        /// </summary>
+        private RectangleF labelRect(SizeF textSize)
+        {
+            float rectMargin = 6;
+            return new RectangleF(DeviceShapeCenterPoint.X + DeviceImage.Width / 2 + 8f,
+                DeviceShapeCenterPoint.Y - textSize.Height - rectMargin, textSize.Width + rectMargin, textSize.Height + rectMargin);
+        }
+
+        // 刷新图形周围的区域
+        public override void Invalidate()
+        {
+            RectangleF rect = rectangle;
             if (mImage != null)
             {
+                rect = RectangleF.Union(rect, imageRect());
                 using (Bitmap bmp = new Bitmap(1, 1))
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
-                    SizeF sizeF = g.MeasureString(DeviceName, myFont);
-                    PointF c = DeviceShapeCenterPoint;
-                    rect = RectangleF.Union(rect, new RectangleF(c.X + mImage.Width / 2 + 8f,
-                        c.Y - sizeF.Height - 6f, sizeF.Width + 6f, sizeF.Height + 6f));
+                    rect = RectangleF.Union(rect, labelRect(g.MeasureString(DeviceName, myFont)));
                 }
             }
             // The area covers the shape, the mapped drawing position and the label; it is then
