@@ -85,27 +85,27 @@ namespace GarteZa
             // pull it back.
             if (!mIsMouseDown)
             {
-                mPicButton.Location = new Point(V2L(mSkinBarValue), mPicButton.Location.Y);
+                mPicButton.Location = new Point(mValueToLeft(mSkinBarValue), mPicButton.Location.Y);
             }
 
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            mGraphics(e.Graphics, SkinBarBackgroundImage, this.Width, this.Height);
+            mDrawStretched(e.Graphics, SkinBarBackgroundImage, this.Width, this.Height);
 
             // The fill ends 3 px past the knob centre, so it reaches under the knob.
             int foreWidth = mPicButton.Location.X + mPicButton.Width / 2 + 3;
-            mGraphics(e.Graphics, SkinBarForeImage, foreWidth, this.Height);
+            mDrawStretched(e.Graphics, SkinBarForeImage, foreWidth, this.Height);
         }
 
         /// <summary>
         /// Draws the 8 px left and right ends unscaled and stretches only the middle across
         /// dstWidth. The image is centred vertically.
         /// </summary>
-        private static void mGraphics(Graphics g,
-            Image image, int dstWidth, int dstHeigh)
+        private static void mDrawStretched(Graphics g,
+            Image image, int dstWidth, int dstHeight)
         {
             int imgWidth = image.Width;
             int imgHeight = image.Height;
-            int mtop = (dstHeigh - imgHeight) / 2;
+            int mtop = (dstHeight - imgHeight) / 2;
             int borderWidth = 8;
 
             //left
@@ -134,7 +134,7 @@ namespace GarteZa
             base.OnMouseDown(e);
             // Takes the click as the knob centre. The value itself is not changed here; only the
             // event carries the clicked percent.
-            double percent = L2V(e.X - mPicButton.Width / 2);
+            double percent = mLeftToValue(e.X - mPicButton.Width / 2);
             if (mSkinBarValue != percent)
             {
                 this.Invalidate();
@@ -183,7 +183,7 @@ namespace GarteZa
                 mPicButton.Location = new Point(mGetXFromCursor(), mPicButton.Location.Y);
                 // Writes the field directly and skips the setter's clamp. mGetXFromCursor already
                 // limits the position.
-                mSkinBarValue = L2V(mPicButton.Location.X);
+                mSkinBarValue = mLeftToValue(mPicButton.Location.X);
                 this.Invalidate();
                 if (SkinBarNotifyEvent != null)
                 {
@@ -201,20 +201,18 @@ namespace GarteZa
         /// Maps a value to the knob's left edge so the knob centre runs from border to Width -
         /// border. With Width 467, border 11 and a 36 px knob, 0.5 gives 0.5 * 445 + 11 - 18 = 215.
         /// </summary>
-        private int V2L(double percent)
+        private int mValueToLeft(double percent)
         {
-            double d = (percent * (this.Width - 2 * border) + border - mPicButton.Width / 2);
-            return (int)d;
+            return (int)(percent * (this.Width - 2 * border) + border - mPicButton.Width / 2);
         }
 
         /// <summary>
-        /// Inverse of V2L, taking the knob's left edge. With the same sizes, 215 gives (215 + 18 -
-        /// 11) / 445 ≈ 0.499.
+        /// Inverse of mValueToLeft, taking the knob's left edge. With the same sizes, 215 gives
+        /// (215 + 18 - 11) / 445 ≈ 0.499.
         /// </summary>
-        private double L2V(int x)
+        private double mLeftToValue(int x)
         {
-            double d = 1.0 * (x + mPicButton.Width / 2 - border) / (this.Width - 2 * border);
-            return Math.Abs(d);
+            return Math.Abs(1.0 * (x + mPicButton.Width / 2 - border) / (this.Width - 2 * border));
         }
 
         private void mPicButton_MouseEnter(object sender, EventArgs e)
@@ -245,8 +243,7 @@ namespace GarteZa
             {
                 if (mNotifyTimes++ % 5 == 0)
                 {
-                    double percent = L2V(mGetXFromCursor());
-                    SkinBarMoveNotifyEvent(this, percent);
+                    SkinBarMoveNotifyEvent(this, mLeftToValue(mGetXFromCursor()));
                 }
             }
         }
