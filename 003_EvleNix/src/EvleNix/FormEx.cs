@@ -68,7 +68,7 @@ namespace EvleNix
 		/// <summary>
 		/// When true, the history panel stays collapsed outside full screen.
 		/// </summary>
-		protected bool mIsollapseRecordList = true;
+		protected bool mIsRecordListCollapsed = true;
 		#endregion
 
 		#region
@@ -106,7 +106,7 @@ namespace EvleNix
 			this.mSkinPicPlayVFast.SkinNormal = global::GarteZa.SkinUIResources.PlayCtrl.PlaySpeed.FastNormal;
 			this.mSkinPicPlayVFast.SkinHighLight = global::GarteZa.SkinUIResources.PlayCtrl.PlaySpeed.FastHighLight;
 			this.mSkinPicPlayVFast.SkinPress = global::GarteZa.SkinUIResources.PlayCtrl.PlaySpeed.FastPress;
-			this.m_splitPlay.Panel2Collapsed = this.mIsollapseRecordList;
+			this.m_splitPlay.Panel2Collapsed = this.mIsRecordListCollapsed;
 
 			this.mUpdateSizeLocation(false);
 		}
@@ -279,7 +279,7 @@ namespace EvleNix
 
 				this.m_splitPlay.Location = new Point(0, 0);
 				this.m_splitPlay.Size = this.ClientSize;
-				// The history list is always hidden in full screen. mIsollapseRecordList is left
+				// The history list is always hidden in full screen. mIsRecordListCollapsed is left
 				// as is, so leaving full screen restores it.
 				this.m_splitPlay.Panel2Collapsed = true;
 				
@@ -289,7 +289,7 @@ namespace EvleNix
 			else
 			{
 				//非全屏
-				this.m_splitPlay.Panel2Collapsed = this.mIsollapseRecordList;
+				this.m_splitPlay.Panel2Collapsed = this.mIsRecordListCollapsed;
 				
 				this.m_splitPlay.Location = new Point(0, this.mPanelTitle.Height);
 				// With a height of 460 this gives 460 - 25 - 39 = 396.

@@ -21,7 +21,7 @@ namespace EvleNix
         public string StartOpenFileName { get; set; }
 
         protected Param mParam;
-        private int mTickCountToChanged = 0;
+        private int mResizeCountdown = 0;
 
         public FormPlayer()
         {
@@ -90,8 +90,8 @@ namespace EvleNix
             mToolTip.SetToolTip(this.mSkinPicPlayOpenFile, MultiLanguage.ConvertString(Oem_App, "Key_Media_Open_File", "打开文件"));
             mToolTip.SetToolTip(this.mSkinRecord, MultiLanguage.ConvertString(Oem_App, "Key_Media_Play_List", "播放列表"));
             this.mMenuItemOpen.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_Open", "打开");
-            this.mMenuItemFullScreen.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_FullScreen", "全屏"); ;
-            this.mMenuItemTop.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_Top", "置顶"); ;
+            this.mMenuItemFullScreen.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_FullScreen", "全屏");
+            this.mMenuItemTop.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_Top", "置顶");
             this.mMenuItemSnapshot.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_Snapshot", "截图");
             this.mMenuItemConvertFormat.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_ConvertFormat", "格式转换");
             this.mMenuItemSnapshotPath.Text = MultiLanguage.ConvertString(Oem_App, "Key_Menu_Snapshot_Path", "打开截图保存路径");
@@ -310,9 +310,7 @@ namespace EvleNix
 
             if (mSkinPicPlayOpenFile == sender)
             {
-                string filename = mSelectMediaFile();
-                
-                mPlayRecordFile(filename);
+                mPlayRecordFile(mSelectMediaFile());
             }
             else if (mSkinPicPlayPause == sender)
             {
@@ -335,9 +333,7 @@ namespace EvleNix
                         }
                         else
                         {
-                            string filename = mSelectMediaFile();
-
-                            mPlayRecordFile(filename);
+                            mPlayRecordFile(mSelectMediaFile());
                         }
                     }
 
@@ -395,20 +391,16 @@ namespace EvleNix
             }
             else if (mSkinRecord == sender)
             {
-                mIsollapseRecordList = m_splitPlay.Panel2Collapsed = !m_splitPlay.Panel2Collapsed;
+                mIsRecordListCollapsed = m_splitPlay.Panel2Collapsed = !m_splitPlay.Panel2Collapsed;
                 mUpdateSizeLocation(!mPanelTitle.Visible);
             }
             else if (mSkinPicPlayNext == sender)
             {
-                string fileFullName = m_ucRecord.GetNextFile();
-
-                mPlayRecordFile(fileFullName);
+                mPlayRecordFile(m_ucRecord.GetNextFile());
             }
             else if (mSkinPicPlayPre == sender)
             {
-                string fileFullName = m_ucRecord.GetPreFile();
-
-                mPlayRecordFile(fileFullName);
+                mPlayRecordFile(m_ucRecord.GetPreFile());
             }
         }
 
@@ -592,12 +584,12 @@ namespace EvleNix
         /// </summary>
         private void mUpdateVolumeStatus(double percent)
         {
-            bool b = false;
+            bool iconChanged = false;
             if (percent < 0)
             {
                 if (mSkinPicPlayVolume.Image != SkinUIResources.PlayCtrl.Volume.NoNormal)
                 {
-                    b = true;
+                    iconChanged = true;
                     mToolTip.SetToolTip(mSkinPicPlayVolume,
                         MultiLanguage.ConvertString("FormPlayer", "Key_Media_No_Volume", "静音"));
                     mSkinPicPlayVolume.Image = SkinUIResources.PlayCtrl.Volume.NoNormal;
@@ -607,7 +599,7 @@ namespace EvleNix
             {
                 if (mSkinPicPlayVolume.Image != SkinUIResources.PlayCtrl.Volume.ZeroNormal)
                 {
-                    b = true;
+                    iconChanged = true;
                     mToolTip.SetToolTip(mSkinPicPlayVolume,
                         MultiLanguage.ConvertString("FormPlayer", "Key_Media_Volume", "音量"));
                     mSkinPicPlayVolume.Image = SkinUIResources.PlayCtrl.Volume.ZeroNormal;
@@ -617,7 +609,7 @@ namespace EvleNix
             {
                 if (mSkinPicPlayVolume.Image != SkinUIResources.PlayCtrl.Volume.OneNormal)
                 {
-                    b = true;
+                    iconChanged = true;
                     mToolTip.SetToolTip(mSkinPicPlayVolume,
                         MultiLanguage.ConvertString("FormPlayer", "Key_Media_Volume", "音量"));
                     mSkinPicPlayVolume.Image = SkinUIResources.PlayCtrl.Volume.OneNormal;
@@ -627,7 +619,7 @@ namespace EvleNix
             {
                 if (mSkinPicPlayVolume.Image != SkinUIResources.PlayCtrl.Volume.TwoNormal)
                 {
-                    b = true;
+                    iconChanged = true;
                     mToolTip.SetToolTip(mSkinPicPlayVolume,
                         MultiLanguage.ConvertString("FormPlayer", "Key_Media_Volume", "音量"));
                     mSkinPicPlayVolume.Image = SkinUIResources.PlayCtrl.Volume.TwoNormal;
@@ -637,16 +629,16 @@ namespace EvleNix
             {
                 if (mSkinPicPlayVolume.Image != SkinUIResources.PlayCtrl.Volume.ThreeNormal)
                 {
-                    b = true;
+                    iconChanged = true;
                     mToolTip.SetToolTip(mSkinPicPlayVolume,
                         MultiLanguage.ConvertString("FormPlayer", "Key_Media_Volume", "音量"));
                     mSkinPicPlayVolume.Image = SkinUIResources.PlayCtrl.Volume.ThreeNormal;
                 }
             }
 
-            // b is true only when the icon changed, so setMuted is called only on a change between
-            // the muted band and any other band, or between two bands.
-            if (b)
+            // iconChanged is true only when the icon changed, so setMuted is called only on a change
+            // between the muted band and any other band, or between two bands.
+            if (iconChanged)
             {
                 mParam.Player.setMuted(percent < 0);
             }
@@ -764,8 +756,8 @@ namespace EvleNix
                 DateTime dt = DateTime.Now;
                 // Snapshot names have one-second resolution, so two snapshots taken in the same
                 // second get the same name.
-                string tmp = string.Format("{0}\\{1}.jpg", m_config.SnapshotPath, dt.ToString("yyyyMMdd_HHmmss"));
-                int ret = mParam.Player.Snapshot(tmp,100);
+                string fileName = string.Format("{0}\\{1}.jpg", m_config.SnapshotPath, dt.ToString("yyyyMMdd_HHmmss"));
+                int ret = mParam.Player.Snapshot(fileName,100);
                 return;
             }
             else if (mMenuItemConvertFormat == sender)
@@ -808,11 +800,11 @@ namespace EvleNix
         /// </summary>
         private void mPanelPlay_SizeChanged(object sender, EventArgs e)
         {
-            if (Interlocked.CompareExchange(ref mTickCountToChanged, 3, 0) == 0)
+            if (Interlocked.CompareExchange(ref mResizeCountdown, 3, 0) == 0)
             {
                 new Thread(new ThreadStart(() =>
                     {
-                        while (Interlocked.Decrement(ref mTickCountToChanged) > 1)
+                        while (Interlocked.Decrement(ref mResizeCountdown) > 1)
                         {
                             Thread.Sleep(200);
                         }
@@ -829,12 +821,12 @@ namespace EvleNix
                         catch (InvalidOperationException)
                         {
                         }
-                        Interlocked.Exchange(ref mTickCountToChanged, 0);
+                        Interlocked.Exchange(ref mResizeCountdown, 0);
                     })).Start();
             }
             else
             {
-                Interlocked.Exchange(ref mTickCountToChanged, 3);
+                Interlocked.Exchange(ref mResizeCountdown, 3);
             }
         }
         private void mProPlayPanelSizeChanged()
@@ -849,10 +841,10 @@ namespace EvleNix
                 // Only a single dragged file with one of these lower-case extensions is accepted.
                 // Any other drag keeps the default effect and cannot be dropped. The test is
                 // case-sensitive, so ".MP4" is refused.
-                string[] a = (string[])e.Data.GetData(DataFormats.FileDrop);
-                if (a != null && a.Length == 1)
+                string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                if (files != null && files.Length == 1)
                 {
-                    if (a[0].EndsWith(".mkv") || a[0].EndsWith(".dav") || a[0].EndsWith(".mp4") || a[0].EndsWith(".jpg") || a[0].EndsWith(".aac"))
+                    if (files[0].EndsWith(".mkv") || files[0].EndsWith(".dav") || files[0].EndsWith(".mp4") || files[0].EndsWith(".jpg") || files[0].EndsWith(".aac"))
                     {
                         e.Effect = DragDropEffects.Copy;
                     }
@@ -864,12 +856,11 @@ namespace EvleNix
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                string[] a = (string[])e.Data.GetData(DataFormats.FileDrop);
+                string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 // Only the first dropped file is opened.
-                if (a != null && a.Length > 0)
+                if (files != null && files.Length > 0)
                 {
-                    string filename = a[0];
-                    mPlayRecordFile(filename);
+                    mPlayRecordFile(files[0]);
                 }
             }
         }
