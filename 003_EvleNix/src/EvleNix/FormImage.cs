@@ -183,8 +183,7 @@ namespace EvleNix
                 var flist = (string[])e.Data.GetData(DataFormats.FileDrop);
                 if (flist != null && flist.Length > 0)
                 {
-                    string filename = flist[0];
-                    this.ShowImage(filename);
+                    this.ShowImage(flist[0]);
                 }
             }
         }
@@ -252,19 +251,18 @@ namespace EvleNix
         {
             // Keys are file names from a single folder, so each appears once. SortedList keeps
             // them ordered by name, which sets the stepping order.
-            var mNameList = new SortedList<string, string>();
-            var list = info.Directory.EnumerateFiles();
-            foreach (var file in list)
+            var names = new SortedList<string, string>();
+            foreach (var file in info.Directory.EnumerateFiles())
             {
                 if (string.Compare(file.Extension, ".jpg", true) == 0
                     || string.Compare(file.Extension, ".jpeg", true) == 0
                     || string.Compare(file.Extension, ".png", true) == 0
                     || string.Compare(file.Extension, ".bmp", true) == 0)
                 {
-                    mNameList.Add(file.Name, file.FullName);
+                    names.Add(file.Name, file.FullName);
                 }
             }
-            return mNameList;
+            return names;
         }
         private void btnPre_Click(object sender, EventArgs e)
         {
@@ -277,8 +275,7 @@ namespace EvleNix
                 int index = list.IndexOfKey(info.Name);
                 // Adding list.Count keeps the modulo non-negative, so stepping back from the first
                 // image wraps to the last. With 5 images and index 0: (0 - 1 + 5) % 5 = 4.
-                var filename = list.Values[(index - 1 + list.Count) % list.Count];
-                ShowImage(filename);
+                ShowImage(list.Values[(index - 1 + list.Count) % list.Count]);
             }    
         }
 
@@ -291,8 +288,7 @@ namespace EvleNix
                 int index = list.IndexOfKey(info.Name);
                 // Stepping forward from the last image wraps to the first. With 5 images and index
                 // 4: (4 + 1 + 5) % 5 = 0.
-                var filename = list.Values[(index + 1 + list.Count) % list.Count];
-                ShowImage(filename);
+                ShowImage(list.Values[(index + 1 + list.Count) % list.Count]);
             }
         }
 

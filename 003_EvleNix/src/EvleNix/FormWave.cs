@@ -41,9 +41,9 @@ namespace EvleNix
 
 #region Windows Form Designer generated code
 
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.CheckBox mCB;
-        private System.Windows.Forms.ComboBox mCBX;
+        private System.Windows.Forms.Button mBtnOpen;
+        private System.Windows.Forms.CheckBox mChkLayer;
+        private System.Windows.Forms.ComboBox mCboLayer;
 
         /// <summary>
         /// 设计器支持所需的方法 - 不要修改
@@ -51,61 +51,61 @@ namespace EvleNix
         /// </summary>
         private void InitializeComponent()
         {
-            this.button1 = new System.Windows.Forms.Button();
-            this.mCB = new System.Windows.Forms.CheckBox();
-            this.mCBX = new System.Windows.Forms.ComboBox();
+            this.mBtnOpen = new System.Windows.Forms.Button();
+            this.mChkLayer = new System.Windows.Forms.CheckBox();
+            this.mCboLayer = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
-            // button1
+            // mBtnOpen
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(1041, 321);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "打开文件";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.OnBUtton_Click);
+            this.mBtnOpen.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.mBtnOpen.Location = new System.Drawing.Point(1041, 321);
+            this.mBtnOpen.Name = "mBtnOpen";
+            this.mBtnOpen.Size = new System.Drawing.Size(75, 23);
+            this.mBtnOpen.TabIndex = 0;
+            this.mBtnOpen.Text = "打开文件";
+            this.mBtnOpen.UseVisualStyleBackColor = true;
+            this.mBtnOpen.Click += new System.EventHandler(this.mBtnOpen_Click);
             // 
-            // mCB
+            // mChkLayer
             // 
-            this.mCB.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.mCB.AutoSize = true;
-            this.mCB.Checked = true;
-            this.mCB.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.mCB.Location = new System.Drawing.Point(911, 325);
-            this.mCB.Name = "mCB";
-            this.mCB.Size = new System.Drawing.Size(108, 16);
-            this.mCB.TabIndex = 3;
-            this.mCB.Text = "冗余(数据分层)";
-            this.mCB.UseVisualStyleBackColor = true;
-            this.mCB.CheckedChanged += new System.EventHandler(this.mCB_CheckedChanged);
+            this.mChkLayer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.mChkLayer.AutoSize = true;
+            this.mChkLayer.Checked = true;
+            this.mChkLayer.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.mChkLayer.Location = new System.Drawing.Point(911, 325);
+            this.mChkLayer.Name = "mChkLayer";
+            this.mChkLayer.Size = new System.Drawing.Size(108, 16);
+            this.mChkLayer.TabIndex = 3;
+            this.mChkLayer.Text = "冗余(数据分层)";
+            this.mChkLayer.UseVisualStyleBackColor = true;
+            this.mChkLayer.CheckedChanged += new System.EventHandler(this.mChkLayer_CheckedChanged);
             // 
-            // mCBX
+            // mCboLayer
             // 
-            this.mCBX.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.mCBX.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.mCBX.FormatString = "N0";
-            this.mCBX.FormattingEnabled = true;
-            this.mCBX.Items.AddRange(new object[] {
+            this.mCboLayer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.mCboLayer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.mCboLayer.FormatString = "N0";
+            this.mCboLayer.FormattingEnabled = true;
+            this.mCboLayer.Items.AddRange(new object[] {
             "0",
             "100",
             "1000",
             "10000"});
-            this.mCBX.Location = new System.Drawing.Point(766, 323);
-            this.mCBX.Name = "mCBX";
-            this.mCBX.Size = new System.Drawing.Size(121, 20);
-            this.mCBX.TabIndex = 4;
-            this.mCBX.SelectedIndexChanged += new System.EventHandler(this.mCBX_SelectedIndexChanged);
+            this.mCboLayer.Location = new System.Drawing.Point(766, 323);
+            this.mCboLayer.Name = "mCboLayer";
+            this.mCboLayer.Size = new System.Drawing.Size(121, 20);
+            this.mCboLayer.TabIndex = 4;
+            this.mCboLayer.SelectedIndexChanged += new System.EventHandler(this.mCboLayer_SelectedIndexChanged);
             // 
             // FormWave
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1128, 356);
-            this.Controls.Add(this.mCBX);
-            this.Controls.Add(this.mCB);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.mCboLayer);
+            this.Controls.Add(this.mChkLayer);
+            this.Controls.Add(this.mBtnOpen);
             this.Name = "FormWave";
             this.Text = "FormWave";
             this.ResumeLayout(false);
@@ -129,33 +129,32 @@ namespace EvleNix
 
         bool threadRun = true;
 
-        wave_open_callback cb =null;
+        wave_open_callback openCallback =null;
 
         public FormWave()
         {
             InitializeComponent();
 
-            // This fires SelectedIndexChanged while mCB starts checked, setting mLayer to 10000.
-            mCBX.SelectedIndex = mCBX.Items.Count - 1;
+            // This fires SelectedIndexChanged while mChkLayer starts checked, setting mLayer to 10000.
+            mCboLayer.SelectedIndex = mCboLayer.Items.Count - 1;
 
-            Thread thread = new Thread(iThreadStart);
-            thread.Start();
+            new Thread(mDrawLoop).Start();
 
         }
 
-        void iThreadStart()
+        void mDrawLoop()
         {
             while (threadRun)
             {
                 // The 50 ms timeout lets the loop see threadRun go false. Drawing happens only
                 // when signalled, and several Set calls made before the thread wakes produce a
                 // single redraw.
-                bool reset = evh.WaitOne(50);
+                bool signalled = evh.WaitOne(50);
                 // Stays zero until the open callback reports stream details, so nothing is
                 // rendered before a file has loaded.
                 if (m_panel_handle != IntPtr.Zero)
                 {
-                    if (reset)
+                    if (signalled)
                     {
                         DrawToBuffer();
                         grafx.Render(Graphics.FromHwnd(m_panel_handle));
@@ -214,7 +213,7 @@ namespace EvleNix
 
         }
 
-        static void drawWave(Graphics g, int channal_index, int iWidth, int iHeight, int iOffsetHeigth)
+        static void drawWave(Graphics g, int channelIndex, int iWidth, int iHeight, int iOffsetHeight)
         {
             short[] a16 = new short[3850];
             long start_ptr = 0, pts = 0, stream_pts = 0, media_pts = 10000;
@@ -222,7 +221,7 @@ namespace EvleNix
             long ptr_qwEnd = media_pts;
             long start = 0, end = 0, step = 0;
 
-            VideoPlayerManagedLayer.get_wave_layer_info(channal_index, 0, ref start_ptr, ref stream_pts);
+            VideoPlayerManagedLayer.get_wave_layer_info(channelIndex, 0, ref start_ptr, ref stream_pts);
             ptr_qwPos = 0;
             ptr_qwEnd = media_pts;
 
@@ -237,26 +236,26 @@ namespace EvleNix
             // written. 1920 points are requested.
             long out_len = a16.LongLength;
 
-            VideoPlayerManagedLayer.get_wave_data_16(channal_index, 1920UL, start, end, a16, ref out_len);
+            VideoPlayerManagedLayer.get_wave_data_16(channelIndex, 1920UL, start, end, a16, ref out_len);
 
             if (out_len <= 0) { return; }
 
             // For example, a width of 1128 and 1920 samples gives 0.5875 px per sample.
-            double step2 = 1.0 * (int)iWidth / out_len;
+            double step2 = 1.0 * iWidth / out_len;
 
-            PointF[] pts1 = new PointF[out_len];
+            PointF[] points = new PointF[out_len];
             for (int i = 0; i < out_len; i++)
             {
                 // Full-scale 32767 gives a level of about 0.5. With iHeight 178 that puts y at 89
                 // - 89 = 0 plus the offset, the top of the lane, and -32768 reaches the bottom.
                 double level = (double)a16[i] / 65536.0;
                 double x = i * step2;
-                double y = ((double)iHeight / 2.0) - (level * iHeight) + iOffsetHeigth;
+                double y = ((double)iHeight / 2.0) - (level * iHeight) + iOffsetHeight;
 
-                pts1[i] = new PointF((float)x, (float)y);
+                points[i] = new PointF((float)x, (float)y);
             }
 
-            g.DrawLines(new Pen(Color.FromArgb(67, 217, 150), 1), pts1);
+            g.DrawLines(new Pen(Color.FromArgb(67, 217, 150), 1), points);
         }
 
         void wave_open_cb(IntPtr strJson, int len)
@@ -298,7 +297,7 @@ namespace EvleNix
             }
         }
 
-        private void OnBUtton_Click(object sender, EventArgs e)
+        private void mBtnOpen_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.ValidateNames = true;
@@ -319,36 +318,35 @@ namespace EvleNix
                 return;
             }
 
-            if (cb == null)
+            if (openCallback == null)
             {
                 // Held in a field so the delegate stays reachable for the form's lifetime while
                 // native code calls it.
-                cb = new wave_open_callback(wave_open_cb);
+                openCallback = new wave_open_callback(wave_open_cb);
             }
 
             // The same null call OnClosed makes is issued before every new open.
             VideoPlayerManagedLayer.open_wave(null, null);
-            byte[] path_gb2312 = Encoding.UTF8.GetBytes(path);
-            VideoPlayerManagedLayer.open_wave(path_gb2312, cb);
+            VideoPlayerManagedLayer.open_wave(Encoding.UTF8.GetBytes(path), openCallback);
 
         }
 
-        private void mCB_CheckedChanged(object sender, EventArgs e)
+        private void mChkLayer_CheckedChanged(object sender, EventArgs e)
         {
-            if (!mCB.Checked)
+            if (!mChkLayer.Checked)
             {
-                // mCB is already unchecked here, so the resulting SelectedIndexChanged leaves
+                // mChkLayer is already unchecked here, so the resulting SelectedIndexChanged leaves
                 // mLayer as it was.
-                mCBX.SelectedIndex = 0;
+                mCboLayer.SelectedIndex = 0;
             }
             evh.Set();
         }
 
-        private void mCBX_SelectedIndexChanged(object sender, EventArgs e)
+        private void mCboLayer_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (mCB.Checked)
+            if (mChkLayer.Checked)
             {
-                mLayer = Convert.ToInt32(mCBX.SelectedItem);
+                mLayer = Convert.ToInt32(mCboLayer.SelectedItem);
                 evh.Set();
             }
         }
