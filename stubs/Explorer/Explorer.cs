@@ -15,7 +15,7 @@ static class Explorer
         string path = string.Join(" ", args).Replace('\\', '/').Trim();
         if (path.StartsWith("/select,", StringComparison.OrdinalIgnoreCase))
         {
-            path = Path.GetDirectoryName(path.Substring(8).Trim('"'));
+            path = Path.GetDirectoryName(path.Substring("/select,".Length).Trim('"'));
         }
         try
         {
