@@ -1075,7 +1075,7 @@ namespace EvneTra
                     {
                         oldStatus = oldUser.StatusCode;
                     }
-                    #region 2013-07-31
+                    #region Logged-out user: node and conference PID
                     User logoutUser = this.onGetUserInfo(conf, participatorInfo);
                     if (logoutUser != null)
                     {
@@ -1127,7 +1127,7 @@ namespace EvneTra
                     {
                         oldStatus = oldUser.StatusCode;
                     }
-                    #region 2013-08-01
+                    #region Public-speak mode: modify only known participants
                     // Bit 0x02 (SPEAK_PUBLIC) is tested directly on iMode, not through the mode
                     // property. In this mode a modify notification for a participant not already
                     // in the list is ignored.

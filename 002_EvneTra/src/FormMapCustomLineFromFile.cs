@@ -841,7 +841,7 @@ namespace EvneTra
         /// </summary>
         protected XmlDocument m_LoadXML(string path)
         {
-            //20140605 解决载入GPS数据中奇怪数据导致崩溃的问题
+            // A file that cannot be read or parsed gives null instead of an exception.
             try
             {
                 StreamReader sr = new StreamReader(path);

@@ -9,7 +9,7 @@ using System;
 namespace EvneTra
 {
     /// <summary>
-    /// 存储系统回放 2014/9/3
+    /// 存储系统回放
     /// </summary>
     public class RecordPlayNru
     {
@@ -123,7 +123,7 @@ namespace EvneTra
         }
 
         /// <summary>
-        /// 统一回放操作的字典,这样就支持了并发回放操作--不知道FTP效率如何? 2011/11/24
+        /// 统一回放操作的字典,这样就支持了并发回放操作--不知道FTP效率如何?
         /// </summary>
         Dictionary<IntPtr, RecordPlayHelper> dicRecordPlayHelper;
 
@@ -159,7 +159,7 @@ namespace EvneTra
             initFtpLogout();
         }
 
-        #region 统一回放FTP文件操作 2011/11/24
+        #region 统一回放FTP文件操作
 
         /// <summary>
         /// 获取一个FTP操作的接口
@@ -626,7 +626,7 @@ namespace EvneTra
             return RecordPlayResult.OK;
         }
 
-        // 回放通知bug=4909 [统一历史录像]NRU通知了58条gps文件，但是只有57条收到了下载完成的消息
+        // Downloads one record file from the storage server (NRU) into its local save folder.
         public RecordPlayResult downloadNruFtpFile(SelraRix.GARNEMEX_FTP_RecordFileInfo fileinfo, IntPtr pUserData)
         {
             SelraRix.CFtpInterface.FtpTransferFileParam ftpParam = new SelraRix.CFtpInterface.FtpTransferFileParam();
@@ -677,7 +677,6 @@ namespace EvneTra
         }
 
         /// <summary>
-        /// bug = 3971 播放进度条匹配GPS
         /// 获取本地存储路径
         /// </summary>
         /// <param name="szFileName"></param>
@@ -868,7 +867,7 @@ namespace EvneTra
                 // here.
                 userData.Release();
 
-                //modify by bug=18156 NVMP需要显示下载失败
+                // The caller asks through bIsShowResult whether the failure is shown.
                 if (bIsShowResult)
                 {
                     if (m_globalParam != null && m_globalParam.cuToInterface != null)
