@@ -29,13 +29,13 @@ namespace EvneTra
             {
                 return;
             }
-            // Bit 0x02 of iAVStreamDir drives isAudio, CNL_OFF_A drives hasAudio and 0x08 drives
-            // hasVideo. Because of the else-if, hasVideo is read only when the CNL_OFF_A bits are
-            // clear, so both are never true together.
+            // Bit 0x02 of iAVStreamDir drives isAudio, the two audio bits of TALKONLY (0x0C) drive
+            // hasAudio and 0x08 drives hasVideo. Because of the else-if, hasVideo is read only when
+            // the TALKONLY bits are not both set, so both are never true together.
             bool isAudio = ((stOpenDialog.iAVStreamDir & 0x02) == 2);
             Boolean hasVideo = false;
             Boolean hasAudio = false;
-            if ((stOpenDialog.iAVStreamDir & CNL_OFF_A) == CNL_OFF_A)
+            if ((stOpenDialog.iAVStreamDir & (int)spPlugInterrelate_Cmd.BVCUEMediaDir.GARNEMEX_MEDIADIR_TALKONLY) == (int)spPlugInterrelate_Cmd.BVCUEMediaDir.GARNEMEX_MEDIADIR_TALKONLY)
             {
                 hasAudio = true;
             }
@@ -608,7 +608,7 @@ namespace EvneTra
                 this.comboBoxAlertOut.Visible = true;
                 this.comboBoxAlertOut.BringToFront();
                 this.comboBoxAlertOut.Focus();
-                System.Threading.Thread.Sleep(CNL_ON_AV);
+                System.Threading.Thread.Sleep(10);
                 // The flag makes only a selection made after this click send a new setting;
                 // SelectedIndexChanged ignores changes while it is false and clears it after each
                 // attempt.
@@ -823,7 +823,7 @@ namespace EvneTra
                     return;
                 }
 
-                System.Threading.Thread.Sleep(CNL_ON_AV);
+                System.Threading.Thread.Sleep(10);
             }
         }
 
@@ -850,21 +850,21 @@ namespace EvneTra
             arrAlertOutInfo.Add(alertOut);
             switch (alertOut.iStatus)
             {
-                case 0:
+                case ALERTOUT_OPEN:
                     lvItem.ImageIndex = 0;
                     lvItem.SubItems.Add(strOn);
                     lvItem.SubItems.Add(device.ToString());
                     lvItem.SubItems.Add(alertOut.szOnName);
                     alertOutListViewAlert.Items.Add(lvItem);
                     break;
-                case 1:
+                case ALERTOUT_BREAK:
                     lvItem.ImageIndex = 1;
                     lvItem.SubItems.Add(strOff);
                     lvItem.SubItems.Add(device.ToString());
                     lvItem.SubItems.Add(alertOut.szOffName);
                     alertOutListViewAlert.Items.Add(lvItem);
                     break;
-                case 2:
+                case ALERTOUT_TWINKLE:
                     lvItem.ImageIndex = 2;
                     lvItem.SubItems.Add(strFlicker);
                     lvItem.SubItems.Add(device.ToString());

@@ -134,7 +134,7 @@ namespace EvneTra
             m_findTreeNode.SetSearchServer(true);
             m_findTreeNode.SetTree(treeViewVideo, true);
 
-            numericUpDownCycleTime.Value = CNL_ON_AV;
+            numericUpDownCycleTime.Value = 10;
             timerCycle = new System.Windows.Forms.Timer();
             timerCycle.Tick += new EventHandler(TimerEventProcessor);
 
@@ -582,7 +582,7 @@ namespace EvneTra
 
         private void InitialTreeViewSortTimer()
         {
-            int AddSortInterval = CNL_ON_AV;
+            int AddSortInterval = 10;
             if (m_globalParam != null && m_globalParam.config != null)
             {
                 AddSortInterval = m_globalParam.config.SortDeviceListInterval;

@@ -502,7 +502,7 @@ namespace EvneTra
             this.splitContainerVideoReview.Size = new System.Drawing.Size(285, 528);
             this.splitContainerVideoReview.SplitterDistance = 210;
             this.splitContainerVideoReview.SplitterWidth = 3;
-            this.splitContainerVideoReview.TabIndex = CNL_OFF_AV;
+            this.splitContainerVideoReview.TabIndex = 14;
             // 
             // tabControlVideoReview
             // 
@@ -517,7 +517,7 @@ namespace EvneTra
             this.tabControlVideoReview.Name = "tabControlVideoReview";
             this.tabControlVideoReview.SelectedIndex = 0;
             this.tabControlVideoReview.Size = new System.Drawing.Size(150, 210);
-            this.tabControlVideoReview.TabIndex = CNL_OFF_A;
+            this.tabControlVideoReview.TabIndex = 12;
             this.tabControlVideoReview.Selected += new System.Windows.Forms.TabControlEventHandler(this.tabControlVideoReview_Selected);
             // 
             // PTZ_PTZControl
@@ -581,7 +581,7 @@ namespace EvneTra
             this.m_tablayout_collection.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 17.95332F));
             this.m_tablayout_collection.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 17.95332F));
             this.m_tablayout_collection.Size = new System.Drawing.Size(142, 184);
-            this.m_tablayout_collection.TabIndex = CNL_ON_AV;
+            this.m_tablayout_collection.TabIndex = 10;
             // 
             // m_lab_lighteness
             // 
@@ -589,7 +589,7 @@ namespace EvneTra
             this.m_lab_lighteness.AutoSize = true;
             this.m_lab_lighteness.Location = new System.Drawing.Point(43, 28);
             this.m_lab_lighteness.Name = "m_lab_lighteness";
-            this.m_lab_lighteness.Size = new System.Drawing.Size(71, CNL_OFF_A);
+            this.m_lab_lighteness.Size = new System.Drawing.Size(71, 12);
             this.m_lab_lighteness.TabIndex = 4;
             this.m_lab_lighteness.Text = "亮度(0-255)";
             // 
@@ -601,7 +601,7 @@ namespace EvneTra
             this.m_tb_saturation.Maximum = 255;
             this.m_tb_saturation.Name = "m_tb_saturation";
             this.m_tb_saturation.Size = new System.Drawing.Size(1, 27);
-            this.m_tb_saturation.TabIndex = CNL_OFF_V;
+            this.m_tb_saturation.TabIndex = 13;
             this.m_tb_saturation.TickFrequency = 20;
             this.m_tb_saturation.ValueChanged += new System.EventHandler(this.m_tb_lighteness_ValueChanged);
             // 
@@ -613,7 +613,7 @@ namespace EvneTra
             this.m_tb_contrast.Maximum = 255;
             this.m_tb_contrast.Name = "m_tb_contrast";
             this.m_tb_contrast.Size = new System.Drawing.Size(1, 27);
-            this.m_tb_contrast.TabIndex = CNL_OFF_A;
+            this.m_tb_contrast.TabIndex = 12;
             this.m_tb_contrast.TickFrequency = 20;
             this.m_tb_contrast.ValueChanged += new System.EventHandler(this.m_tb_lighteness_ValueChanged);
             // 
@@ -625,7 +625,7 @@ namespace EvneTra
             this.m_tb_hue.Maximum = 255;
             this.m_tb_hue.Name = "m_tb_hue";
             this.m_tb_hue.Size = new System.Drawing.Size(1, 27);
-            this.m_tb_hue.TabIndex = CNL_OFF;
+            this.m_tb_hue.TabIndex = 11;
             this.m_tb_hue.TickFrequency = 20;
             this.m_tb_hue.ValueChanged += new System.EventHandler(this.m_tb_lighteness_ValueChanged);
             // 
@@ -647,7 +647,7 @@ namespace EvneTra
             this.m_lab_rgb.AutoSize = true;
             this.m_lab_rgb.Location = new System.Drawing.Point(43, 61);
             this.m_lab_rgb.Name = "m_lab_rgb";
-            this.m_lab_rgb.Size = new System.Drawing.Size(71, CNL_OFF_A);
+            this.m_lab_rgb.Size = new System.Drawing.Size(71, 12);
             this.m_lab_rgb.TabIndex = 6;
             this.m_lab_rgb.Text = "色调(0-255)";
             // 
@@ -657,7 +657,7 @@ namespace EvneTra
             this.m_lab_contrast.AutoSize = true;
             this.m_lab_contrast.Location = new System.Drawing.Point(31, 94);
             this.m_lab_contrast.Name = "m_lab_contrast";
-            this.m_lab_contrast.Size = new System.Drawing.Size(83, CNL_OFF_A);
+            this.m_lab_contrast.Size = new System.Drawing.Size(83, 12);
             this.m_lab_contrast.TabIndex = 8;
             this.m_lab_contrast.Text = "对比度(0-255)";
             // 
@@ -667,7 +667,7 @@ namespace EvneTra
             this.m_lab_saturation.AutoSize = true;
             this.m_lab_saturation.Location = new System.Drawing.Point(31, 127);
             this.m_lab_saturation.Name = "m_lab_saturation";
-            this.m_lab_saturation.Size = new System.Drawing.Size(83, CNL_OFF_A);
+            this.m_lab_saturation.Size = new System.Drawing.Size(83, 12);
             this.m_lab_saturation.TabIndex = 5;
             this.m_lab_saturation.Text = "饱和度(0-255)";
             // 
@@ -676,10 +676,10 @@ namespace EvneTra
             this.m_lab_lighteness_value.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.m_lab_lighteness_value.AutoSize = true;
             this.m_lab_lighteness_value.Location = new System.Drawing.Point(127, 28);
-            this.m_lab_lighteness_value.Margin = new System.Windows.Forms.Padding(CNL_ON_AV, 0, 3, 0);
+            this.m_lab_lighteness_value.Margin = new System.Windows.Forms.Padding(10, 0, 3, 0);
             this.m_lab_lighteness_value.Name = "m_lab_lighteness_value";
-            this.m_lab_lighteness_value.Size = new System.Drawing.Size(35, CNL_OFF_A);
-            this.m_lab_lighteness_value.TabIndex = CNL_ON_AV;
+            this.m_lab_lighteness_value.Size = new System.Drawing.Size(35, 12);
+            this.m_lab_lighteness_value.TabIndex = 10;
             this.m_lab_lighteness_value.Text = "(000)";
             // 
             // m_lab_rgb_value
@@ -687,10 +687,10 @@ namespace EvneTra
             this.m_lab_rgb_value.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.m_lab_rgb_value.AutoSize = true;
             this.m_lab_rgb_value.Location = new System.Drawing.Point(127, 61);
-            this.m_lab_rgb_value.Margin = new System.Windows.Forms.Padding(CNL_ON_AV, 0, 3, 0);
+            this.m_lab_rgb_value.Margin = new System.Windows.Forms.Padding(10, 0, 3, 0);
             this.m_lab_rgb_value.Name = "m_lab_rgb_value";
-            this.m_lab_rgb_value.Size = new System.Drawing.Size(35, CNL_OFF_A);
-            this.m_lab_rgb_value.TabIndex = CNL_OFF_AV;
+            this.m_lab_rgb_value.Size = new System.Drawing.Size(35, 12);
+            this.m_lab_rgb_value.TabIndex = 14;
             this.m_lab_rgb_value.Text = "(000)";
             // 
             // m_lab_contrast_value
@@ -698,10 +698,10 @@ namespace EvneTra
             this.m_lab_contrast_value.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.m_lab_contrast_value.AutoSize = true;
             this.m_lab_contrast_value.Location = new System.Drawing.Point(127, 94);
-            this.m_lab_contrast_value.Margin = new System.Windows.Forms.Padding(CNL_ON_AV, 0, 3, 0);
+            this.m_lab_contrast_value.Margin = new System.Windows.Forms.Padding(10, 0, 3, 0);
             this.m_lab_contrast_value.Name = "m_lab_contrast_value";
-            this.m_lab_contrast_value.Size = new System.Drawing.Size(35, CNL_OFF_A);
-            this.m_lab_contrast_value.TabIndex = CNL_OFF;
+            this.m_lab_contrast_value.Size = new System.Drawing.Size(35, 12);
+            this.m_lab_contrast_value.TabIndex = 11;
             this.m_lab_contrast_value.Text = "(000)";
             // 
             // m_lab_saturation_value
@@ -709,10 +709,10 @@ namespace EvneTra
             this.m_lab_saturation_value.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.m_lab_saturation_value.AutoSize = true;
             this.m_lab_saturation_value.Location = new System.Drawing.Point(127, 127);
-            this.m_lab_saturation_value.Margin = new System.Windows.Forms.Padding(CNL_ON_AV, 0, 3, 0);
+            this.m_lab_saturation_value.Margin = new System.Windows.Forms.Padding(10, 0, 3, 0);
             this.m_lab_saturation_value.Name = "m_lab_saturation_value";
-            this.m_lab_saturation_value.Size = new System.Drawing.Size(35, CNL_OFF_A);
-            this.m_lab_saturation_value.TabIndex = CNL_OFF;
+            this.m_lab_saturation_value.Size = new System.Drawing.Size(35, 12);
+            this.m_lab_saturation_value.TabIndex = 11;
             this.m_lab_saturation_value.Text = "(000)";
             // 
             // pictureBoxApply
@@ -723,7 +723,7 @@ namespace EvneTra
             this.pictureBoxApply.Name = "pictureBoxApply";
             this.pictureBoxApply.Size = new System.Drawing.Size(1, 28);
             this.pictureBoxApply.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.pictureBoxApply.TabIndex = PU_FLICK_DARK;
+            this.pictureBoxApply.TabIndex = 17;
             this.pictureBoxApply.TabStop = false;
             this.pictureBoxApply.Visible = false;
             // 
@@ -734,7 +734,7 @@ namespace EvneTra
             this.btn_VideoParamApply.Location = new System.Drawing.Point(120, 153);
             this.btn_VideoParamApply.Name = "btn_VideoParamApply";
             this.btn_VideoParamApply.Size = new System.Drawing.Size(54, 27);
-            this.btn_VideoParamApply.TabIndex = PU_FOLDER_IMAGE_IDX;
+            this.btn_VideoParamApply.TabIndex = 15;
             this.btn_VideoParamApply.Text = "应用";
             this.btn_VideoParamApply.UseVisualStyleBackColor = true;
             this.btn_VideoParamApply.Click += new System.EventHandler(this.btn_VideoParamApply_Click);
@@ -766,7 +766,7 @@ namespace EvneTra
             this.label_AUX3.AutoSize = true;
             this.label_AUX3.Location = new System.Drawing.Point(28, 116);
             this.label_AUX3.Name = "label_AUX3";
-            this.label_AUX3.Size = new System.Drawing.Size(47, CNL_OFF_A);
+            this.label_AUX3.Size = new System.Drawing.Size(47, 12);
             this.label_AUX3.TabIndex = 1;
             this.label_AUX3.Text = "设备3：";
             // 
@@ -775,7 +775,7 @@ namespace EvneTra
             this.label_AUX2.AutoSize = true;
             this.label_AUX2.Location = new System.Drawing.Point(28, 87);
             this.label_AUX2.Name = "label_AUX2";
-            this.label_AUX2.Size = new System.Drawing.Size(47, CNL_OFF_A);
+            this.label_AUX2.Size = new System.Drawing.Size(47, 12);
             this.label_AUX2.TabIndex = 1;
             this.label_AUX2.Text = "设备2：";
             // 
@@ -784,7 +784,7 @@ namespace EvneTra
             this.label_AUX1.AutoSize = true;
             this.label_AUX1.Location = new System.Drawing.Point(28, 58);
             this.label_AUX1.Name = "label_AUX1";
-            this.label_AUX1.Size = new System.Drawing.Size(47, CNL_OFF_A);
+            this.label_AUX1.Size = new System.Drawing.Size(47, 12);
             this.label_AUX1.TabIndex = 1;
             this.label_AUX1.Text = "设备1：";
             // 
@@ -793,7 +793,7 @@ namespace EvneTra
             this.label_AUX0.AutoSize = true;
             this.label_AUX0.Location = new System.Drawing.Point(28, 29);
             this.label_AUX0.Name = "label_AUX0";
-            this.label_AUX0.Size = new System.Drawing.Size(47, CNL_OFF_A);
+            this.label_AUX0.Size = new System.Drawing.Size(47, 12);
             this.label_AUX0.TabIndex = 1;
             this.label_AUX0.Text = "设备0：";
             // 
@@ -894,7 +894,7 @@ namespace EvneTra
             // PTZ_PresetCruise_BeganToCruise
             // 
             this.PTZ_PresetCruise_BeganToCruise.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.PTZ_PresetCruise_BeganToCruise.Location = new System.Drawing.Point(CNL_OFF, 141);
+            this.PTZ_PresetCruise_BeganToCruise.Location = new System.Drawing.Point(11, 141);
             this.PTZ_PresetCruise_BeganToCruise.Name = "PTZ_PresetCruise_BeganToCruise";
             this.PTZ_PresetCruise_BeganToCruise.Size = new System.Drawing.Size(85, 23);
             this.PTZ_PresetCruise_BeganToCruise.TabIndex = 3;
@@ -905,7 +905,7 @@ namespace EvneTra
             // PTZ_PresetCruise_GotoPreset
             // 
             this.PTZ_PresetCruise_GotoPreset.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.PTZ_PresetCruise_GotoPreset.Location = new System.Drawing.Point(CNL_OFF, 50);
+            this.PTZ_PresetCruise_GotoPreset.Location = new System.Drawing.Point(11, 50);
             this.PTZ_PresetCruise_GotoPreset.Name = "PTZ_PresetCruise_GotoPreset";
             this.PTZ_PresetCruise_GotoPreset.Size = new System.Drawing.Size(85, 23);
             this.PTZ_PresetCruise_GotoPreset.TabIndex = 1;
@@ -967,8 +967,8 @@ namespace EvneTra
             this.labelTotalTimeTip.AutoSize = true;
             this.labelTotalTimeTip.Location = new System.Drawing.Point(7, 132);
             this.labelTotalTimeTip.Name = "labelTotalTimeTip";
-            this.labelTotalTimeTip.Size = new System.Drawing.Size(239, CNL_OFF_A);
-            this.labelTotalTimeTip.TabIndex = CNL_OFF_A;
+            this.labelTotalTimeTip.Size = new System.Drawing.Size(239, 12);
+            this.labelTotalTimeTip.TabIndex = 12;
             this.labelTotalTimeTip.Text = "(当播放总时间为0时，表示不限制播放时间)";
             // 
             // numericUpDownTotalTime
@@ -976,21 +976,21 @@ namespace EvneTra
             this.numericUpDownTotalTime.Location = new System.Drawing.Point(113, 103);
             this.numericUpDownTotalTime.Name = "numericUpDownTotalTime";
             this.numericUpDownTotalTime.Size = new System.Drawing.Size(120, 21);
-            this.numericUpDownTotalTime.TabIndex = CNL_OFF;
+            this.numericUpDownTotalTime.TabIndex = 11;
             // 
             // labelTotalTime
             // 
             this.labelTotalTime.Location = new System.Drawing.Point(7, 107);
             this.labelTotalTime.Name = "labelTotalTime";
             this.labelTotalTime.Size = new System.Drawing.Size(100, 16);
-            this.labelTotalTime.TabIndex = CNL_ON_AV;
+            this.labelTotalTime.TabIndex = 10;
             this.labelTotalTime.Text = "视频播放总时间:";
             // 
             // checkBoxIsCycle
             // 
             this.checkBoxIsCycle.Location = new System.Drawing.Point(9, 72);
             this.checkBoxIsCycle.Name = "checkBoxIsCycle";
-            this.checkBoxIsCycle.Size = new System.Drawing.Size(100, PU_FLICK_DARK);
+            this.checkBoxIsCycle.Size = new System.Drawing.Size(100, 17);
             this.checkBoxIsCycle.TabIndex = 9;
             this.checkBoxIsCycle.Text = "启用轮跳";
             this.checkBoxIsCycle.UseVisualStyleBackColor = true;
@@ -999,7 +999,7 @@ namespace EvneTra
             // 
             this.labelSecond2.Location = new System.Drawing.Point(239, 109);
             this.labelSecond2.Name = "labelSecond2";
-            this.labelSecond2.Size = new System.Drawing.Size(33, PU_FOLDER_IMAGE_IDX);
+            this.labelSecond2.Size = new System.Drawing.Size(33, 15);
             this.labelSecond2.TabIndex = 8;
             this.labelSecond2.Text = "秒";
             // 
@@ -1007,7 +1007,7 @@ namespace EvneTra
             // 
             this.labelSecond.Location = new System.Drawing.Point(239, 73);
             this.labelSecond.Name = "labelSecond";
-            this.labelSecond.Size = new System.Drawing.Size(32, PU_FOLDER_IMAGE_IDX);
+            this.labelSecond.Size = new System.Drawing.Size(32, 15);
             this.labelSecond.TabIndex = 8;
             this.labelSecond.Text = "秒";
             // 
@@ -1015,7 +1015,7 @@ namespace EvneTra
             // 
             this.labelCycleTime.Location = new System.Drawing.Point(114, 73);
             this.labelCycleTime.Name = "labelCycleTime";
-            this.labelCycleTime.Size = new System.Drawing.Size(59, PU_FOLDER_IMAGE_IDX);
+            this.labelCycleTime.Size = new System.Drawing.Size(59, 15);
             this.labelCycleTime.TabIndex = 7;
             this.labelCycleTime.Text = "轮跳间隔:";
             // 
@@ -1038,7 +1038,7 @@ namespace EvneTra
             // 
             // ViewGroup_CreateDesc
             // 
-            this.ViewGroup_CreateDesc.Location = new System.Drawing.Point(7, CNL_ON_AV);
+            this.ViewGroup_CreateDesc.Location = new System.Drawing.Point(7, 10);
             this.ViewGroup_CreateDesc.Name = "ViewGroup_CreateDesc";
             this.ViewGroup_CreateDesc.Size = new System.Drawing.Size(147, 18);
             this.ViewGroup_CreateDesc.TabIndex = 3;
@@ -1094,7 +1094,7 @@ namespace EvneTra
             this.labelResult.AutoSize = true;
             this.labelResult.Location = new System.Drawing.Point(197, 6);
             this.labelResult.Name = "labelResult";
-            this.labelResult.Size = new System.Drawing.Size(77, CNL_OFF_A);
+            this.labelResult.Size = new System.Drawing.Size(77, 12);
             this.labelResult.TabIndex = 4;
             this.labelResult.Text = "            ";
             // 
@@ -1103,7 +1103,7 @@ namespace EvneTra
             this.labelCurrentPu.AutoSize = true;
             this.labelCurrentPu.Location = new System.Drawing.Point(78, 6);
             this.labelCurrentPu.Name = "labelCurrentPu";
-            this.labelCurrentPu.Size = new System.Drawing.Size(83, CNL_OFF_A);
+            this.labelCurrentPu.Size = new System.Drawing.Size(83, 12);
             this.labelCurrentPu.TabIndex = 3;
             this.labelCurrentPu.Text = "             ";
             // 
@@ -1112,7 +1112,7 @@ namespace EvneTra
             this.labelDisplay.AutoSize = true;
             this.labelDisplay.Location = new System.Drawing.Point(3, 6);
             this.labelDisplay.Name = "labelDisplay";
-            this.labelDisplay.Size = new System.Drawing.Size(59, CNL_OFF_A);
+            this.labelDisplay.Size = new System.Drawing.Size(59, 12);
             this.labelDisplay.TabIndex = 2;
             this.labelDisplay.Text = "当前设备:";
             // 
@@ -1171,7 +1171,7 @@ namespace EvneTra
             this.treeViewVideo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeViewVideo.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
             this.treeViewVideo.HideSelection = false;
-            this.treeViewVideo.Indent = CNL_ON_AV;
+            this.treeViewVideo.Indent = 10;
             this.treeViewVideo.LineColor = System.Drawing.Color.DimGray;
             this.treeViewVideo.Location = new System.Drawing.Point(3, 3);
             this.treeViewVideo.Name = "treeViewVideo";
@@ -1221,7 +1221,7 @@ namespace EvneTra
             this.treeViewPersonnalList.HideSelection = false;
             this.treeViewPersonnalList.ImageIndex = 0;
             this.treeViewPersonnalList.ImageList = this.imageListGroupUser;
-            this.treeViewPersonnalList.Indent = CNL_ON_AV;
+            this.treeViewPersonnalList.Indent = 10;
             this.treeViewPersonnalList.ItemHeight = 24;
             this.treeViewPersonnalList.LineColor = System.Drawing.Color.DimGray;
             this.treeViewPersonnalList.Location = new System.Drawing.Point(3, 3);
@@ -1267,7 +1267,7 @@ namespace EvneTra
             // 
             this.panel_loadPuList.Controls.Add(this.loadPuListControl);
             this.panel_loadPuList.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel_loadPuList.Location = new System.Drawing.Point(0, CNL_OFF_V);
+            this.panel_loadPuList.Location = new System.Drawing.Point(0, 13);
             this.panel_loadPuList.Name = "panel_loadPuList";
             this.panel_loadPuList.Size = new System.Drawing.Size(285, 52);
             this.panel_loadPuList.TabIndex = 4;
@@ -1287,7 +1287,7 @@ namespace EvneTra
             this.buttonCollapse.Location = new System.Drawing.Point(0, 0);
             this.buttonCollapse.Margin = new System.Windows.Forms.Padding(0);
             this.buttonCollapse.Name = "buttonCollapse";
-            this.buttonCollapse.Size = new System.Drawing.Size(285, CNL_OFF_V);
+            this.buttonCollapse.Size = new System.Drawing.Size(285, 13);
             this.buttonCollapse.TabIndex = 2;
             this.buttonCollapse.UseVisualStyleBackColor = true;
             this.buttonCollapse.Click += new System.EventHandler(this.buttonCollapse_Click);
