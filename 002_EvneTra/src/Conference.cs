@@ -1821,12 +1821,12 @@ namespace EvneTra
                                 ConferenceDialogReceived.ReceivedData firMsgObject = m_globalParam.conferenceLeft.getChatPanelFirstMsg(historyConf.id); //获得控件上此会话的最上面一条
                                 if (!bIsFirst && firMsgObject == null)
                                 {
-                                    ArrayList Test = new ArrayList();
-                                    Test = historyConf.getHistoryCombMsgs();
+                                    ArrayList combMsgs = new ArrayList();
+                                    combMsgs = historyConf.getHistoryCombMsgs();
                                     // The page is handed to the panel in reverse, newest first.
-                                    for (int i = Test.Count - 1; i >= 0; i--)
+                                    for (int i = combMsgs.Count - 1; i >= 0; i--)
                                     {
-                                        SelraRix.IMMsgData iMMsgData = (SelraRix.IMMsgData)Test[i];
+                                        SelraRix.IMMsgData iMMsgData = (SelraRix.IMMsgData)combMsgs[i];
                                         m_globalParam.conferenceLeft.onGetIMMsg(iMMsgData, false);
                                     }
                                 }

@@ -409,7 +409,7 @@ namespace EvneTra
                                 // Parts of a combined message are saved with orders 1, 2, ... and
                                 // the last one with -1. For three parts that gives 1, 2, -1. A
                                 // single-part message keeps the default order 0.
-                                if (i == ((int)msgArr.Length - 1))
+                                if (i == msgArr.Length - 1)
                                 {
                                     iCombMsgOrder = -1;
                                 }

@@ -1543,7 +1543,7 @@ namespace EvneTra
         }
         double gpsToNormalGps(int iGps)
         {
-            return (double)iGps / (double)10000000.0;
+            return (double)iGps / 10000000.0;
         }
         private void createLine(RecordPlayReplaceDialog dlg, BVMAP_Point point)
         {

@@ -102,7 +102,7 @@ namespace EvneTra
                 label.BackColor = this.BackColor;
 
                 label.ForeColor = System.Drawing.Color.FromArgb(0, 21, 110);
-                label.Font = new Font("宋体", 13.75F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold)), GraphicsUnit.Point,((byte)(134)));
+                label.Font = new Font("宋体", 13.75F, System.Drawing.FontStyle.Bold, GraphicsUnit.Point,((byte)(134)));
 
                 // The label is a sibling in the same parent so it can be placed over this box.
                 this.Parent.Controls.Add(label);

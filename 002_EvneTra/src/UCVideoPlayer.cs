@@ -128,7 +128,7 @@ namespace EvneTra
             }
             // Strings are passed to the SDK as UTF-8 byte arrays. The SDK writes the new dialog
             // handle back through ref hDialog.
-            int ret = (int)BVSDKAdapter.ManagedLayer_PlayRemoteRecord(sdkHandler, ref hDialog, hSession, System.Text.Encoding.UTF8.GetBytes(Nru), System.Text.Encoding.UTF8.GetBytes(file), hWnd, offsetTime, fileByteType, multiFileType, iDataDialogType, onDlgEvent, onRenderEvent);
+            int ret = BVSDKAdapter.ManagedLayer_PlayRemoteRecord(sdkHandler, ref hDialog, hSession, System.Text.Encoding.UTF8.GetBytes(Nru), System.Text.Encoding.UTF8.GetBytes(file), hWnd, offsetTime, fileByteType, multiFileType, iDataDialogType, onDlgEvent, onRenderEvent);
             if (ret == 0)
             {
                 // The context menu is attached only after a successful open, so save and
@@ -151,7 +151,7 @@ namespace EvneTra
             {
                 // The handle is cleared whatever the SDK returns, so the tile counts as closed
                 // even when closing fails.
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuCloseDialog(sdkHandler, hDialog);
+                int ret = BVSDKAdapter.ManagedLayer_CuCloseDialog(sdkHandler, hDialog);
                 hDialog = IntPtr.Zero;
                 PTS = 0;
                 ContextMenuStrip = null;
@@ -169,8 +169,7 @@ namespace EvneTra
         {
             if (hDialog != IntPtr.Zero)
             {
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuDialogPause(sdkHandler, hDialog);
-                return ret;
+                return BVSDKAdapter.ManagedLayer_CuDialogPause(sdkHandler, hDialog);
             }
 
             return -1;
@@ -184,8 +183,7 @@ namespace EvneTra
         {
             if (hDialog != IntPtr.Zero)
             {
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuDialogResume(sdkHandler, hDialog);
-                return ret;
+                return BVSDKAdapter.ManagedLayer_CuDialogResume(sdkHandler, hDialog);
             }
 
             return -1;
@@ -199,8 +197,7 @@ namespace EvneTra
         {
             if (hDialog != IntPtr.Zero)
             {
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuDialogStep(sdkHandler, hDialog);
-                return ret;
+                return BVSDKAdapter.ManagedLayer_CuDialogStep(sdkHandler, hDialog);
             }
 
             return -1;
@@ -220,7 +217,7 @@ namespace EvneTra
             }
             if (hDialog != IntPtr.Zero)
             {
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuDialogChangeSpeed(sdkHandler, hDialog, speed);
+                int ret = BVSDKAdapter.ManagedLayer_CuDialogChangeSpeed(sdkHandler, hDialog, speed);
                 if (ret == 0)
                     mSpeed = speed;
                 return ret;
@@ -237,7 +234,7 @@ namespace EvneTra
         {
             if (hDialog != IntPtr.Zero)
             {
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuDialogJump(sdkHandler, hDialog, jump);
+                int ret = BVSDKAdapter.ManagedLayer_CuDialogJump(sdkHandler, hDialog, jump);
                 // PTS is reset even when the jump fails.
                 PTS = 0; // reset pts
                 return ret;
@@ -250,8 +247,7 @@ namespace EvneTra
         {
             if (hDialog != IntPtr.Zero)
             {
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuSnapshot(sdkHandler, hDialog, System.Text.Encoding.UTF8.GetBytes(path), quality);
-                return ret;
+                return BVSDKAdapter.ManagedLayer_CuSnapshot(sdkHandler, hDialog, System.Text.Encoding.UTF8.GetBytes(path), quality);
             }
 
             return -1;
@@ -273,8 +269,7 @@ namespace EvneTra
                         right = this.Width
                     };
                     IntPtr mHwnd = mLabPlay.Handle;
-                    int ret = (int)BVSDKAdapter.ManagedLayer_CuChangeWindow(sdkHandler, hDialog, mHwnd, ref newRect);
-                    return ret;
+                    return BVSDKAdapter.ManagedLayer_CuChangeWindow(sdkHandler, hDialog, mHwnd, ref newRect);
                 }
             }
 
@@ -315,13 +310,11 @@ namespace EvneTra
                     return -4;
                 }
                 byte[] path_name = System.Text.Encoding.UTF8.GetBytes(configParam.config.LocalRecordPath);
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuSetRecordStorageParam(sdk, hDialog, path_name, configParam.config.MaxSingleRecordFileTime);
-                return ret;
+                return BVSDKAdapter.ManagedLayer_CuSetRecordStorageParam(sdk, hDialog, path_name, configParam.config.MaxSingleRecordFileTime);
             }
             else
             {
-                int ret = (int)BVSDKAdapter.ManagedLayer_CuSetRecordStorageParam(sdk, hDialog, System.Text.Encoding.UTF8.GetBytes(""), 0);//无效路径停止录像保存
-                return ret;
+                return BVSDKAdapter.ManagedLayer_CuSetRecordStorageParam(sdk, hDialog, System.Text.Encoding.UTF8.GetBytes(""), 0);//无效路径停止录像保存
             }
         }
 

@@ -272,8 +272,8 @@ namespace EvneTra
 
             if (bCanCreate)
             {
-                string showItme2 = MultiLanguage.ConvertString("SHOW_BOX_MSG", "NO_PLAY_VIDEO", "当前无正在播放的视频");
-                CuToInterface.showWinMsgBox(showItme2, MessageBoxIcon.Warning, MessageBoxButtons.OK);
+                string strMsg = MultiLanguage.ConvertString("SHOW_BOX_MSG", "NO_PLAY_VIDEO", "当前无正在播放的视频");
+                CuToInterface.showWinMsgBox(strMsg, MessageBoxIcon.Warning, MessageBoxButtons.OK);
                 return;
 
             }
