@@ -63,7 +63,7 @@ namespace EvneTra
         private IMVoiceCallCtrl m_voiceCallDialog;
         private ConferenceRinging m_RingingDialog;
 
-        private Process ppsi;
+        private Process explorerProcess;
 
 
         public enum PictureCurrentStatus
@@ -751,7 +751,7 @@ namespace EvneTra
                 try
                 {
                     psi.Arguments = "/e,/select," + m_ListData[0].imagePath;
-                    ppsi = Process.Start(psi);
+                    explorerProcess = Process.Start(psi);
                     
                 }
                 catch (Exception)

@@ -107,10 +107,10 @@ namespace EvneTra
 		//发送消息方式
 		private EnterSendStyle _enterSendStyle = EnterSendStyle.ENTER;
 		private FormMonitorMain formMonitorMain = null;
-		private string dftenbleSpaceSpeak = "空格键发言开启";
-		private string dftdiaableSpaceSpeak = "空格键发言关闭";
-		private string enbleSpaceSpeak = "";
-		private string diaableSpaceSpeak = "";
+		private string defaultSpaceSpeakOnText = "空格键发言开启";
+		private string defaultSpaceSpeakOffText = "空格键发言关闭";
+		private string spaceSpeakOnText = "";
+		private string spaceSpeakOffText = "";
 		bool bSended = false;
 		/// <summary>
 		/// 是否按下空格键发言，如果按下空格，鼠标停留在面板上会调用MouseLeave事件。
@@ -835,8 +835,8 @@ namespace EvneTra
 		public void ChangeLanguage()
 		{
 			MultiLanguage.ReadConvertString(this);
-			enbleSpaceSpeak = MultiLanguage.ConvertString("ConferenceDialogSend", "enbleSpaceSpeak", dftenbleSpaceSpeak);
-			diaableSpaceSpeak = MultiLanguage.ConvertString("ConferenceDialogSend", "diaableSpaceSpeak", dftdiaableSpaceSpeak);
+			spaceSpeakOnText = MultiLanguage.ConvertString("ConferenceDialogSend", "enbleSpaceSpeak", defaultSpaceSpeakOnText);
+			spaceSpeakOffText = MultiLanguage.ConvertString("ConferenceDialogSend", "diaableSpaceSpeak", defaultSpaceSpeakOffText);
 			searchRecordFail = MultiLanguage.ConvertString("ConferenceDialogSend", "SearchRecordFail", "录音检索失败！ 错误码：");
 			toolTipPressSpeak.SetToolTip(this.buttonMicrophone, toolStripButtonMicPhone.ToolTipText);
 			toolTipPressSpeak.SetToolTip(this.labelMsgManager, MultiLanguage.ConvertString("ConferenceDialogSend", "strMsgManager", "消息管理器"));
@@ -957,7 +957,7 @@ namespace EvneTra
 		private void enableSpaceSpeak(bool isFocus)
 		{
 			isActiveSpaceSpeak = isFocus;
-			talkhelp.Text = isFocus ? enbleSpaceSpeak : diaableSpaceSpeak;
+			talkhelp.Text = isFocus ? spaceSpeakOnText : spaceSpeakOffText;
 
 			if (!isActiveSpaceSpeak)
 			{

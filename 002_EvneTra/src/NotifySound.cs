@@ -19,7 +19,7 @@ namespace EvneTra
 
         //声音文件路径
         private String m_NewMsgSound;
-        private String m_SeverDisconnect;
+        private String m_ServerDisconnect;
         private String m_ConfStartSpeakOK;
         private String m_ConfStartSpeakFailed;
         private String m_ConfEndSpeak;
@@ -68,9 +68,9 @@ namespace EvneTra
             }
 
             String szConfigSound = m_globalParam.config.ServerDisconnectSound;
-            // The path is resolved before the hint check so m_SeverDisconnect is set even when the
+            // The path is resolved before the hint check so m_ServerDisconnect is set even when the
             // hint is turned off.
-            m_SeverDisconnect = szConfigSound.Length > 0 ? szConfigSound : szDefaultSound;
+            m_ServerDisconnect = szConfigSound.Length > 0 ? szConfigSound : szDefaultSound;
             // IsHintServerDisConnect 0 turns the audible disconnect alert off.
             if (m_globalParam.config.IsHintServerDisConnect == 0)
             {
@@ -81,11 +81,11 @@ namespace EvneTra
             // or less plays it a fixed number of times instead.
             if (m_globalParam.config.ServerDisInterval > 0)
             {
-                m_repeatPlaySound.Start(m_SeverDisconnect, m_globalParam.config.ServerDisInterval);
+                m_repeatPlaySound.Start(m_ServerDisconnect, m_globalParam.config.ServerDisInterval);
             }
             else
             {
-                m_SoundPlayer.Play(m_SeverDisconnect, 3, 4000);
+                m_SoundPlayer.Play(m_ServerDisconnect, 3, 4000);
             }
 
         }

@@ -37,7 +37,7 @@ namespace EvneTra
 		private MonitorGlobalParam m_globalParam;						// 全局变量
 		private	TreeView				m_TreeViewP2PTalk;              // 视频监控树
 		private ImageList				m_imageList;					// 图片列表
-		private P2PTalkManage           p2pTalkManger;                  // p2p会话管理方法
+		private P2PTalkManage           p2pTalkManager;                 // p2p会话管理方法
 		private ArrayList               m_onlineUserList;               // 在线用户列表
 		private P2PTalkUserManager      m_p2pTalkUserManager;           // p2p聊天用户管理
 		#endregion
@@ -64,7 +64,7 @@ namespace EvneTra
 
 			// The chat manager must exist before the main panel is created, because the panel is
 			// handed this object.
-			p2pTalkManger = new P2PTalkManage(m_globalParam);
+			p2pTalkManager = new P2PTalkManage(m_globalParam);
 			m_globalParam.p2pTalkMain = new P2PTalkMainPanel(m_globalParam, this);
 			m_onlineUserList = new ArrayList();
 			m_p2pTalkUserManager = new P2PTalkUserManager(globalParam);
@@ -91,7 +91,7 @@ namespace EvneTra
 			// OnGetOnlineUserList rebuilds the tree from nothing.
 			m_TreeViewP2PTalk.Nodes.Clear();
 			m_onlineUserList.Clear();
-			p2pTalkManger.OnSessionDisconnect();
+			p2pTalkManager.OnSessionDisconnect();
 			m_globalParam.p2pTalkMain.onSessionDisconnect();
 			m_p2pTalkUserManager.OnSessionDisconnect();
 		}
@@ -201,7 +201,7 @@ namespace EvneTra
 					return;
 				}
 				onUserLogout(source);
-				P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(source.szID);
+				P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(source.szID);
 				m_p2pTalkUserManager.onUserLogout(source.szID, source.szDevID, source.iValue, p2pTalkNode);
 			}
 		}
@@ -275,7 +275,7 @@ namespace EvneTra
 					}
 				}
 				
-				P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(source.szID);
+				P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(source.szID);
 				// The user manager is told about the new login instance after the tree node
 				// exists, so it can link the two.
 				m_p2pTalkUserManager.onUserLogin(onlineUser.sUserId, "", onlineUser.szDevID, onlineUser.iApplierID, userNode, p2pTalkNode);
@@ -965,12 +965,12 @@ namespace EvneTra
 				return false;
 			}
 
-			P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(userAccount);
+			P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(userAccount);
 			if (p2pTalkNode == null)
 			{
 				// A newly created chat is linked to its tree node and its history is reloaded. An
 				// existing chat is only brought to the front.
-				p2pTalkNode = p2pTalkManger.CreateP2PTalk(userInfo, treeNode.Value, treeNode.DeviceID);
+				p2pTalkNode = p2pTalkManager.CreateP2PTalk(userInfo, treeNode.Value, treeNode.DeviceID);
 				if (p2pTalkNode == null)
 				{
 					return false;
@@ -995,7 +995,7 @@ namespace EvneTra
 		/// <returns></returns>
 		public P2PTalkManage GetP2PTalkManager()
 		{
-			return p2pTalkManger;
+			return p2pTalkManager;
 		}
 		
 		/// <summary>
@@ -1068,13 +1068,13 @@ namespace EvneTra
 				}
 			}
 
-			P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(userInfo.id);
+			P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(userInfo.id);
 			bool bCreate = false;
 			if (p2pTalkNode == null)
 			{
 				// A chat is created when a message arrives for a user with no open chat. Its
 				// history is only searched for the first time when the user also has a tree node.
-				p2pTalkNode = p2pTalkManger.CreateP2PTalk(userInfo, IMdata.iSourceIndex, IMdata.sourceId);
+				p2pTalkNode = p2pTalkManager.CreateP2PTalk(userInfo, IMdata.iSourceIndex, IMdata.sourceId);
 				bCreate = true;
 			}
 
@@ -1123,7 +1123,7 @@ namespace EvneTra
 
         public void modChatPanelMsgTime(string szTargetId, int iTargetIndex, GARNEMEX_IM_Msg[] msgArr, int localMsgId)
         {
-            P2PTalkNode node = p2pTalkManger.FindP2PTalk(szTargetId);
+            P2PTalkNode node = p2pTalkManager.FindP2PTalk(szTargetId);
             if (node != null)
             {
                 P2PTalkRecv talkRecv = node.GetTalkRecvDialog();
@@ -1170,7 +1170,7 @@ namespace EvneTra
 					// With no history held yet, the first message shown in the chat panel becomes
 					// the anchor instead.
 					P2PTalkMsg p2pTalkMsg = null;
-					P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(user.TalkUserInfo.id);
+					P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(user.TalkUserInfo.id);
 					if (p2pTalkNode != null && p2pTalkNode.GetTalkRecvDialog() != null)
 					{
 						p2pTalkMsg = p2pTalkNode.GetTalkRecvDialog().getChatPanelFirstMsg();
@@ -1248,10 +1248,10 @@ namespace EvneTra
 							}
 							// 首尾相接，自动更新消息列表
 							talkUser.AddHistoryMsg(juvenileHistoryMsg, true);
-							p2pNode = p2pTalkManger.FindP2PTalk(juvenileHistoryMsg.szSendUserID);
+							p2pNode = p2pTalkManager.FindP2PTalk(juvenileHistoryMsg.szSendUserID);
 							if (p2pNode == null)
 							{
-								p2pNode = p2pTalkManger.CreateP2PTalk(talkUser.TalkUserInfo, 0, string.Empty);
+								p2pNode = p2pTalkManager.CreateP2PTalk(talkUser.TalkUserInfo, 0, string.Empty);
 								// A chat created for history messages triggers its own history
 								// search right away.
 								searchHistoryMsg(talkUser);//创建后搜一次
@@ -1311,7 +1311,7 @@ namespace EvneTra
 						}
 
 						//首尾相接显示历史消息
-						P2PTalkNode p2pNode = p2pTalkManger.FindP2PTalk(IMMsgFilter.szSendUserID);
+						P2PTalkNode p2pNode = p2pTalkManager.FindP2PTalk(IMMsgFilter.szSendUserID);
 						P2PTalkMsg p2pMsg = null;
 						if (p2pNode != null && p2pNode.GetTalkRecvDialog() != null)
 						{
@@ -1406,7 +1406,7 @@ namespace EvneTra
 			}
 			else													// 本地用户不在列表里
 			{
-				P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(confUser.cuUserName);
+				P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(confUser.cuUserName);
 				if (p2pTalkNode == null)
 				{
 					UserInfo userInfo = m_globalParam.userGroupInfo.findUserFromAllUserList(confUser.cuUserName);
@@ -1414,7 +1414,7 @@ namespace EvneTra
 					{
 						return;
 					}
-					p2pTalkNode = p2pTalkManger.CreateP2PTalk(userInfo, confUser.applyID, confUser.id);
+					p2pTalkNode = p2pTalkManager.CreateP2PTalk(userInfo, confUser.applyID, confUser.id);
 					if (p2pTalkNode == null)
 					{
 						return;
@@ -1466,7 +1466,7 @@ namespace EvneTra
 			source.szDevID = partInfo.szID;
 			source.iValue = partInfo.iApplierID;
 
-			P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(source.szID);
+			P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(source.szID);
 			// A positive status counts as a login. Zero or below counts as a logout.
 			if (partInfo.iStatus > 0)
 			{
@@ -1480,7 +1480,7 @@ namespace EvneTra
 
         public void onSendVoiceCallCmd(int result, GARNEMEX_PUCFG_OpenDialog OpenDialogInfo, UserInfoData userData)
         {
-            P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(OpenDialogInfo.szApplyeeUserID);
+            P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(OpenDialogInfo.szApplyeeUserID);
             // Replies are ignored when they do not match the command this chat last sent, for
             // example after the invitation was cancelled or sent again.
             if (p2pTalkNode == null || p2pTalkNode.CmdIdentifier != userData.CmdIdentifier)
@@ -1587,7 +1587,7 @@ namespace EvneTra
 			}
 			loginInstance.VoiceCall = true;
 
-			P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(userAccount);
+			P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(userAccount);
 			if (p2pTalkNode == null)
 			{
 				return;
@@ -1602,7 +1602,7 @@ namespace EvneTra
 
 		public void OnOpenDialogFailed(string userAccount, int applyId)
 		{
-			P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(userAccount);
+			P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(userAccount);
 			if (p2pTalkNode == null)
 			{
 				return;
@@ -1630,7 +1630,7 @@ namespace EvneTra
 			}
 			loginInstance.VoiceCall = false;
 
-			P2PTalkNode p2pTalkNode = p2pTalkManger.FindP2PTalk(userAccount);
+			P2PTalkNode p2pTalkNode = p2pTalkManager.FindP2PTalk(userAccount);
 			if (p2pTalkNode == null)
 			{
 				return;
@@ -1652,7 +1652,7 @@ namespace EvneTra
 			{
 				return bResult;
 			}
-			P2PTalkNode node = p2pTalkManger.FindP2PTalk(userInfo.id);
+			P2PTalkNode node = p2pTalkManager.FindP2PTalk(userInfo.id);
 			if (node != null)
             {
 				// This closes the local stream, because the dialog is already open for this
@@ -1681,7 +1681,7 @@ namespace EvneTra
 			UserInfo userInfo = m_p2pTalkUserManager.GetUserInfo(sourceId, applyId);
 			if (userInfo != null)
 			{
-				p2pTalkNode = p2pTalkManger.FindP2PTalk(userInfo.id);
+				p2pTalkNode = p2pTalkManager.FindP2PTalk(userInfo.id);
 			}
 			return p2pTalkNode;
 		}
@@ -1691,7 +1691,7 @@ namespace EvneTra
 		/// </summary>
 		public void CloseCurrentVoiceCall()
 		{
-			P2PTalkNode p2pTalkNode = p2pTalkManger.GetCurrentVoiceCallTalkNode();
+			P2PTalkNode p2pTalkNode = p2pTalkManager.GetCurrentVoiceCallTalkNode();
 			if (p2pTalkNode != null)
 			{
 				// An invitation still ringing is cancelled. A call in progress is hung up, and its
@@ -1770,7 +1770,7 @@ namespace EvneTra
 					{
 						userInfo = new UserInfo(stOpenDialog.szApplyerUserID);
 					}
-					p2pTalkNode = p2pTalkManger.CreateP2PTalk(userInfo, command.iSourceID, command.szSourceID);
+					p2pTalkNode = p2pTalkManager.CreateP2PTalk(userInfo, command.iSourceID, command.szSourceID);
 					
 					if (p2pTalkNode == null)
 					{
@@ -1786,7 +1786,7 @@ namespace EvneTra
 
 			if (p2pTalkNode == null)
 			{
-				p2pTalkNode = p2pTalkManger.FindP2PTalk(stOpenDialog.szApplyerUserID);
+				p2pTalkNode = p2pTalkManager.FindP2PTalk(stOpenDialog.szApplyerUserID);
 			}
 
 			P2PTalkUser talkUser = m_p2pTalkUserManager.FindP2PTalkUser(stOpenDialog.szApplyerUserID);
@@ -1825,7 +1825,7 @@ namespace EvneTra
 
 		public P2PTalkNode GetCurrentVoiceCallTalkNode()
 		{
-			return p2pTalkManger.GetCurrentVoiceCallTalkNode();
+			return p2pTalkManager.GetCurrentVoiceCallTalkNode();
 		}
 
 		public P2PTalkUser FindP2PTalkUser(string userAccount)

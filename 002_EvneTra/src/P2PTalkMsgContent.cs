@@ -18,7 +18,7 @@ namespace EvneTra
     {
         //Parameters(参数):
         private static ProcessStartInfo psi = new ProcessStartInfo("Explorer.exe");
-        private Process ppsi = null;
+        private Process explorerProcess = null;
         private const int iIntervalX = 8;
         private const int iIntervalY = 8;
 
@@ -1087,7 +1087,7 @@ namespace EvneTra
                     // Opens Explorer with the image selected in its folder. The static psi is
                     // shared by all bubbles, and its Arguments are replaced on every click.
                     psi.Arguments = "/e,/select," + m_TalkMsg.m_TalkMsgList[0].ImagePath;
-                    ppsi = Process.Start(psi);
+                    explorerProcess = Process.Start(psi);
                 }
                 catch (Exception) { }
             }

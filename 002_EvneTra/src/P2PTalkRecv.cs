@@ -19,7 +19,7 @@ namespace EvneTra
 		private P2PTalkMsgNode m_CursorMsgNode;					// 光标所在的消息节点
 
 		private const int m_IntervalX = 20;						// 消息图层与周边的连接x间隔长度
-		private const int m_InteervalY = 30;					// 消息图层与周边的连接y间隔长度
+		private const int m_IntervalY = 30;					// 消息图层与周边的连接y间隔长度
 
 		private bool m_bScrollBottom;							// 滚动条是否在最底部
 		
@@ -290,7 +290,7 @@ namespace EvneTra
 				userControl.Width  = 0;
 				userControl.Height = 0;
 				userControl.AutoSize = false;
-				userControl.Location = new Point(m_IntervalX, m_InteervalY);
+				userControl.Location = new Point(m_IntervalX, m_IntervalY);
 				userControl.BackColor = Color.Transparent;
 				m_CursorMsgNode = m_HeaderMsgNode;
 				bFirstAdd = true;

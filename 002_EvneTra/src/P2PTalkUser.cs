@@ -15,7 +15,7 @@ namespace EvneTra
         /// </summary>
         public P2PTalkUser(UserInfo userInfo )
         {
-            m_taklUserInfo = userInfo;
+            m_talkUserInfo = userInfo;
             m_userLoginInstanceList = new ArrayList();
 
             m_TalkTreeNode = null;
@@ -30,8 +30,8 @@ namespace EvneTra
         }
         public UserInfo TalkUserInfo
         {
-            get { return m_taklUserInfo; }
-            set { m_taklUserInfo = value; }
+            get { return m_talkUserInfo; }
+            set { m_talkUserInfo = value; }
         }
         public ArrayList UserLoginInstanceList
         {
@@ -237,7 +237,7 @@ namespace EvneTra
         }
 
         //用户信息
-        private SelraRix.UserGroupInfo.UserInfo m_taklUserInfo;
+        private SelraRix.UserGroupInfo.UserInfo m_talkUserInfo;
         //每次加载历史消息的数量
         private const int EACH_TIME_GET_HISTORY_MSG_NUMBER = 10;
         private ArrayList m_userLoginInstanceList; //登陆该用户的实例列表

@@ -45,7 +45,7 @@ namespace EvneTra
         // 文件大小
         private const int TOTAL_FILE_SIZE = 7;
         // 下载百分比
-        private const int DOWNDLOAD_PERCENT_INDEX = 8;
+        private const int DOWNLOAD_PERCENT_INDEX = 8;
         // 文件路径
         private const int FILE_PATH_COLUMN_INDEX = 10;
         #endregion
@@ -1612,7 +1612,7 @@ namespace EvneTra
         {
             // This is an unboxing cast, so the cell must hold a boxed float. Both row creation and
             // progress updates store float.
-            float percent = (float)(this.dataGridViewRecord.Rows[rowIndex].Cells[DOWNDLOAD_PERCENT_INDEX].Value);
+            float percent = (float)(this.dataGridViewRecord.Rows[rowIndex].Cells[DOWNLOAD_PERCENT_INDEX].Value);
             return percent;
         }
 
@@ -1841,7 +1841,7 @@ namespace EvneTra
                         if (percent >= 1.0f)
                             percent = 0.99f;
                     }
-                    ((DataGridViewCell)row.Cells[DOWNDLOAD_PERCENT_INDEX]).Value = (float)Math.Round(percent * 100, 2);
+                    ((DataGridViewCell)row.Cells[DOWNLOAD_PERCENT_INDEX]).Value = (float)Math.Round(percent * 100, 2);
                 }
             }
         }

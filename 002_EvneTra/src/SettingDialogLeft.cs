@@ -145,7 +145,7 @@ namespace EvneTra
 
         #region 事件
         public delegate void DelegateSelectTabpage(SettingType settingType);
-        private DelegateSelectTabpage bs;
+        private DelegateSelectTabpage selectTabpageHandlers;
         public event DelegateSelectTabpage SelectTabpage
         {
             add { this.selectTabpage += value; }
@@ -189,15 +189,15 @@ namespace EvneTra
         private void runSelectTabpage()
         {
             // Nothing is reported when no handler has subscribed.
-            if (bs != null)
-                bs(btn_focus.settingType);
+            if (selectTabpageHandlers != null)
+                selectTabpageHandlers(btn_focus.settingType);
         }
 
         #region 界面控件组件
         private event DelegateSelectTabpage selectTabpage
         {
-            add { bs += value; }
-            remove { bs -= value; }
+            add { selectTabpageHandlers += value; }
+            remove { selectTabpageHandlers -= value; }
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace EvneTra
         private System.Windows.Forms.LinkLabel linkLabelOpenFile;
         private Color m_defaultColor;
         private Color m_hoverColor;
-        private Color m_seltctedColor;
+        private Color m_selectedColor;
         private MonitorGlobalParam m_globalParam;
         private bool m_bSelected;
         private BVSearchLogAdapt.GARNEMEX_Search_FileInfo m_searchFileInfo;
@@ -195,7 +195,7 @@ namespace EvneTra
             // selected.
             m_defaultColor = Color.FromArgb(255, 255, 255);
             m_hoverColor = Color.FromArgb(245, 245, 245);
-            m_seltctedColor = Color.FromArgb(220, 220, 220);
+            m_selectedColor = Color.FromArgb(220, 220, 220);
             m_globalParam = globalParam;
             m_searchFileInfo = searchFileInfo;
             m_remoteFileName = m_searchFileInfo.filePath;
@@ -296,7 +296,7 @@ namespace EvneTra
          **/
         public void ItemSelected()
         {
-            this.BackColor = m_seltctedColor;
+            this.BackColor = m_selectedColor;
             m_bSelected = true;
         }
 

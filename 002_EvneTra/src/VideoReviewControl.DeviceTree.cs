@@ -553,7 +553,7 @@ namespace EvneTra
         {
             // A new sorter object is assigned, and TreeView sorts again whenever its sorter is
             // set. The explicit Sort call that follows then sorts a second time.
-            if (m_TreeeSortByString != null)
+            if (m_TreeSortByString != null)
             {
                 this.treeViewVideo.TreeViewNodeSorter = new TreeSortByString();
             }

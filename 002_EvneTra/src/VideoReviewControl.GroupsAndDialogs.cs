@@ -161,7 +161,7 @@ namespace EvneTra
                 CleanAlertListView();//清空输出列表
                 arrAlertOutInfo.Clear();
                 string mtnStrLabelText1 = MultiLanguage.ConvertString("VideoReviewControl", "QUERYING", "正在查询...");
-                string mtnStrLabelText2 = MultiLanguage.ConvertString("VideoReviewControl", "TOO_FAST", "点击太快");
+                string strTooFast = MultiLanguage.ConvertString("VideoReviewControl", "TOO_FAST", "点击太快");
 
                 this.labelResult.Text = mtnStrLabelText1;
 
@@ -179,15 +179,15 @@ namespace EvneTra
                 // Throttles device-info queries. A zero reading means the stopwatch has never run,
                 // so the first click starts it and queries at once; later clicks query only once
                 // more than 1500 ms have passed, and each query restarts the timer.
-                time_t = stopwatch.ElapsedMilliseconds;
+                msSinceInfoQuery = stopwatch.ElapsedMilliseconds;
 
-                if (0 == time_t)
+                if (0 == msSinceInfoQuery)
                 {
                     stopwatch.Start();
                     getPuDeviceInfo(pu);
                 }
 
-                if (time_t > 1500)
+                if (msSinceInfoQuery > 1500)
                 {
                     stopwatch.Restart();
                     getPuDeviceInfo(pu);
@@ -196,9 +196,9 @@ namespace EvneTra
                 // A click within 1500 ms of the last query only shows the "too fast" text and
                 // skips the query. Example: a second click at 900 ms is refused, one at 1600 ms
                 // queries again.
-                if (time_t > 0 && time_t < 1500)
+                if (msSinceInfoQuery > 0 && msSinceInfoQuery < 1500)
                 {
-                    this.labelResult.Text = mtnStrLabelText2;
+                    this.labelResult.Text = strTooFast;
                     return;
                 }
             }

@@ -86,7 +86,7 @@ namespace EvneTra
         private TreeNode m_topTreeNode;
         private int m_iHorizonPos;                          //记录当前水平滚动条位置
 
-        private TreeSortByString m_TreeeSortByString;
+        private TreeSortByString m_TreeSortByString;
         private bool m_bTreeViewIsNeedSort;                        //判断是否需要重新排序
         /// <summary>
         /// System.Timers.Timer raises Elapsed on a thread-pool thread unless SynchronizingObject is
@@ -102,7 +102,7 @@ namespace EvneTra
         /// </summary>
         private DateTime m_lastGetPTZAttrTime = DateTime.Now;
 
-        private long time_t;
+        private long msSinceInfoQuery;
         private int iInterVal;
         private int iTimingTime;
 
