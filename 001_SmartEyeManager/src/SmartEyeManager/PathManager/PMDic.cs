@@ -6,7 +6,7 @@ namespace SmartEyeManager.PathManager
     public enum MapRegionTreeNodeType
     {
         /// <summary>
-        /// Values match the enum of the same name in ElleVo.RoutePlanning, so converting between
+        /// Values match the enum of the same name in SmartEyeManager.RoutePlanning, so converting between
         /// the two by number keeps the meaning.
         /// </summary>
         Session = 0,

@@ -6,7 +6,7 @@ namespace SmartEyeManager.RoutePlanning
     public enum MapRegionTreeNodeType
     {
         /// <summary>
-        /// Values match the enum of the same name in ElleVo.PathManager.
+        /// Values match the enum of the same name in SmartEyeManager.PathManager.
         /// </summary>
         Session = 0,
         RegionType = 1,
