@@ -433,9 +433,9 @@ namespace SmartEyeManager
             try
             {
                 int num = int.Parse(cellValue);
-                if (num > 32767)
+                if (num > short.MaxValue)
                 {
-                    dataGridViewCruiseLine.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (short)32767;
+                    dataGridViewCruiseLine.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = short.MaxValue;
                 }
 
                 //云台速度的限制

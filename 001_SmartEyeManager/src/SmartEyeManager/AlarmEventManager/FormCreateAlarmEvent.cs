@@ -19,7 +19,7 @@ namespace SmartEyeManager.AlarmEventManager
 		/// </summary>
 		private const int BASIC_INFO_STEP = 0;
 		private const int ALARM_SOURCE_STEP = 1;
-		private const int LINK_ACTION = 2;
+		private const int LINK_ACTION_STEP = 2;
 
 		private IContainer components;
 		private Button buttonCannel;
@@ -189,7 +189,7 @@ namespace SmartEyeManager.AlarmEventManager
 			}
 
 			// This is reached only when the step's checks pass. Next is disabled on the last step,
-			// so the step never passes LINK_ACTION.
+			// so the step never passes LINK_ACTION_STEP.
 			m_currentStep++;
 		}
 
@@ -230,8 +230,8 @@ namespace SmartEyeManager.AlarmEventManager
 				SelraRix.CuToInterface.showWinMsgBox(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "请创建事件动作"), MessageBoxIcon.Error, MessageBoxButtons.OK);
 				panelContainer.Controls.Clear();
 				panelContainer.Controls.Add(m_eventAction);
-				// 2 is LINK_ACTION.
-				m_currentStep = 2;
+				// 2 is LINK_ACTION_STEP.
+				m_currentStep = LINK_ACTION_STEP;
 				this.buttonNext.Enabled = false;
 				this.buttonPrev.Enabled = true;
 				// Cancelling the close keeps the dialog open on the action step so the user can

@@ -21,7 +21,7 @@ namespace SmartEyeManager.AlarmEventManager
         /// </summary>
         private const int BASIC_INFO_STEP = 0;  // 报警联动基本信息步骤
         private const int SELECT_PU_STEP = 1;   // 设备选择
-        private const int SOURCE_ACTION = 2;    // 联动动作
+        private const int SOURCE_ACTION_STEP = 2;    // 联动动作
         private int m_currentStep;              // 当前步
 
         public FormCreateBatchAlarmLinkage()
@@ -142,7 +142,7 @@ namespace SmartEyeManager.AlarmEventManager
 
             // The step advances only after the current step's checks pass, because the early
             // returns skip this line. On the last step Next is disabled, so the step never goes
-            // past SOURCE_ACTION.
+            // past SOURCE_ACTION_STEP.
             m_currentStep++;
         }
 

@@ -109,12 +109,11 @@ namespace SmartEyeManager.AlarmEventManager
             foreach (AlarmEventAction.AlarmAction action in actionList)
             {
                 item = new ListViewItem();
-                if (20480 == action.actionType) //打开对讲
+                if (GARNEMEX_LinkAction.GARNEMEX_EVENT_ACTION_OPENDIALOG == action.actionType) //打开对讲
                 {
-                    // The cast through object unboxes action.action. It throws
-                    // InvalidCastException unless the value is a boxed
-                    // GARNEMEX_Event_Action_OpenDialog.
-                    GARNEMEX_Event_Action_OpenDialog openDialogParam = (GARNEMEX_Event_Action_OpenDialog)(object)action.action;
+                    // The cast unboxes action.action. It throws InvalidCastException unless the
+                    // value is a boxed GARNEMEX_Event_Action_OpenDialog.
+                    GARNEMEX_Event_Action_OpenDialog openDialogParam = (GARNEMEX_Event_Action_OpenDialog)action.action;
                     // Channel indexes 65536 through 65791 (256 values) show the row under the
                     // "打开GPS" name instead of the action's own type string.
                     if (65536 <= openDialogParam.iChannelIndex && 65791 >= openDialogParam.iChannelIndex) //GPS对讲
@@ -229,8 +228,7 @@ namespace SmartEyeManager.AlarmEventManager
             typeList.Add(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开会话"));
             typeList.Add(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开GPS"));
             typeList.Add(SelraRix.MultiLanguage.ConvertString2("SHOW_BOX_MSG", "打开对讲"));
-            ListViewItem item = null;
-            item = listViewAction.GetItemAt(e.X, e.Y);
+            ListViewItem item = listViewAction.GetItemAt(e.X, e.Y);
             ArrayList itemInfo = new ArrayList();
             int len = item.ToolTipText.Length;
             //根据类型不同生成不同的actionselect
@@ -246,9 +244,8 @@ namespace SmartEyeManager.AlarmEventManager
                     itemInfo.Add(item.SubItems[0].Text);
                     itemInfo.Add(item.SubItems[1].Text);
                     itemInfo.Add(item.SubItems[2].Text);
-                    int k = 0;
                     String tmp_interval = "";
-                    k = 5;
+                    int k = 5;
                     // Parsing starts five characters in, past the untranslated label "执行间隔:", and
                     // keeps only digits up to the first '\n'. So "执行间隔:30\n首次动作延时:5\n..." yields
                     // "30" here and "5" from the next loop. The tooltip must keep the layout built

@@ -381,8 +381,8 @@ namespace SmartEyeManager.NRUManager
         {
             //初始化一周的时间片
             GARNEMEX_NRU_SCHEDULE_TIME time = new GARNEMEX_NRU_SCHEDULE_TIME();
-            time.NruScheduleDay = new SelraRix.Max_Time_Slice_Count[7];
-            for (int i = 0; i < 7; i++)
+            time.NruScheduleDay = new SelraRix.Max_Time_Slice_Count[WEEK_HAS_SEVEN_DAY];
+            for (int i = 0; i < WEEK_HAS_SEVEN_DAY; i++)
             {
                 time.NruScheduleDay[i].maxTimeSlice = new SelraRix.GARNEMEX_DayTimeSlice[6];
             }
@@ -1471,8 +1471,8 @@ namespace SmartEyeManager.NRUManager
 
             public WeekPlan()
             {
-                weekDay = new DateTime[7][][];
-                validTimeSliceCnt = new int[7];
+                weekDay = new DateTime[WEEK_HAS_SEVEN_DAY][][];
+                validTimeSliceCnt = new int[WEEK_HAS_SEVEN_DAY];
                 for (int i = 0; i < weekDay.Length; i++)
                 {
                     weekDay[i] = new DateTime[6][];

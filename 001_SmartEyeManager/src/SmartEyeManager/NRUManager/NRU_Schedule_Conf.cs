@@ -60,9 +60,9 @@ namespace SmartEyeManager.NRUManager
 
             {
 
-                weekDay = new DateTime[7][][];
+                weekDay = new DateTime[WEEK_HAS_SEVEN_DAY][][];
 
-                validTimeSliceCnt = new int[7];
+                validTimeSliceCnt = new int[WEEK_HAS_SEVEN_DAY];
 
                 for (int i = 0; i < weekDay.Length; i++)
 
@@ -529,9 +529,9 @@ namespace SmartEyeManager.NRUManager
 
 
             // Each of the 7 days needs its 6-slice array before getTimeSlice fills them.
-            sche.stWeek = new SelraRix.Max_Time_Slice_Count[7];
+            sche.stWeek = new SelraRix.Max_Time_Slice_Count[WEEK_HAS_SEVEN_DAY];
 
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < WEEK_HAS_SEVEN_DAY; i++)
 
             {
 
@@ -1255,9 +1255,9 @@ namespace SmartEyeManager.NRUManager
 
             scheduleTime = new SelraRix.GARNEMEX_NRU_SCHEDULE_TIME();
 
-            scheduleTime.NruScheduleDay = new SelraRix.Max_Time_Slice_Count[7];
+            scheduleTime.NruScheduleDay = new SelraRix.Max_Time_Slice_Count[WEEK_HAS_SEVEN_DAY];
 
-            for (int d = 0; d < 7; d++) // 一周共7天
+            for (int d = 0; d < WEEK_HAS_SEVEN_DAY; d++) // 一周共7天
 
             {
 

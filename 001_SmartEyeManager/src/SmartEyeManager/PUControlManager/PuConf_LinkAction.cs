@@ -1538,7 +1538,7 @@ namespace SmartEyeManager.PUControlManager
                     int iIndex = source.iSubDevIdx + m_iChannelCount;
                     if (iIndex < 0) { return; }
                     operateEquaComboBox(ref comboBox_Event_Source, iIndex);
-                    operateEquaComboBox(ref comboBox_Event_Type_Alert, 0);
+                    operateEquaComboBox(ref comboBox_Event_Type_Alert, COMBOBOX_INDEX_ALERTIN);
                     this.comboBox_Event_Type_Video.Visible = false;
                     this.comboBox_Event_Type_Alert.Visible = true;
                     this.comboBox_Event_Type_GPS.Visible = false;
@@ -1549,7 +1549,7 @@ namespace SmartEyeManager.PUControlManager
                     // Temperature types are alert list entries 1 and 2, so the enum offset is
                     // shifted by one. Example: HIGH_TEMPERATURE is LOW_TEMPERATURE + 1 and gives
                     // entry 2. Voltage types start at entry 3.
-                    operateEquaComboBox(ref comboBox_Event_Type_Alert, 1 + source.iEventType - GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_LOW_TEMPERATURE);
+                    operateEquaComboBox(ref comboBox_Event_Type_Alert, COMBOBOX_INDEX_LOWTEMPERATURE + source.iEventType - GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_LOW_TEMPERATURE);
                     this.comboBox_Event_Type_Video.Visible = false;
                     this.comboBox_Event_Type_Alert.Visible = true;
                     this.comboBox_Event_Type_GPS.Visible = false;
@@ -1557,7 +1557,7 @@ namespace SmartEyeManager.PUControlManager
                 case GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_LOW_VOLTAGE:
                 case GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_HIGH_VOLTAGE:
                     operateEquaComboBox(ref comboBox_Event_Source, source.iSubDevIdx + m_iChannelCount);
-                    operateEquaComboBox(ref comboBox_Event_Type_Alert, 3 + source.iEventType - GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_LOW_VOLTAGE);
+                    operateEquaComboBox(ref comboBox_Event_Type_Alert, COMBOBOX_INDEX_LOWVOLTAGE + source.iEventType - GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_LOW_VOLTAGE);
                     this.comboBox_Event_Type_Video.Visible = false;
                     this.comboBox_Event_Type_Alert.Visible = true;
                     this.comboBox_Event_Type_GPS.Visible = false;
@@ -1974,11 +1974,11 @@ namespace SmartEyeManager.PUControlManager
                 this.comboBox_Event_Source.SelectedIndex < (m_iChannelCount + m_currentPu.alertIn.DeviceCount))
             {
                 eventSource.iSubDevIdx = this.comboBox_Event_Source.SelectedIndex - m_iChannelCount;
-                if (this.comboBox_Event_Type_Alert.SelectedIndex == 0)
+                if (this.comboBox_Event_Type_Alert.SelectedIndex == COMBOBOX_INDEX_ALERTIN)
                 {
                     eventSource.iEventType = GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_IN;
                 }
-                else if (this.comboBox_Event_Type_Alert.SelectedIndex == 1 || this.comboBox_Event_Type_Alert.SelectedIndex == 2)
+                else if (this.comboBox_Event_Type_Alert.SelectedIndex == COMBOBOX_INDEX_LOWTEMPERATURE || this.comboBox_Event_Type_Alert.SelectedIndex == COMBOBOX_INDEX_HIGHTEMPERATURE)
                 {
                     // Entries 1 and 2 map to LOW_TEMPERATURE and the type after it; entries 3 and
                     // 4 map to LOW_VOLTAGE and the type after it. Example: entry 2 gives 2 - 1 +
@@ -2193,11 +2193,11 @@ namespace SmartEyeManager.PUControlManager
                 this.comboBox_Event_Source.SelectedIndex < (m_iChannelCount + m_currentPu.alertIn.DeviceCount))
             {
                 eventSource.iSubDevIdx = this.comboBox_Event_Source.SelectedIndex - m_iChannelCount;
-                if (this.comboBox_Event_Type_Alert.SelectedIndex == 0)
+                if (this.comboBox_Event_Type_Alert.SelectedIndex == COMBOBOX_INDEX_ALERTIN)
                 {
                     eventSource.iEventType = GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_IN;
                 }
-                else if (this.comboBox_Event_Type_Alert.SelectedIndex == 1 || this.comboBox_Event_Type_Alert.SelectedIndex == 2)
+                else if (this.comboBox_Event_Type_Alert.SelectedIndex == COMBOBOX_INDEX_LOWTEMPERATURE || this.comboBox_Event_Type_Alert.SelectedIndex == COMBOBOX_INDEX_HIGHTEMPERATURE)
                 {
                     eventSource.iEventType = this.comboBox_Event_Type_Alert.SelectedIndex - PuConf_LinkAction.COMBOBOX_INDEX_LOWTEMPERATURE + GARNEMEX_Event_Type.GARNEMEX_EVENT_TYPE_ALERT_LOW_TEMPERATURE;
                 }

@@ -380,11 +380,11 @@ namespace SmartEyeManager.PUControlManager
 
         public void procTimerProgress(Object myObject, EventArgs myEventArgs)
         {
-            const int ONE_HUNDRED = 100;
-            const int TIMER_4 = 4;
-            if (progress_tick >= TIMER_4)
+            const int FULL_PERCENT = 100;
+            const int TICKS_TO_FULL = 4;
+            if (progress_tick >= TICKS_TO_FULL)
             {
-                progressBarFormat.Value = ONE_HUNDRED;
+                progressBarFormat.Value = FULL_PERCENT;
                 progress_tick = 0;
                 progress_timer.Stop();
             }
@@ -393,9 +393,9 @@ namespace SmartEyeManager.PUControlManager
                 progress_tick++;
                 // Each tick adds 25: ticks one to four give 25, 50, 75 and 100, and the fifth tick
                 // stops the timer. At the 800 ms interval the bar is full after about 3.2 s. The
-                // divisor 4 must match TIMER_4, or the value passes 100 and ProgressBar.Value
+                // divisor 4 must match TICKS_TO_FULL, or the value passes 100 and ProgressBar.Value
                 // throws.
-                progressBarFormat.Value = progress_tick * 100 / 4;
+                progressBarFormat.Value = progress_tick * FULL_PERCENT / TICKS_TO_FULL;
             }
         }
 
