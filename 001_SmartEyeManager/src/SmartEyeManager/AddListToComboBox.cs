@@ -72,8 +72,7 @@ namespace SmartEyeManager
 				}
 				case 2:
 				{
-					string text2 = (string)value[i];
-					listItem = new ListItem(i + 1, text2);
+					listItem = new ListItem(i + 1, (string)value[i]);
 					break;
 				}
 				case 3:

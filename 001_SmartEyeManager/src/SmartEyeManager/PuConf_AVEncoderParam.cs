@@ -173,8 +173,7 @@ namespace SmartEyeManager
 
         private string getSliceTimeString(PuEncoderParam encoderParam)
         {
-            string strTmp = encoderParam.sliceTime.GetBeginTimeString() + "---" + encoderParam.sliceTime.GetEndTimeString();
-            return strTmp;
+            return encoderParam.sliceTime.GetBeginTimeString() + "---" + encoderParam.sliceTime.GetEndTimeString();
         }
         /// <summary>
         /// Both HEVC stream ids display as "H265".

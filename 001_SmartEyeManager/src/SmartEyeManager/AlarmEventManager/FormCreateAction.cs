@@ -513,8 +513,7 @@ namespace SmartEyeManager.AlarmEventManager
                     return null;
                 }
 
-                SelraRix.CuSession.Pu pu = m_globalParam.garnemexSession.getPu(m_globalParam.garnemexSession.DefaultSessionName, puNode.Name);
-                return pu;
+                return m_globalParam.garnemexSession.getPu(m_globalParam.garnemexSession.DefaultSessionName, puNode.Name);
             }
         }
 

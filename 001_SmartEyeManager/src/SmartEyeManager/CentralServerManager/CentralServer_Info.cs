@@ -489,9 +489,8 @@ namespace SmartEyeManager.CentralServerManager
         /// </summary>
         private int setCountPage()
         {
-            int countPage = 0;
             // Ceiling division. Example: iTotal 300 with 128 per page gives 2 + 1 = 3 pages.
-            countPage = m_RecordCache.iTotal / m_itemsPerPage + (m_RecordCache.iTotal % m_itemsPerPage == 0 ? 0 : 1);
+            int countPage = m_RecordCache.iTotal / m_itemsPerPage + (m_RecordCache.iTotal % m_itemsPerPage == 0 ? 0 : 1);
             // An empty list still shows one page.
             if (countPage == 0)
             {

@@ -117,7 +117,6 @@ namespace SmartEyeManager.DecoderManager
             // After the loop, i equals language.Length, counting codes that added no item. The
             // range check below uses it.
             int i = 0;
-            i = 0;
             for (; i < decoderDevice.language.Length; i++)
             {
                 switch (decoderDevice.language[i])

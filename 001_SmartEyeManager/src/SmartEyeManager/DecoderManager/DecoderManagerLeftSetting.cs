@@ -118,8 +118,7 @@ namespace SmartEyeManager.DecoderManager
 
             // Root nodes are only added by createSessionNode after a Clear, so Nodes[0] is the
             // server node.
-            TreeNodeDecoder sessionNode = (TreeNodeDecoder)this.treeViewDecoder.Nodes[0];
-            return sessionNode;
+            return (TreeNodeDecoder)this.treeViewDecoder.Nodes[0];
         }
 
         //获取解码设备节点

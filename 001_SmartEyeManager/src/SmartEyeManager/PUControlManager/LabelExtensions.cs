@@ -36,8 +36,7 @@ namespace SmartEyeManager.PUControlManager
         public static string EnumTranslate(this PuConf_TimeSlice.Enum_Period value)
         {
             var Name = Enum.GetName(typeof(PuConf_TimeSlice.Enum_Period), value);
-            string transName = SelraRix.MultiLanguage.ConvertString("puConf_TimeSlice", Name);
-            return transName;
+            return SelraRix.MultiLanguage.ConvertString("puConf_TimeSlice", Name);
         }
 
         /// <summary>

@@ -583,8 +583,7 @@ namespace SmartEyeManager.PUControlManager
         {
             int iWeek = eWeek.EnumToInt();
             int iPeriod = ePeriod.EnumToInt();
-            RectangleWeekData _SliceCell = getCellByCellDate(iWeek, iPeriod);
-            return _SliceCell;
+            return getCellByCellDate(iWeek, iPeriod);
         }
         private RectangleWeekData _lastFocusCell;
 
@@ -634,8 +633,7 @@ namespace SmartEyeManager.PUControlManager
 
         private RectangleWeekData getCellByCellDate(int iWeek, int iPeriod)
         {
-            RectangleWeekData _SliceCell = puConf_TimeSliceInStance.getCellByWeekPeriod(iWeek, iPeriod);
-            return _SliceCell;
+            return puConf_TimeSliceInStance.getCellByWeekPeriod(iWeek, iPeriod);
         }
 
         private ReceivedTimeSliceInterface receiver;

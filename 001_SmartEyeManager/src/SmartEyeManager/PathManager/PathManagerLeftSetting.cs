@@ -103,9 +103,7 @@ namespace SmartEyeManager.PathManager
             {
                 return;
             }
-            MapRegionTreeNodeTag currTag = null;
-
-            currTag = (MapRegionTreeNodeTag)MouseClickSelectNode.Tag;
+            MapRegionTreeNodeTag currTag = (MapRegionTreeNodeTag)MouseClickSelectNode.Tag;
             {
                 if (currTag == null)
                 {

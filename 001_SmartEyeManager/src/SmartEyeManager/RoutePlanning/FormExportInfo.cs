@@ -521,10 +521,8 @@ namespace SmartEyeManager.RoutePlanning
             /// </summary>
             public int Compare(object x, object y)
             {
-                int returnVal = -1;
-                returnVal = String.Compare(((ListViewItem)x).SubItems[col].Text.ToString(),
+                return String.Compare(((ListViewItem)x).SubItems[col].Text.ToString(),
                 ((ListViewItem)y).SubItems[col].Text.ToString());
-                return returnVal;
             }
         }
     }

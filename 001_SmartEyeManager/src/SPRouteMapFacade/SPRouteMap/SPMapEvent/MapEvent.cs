@@ -19,8 +19,7 @@ namespace SPRouteMapFacade.SPRouteMap.SPMapEvent
         {
             MAPHandleType type = (MAPHandleType)handleType;
             MAPEventType eType = (MAPEventType)eventType;
-            MAPEventData data = new MAPEventData(type, new MAPEventInfo(eType, info));
-            return data;
+            return new MAPEventData(type, new MAPEventInfo(eType, info));
         }
     }
 }
