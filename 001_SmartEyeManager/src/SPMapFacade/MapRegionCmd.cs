@@ -381,12 +381,12 @@ namespace SPRouteMapFacade
             garnemex_handle = global.garnemexSdkHandle;
             bvc_session = global.garnemexSession.DefaultSession.session;
 
-            GARNEMEX_Route_Plan temp1 = new GARNEMEX_Route_Plan();
-            IntPtr temp2 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Route_Plan)));
+            GARNEMEX_Route_Plan emptyPlan = new GARNEMEX_Route_Plan();
+            IntPtr pPlan = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GARNEMEX_Route_Plan)));
             // The fDeleteOld argument is false here, as in the other StructureToPtr calls in this
             // class.
-            Marshal.StructureToPtr(temp1, temp2, false);
-            BVSDKAdapter.ManagedLayer_CuGetRoutePlanInfo(garnemex_handle, bvc_session, temp2);
+            Marshal.StructureToPtr(emptyPlan, pPlan, false);
+            BVSDKAdapter.ManagedLayer_CuGetRoutePlanInfo(garnemex_handle, bvc_session, pPlan);
         }
     }
 }

@@ -498,16 +498,16 @@ namespace SmartEyeManager
             // first underscore. For example, id "AB_123" shows "Name[|](123)", "AB_1_2" shows
             // "(1)", and an id with no underscore is shown whole.
             string[] tmp = pu.id.Split(new char[] { '_' });
-            string tmppppp = string.Empty;
+            string idSuffix = string.Empty;
             if (tmp.Length < 2)
             {
-                tmppppp = pu.id;
+                idSuffix = pu.id;
             }
             else
             {
-                tmppppp = tmp[1];
+                idSuffix = tmp[1];
             }
-            puNode.Text = string.Format("{0}[|]({1})",pu.Name,tmppppp);
+            puNode.Text = string.Format("{0}[|]({1})",pu.Name,idSuffix);
             // Image 0 is the online PU, image 1 the offline PU.
             puNode.ImageIndex = puNode.SelectedImageIndex = 0;
             puNode.IsContainer = true;
@@ -2114,23 +2114,23 @@ namespace SmartEyeManager
             puNode.Name = szPuId;
             puNode.IsContainer = true;
             string[] tmp = szPuId.Split(new char[] { '_' });
-            string tmppppp = string.Empty;
+            string idSuffix = string.Empty;
             if (tmp.Length < 2)
             {
-                tmppppp = szPuId;
+                idSuffix = szPuId;
             }
             else
             {
-                tmppppp = tmp[1];
+                idSuffix = tmp[1];
             }
             if (pu != null)
             {
-                puNode.Text = string.Format("{0}[|]({1})",pu.Name,tmppppp);
+                puNode.Text = string.Format("{0}[|]({1})",pu.Name,idSuffix);
                 puNode.ImageIndex = puNode.SelectedImageIndex = (pu.onlineStatus ? IMG_DEVICE_IDX_PU : IMG_DEVICE_IDX_OFFLINE);
             }
             else
             {
-                puNode.Text = string.Format("({0})", tmppppp); 
+                puNode.Text = string.Format("({0})", idSuffix); 
                 puNode.ImageIndex = puNode.SelectedImageIndex = IMG_DEVICE_IDX_OFFLINE;
             }
 

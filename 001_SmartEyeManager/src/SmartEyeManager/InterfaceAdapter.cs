@@ -982,20 +982,20 @@ namespace SmartEyeManager
             {
                 return;
             }
-            NetCommand commaond = new NetCommand();
-            commaond.commandOper = CMD_OPER_COMMON;
-            commaond.commandType = subMethod;
-            commaond.userResult = result;
+            NetCommand command = new NetCommand();
+            command.commandOper = CMD_OPER_COMMON;
+            command.commandType = subMethod;
+            command.userResult = result;
             switch ((CODE_MINOR_STREAM)subMethod)
             {
                 case CODE_MINOR_STREAM.CODE_MINOR_GROUP_MODIFY:
                     {
-                        commaond.commandData = group;
+                        command.commandData = group;
                         break;
                     }
                 case CODE_MINOR_STREAM.CODE_MINOR_GROUP_ADD:
                     {
-                        commaond.commandData = id;
+                        command.commandData = id;
 
                         if (m_globalParam.globalPage.userLeft != null)
                         {
@@ -1025,7 +1025,7 @@ namespace SmartEyeManager
                         return;
                     }
             }
-            m_globalParam.netCmdSender.sendDone(commaond);
+            m_globalParam.netCmdSender.sendDone(command);
         }
 
         //主动通知用户有变化

@@ -16,24 +16,24 @@ namespace SmartEyeManager
         {
             // Both arguments must be TreeNode; anything else, or null, compares equal (0), so
             // mixed or null items keep no defined order.
-            TreeNode temp1 = x as TreeNode;
-            TreeNode temp2 = y as TreeNode;
-            if (temp1 == null || temp2 == null)
+            TreeNode xNode = x as TreeNode;
+            TreeNode yNode = y as TreeNode;
+            if (xNode == null || yNode == null)
             {
                 return 0;
             }
             //PU之间排序按PU名字比较
 
             //此处更改，PULogin未登录且远程服务器拒绝访问的情况下，为搜索出的本地PU排序，排在列表后面
-            if (PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP == (PUManageLeftSetting.TREE_NODE_TYPE)temp1.Tag
-                && PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP != (PUManageLeftSetting.TREE_NODE_TYPE)temp2.Tag)
+            if (PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP == (PUManageLeftSetting.TREE_NODE_TYPE)xNode.Tag
+                && PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP != (PUManageLeftSetting.TREE_NODE_TYPE)yNode.Tag)
             {
                 //1<2
                 return -1;
             }
 
-            if (PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP != (PUManageLeftSetting.TREE_NODE_TYPE)temp1.Tag
-                && PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP == (PUManageLeftSetting.TREE_NODE_TYPE)temp2.Tag)
+            if (PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP != (PUManageLeftSetting.TREE_NODE_TYPE)xNode.Tag
+                && PUManageLeftSetting.TREE_NODE_TYPE.REMOTE_PU_GROUP == (PUManageLeftSetting.TREE_NODE_TYPE)yNode.Tag)
             {
                 //2<1
                 return 1;
@@ -42,32 +42,32 @@ namespace SmartEyeManager
             // The Tag casts above assume every node's Tag holds a TREE_NODE_TYPE value; a null or
             // other Tag throws at the cast. Remote groups are settled first, so this branch only
             // sees non-group nodes.
-            if (PUManageLeftSetting.TREE_NODE_TYPE.PU == (PUManageLeftSetting.TREE_NODE_TYPE)temp1.Tag
-                && PUManageLeftSetting.TREE_NODE_TYPE.PU == (PUManageLeftSetting.TREE_NODE_TYPE)temp2.Tag)
+            if (PUManageLeftSetting.TREE_NODE_TYPE.PU == (PUManageLeftSetting.TREE_NODE_TYPE)xNode.Tag
+                && PUManageLeftSetting.TREE_NODE_TYPE.PU == (PUManageLeftSetting.TREE_NODE_TYPE)yNode.Tag)
             {
                 //登录且连接的PU排序在前，未登录不可用但是已授权的PU排在列表后面
-                if (System.Drawing.Color.Black == temp1.ForeColor
-                    && System.Drawing.Color.Gray == temp2.ForeColor)
+                if (System.Drawing.Color.Black == xNode.ForeColor
+                    && System.Drawing.Color.Gray == yNode.ForeColor)
                 {
                     //1<2
                     return -1;
                 }
 
-                if (System.Drawing.Color.Gray == temp1.ForeColor
-                    && System.Drawing.Color.Black == temp2.ForeColor)
+                if (System.Drawing.Color.Gray == xNode.ForeColor
+                    && System.Drawing.Color.Black == yNode.ForeColor)
                 {
                     //1>2
                     return 1;
                 }
 
                 //PU的比较按名称比较
-                return temp1.Text.CompareTo(temp2.Text);
+                return xNode.Text.CompareTo(yNode.Text);
             }
 
             // Device rules apply only when both nodes are PU_DEVICE; a PU against a device, or any
             // other pair of kinds, falls through to 0.
-            if (PUManageLeftSetting.TREE_NODE_TYPE.PU_DEVICE == (PUManageLeftSetting.TREE_NODE_TYPE)temp1.Tag
-                && PUManageLeftSetting.TREE_NODE_TYPE.PU_DEVICE == (PUManageLeftSetting.TREE_NODE_TYPE)temp2.Tag)
+            if (PUManageLeftSetting.TREE_NODE_TYPE.PU_DEVICE == (PUManageLeftSetting.TREE_NODE_TYPE)xNode.Tag
+                && PUManageLeftSetting.TREE_NODE_TYPE.PU_DEVICE == (PUManageLeftSetting.TREE_NODE_TYPE)yNode.Tag)
             {
                 // These casts assume a node tagged PU_DEVICE is a TreeNodePuDevice; if it is not,
                 // node1 or node2 is null and reading Type throws.

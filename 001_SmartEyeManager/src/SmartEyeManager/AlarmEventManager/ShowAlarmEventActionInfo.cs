@@ -37,12 +37,12 @@ namespace SmartEyeManager.AlarmEventManager
 
             }
 
-            bool b结果 = false;
+            bool found = false;
             // The basic info is refreshed only when the lookup reports success. Sources and
             // actions are checked for null on their own instead.
-            GARNEMEX_Event_LinkAction linkaction = m_globalParam.alarmEventAction.getLinkAction(name, out b结果);
+            GARNEMEX_Event_LinkAction linkaction = m_globalParam.alarmEventAction.getLinkAction(name, out found);
 
-            if (b结果)
+            if (found)
             {
                 //更改基础信息
                 userControlBasicInfo.setModifyInfo(linkaction);

@@ -704,11 +704,11 @@ namespace SmartEyeManager.NRUManager
             // to find and free every channel block.
             curSchedule.pStoragePU = System.Runtime.InteropServices.Marshal.AllocHGlobal(
                 Marshal.SizeOf(typeof(GARNEMEX_NRUCFG_Storage_PU)) * arrTempStoragePu.Count);
-            IntPtr pThis_1 = curSchedule.pStoragePU;
+            IntPtr pPu = curSchedule.pStoragePU;
             for (int i = 0; i < arrTempStoragePu.Count; i++)
             {
-                Marshal.StructureToPtr(arrTempStoragePu[i], pThis_1, false);
-                pThis_1 += Marshal.SizeOf(typeof(GARNEMEX_NRUCFG_Storage_PU));
+                Marshal.StructureToPtr(arrTempStoragePu[i], pPu, false);
+                pPu += Marshal.SizeOf(typeof(GARNEMEX_NRUCFG_Storage_PU));
             }
 
             return curSchedule;

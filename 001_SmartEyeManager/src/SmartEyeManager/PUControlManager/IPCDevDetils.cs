@@ -476,7 +476,7 @@ namespace SmartEyeManager.PUControlManager
         private Label label15;
         private Label label16;
         private bool isFormatRight;
-        private string woring;
+        private string invalidFields;
 
         public IPCDevDetils(GARNEMEX_PUCFG_IPChannelInfo iPChannelInfo, ScanStyle scanStyle)
         {
@@ -490,7 +490,7 @@ namespace SmartEyeManager.PUControlManager
             // Counts every dialog built through either constructor.
             ++IPCDevDetilsAmount;
             this.isFormatRight = true;
-            this.woring = "";
+            this.invalidFields = "";
             ChangeLanguage();
         }
 
@@ -507,7 +507,7 @@ namespace SmartEyeManager.PUControlManager
             this.isFormatRight = true;
             ++IPCDevDetilsAmount;
             ChangeLanguage();
-            woring = "";
+            invalidFields = "";
         }
 
         private void IPCDevDetils_Load(object sender, EventArgs e)
@@ -734,11 +734,11 @@ namespace SmartEyeManager.PUControlManager
                 }
                 else
                 {
-                    label16.Text = woring + "填写出错,请重新填写!";
-                    // applySelfDefine only ever sets isFormatRight to false and appends to woring,
+                    label16.Text = invalidFields + "填写出错,请重新填写!";
+                    // applySelfDefine only ever sets isFormatRight to false and appends to invalidFields,
                     // so both are reset here; otherwise one failed Apply would block every later
                     // Apply and repeat old field names in the message.
-                    woring = "";
+                    invalidFields = "";
                     isFormatRight = true;
                 }
             }
@@ -765,7 +765,7 @@ namespace SmartEyeManager.PUControlManager
             {
                 turnAskTime.Text = "";
                 isFormatRight = false;
-                woring += "turnAskTime,";
+                invalidFields += "turnAskTime,";
             }
             // 验证端口号，端口号必须在0到65535之间
             if ( !int.TryParse(portNumber.Text, out new_IPCChannelInfo.stIpChParam.stOnvifChannelInfo.iPort) 
@@ -776,7 +776,7 @@ namespace SmartEyeManager.PUControlManager
                 // fits MaxLength 5 but fails the range.
                 portNumber.Text = "";
                 this.isFormatRight = false;
-                woring += "Port,";
+                invalidFields += "Port,";
             }
             new_IPCChannelInfo.bEnable = this.checkBoxEnable.Checked ? 1 : 0;
             new_IPCChannelInfo.stIpChParam.stOnvifChannelInfo.iPConfigName = configName.Text.Trim();
@@ -819,7 +819,7 @@ namespace SmartEyeManager.PUControlManager
             }
             else
             {
-                woring += "IPAddress,";
+                invalidFields += "IPAddress,";
             }
 
             new_IPCChannelInfo.stIpChParam.stOnvifChannelInfo.userName = userName.Text.Trim();

@@ -854,18 +854,18 @@ namespace SmartEyeManager.PUControlManager
                 return;
             }
             //弹出添加驾驶员对话框
-            FormAddDriverInfo Addage = new FormAddDriverInfo();
-            DialogResult dr = Addage.ShowDialog();
+            FormAddDriverInfo addDriverForm = new FormAddDriverInfo();
+            DialogResult dr = addDriverForm.ShowDialog();
             if (DialogResult.OK == dr)
             {
                 //添加驾驶员信息
                 ListViewItem lItem = new ListViewItem();
-                lItem.SubItems[0].Text = Addage.DriverName;
-                lItem.SubItems.Add(Addage.DriverGender);
-                lItem.SubItems.Add(Addage.DriverAge);
-                lItem.SubItems.Add(Addage.DriverCardId);
-                lItem.SubItems.Add(Addage.DriverCertificateID);
-                lItem.SubItems.Add(Addage.DriverIssuingAgency);
+                lItem.SubItems[0].Text = addDriverForm.DriverName;
+                lItem.SubItems.Add(addDriverForm.DriverGender);
+                lItem.SubItems.Add(addDriverForm.DriverAge);
+                lItem.SubItems.Add(addDriverForm.DriverCardId);
+                lItem.SubItems.Add(addDriverForm.DriverCertificateID);
+                lItem.SubItems.Add(addDriverForm.DriverIssuingAgency);
                 listViewDriverInfo.Items.Add(lItem);
 
                 //驾驶员个数

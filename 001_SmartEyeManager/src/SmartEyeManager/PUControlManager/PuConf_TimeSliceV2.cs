@@ -112,10 +112,10 @@ namespace SmartEyeManager.PUControlManager
             fHeight = iYiXStepping;
 
             RectangleF rectangleF = new RectangleF(fX, fY, fWidth, fHeight);
-            RectangleWeekData vvv = rectangleDataArray[iIndexX][iIndexY];
-            vvv.setRect(rectangleF);
+            RectangleWeekData cell = rectangleDataArray[iIndexX][iIndexY];
+            cell.setRect(rectangleF);
 
-            g.DrawString(vvv.strDraw, vvv.font, vvv.brush, rectangleF, format);
+            g.DrawString(cell.strDraw, cell.font, cell.brush, rectangleF, format);
         }
         #endregion
         #region 鼠标事件
@@ -214,26 +214,26 @@ namespace SmartEyeManager.PUControlManager
             add
             {
                 DeleAfterClick current = afterClickCell;
-                DeleAfterClick vv;
+                DeleAfterClick previous;
                 // Lock-free update: retry until no other thread replaced the delegate between the
                 // read and the swap.
                 do
                 {
-                    vv = current;
-                    DeleAfterClick vv2 = (DeleAfterClick)Delegate.Combine(vv, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref afterClickCell, vv2, vv);
-                } while (current != vv);
+                    previous = current;
+                    DeleAfterClick updated = (DeleAfterClick)Delegate.Combine(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref afterClickCell, updated, previous);
+                } while (current != previous);
             }
             remove
             {
                 DeleAfterClick current = afterClickCell;
-                DeleAfterClick vv;
+                DeleAfterClick previous;
                 do
                 {
-                    vv = current;
-                    DeleAfterClick vv2 = (DeleAfterClick)Delegate.Remove(vv, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref afterClickCell, vv2, vv);
-                } while (current != vv);
+                    previous = current;
+                    DeleAfterClick updated = (DeleAfterClick)Delegate.Remove(previous, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref afterClickCell, updated, previous);
+                } while (current != previous);
             }
         }
         #endregion

@@ -1053,10 +1053,10 @@ namespace SmartEyeManager.RoutePlanning
             var res = e.Node.Text.Split(firstChar, StringSplitOptions.RemoveEmptyEntries);
 
             Font font = this.treeViewPuInfo.Font;
-            var moziSize = e.Graphics.MeasureString(res[0], font);
+            var textSize = e.Graphics.MeasureString(res[0], font);
 
             PointF startPoint = new PointF(e.Node.Bounds.Location.X,
-                                                       e.Node.Bounds.Location.Y + (e.Node.Bounds.Height - moziSize.Height) / 2);
+                                                       e.Node.Bounds.Location.Y + (e.Node.Bounds.Height - textSize.Height) / 2);
 
             if (res.Length > 1)
             {
@@ -1069,7 +1069,7 @@ namespace SmartEyeManager.RoutePlanning
                     // MeasureString includes some padding after the text, so the gray part is
                     // pulled 5 pixels left to sit next to the name.
                     e.Graphics.DrawString(res[1], font, Brushes.Gray,
-                                                        new PointF(e.Node.Bounds.Left + moziSize.Width - 5, e.Node.Bounds.Top + (e.Node.Bounds.Height - moziSize.Height) / 2));
+                                                        new PointF(e.Node.Bounds.Left + textSize.Width - 5, e.Node.Bounds.Top + (e.Node.Bounds.Height - textSize.Height) / 2));
                 }
             }
             else

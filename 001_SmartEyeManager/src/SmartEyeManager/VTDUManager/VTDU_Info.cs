@@ -477,17 +477,17 @@ namespace SmartEyeManager.VTDUManager
                         return;
                     }
                     double floatvalue, _x;
-                    bool ok = false; //检验前缀是否为有效浮点字符
-                    bool ok2 = false; //检验加当前值作为前缀是否有效
-                    ok = double.TryParse(textBoxTotalUPBandwidth.Text, out _x); //判断前缀字符
+                    bool textValid = false; //检验前缀是否为有效浮点字符
+                    bool withPointValid = false; //检验加当前值作为前缀是否有效
+                    textValid = double.TryParse(textBoxTotalUPBandwidth.Text, out _x); //判断前缀字符
                     // A '.' is allowed only if appending it still parses. "12" becomes "12.",
                     // which passes. "1.2" becomes "1.2.", which fails while "1.2" parses, so the
                     // key is rejected and at most one point gets in. The check always appends at
                     // the end, whatever the caret position.
-                    ok2 = double.TryParse(textBoxTotalUPBandwidth.Text + e.KeyChar.ToString(), out floatvalue);
-                    if (ok2 == false) //小数非法
+                    withPointValid = double.TryParse(textBoxTotalUPBandwidth.Text + e.KeyChar.ToString(), out floatvalue);
+                    if (withPointValid == false) //小数非法
                     {
-                        if (ok == true) //原字符存在非法前缀，则避免非法前缀
+                        if (textValid == true) //原字符存在非法前缀，则避免非法前缀
                         {
                             e.Handled = true;
                             return;
@@ -518,13 +518,13 @@ namespace SmartEyeManager.VTDUManager
                         return;
                     }
                     double floatvalue, _x;
-                    bool ok = false; //检验前缀是否为有效浮点字符
-                    bool ok2 = false; //检验加当前值作为前缀是否有效
-                    ok = double.TryParse(textBoxTotalDWBandwidth.Text, out _x); //判断前缀字符
-                    ok2 = double.TryParse(textBoxTotalDWBandwidth.Text + e.KeyChar.ToString(),out floatvalue);
-                    if (ok2 == false) //小数非法
+                    bool textValid = false; //检验前缀是否为有效浮点字符
+                    bool withPointValid = false; //检验加当前值作为前缀是否有效
+                    textValid = double.TryParse(textBoxTotalDWBandwidth.Text, out _x); //判断前缀字符
+                    withPointValid = double.TryParse(textBoxTotalDWBandwidth.Text + e.KeyChar.ToString(),out floatvalue);
+                    if (withPointValid == false) //小数非法
                     {
-                        if (ok == true) //原字符存在非法前缀，则避免非法前缀
+                        if (textValid == true) //原字符存在非法前缀，则避免非法前缀
                         {
                             e.Handled = true;
                             return;
