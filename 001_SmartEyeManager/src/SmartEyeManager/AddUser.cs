@@ -509,11 +509,11 @@ namespace SmartEyeManager
             }
             puNode.Text = string.Format("{0}[|]({1})",pu.Name,idSuffix);
             // Image 0 is the online PU, image 1 the offline PU.
-            puNode.ImageIndex = puNode.SelectedImageIndex = 0;
+            puNode.ImageIndex = puNode.SelectedImageIndex = IMAGE_IDX_PU_ON;
             puNode.IsContainer = true;
             if (!pu.onlineStatus)
             {
-                puNode.SelectedImageIndex = puNode.ImageIndex = 1;
+                puNode.SelectedImageIndex = puNode.ImageIndex = IMAGE_IDX_PU_OFF;
             }
             this.treeViewResourceList.Nodes.Add(puNode);
             return puNode;
@@ -536,12 +536,12 @@ namespace SmartEyeManager
             }
 
             channelNode.Text = channel.channelName;
-            channelNode.ImageIndex = channelNode.SelectedImageIndex = 2;
+            channelNode.ImageIndex = channelNode.SelectedImageIndex = IMAGE_IDX_CHANNEL_ON;
             channelNode.Tag = channel.channelNo;
             channelNode.IsContainer = false;
             if (!channel.onlineStatus)
             {
-                channelNode.SelectedImageIndex = channelNode.ImageIndex = 3;
+                channelNode.SelectedImageIndex = channelNode.ImageIndex = IMAGE_IDX_CHANNEL_OFF;
             }
             puNode.Nodes.Add(channelNode);
             return channelNode;
@@ -709,7 +709,7 @@ namespace SmartEyeManager
                                 TriStateTreeNode puNode2 = new TriStateTreeNode();
                                 puNode2.Name = pu.id;
                                 puNode2.Text = pu.Name;
-                                puNode2.ImageIndex = puNode2.SelectedImageIndex = 0;
+                                puNode2.ImageIndex = puNode2.SelectedImageIndex = IMAGE_IDX_PU_ON;
                                 puNode2.IsContainer = true;
 
                                 if (!pu.onlineStatus)
@@ -726,7 +726,7 @@ namespace SmartEyeManager
                                         TriStateTreeNode channelNode = new TriStateTreeNode();
                                         channelNode.Name = channel.channelNo.ToString();
                                         channelNode.Text = channel.channelName;
-                                        channelNode.ImageIndex = channelNode.SelectedImageIndex = 2;
+                                        channelNode.ImageIndex = channelNode.SelectedImageIndex = IMAGE_IDX_CHANNEL_ON;
                                         channelNode.IsContainer = false;
                                         if (!pu.onlineStatus)
                                         {

@@ -129,52 +129,52 @@ namespace SmartEyeManager.AlarmEventManager
             this.infoType = infoType;
             switch (infoType)
             {
-                case 0:
+                case COMBO_IDX_PU_RECORD:
                     // A non-negative infoType locks the type, so an edited action keeps its kind.
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_PU_RECORD;//录像
                     break;
-                case 1:
+                case COMBO_IDX_ALERT_OUT:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_ALERT_OUT;//报警输出
                     break;
-                case 2:
+                case COMBO_IDX_SNAPSHOT:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_SNAPSHOT;//抓拍
                     break;
-                case 3:
+                case COMBO_IDX_PTZ:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_PTZ;//云台
                     break;
-                case 4:
+                case COMBO_IDX_AUDIO_OUT:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_AUDIO_OUT;//播放报警声音
                     break;
-                case 5:
+                case COMBO_IDX_SMS:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_SMS;       //手机短信
                     break;
-                case 6:
+                case COMBO_IDX_EMAIL:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_EMAIL;//电子邮件
                     break;
-                case 7:
+                case COMBO_IDX_SHOW_MSG:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_SHOW_MSG;//文字消息
                     break;
-                case 9:
+                case COMBO_IDX_OPENDIALOG:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_OPENDIALOG;//打开会话
                     break;
-                case 8:
+                case COMBO_IDX_EVENT_RECORD:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_EVENT_RECORD;//平台录像
                     break;
-                case 10:
+                case COMBO_IDX_OPENDIALOGGPS:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_OPENDIALOGGPS;
                     break;
-                case 11:
+                case COMBO_IDX_OPENTALKING:
                     this.comboBoxType.Enabled = false;
                     comboBoxType.SelectedIndex = COMBO_IDX_OPENTALKING;
                     break;
@@ -738,25 +738,25 @@ namespace SmartEyeManager.AlarmEventManager
                         // "错误".
                         switch(ptz.iCommand)
                         {
-                            case 8:
+                            case SelraRix.BVSDKAdapter.GARNEMEX_PTZ.COMMAND.ZOOM_INC:
                                 ptzCommonString = SelraRix.MultiLanguage.ConvertString("UserControlActionPtz", "放大", "放大");
                                 break;
-                            case 9:
+                            case SelraRix.BVSDKAdapter.GARNEMEX_PTZ.COMMAND.ZOOM_DEC:
                                 ptzCommonString = SelraRix.MultiLanguage.ConvertString("UserControlActionPtz", "缩小", "缩小");
                                 break;
-                            case 11:
+                            case SelraRix.BVSDKAdapter.GARNEMEX_PTZ.COMMAND.FOCUS_DEC:
                                 ptzCommonString = SelraRix.MultiLanguage.ConvertString("UserControlActionPtz", "焦距调远", "焦距调远");
                                 break;
-                            case 10:
+                            case SelraRix.BVSDKAdapter.GARNEMEX_PTZ.COMMAND.FOCUS_INC:
                                 ptzCommonString = SelraRix.MultiLanguage.ConvertString("UserControlActionPtz", "焦距调近", "焦距调近");
                                 break;
-                            case 14:
+                            case SelraRix.BVSDKAdapter.GARNEMEX_PTZ.COMMAND.PRESET_GO:
 			                    ptzCommonString = SelraRix.MultiLanguage.ConvertString("UserControlActionPtz", "转到预置点", "转到预置点");
 			                    break;
-                            case 18:
+                            case SelraRix.BVSDKAdapter.GARNEMEX_PTZ.COMMAND.CRUISE_GO:
 			                    ptzCommonString = SelraRix.MultiLanguage.ConvertString("UserControlActionPtz", "启动巡航", "启动巡航");
                                 break;
-                            case 19:
+                            case SelraRix.BVSDKAdapter.GARNEMEX_PTZ.COMMAND.CRUISE_STOP:
 			                    ptzCommonString = SelraRix.MultiLanguage.ConvertString("UserControlActionPtz", "停止巡航", "停止巡航");
  			                    break;
                             default:

@@ -863,7 +863,7 @@ namespace SmartEyeManager.AlarmEventManager
                         // Video event codes come from the list position: index 1 gives 4096, index
                         // 2 gives 4097 and index 3 gives 4098. This holds only while the three
                         // entries stay adjacent in the list and their codes stay consecutive.
-                        upsource.iEventType += comboBoxSourceType.SelectedIndex - 1;
+                        upsource.iEventType += comboBoxSourceType.SelectedIndex - COMBO_BOX_SELECT_VIDEOLOST;
                         // getPu looks the device up in the default session by the parent's ID.
                         // When the device is not found or reports no video inputs, the property
                         // returns null, so callers must handle a null source.
@@ -898,7 +898,7 @@ namespace SmartEyeManager.AlarmEventManager
                         // (4) gives 4099, LOWTEMPERATURE (8) gives 4103, HIGHTEMPERATURE (9) gives
                         // 4104, LOWVOLTAGE (14) gives 4109 and HIGHVOLTAGE (15) gives 4110. Moving
                         // any of these entries in the list changes the code sent.
-                        upsource.iEventType = EVENT_TYPE_ALERT_IN + comboBoxSourceType.SelectedIndex - 4;
+                        upsource.iEventType = EVENT_TYPE_ALERT_IN + comboBoxSourceType.SelectedIndex - COMBO_BOX_SELECT_ALERTIN;
                         Pu pualert = m_globalParam.garnemexSession.getPu(m_globalParam.garnemexSession.DefaultSessionName, treeViewTarget.SelectedNode.Parent.Name);
                         if (pualert == null || pualert.alertIn.DeviceCount == 0)
                         {
@@ -913,7 +913,7 @@ namespace SmartEyeManager.AlarmEventManager
                         // The GPS code is 4105 plus the list position minus 10. SLOWSPEED (10)
                         // gives 4105, OVERSPEED gives 4106, INTOREGION gives 4107 and OUTREGION
                         // gives 4108.
-                        upsource.iEventType = EVENT_TYPE_GPS_LOW_SPEED_ALERT + comboBoxSourceType.SelectedIndex - 10;
+                        upsource.iEventType = EVENT_TYPE_GPS_LOW_SPEED_ALERT + comboBoxSourceType.SelectedIndex - COMBO_BOX_SELECT_SLOWSPEED;
                         Pu pugps = m_globalParam.garnemexSession.getPu(m_globalParam.garnemexSession.DefaultSessionName, treeViewTarget.SelectedNode.Parent.Name);
                         if (pugps == null || pugps.gpsChannelCnt == 0)
                         {

@@ -172,13 +172,13 @@ namespace SmartEyeManager.AlarmEventManager
             {
                 switch( comboBoxPtzAction.SelectedIndex )
                 {
-                    case COMBO_IDX_FOCUS_FAR:       return 11;
-                    case COMBO_IDX_FOCUS_NEAR:      return 10;
-                    case COMBO_IDX_BEGIN_CRUISE:    return 18;
-                    case COMBO_IDX_END_CRUISE:      return 19;
-                    case COMBO_IDX_PRE_SET:         return 14;
-                    case COMBO_IDX_ZOOM_IN:         return 8;
-                    case COMBO_IDX_ZOOM_OUT:        return 9;
+                    case COMBO_IDX_FOCUS_FAR:       return BVSDKAdapter.GARNEMEX_PTZ.COMMAND.FOCUS_DEC;
+                    case COMBO_IDX_FOCUS_NEAR:      return BVSDKAdapter.GARNEMEX_PTZ.COMMAND.FOCUS_INC;
+                    case COMBO_IDX_BEGIN_CRUISE:    return BVSDKAdapter.GARNEMEX_PTZ.COMMAND.CRUISE_GO;
+                    case COMBO_IDX_END_CRUISE:      return BVSDKAdapter.GARNEMEX_PTZ.COMMAND.CRUISE_STOP;
+                    case COMBO_IDX_PRE_SET:         return BVSDKAdapter.GARNEMEX_PTZ.COMMAND.PRESET_GO;
+                    case COMBO_IDX_ZOOM_IN:         return BVSDKAdapter.GARNEMEX_PTZ.COMMAND.ZOOM_INC;
+                    case COMBO_IDX_ZOOM_OUT:        return BVSDKAdapter.GARNEMEX_PTZ.COMMAND.ZOOM_DEC;
                 }
 
                 return -1;
