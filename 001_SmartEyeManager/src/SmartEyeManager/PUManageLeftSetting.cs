@@ -3213,7 +3213,7 @@ namespace SmartEyeManager
                 {
                     // Restart needs configuration permission and an online PU. A PU missing from
                     // the session disables it.
-                    toolStripMenuItemPuRestart.Enabled = (pu.ConfigPermission && pu.onlineStatus) ? true : false;
+                    toolStripMenuItemPuRestart.Enabled = pu.ConfigPermission && pu.onlineStatus;
                 }
 
                 if (m_globalParam.currentUser != null)

@@ -128,7 +128,7 @@ namespace SmartEyeManager
             }
             else
             {
-                checkBoxUsedDDNS.Checked = serverInfo.stDDNS.bDDNS == 1 ? true : false;
+                checkBoxUsedDDNS.Checked = serverInfo.stDDNS.bDDNS == 1;
                 textBoxDDNSProvider.Text = serverInfo.stDDNS.szDDNSProvider;
                 textBoxDDNSAddr.Text = serverInfo.stDDNS.szDDNSAddr;
                 textBoxDDNSUserName.Text = serverInfo.stDDNS.szDDNSUserName;

@@ -1307,7 +1307,7 @@ namespace SmartEyeManager
                 return;
             }
             // Import is offered only on the server node, whatever the user's rights.
-            toolStripMenuItemImportUserGroup.Enabled = (m_currentNode.Type == TreeNodeUsrType.UserNodeType.Server) ? true : false;
+            toolStripMenuItemImportUserGroup.Enabled = m_currentNode.Type == TreeNodeUsrType.UserNodeType.Server;
             // Menu items start disabled and are set again from the permissions on each right
             // click.
             if (e.Button == MouseButtons.Right)

@@ -171,7 +171,7 @@ namespace SmartEyeManager.AlarmEventManager
                 linkaction.iSourceInterval = userControlBasicInfo.EventInterval | value;
             }
 
-            linkaction.iSourceCount = (int)m_alarmSource.EventSourceList.Count;
+            linkaction.iSourceCount = m_alarmSource.EventSourceList.Count;
             // One block holds all sources back to back. It is never zero-sized, because an empty
             // source list returns before this point.
             linkaction.pSource = Marshal.AllocHGlobal(linkaction.iSourceCount * Marshal.SizeOf(typeof(GARNEMEX_Event_Source)));
@@ -188,7 +188,7 @@ namespace SmartEyeManager.AlarmEventManager
                 pSource += Marshal.SizeOf(typeof(GARNEMEX_Event_Source));
             }
 
-            linkaction.iActionCount = (int)m_eventAction.ActionList.Count;
+            linkaction.iActionCount = m_eventAction.ActionList.Count;
             linkaction.pAction = Marshal.AllocHGlobal(linkaction.iActionCount * Marshal.SizeOf(typeof(GARNEMEX_Event_Action)));
             IntPtr pAction = linkaction.pAction;
             for (int j = 0; j < linkaction.iActionCount; j++)

@@ -97,7 +97,7 @@ namespace SmartEyeManager.DecoderManager
                 this.numericUpDownExCaptureVolume.Value = decoderOptions.iCaptureVolume;
             }
             // 在显示中叠加信息
-            this.checkBoxbOSD.Checked = (1 == decoderOptions.bOSD) ? true : false;
+            this.checkBoxbOSD.Checked = 1 == decoderOptions.bOSD;
             // 最大允许的延时
             if (decoderOptions.iDelayMax >= 0 && decoderOptions.iDelayMax <= 10000)
             {
@@ -182,7 +182,7 @@ namespace SmartEyeManager.DecoderManager
                 this.numericUpDownExCaptureVolume.Value = decoderDevice.m_decoderOptions.iCaptureVolume;
             }
             // 在显示中叠加信息
-            this.checkBoxbOSD.Checked = (1 == decoderDevice.m_decoderOptions.bOSD) ? true : false;
+            this.checkBoxbOSD.Checked = 1 == decoderDevice.m_decoderOptions.bOSD;
             // 最大允许的延时
             if (decoderDevice.m_decoderOptions.iDelayMax >= 0 && decoderDevice.m_decoderOptions.iDelayMax <= 10000)
             {

@@ -1069,7 +1069,7 @@ namespace SmartEyeManager.NRUManager
             setWeekPlan(schedule.weekPlan);
 
             // Only 1 turns audio on; any other value turns it off.
-            checkBoxIfRecordAudio.Checked = (1 == schedule.recordAudio) ? true : false;
+            checkBoxIfRecordAudio.Checked = 1 == schedule.recordAudio;
 
 
 

@@ -1434,7 +1434,7 @@ namespace SmartEyeManager.PUControlManager
             }
             la_Base = (GARNEMEX_Event_LinkAction_Base)this.dataGridView_LinkActionList.SelectedRows[0].Tag;
             this.textBox_LinkActionszName.Text = la_Base.szName;
-            this.checkBox_LinkActionbEnable.Checked = (1 == la_Base.bEnable)? true : false;
+            this.checkBox_LinkActionbEnable.Checked = 1 == la_Base.bEnable;
             // An all-zero begin time, seconds included, means immediate start. The picker gets the
             // current time but stays unchecked, and the "立即执行" box is checked.
             if ((la_Base.stBegin.iYear + la_Base.stBegin.iMonth + la_Base.stBegin.iDay +
@@ -1602,7 +1602,7 @@ namespace SmartEyeManager.PUControlManager
                 return;
             }
 
-            // 2013-09-22 根据 action 的 garnemex_event_action_type.h 头文件中的定义
+            // 根据 action 的 garnemex_event_action_type.h 头文件中的定义
             switch (this.comboBox_Event_Action.SelectedIndex)
             {
                 // Selecting the action above already raised
@@ -1665,15 +1665,15 @@ namespace SmartEyeManager.PUControlManager
                     // throws ArgumentOutOfRangeException. The same holds for the PTZ parameter,
                     // and for online time with its range of -1 to 65536.
                     this.numericUpDown_iDuration.Value = (int)action_SS.iDuration;
-                    this.checkBox_bLocal.Checked = (1 == action_SS.bLocal) ? true : false;
-                    this.checkBox_bUpload.Checked = (1 == action_SS.bUpload) ? true : false;
+                    this.checkBox_bLocal.Checked = 1 == action_SS.bLocal;
+                    this.checkBox_bUpload.Checked = 1 == action_SS.bUpload;
                     this.textBox_Snapshot_szNRUID.Text = action_SS.szNRUID;
-                    this.checkBox_bEmail.Checked = (1 == action_SS.bEmail) ? true : false;
+                    this.checkBox_bEmail.Checked = 1 == action_SS.bEmail;
                     this.textBox_Snapshot_szReceiverAddr.Text = action_SS.stEmail.szReceiverAddr;
                     this.textBox_Snapshot_sCcAddr.Text = action_SS.stEmail.sCcAddr;
                     this.textBox_Snapshot_sBccAddr.Text = action_SS.stEmail.sBccAddr;
                     this.textBox_Snapshot_szTitle.Text = action_SS.stEmail.szTitle;
-                    this.checkBox_bAttach.Checked = (1 == action_SS.bAttach) ? true : false;
+                    this.checkBox_bAttach.Checked = 1 == action_SS.bAttach;
                     this.groupBox_PTZ.Visible = false;
                     this.groupBox_AudioOut.Visible = false;
                     this.groupBox_SMS.Visible = false;
@@ -2003,7 +2003,7 @@ namespace SmartEyeManager.PUControlManager
             Marshal.StructureToPtr(eventSource, tempLinkAction.pSource, false);
 
             tempLinkAction.iActionCount = 1;
-            // 2013-09-22 根据 action 的 garnemex_event_action_type.h 头文件中的定义
+            // 根据 action 的 garnemex_event_action_type.h 头文件中的定义
             GARNEMEX_Event_Action eventAction = new GARNEMEX_Event_Action();
             eventAction.iCount = 1;
             // Entry 0 ("none") matches no case. iAction stays 0 and pAction stays zero, which
@@ -2217,7 +2217,7 @@ namespace SmartEyeManager.PUControlManager
             tempLinkAction.iActionCount = 1;
             GARNEMEX_Event_Action eventAction = new GARNEMEX_Event_Action();
             eventAction.iCount = 1;
-            // 2013-09-22 根据 action 的 garnemex_event_action_type.h 头文件中的定义
+            // 根据 action 的 garnemex_event_action_type.h 头文件中的定义
             switch (this.comboBox_Event_Action.SelectedIndex)
             {
                 case 1:

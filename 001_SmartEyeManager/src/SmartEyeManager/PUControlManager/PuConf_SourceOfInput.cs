@@ -195,7 +195,7 @@ namespace SmartEyeManager.PUControlManager
             }
             if (null != m_IPChannelConfig)
             {
-                cbox_EnableIPC.Checked = (m_IPChannelConfig.m_IPChaData.bEnable == 1)? true : false;
+                cbox_EnableIPC.Checked = m_IPChannelConfig.m_IPChaData.bEnable == 1;
                 // iConnectType is used as an item index, so it must be -1, 0 (Single_Link) or 1
                 // (Muti_Link); any other value throws.
                 cbox_IinkType.SelectedIndex = m_IPChannelConfig.m_IPChaData.iConnectType;

@@ -304,7 +304,7 @@ namespace SmartEyeManager.PUControlManager
                 {
                     numericUpDownRecordFileLength.Value = new decimal(0);
                 }
-                checkBoxRecordGPS.Checked = storageRule.bRecordGPS == 1 ? true : false;
+                checkBoxRecordGPS.Checked = storageRule.bRecordGPS == 1;
             }
         }
 

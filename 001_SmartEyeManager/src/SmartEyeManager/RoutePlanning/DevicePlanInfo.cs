@@ -45,7 +45,7 @@ namespace SmartEyeManager.RoutePlanning
             mDateFilterStart.Value = deviceParam.startTime;
             mDateFilterEnd.Value = deviceParam.endTime;
             // Any value other than 1 leaves the box unchecked.
-            checkBoxEnablbe.Checked = (deviceParam.routePlanParam.bEnable == 1 ? true : false);
+            checkBoxEnablbe.Checked = deviceParam.routePlanParam.bEnable == 1;
         }
 
         internal FormAddDevicePlan.DevicePlanAttr getDeviceInfo()
