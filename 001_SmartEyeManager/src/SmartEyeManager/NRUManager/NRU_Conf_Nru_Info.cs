@@ -289,23 +289,15 @@ namespace SmartEyeManager.NRUManager
         public virtual void ChangeLanguage()
         {
             MultiLanguage.ReadConvertString(this);
-            string toolTipTextPromptString_1 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strCheckBoxPuUploadTip", "设备一键请求平台实时音视频录像");
-            this.toolTipTextPrompt.SetToolTip(this.checkBoxPuUpload, toolTipTextPromptString_1);
-            string toolTipTextPromptString_2 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strCheckBoxSaveAllOpenVideoTip", "只打开音频不存储");
-            this.toolTipTextPrompt.SetToolTip(this.checkBoxSaveAllOpenVideo, toolTipTextPromptString_2);
-            string toolTipTextPromptString_3 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strCheckBoxSaveAllOpenAudioTip", "只打开视频不存储");
-            this.toolTipTextPrompt.SetToolTip(this.checkBoxSaveAllOpenAudio, toolTipTextPromptString_3);
+            this.toolTipTextPrompt.SetToolTip(this.checkBoxPuUpload, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strCheckBoxPuUploadTip", "设备一键请求平台实时音视频录像"));
+            this.toolTipTextPrompt.SetToolTip(this.checkBoxSaveAllOpenVideo, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strCheckBoxSaveAllOpenVideoTip", "只打开音频不存储"));
+            this.toolTipTextPrompt.SetToolTip(this.checkBoxSaveAllOpenAudio, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strCheckBoxSaveAllOpenAudioTip", "只打开视频不存储"));
             ///文件传输
-            string toolTipTextPromptString_4 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strMaxTransConcurTip", "最大文件传输并发数，所有的文件传输在一起的总数。0-不限制");
-            this.toolTipTextPrompt.SetToolTip(this.label16, toolTipTextPromptString_4);
-            string toolTipTextPromptString_5 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strFtpTotalLimitSpeedTip", " 文件传输总限速，所有的文件传输在一起的限速，单位Kbytes。0-不限制");
-            this.toolTipTextPrompt.SetToolTip(this.label17, toolTipTextPromptString_5);
-            string toolTipTextPromptString_6 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strFileDownloadNumTip", "最大下载计划下载文件并发数");
-            this.toolTipTextPrompt.SetToolTip(this.label18, toolTipTextPromptString_6);
-            string toolTipTextPromptString_7 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strnumericUpDownMaxTransConcurTip", "最小值为10");
-            this.toolTipTextPrompt.SetToolTip(this.numericUpDownMaxTransConcur, toolTipTextPromptString_7);
-            string toolTipTextPromptString_8 = MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strnumericUpDownfileDownloadNumTip", "最小值为5");
-            this.toolTipTextPrompt.SetToolTip(this.numericUpDownfileDownloadNum, toolTipTextPromptString_8);
+            this.toolTipTextPrompt.SetToolTip(this.label16, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strMaxTransConcurTip", "最大文件传输并发数，所有的文件传输在一起的总数。0-不限制"));
+            this.toolTipTextPrompt.SetToolTip(this.label17, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strFtpTotalLimitSpeedTip", " 文件传输总限速，所有的文件传输在一起的限速，单位Kbytes。0-不限制"));
+            this.toolTipTextPrompt.SetToolTip(this.label18, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strFileDownloadNumTip", "最大下载计划下载文件并发数"));
+            this.toolTipTextPrompt.SetToolTip(this.numericUpDownMaxTransConcur, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strnumericUpDownMaxTransConcurTip", "最小值为10"));
+            this.toolTipTextPrompt.SetToolTip(this.numericUpDownfileDownloadNum, MultiLanguage.ConvertString("NRU_Conf_Nru_Info", "strnumericUpDownfileDownloadNumTip", "最小值为5"));
 
             //label设置自动换行时，设置提示信息
             toolTip1.SetToolTip(this.label1, this.label1.Text);

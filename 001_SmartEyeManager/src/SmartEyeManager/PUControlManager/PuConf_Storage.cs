@@ -405,17 +405,15 @@ namespace SmartEyeManager.PUControlManager
             {
                 return;
             }
-            string strIsDisconnect = "是否格式化?";
-            string szIsDisconnect = SelraRix.MultiLanguage.ConvertString("SHOW_BOX_MSG", "IS_FORMAT", strIsDisconnect);
+            string szIsFormat = SelraRix.MultiLanguage.ConvertString("SHOW_BOX_MSG", "IS_FORMAT", "是否格式化?");
             // Formatting needs two confirmations in a row; cancelling either one sends nothing.
             if (DialogResult.OK !=
-                CuToInterface.showWinMsgBox(szIsDisconnect, MessageBoxIcon.Warning, MessageBoxButtons.OKCancel))
+                CuToInterface.showWinMsgBox(szIsFormat, MessageBoxIcon.Warning, MessageBoxButtons.OKCancel))
             {
                 return;
             }
 
-            string strFormatWarn = "格式化将删除所有录像，是否确认格式化（部分设备格式化重启后生效）";
-            string szFormatWarn = MultiLanguage.ConvertString("SHOW_BOX_MSG", "szConfirmFormat", strFormatWarn);
+            string szFormatWarn = MultiLanguage.ConvertString("SHOW_BOX_MSG", "szConfirmFormat", "格式化将删除所有录像，是否确认格式化（部分设备格式化重启后生效）");
             if (DialogResult.OK != CuToInterface.showWinMsgBox(szFormatWarn, MessageBoxIcon.Warning, MessageBoxButtons.OKCancel))
             {
                 return;

@@ -1031,8 +1031,7 @@ namespace SmartEyeManager.PUControlManager
         /// </summary>
         private void comboBox_ExposureMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int ExportMode = comboBox_ExposureMode.SelectedIndex;
-            switch (ExportMode)
+            switch (comboBox_ExposureMode.SelectedIndex)
             {
                 case 0:
                     comboBox_ManualShutter.Enabled = true;
