@@ -17,7 +17,7 @@ namespace SmartEyeManager.AlarmEventManager
     public class UCActionForBatch : UserControl
     {
         // 打开对话框动作类型
-        private const int ACTION_TYPE_OPEN_DIALOG = 20480;
+        private const int ACTION_TYPE_OPEN_DIALOG = GARNEMEX_LinkAction.GARNEMEX_EVENT_ACTION_OPENDIALOG;
         // GPS动作的通道号范围
         private const int GPS_CHANNEL_BEGIN = 65536;
         /// <summary>

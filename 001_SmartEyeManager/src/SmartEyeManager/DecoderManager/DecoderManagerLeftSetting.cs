@@ -59,7 +59,7 @@ namespace SmartEyeManager.DecoderManager
             {
                 NodeType = iType;
                 // Image 0 is the server-online icon until the caller sets one for the node's type.
-                SelectedImageIndex = ImageIndex = 0;
+                SelectedImageIndex = ImageIndex = IMAGE_INDEX_SESSION_ONLINE;
                 // -1 marks a node that is not a channel. Channel nodes get 0 through count-1.
                 ChannelIndex = -1;
             }
