@@ -92,98 +92,97 @@ namespace SelraRix
         /// </summary>
         private int GetEventSourceTypeIndex(int iSourceType)
         {
-            int num = -1;
             switch (iSourceType)
             {
-                case 1:
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.DISKERROR:
                     // These returned positions must stay in step with the constants in
                     // EventSourceIndex and with the order of the configured mode and audio lists.
-                    return 0;
+                    return EventSourceIndex.INDEX_DISKERROR;
 
-                case 3:
-                    return 1;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.FACE:
+                    return EventSourceIndex.INDEX_FACE;
 
-                case 4096:
-                    return 2;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.VIDEOLOST:
+                    return EventSourceIndex.INDEX_VIDEOLOST;
 
-                case 0x1001:
-                    return 3;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.VIDEOMD:
+                    return EventSourceIndex.INDEX_VIDEOMD;
 
-                case 0x1002:
-                    return 4;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.VIDEOOCCLUSION:
+                    return EventSourceIndex.INDEX_VIDEOOCCLUSION;
 
-                case 0x1003:
-                    return 5;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.ALERTIN:
+                    return EventSourceIndex.INDEX_ALERTIN;
 
-                case 0x1004:
-                    return 6;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.PERIOD:
+                    return EventSourceIndex.INDEX_PERIOD;
 
-                case 0x1005:
-                    return 7;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUONLINE:
+                    return EventSourceIndex.INDEX_PUONLINE;
 
-                case 0x1006:
-                    return 8;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUOFFLINE:
+                    return EventSourceIndex.INDEX_PUOFFLINE;
 
-                case 0x1007:
-                    return 9;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.LOWTEMPERATURE:
+                    return EventSourceIndex.INDEX_LOWTEMPERATURE;
 
-                case 0x1008:
-                    return 10;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.HIGHTEMPERATURE:
+                    return EventSourceIndex.INDEX_HIGHTEMPERATURE;
 
-                case 0x1009:
-                    return 11;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.SLOWSPEED:
+                    return EventSourceIndex.INDEX_SLOWSPEED;
 
-                case 0x100a:
-                    return 12;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.OVERSPEED:
+                    return EventSourceIndex.INDEX_OVERSPEED;
 
-                case 0x100b:
-                    return 13;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.INTOREGION:
+                    return EventSourceIndex.INDEX_INTOREGION;
 
-                case 0x100c:
-                    return 14;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.OUTREGION:
+                    return EventSourceIndex.INDEX_OUTREGION;
 
-                case 0x100d:
-                    return 15;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.LOWVOLTAGE:
+                    return EventSourceIndex.INDEX_LOWVOLTAGE;
 
-                case 0x100e:
-                    return 16;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.HIGHVOLTAGE:
+                    return EventSourceIndex.INDEX_HIGHVOLTAGE;
 
-                case 0x100f:
-                    return 17;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.DEVICESTILL:
+                    return EventSourceIndex.INDEX_DEVICESTILL;
 
-                case 0x1010:
-                    return 18;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.DEVICEINVERTED:
+                    return EventSourceIndex.INDEX_DEVICEINVERTED;
 
-                case 0x1011:
-                    return 19;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.REMBATTERY:
+                    return EventSourceIndex.INDEX_REMBATTERY;
 
-                case 0x1012:
-                    return 20;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.DISASSEMBLE:
+                    return EventSourceIndex.INDEX_DISASSEMBLE;
 
                 // 0x15 through 0x1b are the decimal positions 21 through 27. They continue the run
                 // after 20.
-                case 0x1013:
-                    return 0x15;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.LOWPOWER:
+                    return EventSourceIndex.INDEX_LOWPOWER;
 
-                case 0x1014:
-                    return 0x16;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.INTROUTE:
+                    return EventSourceIndex.INDEX_INTROUTE;
 
-                case 0x1015:
-                    return 0x17;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.OUTROUTE:
+                    return EventSourceIndex.INDEX_OUTROUTE;
 
-                case 0x2000:
-                    return 0x18;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.NRUONLINE:
+                    return EventSourceIndex.INDEX_NRUONLINE;
 
-                case 0x2001:
-                    return 0x19;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.NRUOFFLINE:
+                    return EventSourceIndex.INDEX_NRUOFFLINE;
 
-                case 0x5000:
-                    return 0x1a;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGIN:
+                    return EventSourceIndex.INDEX_USERLOGIN;
 
-                case 0x5001:
-                    return 0x1b;
+                case BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGOUT:
+                    return EventSourceIndex.INDEX_USERLOGOUT;
             }
-            return num;
+            return -1;
         }
 
         /// <summary>
@@ -192,35 +191,35 @@ namespace SelraRix
         /// </summary>
         private void procDeviceFlicker(GARNEMEX_Event_Source source)
         {
-            if ((0x1005 == source.iEventType) || (0x1006 == source.iEventType))
+            if ((BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUONLINE == source.iEventType) || (BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUOFFLINE == source.iEventType))
             {
                 return;
             }
-            if (0x2000 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.NRUONLINE == source.iEventType)
             {
                 return;
             }
-            if (0x2001 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.NRUOFFLINE == source.iEventType)
             {
                 return;
             }
-            if (0x5000 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGIN == source.iEventType)
             {
                 return;
             }
-            if (0x5001 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGOUT == source.iEventType)
             {
                 return;
             }
-            if (0x4000 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.CMSONLINE == source.iEventType)
             {
                 return;
             }
-            if (0x3000 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.VTDUONLINE == source.iEventType)
             {
                 return;
             }
-            if (0x3001 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.VTDUOFFLINE == source.iEventType)
             {
                 return;
             }
@@ -284,53 +283,53 @@ namespace SelraRix
                             string str2 = string.Empty;
                             switch (eventSourceTypeIndex)
                             {
-                                case 0:
+                                case EventSourceIndex.INDEX_DISKERROR:
                                     str2 = "alarmTone1.wav";
                                     break;
 
-                                case 1:
+                                case EventSourceIndex.INDEX_FACE:
                                     str2 = "alarmTone2.wav";
                                     break;
 
-                                case 2:
-                                case 3:
-                                case 4:
+                                case EventSourceIndex.INDEX_VIDEOLOST:
+                                case EventSourceIndex.INDEX_VIDEOMD:
+                                case EventSourceIndex.INDEX_VIDEOOCCLUSION:
                                     str2 = "alarmTone3.wav";
                                     break;
 
-                                case 5:
-                                case 9:
-                                case 10:
-                                case 15:
-                                case 0x10:
+                                case EventSourceIndex.INDEX_ALERTIN:
+                                case EventSourceIndex.INDEX_LOWTEMPERATURE:
+                                case EventSourceIndex.INDEX_HIGHTEMPERATURE:
+                                case EventSourceIndex.INDEX_LOWVOLTAGE:
+                                case EventSourceIndex.INDEX_HIGHVOLTAGE:
                                     str2 = "alarmTone4.wav";
                                     break;
 
-                                case 7:
-                                case 8:
+                                case EventSourceIndex.INDEX_PUONLINE:
+                                case EventSourceIndex.INDEX_PUOFFLINE:
                                     str2 = "alarmTone5.wav";
                                     break;
 
-                                case 11:
-                                case 12:
-                                case 13:
-                                case 14:
+                                case EventSourceIndex.INDEX_SLOWSPEED:
+                                case EventSourceIndex.INDEX_OVERSPEED:
+                                case EventSourceIndex.INDEX_INTOREGION:
+                                case EventSourceIndex.INDEX_OUTREGION:
                                     str2 = "alarmTone6.wav";
                                     break;
 
-                                case 0x11:
+                                case EventSourceIndex.INDEX_DEVICESTILL:
                                     str2 = "alarmTone7.wav";
                                     break;
 
-                                case 0x12:
+                                case EventSourceIndex.INDEX_DEVICEINVERTED:
                                     str2 = "alarmTone8.wav";
                                     break;
 
-                                case 0x13:
+                                case EventSourceIndex.INDEX_REMBATTERY:
                                     str2 = "alarmTone9.wav";
                                     break;
 
-                                case 20:
+                                case EventSourceIndex.INDEX_DISASSEMBLE:
                                     str2 = "alarmTone10.wav";
                                     break;
                             }

@@ -441,13 +441,13 @@ namespace SelraRix
                 this.positionChangeCnt = 0;
                 // Coordinates come as integers scaled by 1e7. For example, 1213456789 becomes
                 // 121.3456789.
-                double longitude = (double)puChannelInfo.iLongitude / 10000000;
+                double longitude = puChannelInfo.iLongitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
                 if (BVMapAdapter.ValidLatLngValue(longitude))
                 {
                     this.position.dLng = longitude;
                 }
 
-                double latitude = (double)puChannelInfo.iLatitude / 10000000;
+                double latitude = puChannelInfo.iLatitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
                 if (BVMapAdapter.ValidLatLngValue(latitude))
                 {
                     this.position.dLat = latitude;
@@ -1648,12 +1648,12 @@ namespace SelraRix
                     pu.id = puInfo[ipu].puChannelInfo.szPUID;
                     pu.Name = puInfo[ipu].puChannelInfo.szPUName.Replace("\n", "");
                     //POS le100000000
-                    double latitude = (double)puInfo[ipu].puChannelInfo.iLatitude / 10000000;
+                    double latitude = puInfo[ipu].puChannelInfo.iLatitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
                     if (BVMapAdapter.ValidLatLngValue(latitude))
                     {
                         pu.position.dLat = latitude;
                     }
-                    double longitude = (double)puInfo[ipu].puChannelInfo.iLongitude / 10000000;
+                    double longitude = puInfo[ipu].puChannelInfo.iLongitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
                     if (BVMapAdapter.ValidLatLngValue(longitude))
                     {
                         pu.position.dLng = longitude;
@@ -1860,12 +1860,12 @@ namespace SelraRix
                 pu.id = puInfo.puChannelInfo.szPUID;
                 pu.Name = puInfo.puChannelInfo.szPUName.Replace("\n","");
                 //POS le100000000
-                double latitude = (double)puInfo.puChannelInfo.iLatitude / 10000000;
+                double latitude = puInfo.puChannelInfo.iLatitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
                 if (BVMapAdapter.ValidLatLngValue(latitude))
                 {
                     pu.position.dLat = latitude;
                 }
-                double longitude = (double)puInfo.puChannelInfo.iLongitude / 10000000;
+                double longitude = puInfo.puChannelInfo.iLongitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
                 if (BVMapAdapter.ValidLatLngValue(longitude))
                 {
                     pu.position.dLng = longitude;
@@ -2046,8 +2046,8 @@ namespace SelraRix
             }
             // The reverse of the 1e7 scaling. The -200 "unknown" marker becomes -2000000000, which
             // still fits in an int.
-            puInfo.puChannelInfo.iLatitude = Convert.ToInt32(pu.position.dLat * 10000000);
-            puInfo.puChannelInfo.iLongitude =Convert.ToInt32(pu.position.dLng *10000000);
+            puInfo.puChannelInfo.iLatitude = Convert.ToInt32(pu.position.dLat * BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT);
+            puInfo.puChannelInfo.iLongitude =Convert.ToInt32(pu.position.dLng * BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT);
             setPuChannelInfoThrough(pu, ref puInfo.puChannelInfo);
         }
 
@@ -2198,8 +2198,8 @@ namespace SelraRix
                 
             }
             //pos 
-            pu.position.dLat = (double)puInfo.puChannelInfo.iLatitude / 10000000;
-            pu.position.dLng = (double)puInfo.puChannelInfo.iLongitude / 10000000;
+            pu.position.dLat = puInfo.puChannelInfo.iLatitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
+            pu.position.dLng = puInfo.puChannelInfo.iLongitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
 
             setPuOnlineThrough(pu, puInfo.puChannelInfo);
             setCfgPermission(pu);
@@ -2230,8 +2230,8 @@ namespace SelraRix
             }
             pu.BootTime = puInfo.puChannelInfo.stBootTime;
             pu.OnlineTime = puInfo.puChannelInfo.stOnlineTime;
-            pu.position.dLat = (double)puInfo.puChannelInfo.iLatitude / 10000000;
-            pu.position.dLng = (double)puInfo.puChannelInfo.iLongitude / 10000000;
+            pu.position.dLat = puInfo.puChannelInfo.iLatitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
+            pu.position.dLng = puInfo.puChannelInfo.iLongitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
 
             HandleOnlineChannel(pu, puInfo);
         }
@@ -2831,13 +2831,13 @@ namespace SelraRix
                     pu.id = searchPuInfoList[ipu].puChannelInfo.szPUID;
                     pu.Name = searchPuInfoList[ipu].puChannelInfo.szPUName.Replace("\n", "");
                     //POS le100000000
-                    double latitude = (double)searchPuInfoList[ipu].puChannelInfo.iLatitude / 10000000;
+                    double latitude = searchPuInfoList[ipu].puChannelInfo.iLatitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
 
                     if (BVMapAdapter.ValidLatLngValue(latitude))
                     {
                         pu.position.dLat = latitude;
                     }
-                    double longitude = (double)searchPuInfoList[ipu].puChannelInfo.iLongitude / 10000000;
+                    double longitude = searchPuInfoList[ipu].puChannelInfo.iLongitude / BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT;
 
                     if (BVMapAdapter.ValidLatLngValue(longitude))
                     {

@@ -204,22 +204,22 @@ namespace SelraRix
                 //根据用户配置，决定是否弹消息
                 if (Event.MainEventType.Alarm == record.mainType)
                 {
-                    if (4101 == record.subType
+                    if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUONLINE == record.subType
                         && m_globalParam.config.IsHintPuOnline == 0)
                     {
                         bShow = false;
                     }
-                    else if (4102 == record.subType
+                    else if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUOFFLINE == record.subType
                         && m_globalParam.config.IsHintPuOffline == 0)
                     {
                         bShow = false;
                     }
-                    else if (20480 == record.subType
+                    else if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGIN == record.subType
                         && m_globalParam.config.IsHintUserLogin == 0)
                     {
                         bShow = false;
                     }
-                    else if (20481 == record.subType
+                    else if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGOUT == record.subType
                         && m_globalParam.config.IsHintUserLogout == 0)
                     {
                         bShow = false;

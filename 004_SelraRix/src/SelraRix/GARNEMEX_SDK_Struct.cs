@@ -1476,8 +1476,8 @@ namespace SelraRix
 
         public GARNEMEX_Path_Coord(double lat, double lng)
         {
-            iLatitude = (int)(lat * 10000000);
-            iLongitude = (int)(lng * 10000000);
+            iLatitude = (int)(lat * BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT);
+            iLongitude = (int)(lng * BVSDKAdapter.GARNEMEX_LAT_LNG_UNIT);
         }
     }
 

@@ -179,8 +179,8 @@ namespace SelraRix
             netCmd.pu = null;
             // The command is marked done before the group list is handed on. The display code then
             // runs after the sender has been told.
-            netCmd.commandType = 4096;
-            netCmd.commandOper = -2;
+            netCmd.commandType = BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_GROUPLIST;
+            netCmd.commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET;
             m_globalParam.netCmdSender.sendDone(netCmd);
             
             m_globalParam.userGroupInfo.onGetGroupList(m_globalParam.garnemexSession.DefaultSession.session, groups, index);

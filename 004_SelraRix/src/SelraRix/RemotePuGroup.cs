@@ -241,8 +241,8 @@ namespace SelraRix
             cmd.sendFunction = getGroupInfoFunc;
             // Command type 21 and oper -1 are values the sender interprets. 10001 and 10002 below
             // are the success and failure codes that getGroupInfoFunc returns to it.
-            cmd.commandType = 21;
-            cmd.commandOper = -1;
+            cmd.commandType = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_GROUPINFO;
+            cmd.commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.SET;
             if (m_globalParam != null && m_globalParam.netCmdSender != null)
             {
                 m_globalParam.netCmdSender.sendCmd(cmd);
@@ -266,13 +266,13 @@ namespace SelraRix
                                     , Encoding.UTF8.GetBytes(group.id));
                         if (BVSDKAdapter.SUCCEEDED(ret))
                         {
-                            return 10001;
+                            return NetworkCmdSend.TPRETURN.CommandSuccess;
                         }
                     }
                 }
             }
 
-            return 10002;
+            return NetworkCmdSend.TPRETURN.CommandFail;
         }
 
         //收到设备分组信息

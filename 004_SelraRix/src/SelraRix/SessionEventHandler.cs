@@ -254,46 +254,46 @@ namespace SelraRix
             GARNEMEX_NotifyMsgContent contentMsg = (GARNEMEX_NotifyMsgContent)Marshal.PtrToStructure(msgContent, typeof(GARNEMEX_NotifyMsgContent));
             switch (contentMsg.iSubMethod)
             {
-                case 131073:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DELETE:
                     procDeletePu(session, contentMsg.szTargetID);
                     break;
-                case 65537:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_CHANNELINFO:
                     this.Server_ProcNotifyChannelInfo(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount);
                     break;
 
-                case 65536:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DEVICEINFO:
                     {
                         m_globalParam.cmdEventHandler.OnGetPuDeviceInfo(session, contentMsg.stMsgContent.pData);
                     }
                     break;
 
-                case 65543:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_PTZATTR:
                     {
                         m_globalParam.cmdEventHandler.OnGetPuPtzAttr(session, contentMsg.szTargetID, contentMsg.iTargetIndex, contentMsg.stMsgContent.pData);
                     }
                     break;
 
-                case 65544:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ENCODERCHANNEL:
                     {
                         m_globalParam.cmdEventHandler.OnGetEncoderParam(session, contentMsg.szTargetID, contentMsg.iTargetIndex, contentMsg.stMsgContent.pData);
                     }
                     break;
 
-                case 139264:
-                case 139265:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_ADDGROUP:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_MODGROUP:
                     m_globalParam.userGroupInfo.UserGroupEventHandler.notify_GroupInfo(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount, IntPtr.Zero);
                     break;
-                case 139266:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_DELGROUP:
                     m_globalParam.userGroupInfo.UserGroupEventHandler.notify_DelGroup(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount);
                     break;
-                case 139267:
-                case 139268:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_ADDUSER:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_MODUSER:
                     m_globalParam.userGroupInfo.UserGroupEventHandler.notify_UserInfo(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount, IntPtr.Zero);
                     break;
-                case 139269:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_DELUSER:
                     m_globalParam.userGroupInfo.UserGroupEventHandler.notify_DelUser(session, contentMsg.stMsgContent.pData, contentMsg.stMsgContent.iDataCount);
                     break;
-                case 70145:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_BASEINFO:
                     {
                         // Cases that read pData skip the message when the pointer is zero, so
                         // nothing is forwarded for an empty payload.
@@ -307,18 +307,18 @@ namespace SelraRix
                     }
                     break;
 
-                case 140804:
-                case 140805:
-                case 140806:
-                case 140807:
-                case 140808:
-                case 140809:
-                case 140810:
-                case 140811:
-                case 140812:
-                case 140813:
-                case 140814:
-                case 140815:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_ADD:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_REMOVE:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_MODIFY:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_INVITE_SPEAK:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_TERMINATE_SPEAK:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_JOIN:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_EXIT:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_APPLYFOR_STARTSPEAK:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_APPLYFOR_ENDSPEAK:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_LEAVE:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_RETURN:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_INFO:
                     if (IntPtr.Zero != contentMsg.stMsgContent.pData)
                     {
                         GARNEMEX_Conf_Participator_Info userInfo =
@@ -331,13 +331,13 @@ namespace SelraRix
                     break;
 
                 // These sub-methods carry no payload, so null is passed as the conference info.
-                case 140801:
-                case 140803:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_DELETE:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_STOP:
                     m_globalParam.cuToInterface.onConferenceNotify(
                         contentMsg.iSubMethod, contentMsg.szTargetID, null);
                     break;
 
-                case 196608:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_LINKACTION_NOTIFY:
                     {
                         if (IntPtr.Zero != contentMsg.stMsgContent.pData)
                         {
@@ -348,7 +348,7 @@ namespace SelraRix
                         }
                     }
                     break;
-                case 196609:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_EVENT_NOTIFY:
                     {
                         if (IntPtr.Zero != contentMsg.stMsgContent.pData)
                         {
@@ -358,7 +358,7 @@ namespace SelraRix
                         }
                     }
                     break;
-                case 131085:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_SYNCHRONIZATION:
                     if (IntPtr.Zero != contentMsg.stMsgContent.pData)
                     {
                         GARNEMEX_PUCFG_Picture picture = (GARNEMEX_PUCFG_Picture)Marshal.PtrToStructure(contentMsg.stMsgContent.pData, typeof(GARNEMEX_PUCFG_Picture));
@@ -366,8 +366,8 @@ namespace SelraRix
                     }
                     break;
 
-                case 131081:
-                case 131082:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ADDGROUP:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_MODGROUP:
                     if (IntPtr.Zero != contentMsg.stMsgContent.pData)
                     {
                         GARNEMEX_PUCFG_GroupInfo puGroupInfo = (GARNEMEX_PUCFG_GroupInfo)Marshal.PtrToStructure(contentMsg.stMsgContent.pData, typeof(GARNEMEX_PUCFG_GroupInfo));
@@ -385,14 +385,14 @@ namespace SelraRix
                     }
                     break;
 
-                case 131083:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_DELGROUP:
                     if (IntPtr.Zero != contentMsg.stMsgContent.pData)
                     {
                         GARNEMEX_PUCFG_GroupItem item = (GARNEMEX_PUCFG_GroupItem)Marshal.PtrToStructure(contentMsg.stMsgContent.pData, typeof(GARNEMEX_PUCFG_GroupItem));
                         onDelRemotePuGroup(item);
                     }
                     break;
-                case 140832:
+                case BVSDKAdapter.GARNEMEX_SUBMETHOD.IM_MSG:
                          if (IntPtr.Zero != contentMsg.stMsgContent.pData && contentMsg.stMsgContent.iDataCount > 0)
                     {
                         // The entries are copied one after another from pData, so iDataCount must
@@ -462,11 +462,11 @@ namespace SelraRix
             m_globalParam.remotePuGroup.onNotifyGroupInfo(info, puList);
             // The group store is updated first, and the interface is then told whether the group
             // was added or modified. Any other submethod updates the store only.
-            if (submethod == 131081)
+            if (submethod == BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_ADDGROUP)
             {
                 m_globalParam.cuToInterface.onAddRemotePuGroup(info.szID);
             }
-            else if (submethod == 131082)
+            else if (submethod == BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_MODGROUP)
             {
                 m_globalParam.cuToInterface.onModRemotePuGroup(info.szID);
             }
@@ -538,7 +538,7 @@ namespace SelraRix
                     typeof(GARNEMEX_Event_Action));
             // Only action type 20480 is forwarded, with its dialog data copied from pAction.
             // Notifications with any other action type produce nothing in the UI.
-            if (20480 == action.iAction)
+            if (BVSDKAdapter.GARNEMEX_EVENT_ACTION_TYPE.OPENDIALOG == action.iAction)
             {
                 GARNEMEX_Event_Action_OpenDialog openDialog =
                 (GARNEMEX_Event_Action_OpenDialog)Marshal.PtrToStructure(action.pAction,
@@ -623,20 +623,20 @@ namespace SelraRix
         /// </summary>
         private void onEventNotify(IntPtr session, GARNEMEX_Event_Source source)
         {
-            if (12288 == source.iEventType || 12289 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.VTDUONLINE == source.iEventType || BVSDKAdapter.GARNEMEX_EVENT_TYPE.VTDUOFFLINE == source.iEventType)
             {
                 return;
             }
 
             // For these two types both the user handler and the device handler are queued, in that
             // order.
-            if (20480 == source.iEventType || 20481 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGIN == source.iEventType || BVSDKAdapter.GARNEMEX_EVENT_TYPE.USERLOGOUT == source.iEventType)
             {
                 onUserLoginOut(source);  //  平台用户登陆登出事件，目前界面不需要
                 onPuLoginOut(session, source); // 前端登陆退出事件，含设备
             }
 
-            if (4101 == source.iEventType || 4102 == source.iEventType)
+            if (BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUONLINE == source.iEventType || BVSDKAdapter.GARNEMEX_EVENT_TYPE.PUOFFLINE == source.iEventType)
             {
                 onPuLoginOut(session, source);
             }
@@ -672,19 +672,19 @@ namespace SelraRix
                 // above and get no online or offline update.
                 switch (source.iEventType)
                 {
-                    case 8192:
+                    case BVSDKAdapter.GARNEMEX_EVENT_TYPE.NRUONLINE:
                         m_globalParam.mainForm.BeginInvoke(deleOnNruOnOffLine, new Object[] { source.szID, true });
                         break;
 
-                    case 8193:
+                    case BVSDKAdapter.GARNEMEX_EVENT_TYPE.NRUOFFLINE:
                         m_globalParam.mainForm.BeginInvoke(deleOnNruOnOffLine, new Object[] { source.szID, false });
                         break;
 
-                    case 24576:
+                    case BVSDKAdapter.GARNEMEX_EVENT_TYPE.DECONLINE:
                         m_globalParam.mainForm.BeginInvoke(deleOnDecoderDeviceOnOffLine, new Object[] { source.szID, true });
                         break;
 
-                    case 24577:
+                    case BVSDKAdapter.GARNEMEX_EVENT_TYPE.DECOFFLINE:
                         m_globalParam.mainForm.BeginInvoke(deleOnDecoderDeviceOnOffLine, new Object[] { source.szID, false });
                         break;
                 }
@@ -969,51 +969,51 @@ namespace SelraRix
                 // unpacked for the same sub-method, or the cast throws.
                 switch (command.iSubMethod)
                 {
-                    case 131084:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_OPENDIALOG:
                         {
                             GARNEMEX_PUCFG_OpenDialog openDialog = (GARNEMEX_PUCFG_OpenDialog)cmdData;
                             m_globalParam.cuToInterface.cuCommandPuOpenDialog(command, openDialog);
                         }
                         return;
 
-                    case 140802:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_START:
                         {
                             GARNEMEX_Conf_BaseInfo baseInfo = (GARNEMEX_Conf_BaseInfo)cmdData;
                             m_globalParam.cuToInterface.cuCommandConfStart(command, baseInfo);
                         }
                         return;
-                    case 140804:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_ADD:
                         {
                             GARNEMEX_Conf_BaseInfo baseInfo = (GARNEMEX_Conf_BaseInfo)cmdData;
                             m_globalParam.cuToInterface.cuCommandConfAddParticipator(command, baseInfo);
                         }
                         return;
 
-                    case 140809:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_JOIN:
                         {
                             GARNEMEX_Conf_Participator_Info participatorInfo = (GARNEMEX_Conf_Participator_Info)cmdData;
                             m_globalParam.cuToInterface.cuCommandConfJoinParticipator(command, participatorInfo);
                         }
                         return;
-                    case 140811:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_APPLYFOR_STARTSPEAK:
                         {
                             GARNEMEX_Conf_Participator_Info participatorInfo = (GARNEMEX_Conf_Participator_Info)cmdData;
                             m_globalParam.cuToInterface.cuCommandConfApplySpeakParticipator(command, participatorInfo);
                         }
                         return;
 
-                    case 140807:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_INVITE_SPEAK:
                         m_globalParam.cuToInterface.cuCommandConfInviteSpeakParticipator(command);
                         return;
 
-                    case 140832:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.IM_MSG:
                         {
                             GARNEMEX_IM_Msg MsgInfo = (GARNEMEX_IM_Msg)cmdData;
                             m_globalParam.cuToInterface.cuCommandIMMessage(command, MsgInfo);
                         }
                         return;
 
-                    case 139271:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_KICKOUT:
                         {
                             GARNEMEX_UCFG_Kickout kickOut = (GARNEMEX_UCFG_Kickout)cmdData;
                             m_globalParam.cuToInterface.cuCommandCuKickOut(command, kickOut);
@@ -1054,21 +1054,21 @@ namespace SelraRix
                 {
                     switch (command.iSubMethod)
                     {
-                        case 131084:
+                        case BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_OPENDIALOG:
                             {
                                 GARNEMEX_PUCFG_OpenDialog openDialog = (GARNEMEX_PUCFG_OpenDialog)Marshal.PtrToStructure(command.stMsgContent.pData, typeof(GARNEMEX_PUCFG_OpenDialog));
                                 m_globalParam.mainForm.BeginInvoke(deleOnCuCommand, new Object[] { command, openDialog });
                             }
                             return;
-                        case 139271:
+                        case BVSDKAdapter.GARNEMEX_SUBMETHOD.USER_KICKOUT:
                             {
                                 GARNEMEX_UCFG_Kickout kickOut = (GARNEMEX_UCFG_Kickout)Marshal.PtrToStructure(command.stMsgContent.pData, typeof(GARNEMEX_UCFG_Kickout));
                                 m_globalParam.mainForm.BeginInvoke(deleOnCuCommand, new Object[] { command, kickOut });
                             }
                             return;
 
-                        case 140802:
-                        case 140804:
+                        case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_START:
+                        case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_ADD:
                             {
                                 GARNEMEX_Conf_BaseInfo baseInfo = (GARNEMEX_Conf_BaseInfo)Marshal.PtrToStructure(
                                     command.stMsgContent.pData, typeof(GARNEMEX_Conf_BaseInfo));
@@ -1076,15 +1076,15 @@ namespace SelraRix
                             }
                             return;
 
-                        case 140809:
-                        case 140811:
+                        case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_JOIN:
+                        case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_PARTICIPATOR_APPLYFOR_STARTSPEAK:
                             {
                                 GARNEMEX_Conf_Participator_Info participatorInfo = (GARNEMEX_Conf_Participator_Info)Marshal.PtrToStructure(
                                     command.stMsgContent.pData, typeof(GARNEMEX_Conf_Participator_Info));
                                 m_globalParam.mainForm.BeginInvoke(deleOnCuCommand, new Object[] { command, participatorInfo });
                             }
                             return;
-                        case 140832:
+                        case BVSDKAdapter.GARNEMEX_SUBMETHOD.IM_MSG:
                             {
                                 GARNEMEX_IM_Msg MsgInfo = (GARNEMEX_IM_Msg)Marshal.PtrToStructure(
                                     command.stMsgContent.pData, typeof(GARNEMEX_IM_Msg));

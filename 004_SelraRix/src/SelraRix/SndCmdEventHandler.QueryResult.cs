@@ -529,26 +529,26 @@ namespace SelraRix
                         onGetVtduInfo(session, pQueryResult.stContent.pData);
                         break;
 
-                    case 69888:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_DEC_DEVICEINFO:
                         onGetDecoderDeviceInfo(session, pQueryResult.stContent.pData);
                         break;
 
-                    case 69889:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_DEC_OPTIONS:
                         onGetDecoderOptions(session, pQueryResult.stContent.pData, pNewCommand.szTargetID);
                         // The user data block for this submethod is released after the handler has
                         // finished with it.
                         Marshal.FreeHGlobal(pNewCommand.pUserData);
                         break;
 
-                    case 69890:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_DEC_DECODER:
                         onGetDecoderChannelParam(session, pNewCommand.szTargetID, pNewCommand.iTargetIndex, pQueryResult.stContent.pData);
                         break;
 
-                    case 69891:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.GARNEMEX_SUBMETHOD_DEC_DISPLAY:
                         onGetDisplayChannelParam(session, pNewCommand.szTargetID, pNewCommand.iTargetIndex, pQueryResult.stContent.pData);
                         break;
 
-                    case 70146:
+                    case BVSDKAdapter.GARNEMEX_SUBMETHOD.CONF_DEFAULT:
                         OnGetConfParticipatorDefaultConf(session, pQueryResult.stContent.pData, pQueryResult.stContent.iDataCount, pNewCommand.szTargetID);
                         break;
 
@@ -650,8 +650,8 @@ namespace SelraRix
             cmd.pu = pu;
             // The command type and the -2 operation select which pending command sendDone closes.
             // These values must match the ones used when the command was queued.
-            cmd.commandType = 22;
-            cmd.commandOper = -2;
+            cmd.commandType = BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_UPDATESTATUS;
+            cmd.commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET;
             m_globalParam.netCmdSender.sendDone(cmd);
             m_globalParam.cuToInterface.onGetPuUpdateStatus(pu, updateStatus);
         }
@@ -910,7 +910,7 @@ namespace SelraRix
             cmd.commandData = gps;
             cmd.pu = gps.parent;
             cmd.commandType = 0x10003;
-            cmd.commandOper = -2;
+            cmd.commandOper = BVSDKAdapter.GARNEMEX_SUBMETHOD.GET;
             m_globalParam.netCmdSender.sendDone(cmd);
             m_globalParam.cuToInterface.onGetGpsData(gps, gpsdata);
         }

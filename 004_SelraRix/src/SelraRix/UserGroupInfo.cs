@@ -376,10 +376,10 @@ namespace SelraRix
                     string str = MultiLanguage.ConvertDynamicString("UserGroupInfo_GetGroupListFail");
                     m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(str),
                         CuToInterface.SHOW_MSG_TYPE.SHOW);
-                    return 10002;
+                    return NetworkCmdSend.TPRETURN.CommandFail;
                 }
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //清理资源
@@ -891,10 +891,10 @@ namespace SelraRix
                         CuToInterface.SHOW_MSG_TYPE.SHOW);
                     // The unmanaged buffer is freed here only when the call fails.
                     Marshal.FreeHGlobal(ptr);
-                    return 10002;
+                    return NetworkCmdSend.TPRETURN.CommandFail;
                 }
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         /// <summary>
@@ -1078,7 +1078,7 @@ namespace SelraRix
                         );
                 Marshal.FreeHGlobal(userGroupInfo.pResource);
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
             return res;
         }
@@ -1105,9 +1105,9 @@ namespace SelraRix
                         );
                 Marshal.FreeHGlobal(userGroupInfo.pResource);
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //删除某组织
@@ -1140,7 +1140,7 @@ namespace SelraRix
                 // ptr is still IntPtr.Zero when there was no session, and FreeHGlobal ignores a
                 // zero pointer.
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
             return res;
         }
@@ -1173,10 +1173,10 @@ namespace SelraRix
                     m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(str),
                         CuToInterface.SHOW_MSG_TYPE.SHOW);
                     Marshal.FreeHGlobal(ptr);
-                    return 10002;
+                    return NetworkCmdSend.TPRETURN.CommandFail;
                 }
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //从组织中获取组织信息
@@ -1282,7 +1282,7 @@ namespace SelraRix
                         );
                 Marshal.FreeHGlobal(userInfo.pResource);
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
             return res;
         }
@@ -1322,9 +1322,9 @@ namespace SelraRix
                         );
                 Marshal.FreeHGlobal(userInfo.pResource);
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //删除用户
@@ -1355,7 +1355,7 @@ namespace SelraRix
                 m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(str),
                     CuToInterface.SHOW_MSG_TYPE.SHOW);
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
             return res;
         }
@@ -1393,9 +1393,9 @@ namespace SelraRix
                 m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(str),
                     CuToInterface.SHOW_MSG_TYPE.SHOW);
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //PU字符串被服务器停止使用，删除用户列表中任何相关的PU
@@ -1513,10 +1513,10 @@ namespace SelraRix
                     string str = MultiLanguage.ConvertDynamicString("UserGroupInfo_GetUserListFail");
                     m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(str),
                         CuToInterface.SHOW_MSG_TYPE.SHOW);
-                    return 10002;
+                    return NetworkCmdSend.TPRETURN.CommandFail;
                 }
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //请求在线用户列表
@@ -1533,10 +1533,10 @@ namespace SelraRix
                     string str = MultiLanguage.ConvertDynamicString("UserGroupInfo_GetOnLineUserListFail");
                     m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(str),
                         CuToInterface.SHOW_MSG_TYPE.SHOW);
-                    return 10002;
+                    return NetworkCmdSend.TPRETURN.CommandFail;
                 }
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
         /// <summary>
         /// 请求获得单用户详细信息
@@ -1557,10 +1557,10 @@ namespace SelraRix
                     m_globalParam.cuToInterface.showMessageBox(
                         new Event.EventRecord("获得在线用户信息失败"),
                         CuToInterface.SHOW_MSG_TYPE.SHOW);
-                    return 10002;
+                    return NetworkCmdSend.TPRETURN.CommandFail;
                 }
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //获得用户列表
@@ -1766,9 +1766,9 @@ namespace SelraRix
                 GARNEMEX_UCFG_Kickout kickOutInfo =
                     (GARNEMEX_UCFG_Kickout)Marshal.PtrToStructure(ptr, typeof(GARNEMEX_UCFG_Kickout));
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
 
         }
 
@@ -1792,9 +1792,9 @@ namespace SelraRix
                 GARNEMEX_PUCFG_OpenDialog invitationInfo =
                     (GARNEMEX_PUCFG_OpenDialog)Marshal.PtrToStructure(ptr, typeof(GARNEMEX_PUCFG_OpenDialog));
                 Marshal.FreeHGlobal(ptr);
-                return 10002;
+                return NetworkCmdSend.TPRETURN.CommandFail;
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
 
         }
 
@@ -1814,10 +1814,10 @@ namespace SelraRix
                     string str = MultiLanguage.ConvertDynamicString("UserGroupInfo_GetUserListFail");
                     m_globalParam.cuToInterface.showMessageBox(new Event.EventRecord(str),
                         CuToInterface.SHOW_MSG_TYPE.SHOW);
-                    return 10002;
+                    return NetworkCmdSend.TPRETURN.CommandFail;
                 }
             }
-            return 10001;
+            return NetworkCmdSend.TPRETURN.CommandSuccess;
         }
 
         //获得所有用户列表

@@ -606,16 +606,16 @@ namespace spPlugInterrelate
             // so callers can see the failure.
             if (layer_response.iResult >= 0)
             {
-                if (method == 1 && submethod == 6144)
+                if (method == (int)GARNEMEX.MethodType.Database && submethod == (int)GARNEMEX.Database.Subdir.Search)
                 {
                     GARNEMEX.Search.Search_Response response = SpProtoBuf.Help.ParseFromArray<GARNEMEX.Search.Search_Response>(layer_response.Payload);
                    // Only search responses of type 6 are turned into a device list. Other search
                    // types reach listeners only through the generic data event.
-                   if (response.stSearchInfo.iType == 6)
+                   if (response.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_PU_CHANNEL)
                     {
                         mParsePuList2(response, layer_response.request.UserData);
                     }
-                }if (method == 0x00080002 && submethod == 0x00010001)
+                }if (method == (int)BVSDKAdapter.GARNEMEX_METHOD_TYPE.GARNEMEX_METHOD_NOTIFY && submethod == BVSDKAdapter.GARNEMEX_SUBMETHOD.PU_CHANNELINFO)
                 {
                     GARNEMEX.PUConfig.PUChannelInfo info = SpProtoBuf.Help.ParseFromArray<GARNEMEX.PUConfig.PUChannelInfo>(layer_response.Payload);
                     var garnemexSession = (GlobalParam.GetInstance().mainForm.GarnemexSession) as spPlugInterrelate_Entity.GARNEMEXSession;

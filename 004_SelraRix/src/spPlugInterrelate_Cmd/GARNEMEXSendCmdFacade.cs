@@ -135,8 +135,8 @@ namespace spPlugInterrelate_Cmd
             request.session64 = sessionHandle.ToInt64();
             // Fixed method and submethod codes for recording search. The SDK routes the request by
             // these numbers, so they must stay paired with the Search_Request payload built below.
-            request.method = 1;
-            request.submethod = 6144;
+            request.method = (int)GARNEMEX.MethodType.Database;
+            request.submethod = (int)GARNEMEX.Database.Subdir.Search;
             request.szTargetID = targetID;
             request.iTargetIndex = targetIndex;
             // 构建请求体
@@ -169,7 +169,7 @@ namespace spPlugInterrelate_Cmd
             request.session64 = sessionHandle.ToInt64();
             // This method code together with customType selects a custom layer operation. The
             // submethod stays 0, and the payload type must match the LCMT value chosen below.
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             // The customType picks the transfer-open handler. The payload must be a serialized
             // Layer_GARNEMEX_File_TransferParam for this type.
@@ -218,7 +218,7 @@ namespace spPlugInterrelate_Cmd
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
             request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             // Closes the transfer identified by the handle in param, normally the hTransfer
             // returned by the open request.
@@ -244,7 +244,7 @@ namespace spPlugInterrelate_Cmd
 			ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
 			request.session32 = unchecked((int)sessionHandle.ToInt64());
 			request.session64 = sessionHandle.ToInt64();
-			request.method = 524287;
+			request.method = (int)GARNEMEX.MethodType.Custom;
 			request.submethod = 0;
 			// Queries the transfer named by param. The payload type is the same handle message
 			// used by the close request.
@@ -283,7 +283,7 @@ namespace spPlugInterrelate_Cmd
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
             request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             // Open, close, update, info, control and snapshot all share this method code and
             // differ only in customType and payload type.
@@ -320,7 +320,7 @@ namespace spPlugInterrelate_Cmd
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
             request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             request.customType = ManagedLayer.LayerCustomMethodType.LCMT_GARNEMEX_Dialog_Close;
             // 构建请求体
@@ -343,7 +343,7 @@ namespace spPlugInterrelate_Cmd
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
             request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             request.customType = ManagedLayer.LayerCustomMethodType.LCMT_GARNEMEX_Dialog_Update;
             // 构建请求体
@@ -367,7 +367,7 @@ namespace spPlugInterrelate_Cmd
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
             request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             request.customType = ManagedLayer.LayerCustomMethodType.LCMT_GARNEMEX_GetDialogInfo;
             // 构建请求体
@@ -402,7 +402,7 @@ namespace spPlugInterrelate_Cmd
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
             request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             request.customType = ManagedLayer.LayerCustomMethodType.LCMT_GARNEMEX_Dialog_Control;
             // 构建请求体
@@ -425,7 +425,7 @@ namespace spPlugInterrelate_Cmd
             ManagedLayer.LayerRequest request = new ManagedLayer.LayerRequest();
             request.session32 = unchecked((int)sessionHandle.ToInt64());
             request.session64 = sessionHandle.ToInt64();
-            request.method = 524287;
+            request.method = (int)GARNEMEX.MethodType.Custom;
             request.submethod = 0;
             request.customType = ManagedLayer.LayerCustomMethodType.LCMT_GARNEMEX_Dialog_Snapshot;
             // 构建请求体
