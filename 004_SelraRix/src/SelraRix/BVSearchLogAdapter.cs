@@ -787,8 +787,7 @@ namespace SelraRix
             {
                 get
                 {
-                    string str = BVSDKAdapter.ConvertSubMethodToString( iSubMethod, BVSDKAdapter.EDifVideoAudio.UNKOWN );
-                    return str;
+                    return BVSDKAdapter.ConvertSubMethodToString( iSubMethod, BVSDKAdapter.EDifVideoAudio.UNKOWN );
                 }
             }
 

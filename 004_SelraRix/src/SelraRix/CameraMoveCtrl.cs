@@ -83,14 +83,14 @@ namespace SelraRix
 
         #region PTZ 和 镜头控制方法，主要指对 jstPanel 中控件的调用函数
 
-        const int IMAGE_IDX_APERTURE_DEC = (int)0;
-        const int IMAGE_IDX_APERTURE_INC = (int)2;
-        const int IMAGE_IDX_FOCUS_DEC = (int)4;
-        const int IMAGE_IDX_FOCUS_IN = (int)6;
-        const int IMAGE_IDX_FOCUS_INC = (int)8;
-        const int IMAGE_IDX_FOCUS_OUT = (int)10;
-        const int IMAGE_IDX_ENABLE = (int)0;
-        const int IMAGE_IDX_DISABLE = (int)1;
+        const int IMAGE_IDX_APERTURE_DEC = 0;
+        const int IMAGE_IDX_APERTURE_INC = 2;
+        const int IMAGE_IDX_FOCUS_DEC = 4;
+        const int IMAGE_IDX_FOCUS_IN = 6;
+        const int IMAGE_IDX_FOCUS_INC = 8;
+        const int IMAGE_IDX_FOCUS_OUT = 10;
+        const int IMAGE_IDX_ENABLE = 0;
+        const int IMAGE_IDX_DISABLE = 1;
 
         /// <summary>
         /// 关闭PTZ控制 - 隐藏 jstPanel 或去掉 jstPanel 中的控制内容

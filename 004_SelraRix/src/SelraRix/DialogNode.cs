@@ -214,13 +214,11 @@ namespace SelraRix
             stRender.iCaptureVolume = 50;
             stRender.bDisableAVSync = 1;
 
-            GARNEMEX_Display_Param stDisplayParam = new GARNEMEX_Display_Param();
-            stRender.stDisplayParam = stDisplayParam;
+            stRender.stDisplayParam = new GARNEMEX_Display_Param();
 
             dialogCtrlParam.stRender = stRender;
 
-            GARNEMEX_DialogControlParam_Storage stStorage = new GARNEMEX_DialogControlParam_Storage();
-            dialogCtrlParam.stStorage = stStorage;
+            dialogCtrlParam.stStorage = new GARNEMEX_DialogControlParam_Storage();
 
             return dialogCtrlParam;
         }

@@ -798,7 +798,7 @@ namespace SelraRix
                     newEvt.processed = (oneSourceSaved.bProcessed == 0 ? false : true);
                     newEvt.eventType = oneSourceSaved.stEvent.iEventType;
                     newEvt.id = oneSourceSaved.iEventIndex;
-                    newEvt.subDeviceIdx = (int)oneSourceSaved.stEvent.iSubDevIdx;
+                    newEvt.subDeviceIdx = oneSourceSaved.stEvent.iSubDevIdx;
                     newEvt.time = new System.DateTime((int)oneSourceSaved.stEvent.stTime.iYear, (int)oneSourceSaved.stEvent.stTime.iMonth, (int)oneSourceSaved.stEvent.stTime.iDay
                         , (int)oneSourceSaved.stEvent.stTime.iHour, (int)oneSourceSaved.stEvent.stTime.iMinute, (int)oneSourceSaved.stEvent.stTime.iSecond);
 					newEvt.deviceId = oneSourceSaved.stEvent.szID;

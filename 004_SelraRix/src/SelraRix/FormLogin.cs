@@ -1254,14 +1254,12 @@ namespace SelraRix
 
         internal string GetLoginServerInfo()
         {
-            string connectServerInfo = string.Format("{0}:{1}", this.tbxServerAddress.Text, this.dtxServerPort.Text);
-            return connectServerInfo;
+            return string.Format("{0}:{1}", this.tbxServerAddress.Text, this.dtxServerPort.Text);
         }
 
         internal string GetLoginUserInfo()
         {
-            string connectUserInfo = string.Format("{0}:{1}", this.cbxUserName.Text, this.tbxPassword.Text);
-            return connectUserInfo;
+            return string.Format("{0}:{1}", this.cbxUserName.Text, this.tbxPassword.Text);
         }
 
         /// <summary>

@@ -367,8 +367,7 @@ namespace SelraRix
             {
                 return null;
             }
-            string ChatPictureLocation = UserLocation + "\\chat\\" + curIP + "\\" + curUserId + "_" + curUserName + "\\picture\\";
-            return ChatPictureLocation;
+            return UserLocation + "\\chat\\" + curIP + "\\" + curUserId + "_" + curUserName + "\\picture\\";
         }
 
         //聊天文件传输
@@ -378,8 +377,7 @@ namespace SelraRix
             {
                 return null;
             }
-            string ChatFileLocation = UserLocation + "\\chat\\" + curIP + "\\" + curUserId + "_" + curUserName + "\\file\\";
-            return ChatFileLocation;
+            return UserLocation + "\\chat\\" + curIP + "\\" + curUserId + "_" + curUserName + "\\file\\";
         }
 
         public string ChatAudioLocation(string curIP, string curUserName, string curUserId)
@@ -418,15 +416,13 @@ namespace SelraRix
             {
                 return null;
             }
-            string ChatAudioLocation = UserLocation + "\\chat\\" + curIP + "_" + curPort.ToString() + "\\" + curUserId + "_" + curUserName + "\\groupVoiceMsg\\" + voiceProducer + "\\";
-            return ChatAudioLocation;
+            return UserLocation + "\\chat\\" + curIP + "_" + curPort.ToString() + "\\" + curUserId + "_" + curUserName + "\\groupVoiceMsg\\" + voiceProducer + "\\";
         }
 
         //多组监听状态记录
         public string MultipleGroupListenStatusLocation()
         {
-            string MultipleGroupListenStatusLocation = UserLocation + "\\multipleGroupListenStatus\\";
-            return MultipleGroupListenStatusLocation;
+            return UserLocation + "\\multipleGroupListenStatus\\";
         }
 
         //置顶组记录保存
@@ -440,8 +436,7 @@ namespace SelraRix
         public string ClientRecordSaveLocation(string curIP, int curPort, string curUserId)
         {
             // There is no empty-IP check here, so an empty curIP still yields a path.
-            string TopGroupRecordSaveLocation = UserLocation + "\\clientRecord\\" + curIP + "_" + curPort.ToString() + "_" + curUserId + "\\";
-            return TopGroupRecordSaveLocation;
+            return UserLocation + "\\clientRecord\\" + curIP + "_" + curPort.ToString() + "_" + curUserId + "\\";
         }
         #endregion
 

@@ -401,8 +401,7 @@ namespace SelraRix
                         IntPtr ptrPuList = contentMsg.stMsgContent.pData;
                         for (int idx = 0; idx < contentMsg.stMsgContent.iDataCount; idx++)
                         {
-                            GARNEMEX_IM_Msg stIMMsg = (GARNEMEX_IM_Msg)Marshal.PtrToStructure(ptrPuList, typeof(GARNEMEX_IM_Msg));
-                            imMsgList[idx] = stIMMsg;
+                            imMsgList[idx] = (GARNEMEX_IM_Msg)Marshal.PtrToStructure(ptrPuList, typeof(GARNEMEX_IM_Msg));
                             ptrPuList += Marshal.SizeOf(typeof(GARNEMEX_IM_Msg));
                         }
                         onGetIMMsg(contentMsg, imMsgList);

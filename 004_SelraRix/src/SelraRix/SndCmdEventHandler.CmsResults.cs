@@ -27,8 +27,7 @@ namespace SelraRix
                 // Records are read one after another at a stride of Marshal.SizeOf of the record.
                 // For example, three records of 40 bytes are read at offsets 0, 40 and 80. With a
                 // count of zero the loop is skipped and an empty array is passed on.
-                GARNEMEX_CMSCFG_DialogInfo dialogInfo = ( GARNEMEX_CMSCFG_DialogInfo)Marshal.PtrToStructure(unmanagedAddr, typeof(GARNEMEX_CMSCFG_DialogInfo));
-                dialogInfoArray[i] = dialogInfo;
+                dialogInfoArray[i] = (GARNEMEX_CMSCFG_DialogInfo)Marshal.PtrToStructure(unmanagedAddr, typeof(GARNEMEX_CMSCFG_DialogInfo));
                 unmanagedAddr = IntPtr.Add(unmanagedAddr, Marshal.SizeOf(typeof(GARNEMEX_CMSCFG_DialogInfo)));
             }
             // BeginInvoke throws if the form has no window handle, so when the main form is
@@ -77,8 +76,7 @@ namespace SelraRix
             GARNEMEX_CMSCFG_DialogInfo[] dialogInfoArray = new GARNEMEX_CMSCFG_DialogInfo[dataCount];
             for (int i = 0; i < dataCount; i++)
             {
-                GARNEMEX_CMSCFG_DialogInfo dialogInfo = (GARNEMEX_CMSCFG_DialogInfo)Marshal.PtrToStructure(unmanagedAddr, typeof(GARNEMEX_CMSCFG_DialogInfo));
-                dialogInfoArray[i] = dialogInfo;
+                dialogInfoArray[i] = (GARNEMEX_CMSCFG_DialogInfo)Marshal.PtrToStructure(unmanagedAddr, typeof(GARNEMEX_CMSCFG_DialogInfo));
                 unmanagedAddr = IntPtr.Add(unmanagedAddr, Marshal.SizeOf(typeof(GARNEMEX_CMSCFG_DialogInfo)));
             }
             if (m_globalParam.mainForm != null && m_globalParam.mainForm.IsHandleCreated)

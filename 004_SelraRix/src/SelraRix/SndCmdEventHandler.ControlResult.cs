@@ -975,7 +975,7 @@ namespace SelraRix
                             for (int j = 0; j < msgContent.iDataCount; j++)
                             {
                                 bvImMsgs[j] = (GARNEMEX_IM_Msg)Marshal.PtrToStructure(msgContent.pData, typeof(GARNEMEX_IM_Msg));
-                                msgContent.pData = (IntPtr)msgContent.pData + Marshal.SizeOf(typeof(GARNEMEX_IM_Msg));
+                                msgContent.pData = msgContent.pData + Marshal.SizeOf(typeof(GARNEMEX_IM_Msg));
                             }
 
                             str += "发送即时消息(" + id + ") (" + device.ToString() + ")";

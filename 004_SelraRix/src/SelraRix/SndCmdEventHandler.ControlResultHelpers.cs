@@ -103,11 +103,11 @@ namespace SelraRix
                 m_globalParam.alarmEventAction.onEventLinkAction(linkAction, sourceArray, actionArray, verifyactionArray);
                 if (add)
                 {
-                    m_globalParam.cuToInterface.onAddAlarmEventActionOk((string)linkAction.stBase.szName);
+                    m_globalParam.cuToInterface.onAddAlarmEventActionOk(linkAction.stBase.szName);
                 }
                 else
                 {
-                    m_globalParam.cuToInterface.onGetAlarmEventAction((string)linkAction.stBase.szName);
+                    m_globalParam.cuToInterface.onGetAlarmEventAction(linkAction.stBase.szName);
                 }
             }
             // The array blocks are freed last, after every element has been read from them. Moving
@@ -152,10 +152,10 @@ namespace SelraRix
                         // the UI.
                         if (currentCruise == null)
                         {
-                            currentCruise = new PuCruiseLine(ptz, stCruise.iIndex, (string)stCruise.szName);
+                            currentCruise = new PuCruiseLine(ptz, stCruise.iIndex, stCruise.szName);
                             ptz.cruiseLineArray.Add(currentCruise);
                         }
-                        currentCruise.name = (string)stCruise.szName;
+                        currentCruise.name = stCruise.szName;
                         currentCruise.parent = ptz;
                         // The points are rebuilt from scratch. The first preset of -1 ends the
                         // list, and later slots are ignored.
@@ -234,7 +234,7 @@ namespace SelraRix
                         string strName = strTemp.Split(new char[] { '\0' })[0];
                         foreach (PuPresetPoint itempre in ptz.presetArray)
                         {
-                            if ((int)itempre.index == ptzControl.iParam1)
+                            if (itempre.index == ptzControl.iParam1)
                             {
                                 itempre.name = strName;
                                 break;
@@ -422,15 +422,13 @@ namespace SelraRix
                     // An empty reply payload leaves result_info null.
                     if (@event.stContent.pData != IntPtr.Zero)
                     {
-                        GARNEMEX_PUCFG_OpenDialog dialog = (GARNEMEX_PUCFG_OpenDialog)Marshal.PtrToStructure(@event.stContent.pData, typeof(GARNEMEX_PUCFG_OpenDialog));
-                        result_info = dialog;
+                        result_info = (GARNEMEX_PUCFG_OpenDialog)Marshal.PtrToStructure(@event.stContent.pData, typeof(GARNEMEX_PUCFG_OpenDialog));
                     }
                     break;
                 case (int)GARNEMEX_SvrMethod.GARNEMEX_SUBMETHOD_CMSCFG_BW_LIST_GET:
                     if (@event.stContent.pData != IntPtr.Zero)
                     {
-                        GARNEMEX_CMSCFG_BWList bwList = (GARNEMEX_CMSCFG_BWList)Marshal.PtrToStructure(@event.stContent.pData, typeof(GARNEMEX_CMSCFG_BWList));
-                        result_info = bwList;
+                        result_info = (GARNEMEX_CMSCFG_BWList)Marshal.PtrToStructure(@event.stContent.pData, typeof(GARNEMEX_CMSCFG_BWList));
                     }
                     break;
             }
@@ -489,7 +487,7 @@ namespace SelraRix
                 {
                     PuPtz.SupportProto item = new PuPtz.SupportProto();
                     item.index = i;
-                    item.protocol = (int)ptzAttr.iPTZProtocolAll[i];
+                    item.protocol = ptzAttr.iPTZProtocolAll[i];
                     currentPtz.supportProtocol.Add(item);
                 }
             }
@@ -497,11 +495,11 @@ namespace SelraRix
             currentPtz.protocol = ptzAttr.iPTZProtocolAll[ptzAttr.iPTZProtocolIndex];
             currentPtz.address485 = ptzAttr.iAddress;
 
-            currentPtz.dataBit = (int)ptzAttr.stRS232.iDataBit;
-            currentPtz.stopBit = (int)ptzAttr.stRS232.iStopBit;
-            currentPtz.parity = (int)ptzAttr.stRS232.iParity;
-            currentPtz.baudRate = (int)ptzAttr.stRS232.iBaudRate;
-            currentPtz.flowControl = (int)ptzAttr.stRS232.iFlowControl;
+            currentPtz.dataBit = ptzAttr.stRS232.iDataBit;
+            currentPtz.stopBit = ptzAttr.stRS232.iStopBit;
+            currentPtz.parity = ptzAttr.stRS232.iParity;
+            currentPtz.baudRate = ptzAttr.stRS232.iBaudRate;
+            currentPtz.flowControl = ptzAttr.stRS232.iFlowControl;
 
             if (!usrCtrlData)
             {
@@ -512,14 +510,14 @@ namespace SelraRix
                 for (int i = 0; i < ptzAttr.szPreset.Length; i++)
                 {
                     GARNEMEX_PUCFG_Preset SzPreset = ptzAttr.szPreset[i];
-                    if ((int)SzPreset.iIndex == -1)
+                    if (SzPreset.iIndex == -1)
                     {
                         break;
                     }
                     bool hasPreset = false;
                     foreach (PuPresetPoint itemPre in currentPtz.presetArray)
                     {
-                        if ((int)itemPre.index == (int)SzPreset.iIndex)
+                        if (itemPre.index == SzPreset.iIndex)
                         {
                             hasPreset = true;
                         }
@@ -532,20 +530,20 @@ namespace SelraRix
                 }
                 // At most 32 cruise lines are read, and each line holds at most 32 points. In both
                 // cases reading stops early at an index or preset of -1.
-                for (int i = 0; i < 32 && (int)ptzAttr.stCruise[i].iIndex != -1; i++)
+                for (int i = 0; i < BVSDKAdapter.GARNEMEX_PTZ.MAX_CRUISE_COUNT && ptzAttr.stCruise[i].iIndex != -1; i++)
                 {
                     bool hasCruise = false;
                     foreach (PuCruiseLine itemCruise in currentPtz.cruiseLineArray)
                     {
-                        if ((int)itemCruise.index == (int)ptzAttr.stCruise[i].iIndex)
+                        if (itemCruise.index == ptzAttr.stCruise[i].iIndex)
                         {
                             hasCruise = true;
                         }
                     }
                     if (!hasCruise)
                     {
-                        PuCruiseLine cruiseLine = new PuCruiseLine(currentPtz, ptzAttr.stCruise[i].iIndex, (string)ptzAttr.stCruise[i].szName);
-                        for (int ver = 0; ver < 32 && (int)ptzAttr.stCruise[i].stPoints[ver].iPreset != -1; ver++)
+                        PuCruiseLine cruiseLine = new PuCruiseLine(currentPtz, ptzAttr.stCruise[i].iIndex, ptzAttr.stCruise[i].szName);
+                        for (int ver = 0; ver < BVSDKAdapter.GARNEMEX_PTZ.MAX_CRUISEPOINT_COUNT && (int)ptzAttr.stCruise[i].stPoints[ver].iPreset != -1; ver++)
                         {
                             PuCruisePoint cruise = new PuCruisePoint();
                             cruise.index = ver;
@@ -661,10 +659,10 @@ namespace SelraRix
                     }
                     // GPS and police-record searches report no failure here. Record searches pass
                     // their user data along, and every other kind passes null.
-                    if ((int)stSearchUserData.stSearchInfo.iType != (int)SearchCommon.SearchType.SEARCH_TYPE_GPS &&
-                        (int)stSearchUserData.stSearchInfo.iType != (int)SearchCommon.SearchType.SEARCH_TYPE_POLICE_RECORD)
+                    if (stSearchUserData.stSearchInfo.iType != (int)SearchCommon.SearchType.SEARCH_TYPE_GPS &&
+                        stSearchUserData.stSearchInfo.iType != (int)SearchCommon.SearchType.SEARCH_TYPE_POLICE_RECORD)
                     {
-                        if ((int)stSearchUserData.stSearchInfo.iType == (int)SearchCommon.SearchType.SEARCH_TYPE_RECORD)
+                        if (stSearchUserData.stSearchInfo.iType == (int)SearchCommon.SearchType.SEARCH_TYPE_RECORD)
                         {
                             m_globalParam.cuToInterface.queryResultFailed(session, puId, device, subMethod, result, stSearchUserData);
                         }

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Collections;
 using System.Windows.Forms;
 using SelraRix;
-using SelraRix;
 
 namespace SelraRix
 {
@@ -449,11 +448,10 @@ namespace SelraRix
         private void onGetDecoderDeviceList(IntPtr session, IntPtr data, int dataCount)
         {
             IntPtr ptrItem = data;
-            GARNEMEX_DECCFG_BaseInfo[] decoderList = new GARNEMEX_DECCFG_BaseInfo[(int)dataCount];
+            GARNEMEX_DECCFG_BaseInfo[] decoderList = new GARNEMEX_DECCFG_BaseInfo[dataCount];
             for (int i = 0; i < dataCount; ++i)
             {
-                GARNEMEX_DECCFG_BaseInfo temp = (GARNEMEX_DECCFG_BaseInfo)Marshal.PtrToStructure(ptrItem, typeof(GARNEMEX_DECCFG_BaseInfo));
-                decoderList[i] = temp;
+                decoderList[i] = (GARNEMEX_DECCFG_BaseInfo)Marshal.PtrToStructure(ptrItem, typeof(GARNEMEX_DECCFG_BaseInfo));
                 ptrItem += Marshal.SizeOf(typeof(GARNEMEX_DECCFG_BaseInfo));
             }
 

@@ -321,8 +321,7 @@ namespace SelraRix
 
             public override string ToString()
             {
-                string ss = string.Format("NO:{0}, StreamNO:{1}, AVStreamDir:{2}\n", NO, StreamNO, AVStreamDir);
-                return ss;
+                return string.Format("NO:{0}, StreamNO:{1}, AVStreamDir:{2}\n", NO, StreamNO, AVStreamDir);
             }
         }
 

@@ -102,8 +102,7 @@ namespace SelraRix
                 using (StringReader sr = new StringReader(strSerialize))
                 {
                     XmlSerializer xmldes = new XmlSerializer(typeof(T));
-                    var de = (T)xmldes.Deserialize(sr);
-                    return de;
+                    return (T)xmldes.Deserialize(sr);
                 }
             }
             catch (Exception)

@@ -48,8 +48,7 @@ namespace SpProtoBuf
             try
             {
                 System.IO.MemoryStream meStream = new MemoryStream(bytesData);
-                T tmpT = ProtoBuf.Serializer.Deserialize<T>(meStream);
-                return tmpT;
+                return ProtoBuf.Serializer.Deserialize<T>(meStream);
             }
             catch (System.Exception ex)
             {

@@ -675,8 +675,7 @@ namespace spPlugInterrelate_Cmd
                 //插件接口未初始化
                 return ResultValue.GARNEMEX_RESULT_E_FAILED;
             }
-            ResultValue ret = GlobalParam.cuFtp.LoginFtp(ref ftpSessionHandle, sessionHandle, ftpID, plugInfo);
-            return ret;
+            return GlobalParam.cuFtp.LoginFtp(ref ftpSessionHandle, sessionHandle, ftpID, plugInfo);
         }
 
         /// <summary>

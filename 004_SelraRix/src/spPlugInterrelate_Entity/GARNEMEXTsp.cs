@@ -175,8 +175,7 @@ namespace spPlugInterrelate_Entity
             IBVCUSession parentSession = parentPu.Parent;
             // Writes through the handle from the last Open. Before any Open it is IntPtr.Zero, and
             // the outcome is left to the command layer.
-            spPlugInterrelate_Cmd.ResultValue ret_val = param.mainForm.GARNEMEXCmd.SendCmd_TspDialog_Write(this.Handle, data, plugInfo);
-            return ret_val;
+            return param.mainForm.GARNEMEXCmd.SendCmd_TspDialog_Write(this.Handle, data, plugInfo);
         }
 
         #region Public Function

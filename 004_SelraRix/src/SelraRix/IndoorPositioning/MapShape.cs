@@ -36,8 +36,7 @@ namespace SelraRix.IndoorPositioning
                 float map_midpoint = rectangle.X + site.Zoom * mImage.Width / 2;
                 float x_value = map_midpoint + (-new_x0);
                 float y_value = rectangle.Y +  site.Zoom * mImage.Height / 2 + new_y0;
-                PointF midpoint = new PointF(x_value,y_value);
-                return midpoint; 
+                return new PointF(x_value,y_value);
             }
         }
         /// <summary>
