@@ -68,9 +68,9 @@ public class MD5Encrypt
         {
             System.IO.FileStream file = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
-            System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
+            System.Security.Cryptography.MD5 fileMd5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
 
-            byte[] retval = md5.ComputeHash(file);
+            byte[] retval = fileMd5.ComputeHash(file);
 
             file.Close();
             StringBuilder sb = new StringBuilder();

@@ -274,27 +274,27 @@ namespace SelraRix
                     {
                         // The stored entry is unboxed straight to int, so the list must hold boxed
                         // ints or this cast throws.
-                        int num2 = (int) this.m_globalParam.config.AlarmModeList[eventSourceTypeIndex];
+                        int alarmMode = (int) this.m_globalParam.config.AlarmModeList[eventSourceTypeIndex];
                         // When no tone path is configured, a built-in tone is picked per position.
                         // Positions with no case, such as 6 or 21 and up, end with an empty file
                         // name.
                         if (string.IsNullOrEmpty(eventAudioPath))
                         {
-                            string str2 = string.Empty;
+                            string toneFile = string.Empty;
                             switch (eventSourceTypeIndex)
                             {
                                 case EventSourceIndex.INDEX_DISKERROR:
-                                    str2 = "alarmTone1.wav";
+                                    toneFile = "alarmTone1.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_FACE:
-                                    str2 = "alarmTone2.wav";
+                                    toneFile = "alarmTone2.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_VIDEOLOST:
                                 case EventSourceIndex.INDEX_VIDEOMD:
                                 case EventSourceIndex.INDEX_VIDEOOCCLUSION:
-                                    str2 = "alarmTone3.wav";
+                                    toneFile = "alarmTone3.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_ALERTIN:
@@ -302,42 +302,42 @@ namespace SelraRix
                                 case EventSourceIndex.INDEX_HIGHTEMPERATURE:
                                 case EventSourceIndex.INDEX_LOWVOLTAGE:
                                 case EventSourceIndex.INDEX_HIGHVOLTAGE:
-                                    str2 = "alarmTone4.wav";
+                                    toneFile = "alarmTone4.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_PUONLINE:
                                 case EventSourceIndex.INDEX_PUOFFLINE:
-                                    str2 = "alarmTone5.wav";
+                                    toneFile = "alarmTone5.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_SLOWSPEED:
                                 case EventSourceIndex.INDEX_OVERSPEED:
                                 case EventSourceIndex.INDEX_INTOREGION:
                                 case EventSourceIndex.INDEX_OUTREGION:
-                                    str2 = "alarmTone6.wav";
+                                    toneFile = "alarmTone6.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_DEVICESTILL:
-                                    str2 = "alarmTone7.wav";
+                                    toneFile = "alarmTone7.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_DEVICEINVERTED:
-                                    str2 = "alarmTone8.wav";
+                                    toneFile = "alarmTone8.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_REMBATTERY:
-                                    str2 = "alarmTone9.wav";
+                                    toneFile = "alarmTone9.wav";
                                     break;
 
                                 case EventSourceIndex.INDEX_DISASSEMBLE:
-                                    str2 = "alarmTone10.wav";
+                                    toneFile = "alarmTone10.wav";
                                     break;
                             }
                             // The default tone is looked up under the local tone folder, for
                             // example <AlarmToneLocation>\alarmTone3.wav for position 2.
-                            eventAudioPath = GlobalParam.GetInstance().localData.AlarmToneLocation + @"\" + str2;
+                            eventAudioPath = GlobalParam.GetInstance().localData.AlarmToneLocation + @"\" + toneFile;
                         }
-                        this.AlertEvent(num2, source, eventAudioPath);
+                        this.AlertEvent(alarmMode, source, eventAudioPath);
                     }
                 }
             }

@@ -42,7 +42,7 @@ namespace SelraRix
         private OnNruOnOffLine deleOnNruOnOffLine = null;
 
         //通知 通知代理
-        private dgeOnNotify deleOnNotyfy = null;
+        private dgeOnNotify deleOnNotify = null;
 
         private OnLinkActionNotify deleOnLinkActionNotify = null;
 
@@ -491,7 +491,7 @@ namespace SelraRix
             }
             m_globalParam.cuToInterface.onNruOnOffLine(id, online);
         }
-        private void proOnNotify(GARNEMEX_Event_Source eventSource)
+        private void procOnNotify(GARNEMEX_Event_Source eventSource)
         {
             m_globalParam.cuToInterface.OnNotify(eventSource);
         }
@@ -656,9 +656,9 @@ namespace SelraRix
                 {
                     deleOnNruOnOffLine = new OnNruOnOffLine(procOnNruOnOffLine);
                 }
-                if (null == deleOnNotyfy)
+                if (null == deleOnNotify)
                 {
-                    deleOnNotyfy = new dgeOnNotify(proOnNotify);
+                    deleOnNotify = new dgeOnNotify(procOnNotify);
                 }
 
 

@@ -425,18 +425,18 @@ namespace SelraRix
 
                                     for (int i = 0; i < info.iListCount; i++)
                                     {
-                                        GARNEMEX_Conf_Participator_Info info1 = new GARNEMEX_Conf_Participator_Info();
-                                        info1 = (GARNEMEX_Conf_Participator_Info)Marshal.PtrToStructure(ptr, typeof(GARNEMEX_Conf_Participator_Info));
+                                        GARNEMEX_Conf_Participator_Info participator = new GARNEMEX_Conf_Participator_Info();
+                                        participator = (GARNEMEX_Conf_Participator_Info)Marshal.PtrToStructure(ptr, typeof(GARNEMEX_Conf_Participator_Info));
 
                                         // Each participator reply is reported separately. Refusals
                                         // are counted for the log line.
-                                        if (BVSDKAdapter.SUCCEEDED(info1.bSuccess))
+                                        if (BVSDKAdapter.SUCCEEDED(participator.bSuccess))
                                         {
-                                            m_globalParam.cuToInterface.onConfAddParticipatorBeAgreeOrRefuse(id, info1, true);
+                                            m_globalParam.cuToInterface.onConfAddParticipatorBeAgreeOrRefuse(id, participator, true);
                                         }
                                         else
                                         {
-                                            m_globalParam.cuToInterface.onConfAddParticipatorBeAgreeOrRefuse(id, info1, false);
+                                            m_globalParam.cuToInterface.onConfAddParticipatorBeAgreeOrRefuse(id, participator, false);
                                             iBeRefuse++;
                                         }
 

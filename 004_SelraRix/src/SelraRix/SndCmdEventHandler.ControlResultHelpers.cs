@@ -375,13 +375,13 @@ namespace SelraRix
             // pUserData carries a plugin id here, not a pointer.
             int pluginID =(int)command.pUserData;
             // 插件先处理
-            GlobalParam param_ = GlobalParam.GetInstance();
-            if (param_ != null)
+            GlobalParam globalParam = GlobalParam.GetInstance();
+            if (globalParam != null)
             {
                 spPlugInterrelate.PlugInterface plugObj = null;
                 // A plugin that claims the id takes over the event completely, and the main-form
                 // handling below is skipped.
-                if (param_.mainForm.PlugManage.GetPlug(pluginID, out plugObj))
+                if (globalParam.mainForm.PlugManage.GetPlug(pluginID, out plugObj))
                 {
                     m_globalParam.mainForm.OnGARNEMEXQueryControlEvent(session, pCommand, pEvent);
                     return;
@@ -509,22 +509,22 @@ namespace SelraRix
                 // its first occurrence.
                 for (int i = 0; i < ptzAttr.szPreset.Length; i++)
                 {
-                    GARNEMEX_PUCFG_Preset SzPreset = ptzAttr.szPreset[i];
-                    if (SzPreset.iIndex == -1)
+                    GARNEMEX_PUCFG_Preset stPreset = ptzAttr.szPreset[i];
+                    if (stPreset.iIndex == -1)
                     {
                         break;
                     }
                     bool hasPreset = false;
                     foreach (PuPresetPoint itemPre in currentPtz.presetArray)
                     {
-                        if (itemPre.index == SzPreset.iIndex)
+                        if (itemPre.index == stPreset.iIndex)
                         {
                             hasPreset = true;
                         }
                     }
                     if (!hasPreset)
                     {
-                        PuPresetPoint preset = new PuPresetPoint(currentPtz, SzPreset.szPreset, SzPreset.iIndex);
+                        PuPresetPoint preset = new PuPresetPoint(currentPtz, stPreset.szPreset, stPreset.iIndex);
                         currentPtz.presetArray.Add(preset);
                     }
                 }
@@ -543,15 +543,15 @@ namespace SelraRix
                     if (!hasCruise)
                     {
                         PuCruiseLine cruiseLine = new PuCruiseLine(currentPtz, ptzAttr.stCruise[i].iIndex, ptzAttr.stCruise[i].szName);
-                        for (int ver = 0; ver < BVSDKAdapter.GARNEMEX_PTZ.MAX_CRUISEPOINT_COUNT && (int)ptzAttr.stCruise[i].stPoints[ver].iPreset != -1; ver++)
+                        for (int pointIndex = 0; pointIndex < BVSDKAdapter.GARNEMEX_PTZ.MAX_CRUISEPOINT_COUNT && (int)ptzAttr.stCruise[i].stPoints[pointIndex].iPreset != -1; pointIndex++)
                         {
-                            PuCruisePoint cruise = new PuCruisePoint();
-                            cruise.index = ver;
-                            cruise.presetIdx = ptzAttr.stCruise[i].stPoints[ver].iPreset;
-                            cruise.speed = ptzAttr.stCruise[i].stPoints[ver].iSpeed;
-                            cruise.duration = ptzAttr.stCruise[i].stPoints[ver].iDuration;
+                            PuCruisePoint cruisePoint = new PuCruisePoint();
+                            cruisePoint.index = pointIndex;
+                            cruisePoint.presetIdx = ptzAttr.stCruise[i].stPoints[pointIndex].iPreset;
+                            cruisePoint.speed = ptzAttr.stCruise[i].stPoints[pointIndex].iSpeed;
+                            cruisePoint.duration = ptzAttr.stCruise[i].stPoints[pointIndex].iDuration;
 
-                            cruiseLine.cruisePoints.Add(cruise);
+                            cruiseLine.cruisePoints.Add(cruisePoint);
                         }
                         currentPtz.cruiseLineArray.Add(cruiseLine);
                         // The active cruise is chosen only among newly added lines. When the reply

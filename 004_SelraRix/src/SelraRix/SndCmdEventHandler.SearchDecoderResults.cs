@@ -14,8 +14,8 @@ namespace SelraRix
 
         public delegate void GARNEMEX_OnResponseProtobuf(int method, int submethod, int customMethod, IntPtr data, int length);
 
-        private delegate void OnDecoderDeivceInfo(GARNEMEX_DECCFG_DeviceInfo decoderDeviceInfo);
-        private delegate void OnDecoderDeviceList(GARNEMEX_DECCFG_BaseInfo[] decorderList);
+        private delegate void OnDecoderDeviceInfo(GARNEMEX_DECCFG_DeviceInfo decoderDeviceInfo);
+        private delegate void OnDecoderDeviceList(GARNEMEX_DECCFG_BaseInfo[] decoderList);
         private delegate void OnDecoderOptions(GARNEMEX_DECCFG_Options decoderOptions, string decoderID);
         private delegate void OnGetDecChanParam(GARNEMEX_DECCFG_DecoderParam decoderParam, string decoderId, int decChanIndex);
         private delegate void OnGetDisChanParam(GARNEMEX_DECCFG_DisplayParam displayParam, string decoderId, int disChanIndex);
@@ -111,7 +111,7 @@ namespace SelraRix
         private delegate void OnPuStorageFormat(IntPtr session, string puId, int device, GARNEMEX_PUCFG_Storage_Format storageFormat);
         private delegate void OnPuGpsInfo(IntPtr session, string puId, int device, GARNEMEX_PUCFG_GPSData gpsdata);
         private delegate void OnPuGpsParam(IntPtr session, string puId, int device, GARNEMEX_PUCFG_GPSParam param);
-        private delegate void OnPuGpsSpeedLimit(IntPtr seesion, string puId, int device, GARNEMEX_PUCFG_GPSSpeedLimit param);
+        private delegate void OnPuGpsSpeedLimit(IntPtr session, string puId, int device, GARNEMEX_PUCFG_GPSSpeedLimit param);
         private delegate void OnPuOnlineControl(string puId, GARNEMEX_PUCFG_OnlineControl onlineControl);
         private delegate void OnPuPtzAttr(IntPtr session, string puId,int ptzIndex, GARNEMEX_PUCFG_PTZAttr ptzAttr, bool usrCtrlData);
         private delegate void OnPuSnapshotParam(string puId, int index, GARNEMEX_PUCFG_SnapshotParam snapshotParam);
@@ -215,14 +215,14 @@ namespace SelraRix
         /// </summary>
         private void onGetLogQurryResult(IntPtr usrData)
         {
-            GARNEMEX_Search_Response respons = (GARNEMEX_Search_Response)Marshal.PtrToStructure(usrData, typeof(GARNEMEX_Search_Response));
+            GARNEMEX_Search_Response response = (GARNEMEX_Search_Response)Marshal.PtrToStructure(usrData, typeof(GARNEMEX_Search_Response));
             if (m_globalParam.mainForm != null && m_globalParam.mainForm.IsHandleCreated)
             {
                 if (deleOnGetLogQurryResult == null)
                 {
                     deleOnGetLogQurryResult = new OnGetLogQurryResult(procOnGetLogQurryResult);
                 }
-                m_globalParam.mainForm.BeginInvoke(deleOnGetLogQurryResult, new Object[] { new LogResult(respons) });
+                m_globalParam.mainForm.BeginInvoke(deleOnGetLogQurryResult, new Object[] { new LogResult(response) });
             }
         }
 
@@ -237,32 +237,32 @@ namespace SelraRix
         }
 
         //查询结果转换函数
-        private void onGetSearchResponseResult(IntPtr session, IntPtr responseData, IntPtr userData, string szTragetId)
+        private void onGetSearchResponseResult(IntPtr session, IntPtr responseData, IntPtr userData, string szTargetId)
         {
             // A null reply pointer is dropped here, before any unmarshalling, so no handler runs
             // and the interface is never told.
             if (responseData == IntPtr.Zero)
                 return;
-            GARNEMEX_Search_Response respons = (GARNEMEX_Search_Response)Marshal.PtrToStructure(responseData, typeof(GARNEMEX_Search_Response));
+            GARNEMEX_Search_Response response = (GARNEMEX_Search_Response)Marshal.PtrToStructure(responseData, typeof(GARNEMEX_Search_Response));
             // Each search type is dispatched by iType. Device, UA and user-group results are
             // handled on the calling thread, while log, server-event and cached-message results go
             // through BeginInvoke to the user interface thread.
-            if (respons.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_PU_CHANNEL)
+            if (response.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_PU_CHANNEL)
             {
                 // OnBeginGetResult runs before the session event so that bFirstResult is already
                 // set for this reply when Cmd_OnGetSearchPuList reads it.
-                m_globalParam.m_SearchPuListManual.OnBeginGetResult(respons);
-                m_globalParam.garnemexSession.SessionEvent.Cmd_OnGetSearchPuList(session, respons, m_globalParam.m_SearchPuListManual.bFirstResult);
-                m_globalParam.m_SearchPuListManual.SearchPuListResult(respons, userData);
+                m_globalParam.m_SearchPuListManual.OnBeginGetResult(response);
+                m_globalParam.garnemexSession.SessionEvent.Cmd_OnGetSearchPuList(session, response, m_globalParam.m_SearchPuListManual.bFirstResult);
+                m_globalParam.m_SearchPuListManual.SearchPuListResult(response, userData);
                 return;
             }
-            else if (respons.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_UA_DEVICE)
+            else if (response.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_UA_DEVICE)
             {
-                m_globalParam.garnemexSession.SessionEvent.Cmd_OnGetSearchUAList(session, respons);
-                m_globalParam.m_SearchPuListManual.SearchUAListResult(respons, userData);
+                m_globalParam.garnemexSession.SessionEvent.Cmd_OnGetSearchUAList(session, response);
+                m_globalParam.m_SearchPuListManual.SearchUAListResult(response, userData);
                 return;
             }
-            else if (respons.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_LOG)
+            else if (response.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_LOG)
             {
                 if (m_globalParam.mainForm != null && m_globalParam.mainForm.IsHandleCreated)
                 {
@@ -273,18 +273,18 @@ namespace SelraRix
                     // The reply is converted into a BVSearchResponse here, on the native callback
                     // thread, while pData is still readable. Only the managed copy is queued to
                     // the user interface thread.
-                    m_globalParam.mainForm.BeginInvoke(deleOnGetSearchResponse, new Object[] { new BVSearchResponse(respons), userData, szTragetId });
+                    m_globalParam.mainForm.BeginInvoke(deleOnGetSearchResponse, new Object[] { new BVSearchResponse(response), userData, szTargetId });
                 }
             }
-            else if (respons.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_USRGROUP_DATA)
+            else if (response.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_USRGROUP_DATA)
             {
                 // The same order applies here: OnBeginGetResult first, so BFirstResult is current
                 // when Cmd_OnSearchUserList reads it.
-                m_globalParam.m_SearchUserList.OnBeginGetResult(respons);
-                m_globalParam.userGroupInfo.UserGroupEventHandler.Cmd_OnSearchUserList(session, respons, m_globalParam.m_SearchUserList.BFirstResult);
-                m_globalParam.m_SearchUserList.SearchUserListResult(respons, userData);
+                m_globalParam.m_SearchUserList.OnBeginGetResult(response);
+                m_globalParam.userGroupInfo.UserGroupEventHandler.Cmd_OnSearchUserList(session, response, m_globalParam.m_SearchUserList.BFirstResult);
+                m_globalParam.m_SearchUserList.SearchUserListResult(response, userData);
             }
-            else if (respons.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_EVENT_CMSSOURCE)
+            else if (response.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_EVENT_CMSSOURCE)
             {
                 if (m_globalParam.mainForm != null && m_globalParam.mainForm.IsHandleCreated)
                 {
@@ -292,25 +292,25 @@ namespace SelraRix
                     {
                         deleSearchServerEventResponse = new SearchServerEventResponse(procSearchServerEventResponse);
                     }
-                    // The records are read from respons.pData here, on the native callback thread,
+                    // The records are read from response.pData here, on the native callback thread,
                     // while the buffer is still valid. Only the managed copy is queued.
-                    GARNEMEX_Event_SourceSaved[] eventList = readServerEventList(respons);
-                    m_globalParam.mainForm.BeginInvoke(deleSearchServerEventResponse, new Object[] { respons, eventList });
+                    GARNEMEX_Event_SourceSaved[] eventList = readServerEventList(response);
+                    m_globalParam.mainForm.BeginInvoke(deleSearchServerEventResponse, new Object[] { response, eventList });
                 }
             }
 
-            else if (respons.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_CACHED_IMMSG)
+            else if (response.stSearchInfo.iType == (int)EnumSearchType.GARNEMEX_SEARCH_CACHED_IMMSG)
             {
                 // The search info is copied out now so that the user interface handler still gets
                 // it together with the converted messages.
-                GARNEMEX_SearchInfo searchInfo = respons.stSearchInfo;
+                GARNEMEX_SearchInfo searchInfo = response.stSearchInfo;
 
                 // Records lie back to back from pData. For a count of 3, the pointer advances by
                 // three times Marshal.SizeOf(GARNEMEX_Search_IMMsg), and a count of zero gives an
                 // empty list that is still passed on.
-                IntPtr pHMessage = respons.pData;
+                IntPtr pHMessage = response.pData;
                 ArrayList lstHistoryMsg = new ArrayList();
-                for (int i = 0; i < respons.iCount; ++i)
+                for (int i = 0; i < response.iCount; ++i)
                 {
                     GARNEMEX_Search_IMMsg msgTemp = new GARNEMEX_Search_IMMsg();
                     msgTemp = (GARNEMEX_Search_IMMsg)Marshal.PtrToStructure(pHMessage, typeof(GARNEMEX_Search_IMMsg));
@@ -373,7 +373,7 @@ namespace SelraRix
                     {
                         deleOnGetHistoryMessage = new OnGetHistoryMessage(procOnGetHistoryMessage);
                     }
-                    m_globalParam.mainForm.BeginInvoke(deleOnGetHistoryMessage, new Object[] { lstHistoryMsg, userData, szTragetId, searchInfo });
+                    m_globalParam.mainForm.BeginInvoke(deleOnGetHistoryMessage, new Object[] { lstHistoryMsg, userData, szTargetId, searchInfo });
                 }
             }
             else
@@ -386,7 +386,7 @@ namespace SelraRix
                     {
                         deleOnGetLogQurryResult = new OnGetLogQurryResult(procOnGetLogQurryResult);
                     }
-                    m_globalParam.mainForm.BeginInvoke(deleOnGetLogQurryResult, new Object[] { new LogResult(respons) });
+                    m_globalParam.mainForm.BeginInvoke(deleOnGetLogQurryResult, new Object[] { new LogResult(response) });
                 }
             }
         }
@@ -432,13 +432,13 @@ namespace SelraRix
         /// Decoder replies that arrive after the default session is gone are ignored rather than
         /// shown.
         /// </summary>
-        private void proconGetDecoderDeviceList(GARNEMEX_DECCFG_BaseInfo[] decorderList)
+        private void procOnGetDecoderDeviceList(GARNEMEX_DECCFG_BaseInfo[] decoderList)
         {
             if (m_globalParam.garnemexSession.DefaultSession == null)
             {
                 return;
             }
-            m_globalParam.cuToInterface.onGetDecoderDeviceList(decorderList);
+            m_globalParam.cuToInterface.onGetDecoderDeviceList(decoderList);
         }
 
         /// <summary>
@@ -459,7 +459,7 @@ namespace SelraRix
             {
                 if (deleOnDecoderDeviceList == null)
                 {
-                    deleOnDecoderDeviceList = new OnDecoderDeviceList(proconGetDecoderDeviceList);
+                    deleOnDecoderDeviceList = new OnDecoderDeviceList(procOnGetDecoderDeviceList);
                 }
                 m_globalParam.mainForm.BeginInvoke(deleOnDecoderDeviceList, new Object[] { decoderList });
             }
@@ -484,7 +484,7 @@ namespace SelraRix
                 {
                     if (deleOnDecoderDeviceInfo == null)
                     {
-                        deleOnDecoderDeviceInfo = new OnDecoderDeivceInfo(procOnGetDecoderDeviceInfo);
+                        deleOnDecoderDeviceInfo = new OnDecoderDeviceInfo(procOnGetDecoderDeviceInfo);
                     }
                     m_globalParam.mainForm.BeginInvoke(deleOnDecoderDeviceInfo, new Object[] { decoderDeviceInfo });
                 }

@@ -109,7 +109,7 @@ namespace SelraRix
         private OnGetSearchResponse deleOnGetSearchResponse;
         private SearchServerEventResponse deleSearchServerEventResponse;
         private OnDecoderDeviceList deleOnDecoderDeviceList;
-        private OnDecoderDeivceInfo deleOnDecoderDeviceInfo;
+        private OnDecoderDeviceInfo deleOnDecoderDeviceInfo;
         private OnDecoderOptions deleOnDecoderOptions;
 
         private OnGetDecChanParam deleOnGetChanParam;

@@ -121,15 +121,15 @@ namespace SmartMediaPlayer
         {
             // The delegate is kept in a static field so the garbage collector does not reclaim it
             // while native code still holds the callback pointer.
-            pro = new Library_Event(On_Library_Event); 
-            Int32 code = LibraryAdapter.Init(pro);
+            sEngineCallback = new Library_Event(On_Library_Event); 
+            Int32 code = LibraryAdapter.Init(sEngineCallback);
             Console.WriteLine("Init " + code.ToString());
             // Seeds the local volume from the engine so Volume matches before any SetVolume call.
             mVolume = LibraryAdapter.getVolume();
             return code;
         }
 
-        static Library_Event pro = null;
+        static Library_Event sEngineCallback = null;
 
         /// <summary>
         /// Runs on whatever thread the engine raises it from; subscribers must marshal to the UI
