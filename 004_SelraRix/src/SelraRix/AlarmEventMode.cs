@@ -159,8 +159,6 @@ namespace SelraRix
                 case BVSDKAdapter.GARNEMEX_EVENT_TYPE.DISASSEMBLE:
                     return EventSourceIndex.INDEX_DISASSEMBLE;
 
-                // 0x15 through 0x1b are the decimal positions 21 through 27. They continue the run
-                // after 20.
                 case BVSDKAdapter.GARNEMEX_EVENT_TYPE.LOWPOWER:
                     return EventSourceIndex.INDEX_LOWPOWER;
 
