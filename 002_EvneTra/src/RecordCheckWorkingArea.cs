@@ -1132,9 +1132,16 @@ namespace EvneTra
                     // 解析路径
                     string strFileName = BVSDKAdapter.ParsePathGetFileName(record.filePath, -1);
                     int iChannelNo;
-                    // The whole file name is parsed as the channel. TryParse leaves 0 when it is
-                    // not an integer, which shows as "00".
-                    int.TryParse(strFileName.Substring(0, strFileName.Length), out iChannelNo);
+                    // The channel is the segment after the ID in ID_channel_rest, a leading "PU"
+                    // segment being part of the ID. TryParse leaves 0 when there is no such segment
+                    // or it is not an integer, which shows as "00".
+                    int begin = strFileName.IndexOf('_');
+                    if (begin > 0 && strFileName.Substring(0, begin).Equals("PU", StringComparison.CurrentCultureIgnoreCase))
+                    {
+                        begin = strFileName.IndexOf('_', begin + 1);
+                    }
+                    int end = strFileName.IndexOf('_', begin + 1);
+                    int.TryParse(end > begin ? strFileName.Substring(begin + 1, end - begin - 1) : "", out iChannelNo);
 
                     // 文件存储情况
                     float downloadPercent = 1;

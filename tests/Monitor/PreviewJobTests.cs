@@ -286,9 +286,9 @@ namespace Tests.Monitor
             Assert.DoesNotContain(monitor.Devices().Cast<TreeNodeInType>(), node => node.type == TreeNodeInType.Type.PuFolder);
         }
 
-        /// <summary>The names of the files the file search finds today on the Gate camera's channel 0,
-        /// on the device's card or on the recording servers.</summary>
-        private string[] FilesFound(bool onNru)
+        /// <summary>The names (or the column given) of the files the file search finds today on a
+        /// device's channel, the Gate camera's 0 unless given, on the device's card or on the recording servers.</summary>
+        private string[] FilesFound(bool onNru, string device = GATE, int channel = 0, int column = 9)
         {
             typeof(LeftSettingPanel).GetMethod("buttonRecordCheck_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(gp.MonitorMainForm.leftPanelShiftButton, new object[] { null, null });
@@ -296,15 +296,15 @@ namespace Tests.Monitor
             LoggedInMonitor.Field<TabControl>(check, "tabControl").SelectedTab = LoggedInMonitor.Field<TabPage>(check, onNru ? "tabPage_RemoteRecord" : "tabPage_DeviceRecord");
             TreeView tree = LoggedInMonitor.Field<TreeView>(check, onNru ? "treeView_RemoteRecord" : "treeView_DeviceRecord");
             LibraryHost.Pump(() => tree.Nodes.Count > 0);
-            TreeNode gate = tree.Nodes[0].Nodes.Cast<TreeNode>().First(node => node.Name == GATE).Nodes[0];
-            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 1, 0, 0));
+            TreeNode channelNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(node => node.Name == device).Nodes[channel];
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(channelNode, MouseButtons.Left, 1, 0, 0));
             LoggedInMonitor.Field<DateTimePicker>(check, "dateTimePickerBegin").Value = DateTime.Today;
             LoggedInMonitor.Field<CheckBox>(check, "checkBoxDatePeriodEnable").Checked = false;
             DataGridView grid = gp.recordDataSheet.dataGridViewRecord;
             grid.Rows.Clear();
             LoggedInMonitor.Field<ToolStripMenuItem>(check, onNru ? "toolStripMenuItemSearchNru" : "toolStripMenuItemPuSeaarch").PerformClick();
             LibraryHost.Pump(() => grid.Rows.Count > 0);
-            string[] names = grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[9].Value).ToArray();
+            string[] names = grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[column].Value).ToArray();
             ShowPreviewPage();
             return names;
         }
@@ -319,6 +319,16 @@ namespace Tests.Monitor
             Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuCaptureBegin").PerformClick();
             Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuCaptureStop").PerformClick();
             Assert.Contains(FilesFound(false), name => name.Contains(Today) && name.EndsWith(".jpg"));
+        }
+
+        [Fact]
+        public void TheFileSearchShowsTheChannelOfTheFilesFound()
+        {
+            // a remote capture on the Hall camera's second channel
+            ClickNode(monitor.Tree, monitor.Devices().First(node => node.Name == "PU_00000002").Nodes.Cast<TreeNode>().First(node => node.Name == "1"), MouseButtons.Right);
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuCaptureBegin").PerformClick();
+            Field<ToolStripMenuItem>("VideoReview_ChannelMenu_PuCaptureStop").PerformClick();
+            Assert.Contains("01", FilesFound(false, "PU_00000002", 1, 2));
         }
 
         [Fact]
