@@ -2617,9 +2617,6 @@ namespace EvneTra
 			ChatFaceImageInfoTemp.m_imageName = "f102.gif";
 			ChatFaceImageInfoTemp.m_image = EvneTra.Properties.Resources.f102;
 			m_chatFaceImageList.Add(ChatFaceImageInfoTemp);
-			ChatFaceImageInfoTemp.m_imageName = "f102.gif";
-			ChatFaceImageInfoTemp.m_image = EvneTra.Properties.Resources.f102;
-			m_chatFaceImageList.Add(ChatFaceImageInfoTemp);
 			ChatFaceImageInfoTemp.m_imageName = "f103.gif";
 			ChatFaceImageInfoTemp.m_image = EvneTra.Properties.Resources.f103;
 			m_chatFaceImageList.Add(ChatFaceImageInfoTemp);

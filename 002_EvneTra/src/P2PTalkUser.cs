@@ -758,10 +758,6 @@ namespace EvneTra
             temp.m_image = Properties.Resources.f102;
             m_TalkFaceImageList.Add(temp);
 
-            temp.m_szImageName = "f102.gif";
-            temp.m_image = Properties.Resources.f102;
-            m_TalkFaceImageList.Add(temp);
-
             temp.m_szImageName = "f103.gif";
             temp.m_image = Properties.Resources.f103;
             m_TalkFaceImageList.Add(temp);

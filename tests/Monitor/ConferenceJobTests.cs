@@ -524,6 +524,16 @@ namespace Tests.Monitor
             Assert.Equal(new[] { "/base/f003", "first note", "second note" }, found.OrderBy(text => text));
             Delete(conf);
         }
+
+        [Fact]
+        public void TheChatFaceListsHoldFaces103And104AtTheirPlaces()
+        {
+            P2PTalkFaceList talk = new P2PTalkFaceList();
+            talk.InitializeTalkFace();
+            System.Collections.ArrayList conference = gp.conferenceRight.GetConferenceParam().m_chatDialog.GetDialogSend().LoadFaceFileList();
+            Assert.Equal(new[] { "f103.gif", "f104.gif" }, new[] { 103, 104 }.Select(i => ((P2PTalkFaceList.TalkFaceImageInfo)talk.m_TalkFaceImageList[i]).m_szImageName));
+            Assert.Equal(new[] { "f103.gif", "f104.gif" }, new[] { 103, 104 }.Select(i => ((ConferenceDialogSend.ChatFaceImageInfo)conference[i]).m_imageName));
+        }
     
         [Fact]
         public void AnotherMembersRingOpensTheRingListWhoseOkAnswersItInTheConference()
