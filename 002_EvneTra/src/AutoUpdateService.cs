@@ -277,7 +277,7 @@ namespace EvneTra
                     strDomainName = BVSDKAdapter.UPDATE_DOMAIN;
 
                 }
-                if (strDomainName.IndexOf("http://") >= 0)
+                if (strDomainName.IndexOf("http://") >= 0 || strDomainName.IndexOf("https://") >= 0)
                 {
                     return strDomainName;
                 }
