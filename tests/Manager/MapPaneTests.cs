@@ -4,8 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
+using CustomControl;
 using SelraRix;
 using SPRouteMapFacade;
+using SPRouteMapFacade.SPRouteMap.SPMapEvent;
 using SmartEyeManager;
 using SmartEyeManager.PathManager;
 using SmartEyeManager.RoutePlanning;
@@ -288,6 +290,22 @@ namespace Tests.Manager
             }
             LibraryHost.Pump(() => Fence(tree, "Depot fence") == null);
             Assert.Null(Fence(tree, "Depot fence"));
+        }
+
+        [Fact]
+        public void AFencesCornerRemovedOnTheMapLeavesItsRingClosedOnce()
+        {
+            PathManagerLeftSetting pane = gp.globalPage.pathLeft;
+            TreeView tree = Pane(ControlButtonType.BUTTON_PATH, pane, "REGION_0001");
+            Add(tree, "FencingPlanning", "Depot fence", "Depot gate");
+            FencePanel fence = pane._mapRegionCreateForm.fencePanel;
+
+            // three corners clicked on the map, then the last one right-clicked away
+            MAPPoint[] corners = { new MAPPoint(116.400m, 39.900m), new MAPPoint(116.404m, 39.900m), new MAPPoint(116.404m, 39.903m) };
+            foreach (MAPPoint corner in corners)
+                fence.OnMapLClick(corner);
+            fence.pathOnMapRClick(corners[2]);
+            Assert.Equal(new[] { corners[0], corners[1], corners[0] }, fence.Map.MapLineManagerCmd.MapLineList.Single().Param.Points);
         }
 
         [Fact]

@@ -583,8 +583,6 @@ namespace SPRouteMapFacade
                 {
                     return false;
                 }
-                // The first point is appended to close the ring before CreateAreaLine is called.
-                length_list.Add(mapRegion_line.PointList[0]);
 
                 if (length_list.Count == 0)
                 {
