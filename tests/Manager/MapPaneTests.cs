@@ -309,6 +309,18 @@ namespace Tests.Manager
         }
 
         [Fact]
+        public void TheRouteOfAPlanNotYetAddedIsAskedByItsRoutesId()
+        {
+            RoutePlanLeftSetting pane = gp.globalPage.routeLeft;
+            Pane(ControlButtonType.BUTTON_ROUTE_PLAN, pane, "ROUTE_0001");
+            GARNEMEX_Route_Plan plan = new GARNEMEX_Route_Plan();
+            plan.SetInstance("", "Hall patrol", "PU_00000002", "ROUTE_0001");
+            MapRegionCmd.SendCmdGetRouteInfo(plan);
+            LibraryHost.Pump(() => pane.LastSelectRoutePathInfo.szID == "ROUTE_0001");
+            Assert.Equal(new object[] { "ROUTE_0001", 3 }, new object[] { pane.LastSelectRoutePathInfo.szID, pane.LastSelectRoutePathInfo.iCoordSize });
+        }
+
+        [Fact]
         public void ARoutesPathSettingsTypedInThePathPanelAreReadBackOnceApplied()
         {
             PathManagerLeftSetting pane = gp.globalPage.pathLeft;

@@ -229,8 +229,8 @@ namespace SPRouteMapFacade
         }
 
         /// <summary>
-        /// Asks for route path info using a route plan record, through the same SDK call as
-        /// SendCmdGetRoutePathInfo.
+        /// Asks for the route path info of a route plan record (its route path ID), through the
+        /// same SDK call as SendCmdGetRoutePathInfo.
         /// </summary>
         public static void SendCmdGetRouteInfo(GARNEMEX_Route_Plan baseRegion)
         {
@@ -245,7 +245,9 @@ namespace SPRouteMapFacade
             garnemex_handle = global.garnemexSdkHandle;
             bvc_session = global.garnemexSession.DefaultSession.session;
 
-            BVSDKAdapter.ManagedLayer_CuGetRoutePathInfo(garnemex_handle, bvc_session, baseRegion.GetCIntPtr());
+            var routePath = new GARNEMEX_Route_Path();
+            routePath.szID = baseRegion.szRoutePathID;
+            BVSDKAdapter.ManagedLayer_CuGetRoutePathInfo(garnemex_handle, bvc_session, routePath.GetCIntPtr());
         }
 
         /// <summary>
