@@ -519,6 +519,32 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void ARecordingWhoseDatedNameWouldNotFitTheNativeBufferKeepsItsName()
+        {
+            VideoDialog window = OpenGate();
+            // the device's name for the file is 250 bytes; with the date folder and the device's name past 256
+            string folder = Path.Combine(Path.GetTempPath(), "monitor-record-" + Guid.NewGuid().ToString("N"));
+            folder += new string('a', 250 - (folder + "/" + GATE + "_00_20240101_000000.mkv").Length);
+            Directory.CreateDirectory(folder);
+            Func<string> title = () => window.Controls.OfType<Label>().First().Text;
+            try
+            {
+                gp.config.LocalRecordPath = folder;
+                window.ContextMenuStrip.Items[1].PerformClick();
+                LibraryHost.Pump(() => title().Contains("[REC]"));
+                string file = Directory.GetFiles(folder, "*.mkv", SearchOption.AllDirectories).Single();
+                Assert.Equal(folder, Path.GetDirectoryName(file));
+                window.ContextMenuStrip.Items[1].PerformClick();
+                LibraryHost.Pump(() => !title().Contains("[REC]"));
+            }
+            finally
+            {
+                gp.monitors.close(window);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void AUserAgentsLocalRecordingFromTheWindowMenuIsListedWithItsTimes()
         {
             PatrolAgent();

@@ -755,8 +755,12 @@ namespace SelraRix
                 fileName = fileName.Replace(suffix, end);
 
                 byte[] destData = System.Text.Encoding.UTF8.GetBytes(fileName);
-                // The rewritten UTF-8 name is written into the native buffer with no length check
-                // against its 256 bytes.
+                // The rewritten UTF-8 name is written back in place, so it must fit in the native
+                // buffer's 256 bytes; otherwise the native name stays unchanged.
+                if (destData.Length > FileDate.fileName.Length)
+                {
+                    return;
+                }
                 Marshal.Copy(destData, 0, fileNamePtr, destData.Length);
 
                 #endregion
