@@ -304,9 +304,9 @@ namespace SelraRix
         {
             
 
-            // CMD_TRANSFER_CLOSE results are routed to procOnFtpMkdir before the result switch, so
-            // neither the success nor the failure path below sees them, whatever the result code.
-            if (FtpMethod.CMD_TRANSFER_CLOSE == (spPlugInterrelate_Cmd.FtpMethod)method)
+            // Remote folder creation (MKD) results are routed to procOnFtpMkdir before the result
+            // switch, so neither path below sees them, whatever the result code.
+            if (FtpMethod.GARNEMEX_FTP_METHOD_MKD == (spPlugInterrelate_Cmd.FtpMethod)method)
             {
                 if (deleOnFtpMkdir == null)
                 {
