@@ -282,7 +282,10 @@ namespace SelraRix
                 dialogNode.Clear();
             }
 
-            m_dialogNodeList.Clear();
+            lock (m_dialogNodeList)
+            {
+                m_dialogNodeList.Clear();
+            }
         }
 
         public int IndexOfDialogNode(DialogNode dialogNode)
@@ -319,7 +322,10 @@ namespace SelraRix
             }
 
             DialogNode dialogNode = new DialogNode(this, dialogParam);
-            m_dialogNodeList.Add(dialogNode);
+            lock (m_dialogNodeList)
+            {
+                m_dialogNodeList.Add(dialogNode);
+            }
             return dialogNode;
         }
 
@@ -335,7 +341,10 @@ namespace SelraRix
             dialogNode.releaseRetryPuTimer();
             dialogNode.releaseRetryOpengDlgTimer();
 
-            m_dialogNodeList.Remove(dialogNode);
+            lock (m_dialogNodeList)
+            {
+                m_dialogNodeList.Remove(dialogNode);
+            }
         }
 
         public void RemoveDialogNode(DialogParam dialogParam)
@@ -343,7 +352,10 @@ namespace SelraRix
             DialogNode dialogNode = FindDialogNode(dialogParam);
             if (dialogNode != null)
             {
-                m_dialogNodeList.Remove(dialogNode);
+                lock (m_dialogNodeList)
+                {
+                    m_dialogNodeList.Remove(dialogNode);
+                }
             }
         }
 
@@ -654,7 +666,12 @@ namespace SelraRix
                 && errorCode == (int)GARNEMEX_RESULT.GARNEMEX_RESULT_S_OK)
             {
                 DialogNode dialogNode = null;
-                dialogNode = FindDilaogWithHandle(dialog);
+                // This runs on a native thread while the UI thread adds and removes nodes, so the
+                // lookup holds the list's lock as those changes do.
+                lock (m_dialogNodeList)
+                {
+                    dialogNode = FindDilaogWithHandle(dialog);
+                }
                 if (dialogNode == null)
                 {
                     return;
