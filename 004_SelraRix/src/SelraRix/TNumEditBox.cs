@@ -488,7 +488,9 @@ namespace SelraRix
                     // WParam carries the UTF-16 character code for WM_CHAR.
                     int iChar = (int)m.WParam;
                     bool bBack = (iChar == 8);
-                    bool bDelete = (iChar == 46);
+                    // The delete character is DEL (127); 46 is the period, which is checked like
+                    // any other typed character.
+                    bool bDelete = (iChar == 127);
                     // Ctrl+X, Ctrl+V, Ctrl+Z and Ctrl+C arrive as control characters 24, 22, 26
                     // and 3. They are let through unfiltered so the editing commands keep working.
                     bool isCtrl = (iChar == 24 | iChar == 22 | iChar == 26 | iChar == 03); //ctrl+x,V,Z,c
@@ -991,10 +993,11 @@ namespace SelraRix
                 return;
             }
 
-            //如果全选则重新置Text为空
+            // With the whole text selected, digit mode starts again from zero in its format
+            // ("0.00" for DecimalLength 2), so the separator and all decimals stay in place.
             if (m_iAllowedCharMode == ALLOWCHAR_DIGIT && this.SelectedText.Length == this.Text.Length)
             {
-                base.Text = "";
+                base.Text = (0).ToString(m_valueFormatStr);
                 return;
             }
 
