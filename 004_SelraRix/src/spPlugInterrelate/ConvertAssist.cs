@@ -181,9 +181,6 @@ namespace spPlugInterrelate
                             // keep receiving events.
                             InvokeMember.InvokeUity.InvockFunction(normal, "Set", aIndex, iiIn.Handle, false, iiIn.EventListener, (spPlugInterrelate_Cmd.GARNEMEXAlartMode)detail.bType, detail.iInterval);
 
-                            // The new typed object is assigned to the local variable only. It is
-                            // not put into AlertInManage here, so the manager still holds the
-                            // placeholder.
                             iiIn = normal;
 
                             break;
@@ -206,6 +203,9 @@ namespace spPlugInterrelate
                             DebugException.DebugUtility.Debug("错误处警输入类型" + alertIn.iAlertInType);
                             break;
                     }
+                    // The typed object takes the placeholder's place in AlertInManage, so later
+                    // replies update it.
+                    InvokeMember.InvokeUity.InvockFunction(iPu.AlertInManage, "Replace", aIndex, iiIn);
 
                 }
                 else

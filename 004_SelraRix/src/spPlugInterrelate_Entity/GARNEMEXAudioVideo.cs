@@ -245,6 +245,17 @@ namespace spPlugInterrelate_Entity
             _AlertInList.Add(instance);
         }
 
+        protected void Replace(int alertInID, IBVCUAlertIn instance)
+        {
+            for (int i = 0; i < _AlertInList.Count; i++)
+            {
+                if (_AlertInList[i].ID == alertInID)
+                {
+                    _AlertInList[i] = instance;
+                }
+            }
+        }
+
         protected void Clear()
         {
             _AlertInList.Clear();
