@@ -2380,6 +2380,9 @@ namespace EvneTra
         }
 
         private ArrayList m_formCmdDialog = new ArrayList();
+        // Set once the operator closes a command window with its ignore box ticked: later requests
+        // open no window, so none is forwarded.
+        private bool m_bIgnoreCmdDialog = false;
         private FormCommandDialog FindFormCommandDialog(GARNEMEX_PUCFG_OpenDialog stOpenDialog)
         {
             if (null != m_formCmdDialog)
@@ -2409,12 +2412,13 @@ namespace EvneTra
             {
                 m_formCmdDialog.Remove(formCommandDialog);
             }
+            m_bIgnoreCmdDialog = m_bIgnoreCmdDialog || formCommandDialog.IgnoreLater;
         }
 
 
         private bool IsShowFormCommandDialog(GARNEMEX_PUCFG_OpenDialog stOpenDialog)
         {
-            if ((null != m_globalParam) && (null != m_globalParam.garnemexSession))
+            if (!m_bIgnoreCmdDialog && (null != m_globalParam) && (null != m_globalParam.garnemexSession))
             {
                 // Only a channel known in the default session can get a command window.
                 Channel channel = m_globalParam.garnemexSession.getChannel(

@@ -712,5 +712,53 @@ namespace Tests.Monitor
             Assert.Equal(confId, shown);
             Assert.True(closed);
         }
+
+        [Fact]
+        public void ARequestRefusedWithItsIgnoreBoxTickedOpensNoWindowForTheNextRequest()
+        {
+            // the operator, logged in elsewhere, asks the admin's monitor to open the gate camera
+            GARNEMEX_ServerParam param = new GARNEMEX_ServerParam
+            {
+                iSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(GARNEMEX_ServerParam)), szClientID = "CU_operator", szUserAgent = "test",
+                szServerAddr = "127.0.0.1", iServerPort = 9701, szUserName = "operator", szPassword = "op123", szUkeyID = "", szUkeyCode = ""
+            };
+            IntPtr other = IntPtr.Zero;
+            Assert.Equal(0, BVSDKAdapter.ManagedLayer_CuLogin(gp.garnemexSdkHandle, ref other, ref param, onEvent, onCommand));
+            Action ask = () =>
+            {
+                GARNEMEX_PUCFG_OpenDialog request = new GARNEMEX_PUCFG_OpenDialog
+                {
+                    szID = GATE, iStreamIndex = -1, iAVStreamDir = 10, iType = (int)GARNEMEX_PUCFG_DIALOG_TYPE.GARNEMEX_PUCFG_DIALOG_TYPE_TRANSPARENT,
+                    iApplierID = gp.garnemexSession.DefaultSession.applyId
+                };
+                IntPtr data = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(request));
+                System.Runtime.InteropServices.Marshal.StructureToPtr(request, data, false);
+                Assert.Equal(0, BVSDKAdapter.ManagedLayer_InviteOnlineUser(gp.garnemexSdkHandle, other, data));
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(data);
+            };
+            Func<FormCommandDialog> shown = () => Application.OpenForms.OfType<FormCommandDialog>().FirstOrDefault(form => form.Visible);
+            try
+            {
+                ask();
+                LibraryHost.Pump(() => shown() != null);
+                FormCommandDialog dialog = shown();
+                LoggedInMonitor.Field<CheckBox>(dialog, "checkBoxIgnore").Checked = true;
+                LoggedInMonitor.Field<Button>(dialog, "buttonCancel").PerformClick();
+                Assert.Null(shown());
+                // the first window came at once: the next request is refused without one
+                ask();
+                DateTime until = DateTime.Now.AddSeconds(2);
+                LibraryHost.Pump(() => shown() != null || DateTime.Now > until);
+                Assert.Null(shown());
+            }
+            finally
+            {
+                BVSDKAdapter.ManagedLayer_CuLogout(gp.garnemexSdkHandle, other);
+                foreach (Form open in Application.OpenForms.OfType<FormCommandDialog>().ToArray())
+                    open.Close();
+                // the monitor is shared by the tests of this class: it shows such requests again
+                typeof(InterfaceAdapter).GetField("m_bIgnoreCmdDialog", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(gp.cuToInterface, false);
+            }
+        }
     }
 }

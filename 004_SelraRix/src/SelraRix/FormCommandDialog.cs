@@ -76,6 +76,15 @@ namespace SelraRix
         {
             get { return m_stOpenDialog; }
         }
+
+        /// <summary>
+        /// The operator's choice to show no more requests and refuse them, read by
+        /// RemoveFormCommandDialog when the dialog closes.
+        /// </summary>
+        public bool IgnoreLater
+        {
+            get { return checkBoxIgnore.Checked; }
+        }
         #endregion
 
         #region ==== 构造析构函数 ====
@@ -435,7 +444,7 @@ namespace SelraRix
 
         /// <summary>
         /// Runs for every way of closing, so the dialog is always unregistered from cuToInterface,
-        /// whether allowed, refused or timed out.
+        /// whether allowed, refused or timed out, and passes on IgnoreLater with it.
         /// </summary>
         private void FormCommandDialog_FormClosed(object sender, FormClosedEventArgs e)
         {
