@@ -292,6 +292,30 @@ namespace Tests.Manager
         }
 
         [Fact]
+        public void ARecordOrDownloadScheduleOnAChannelTheDeviceNoLongerListsIsRefused()
+        {
+            LibraryHost.Pump(() => gp.garnemexSession.PuList.Count == 3 && gp.nruManager.getNru("NRU_00000001") != null);
+            NruManage.Nru nru = gp.nruManager.getNru("NRU_00000001");
+            Form[] forms = { new FormAddSchedule(gp, nru), new FormAddDownloadSchedule(gp, nru) };
+            foreach (Form form in forms)
+            {
+                form.Show();
+                Find<TextBox>(form, form is FormAddSchedule ? "textBoxName" : "textBox_DownloadName").Text = "gone";
+                // the hall camera partly ticked: its second channel alone
+                Find<TreeView>(form, "treeViewPuList").Nodes["PU_00000002"].Nodes.Cast<TreeNode>().Single(node => (int)node.Tag == 1).Checked = true;
+            }
+            CuSession.Pu hall = gp.garnemexSession.getPu(gp.garnemexSession.DefaultSessionName, "PU_00000002");
+            hall.channel.deviceInfo.Remove(hall.getChannel(1));
+            using (Answer<WinMsgBox>(box => { }))
+                foreach (Form form in forms)
+                    using (form)
+                    {
+                        Find<Button>(form, "buttonOK").PerformClick();
+                        Assert.Equal(DialogResult.None, form.DialogResult);
+                    }
+        }
+
+        [Fact]
         public void TheVtdusBandwidthIsSetAndReadBackBesideItsServersPort()
         {
             TreeView tree = Pane(ControlButtonType.BUTTON_VTDU, gp.globalPage.vtduLeft, "treeViewVTDUList", view => view.Nodes.Count > 0);

@@ -453,8 +453,8 @@ namespace SmartEyeManager.NRUManager
                 return false;
             }
             bool isChecked = false;
-            // The walk stops at the first PU whose node is checked or partly checked. A checked PU
-            // that the default session no longer knows fails validation.
+            // Every PU is walked. A checked PU that the default session no longer knows, or a
+            // checked channel that its PU no longer lists, fails validation.
             foreach (TriStateTreeNode puNod in this.treeViewPuList.Nodes)
             {
                 Pu pu = m_globalParam.garnemexSession.getPu(m_globalParam.garnemexSession.DefaultSessionName, puNod.Name);
@@ -466,7 +466,6 @@ namespace SmartEyeManager.NRUManager
                 if (puNod.CheckState != CheckState.Unchecked)
                 {
                     isChecked = true;
-                    break;
                 }
                 if (pu == null)
                 {
@@ -474,9 +473,9 @@ namespace SmartEyeManager.NRUManager
                 }
                 foreach (TriStateTreeNode cnNod in puNod.Nodes)
                 {
-                    // A channel number at or above the PU's DeviceCount counts as a channel that
-                    // no longer exists.
-                    if ((int)cnNod.Tag >= pu.channel.DeviceCount && cnNod.CheckState != CheckState.Unchecked)
+                    // A channel number the PU no longer lists counts as a channel that no longer
+                    // exists.
+                    if (null == pu.getChannel((int)cnNod.Tag) && cnNod.CheckState != CheckState.Unchecked)
                     {
                         CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG","设备已不存在: ") + puNod.Text + MultiLanguage.ConvertString2("SHOW_BOX_MSG"," 通道") + (int)cnNod.Tag, MessageBoxIcon.Error, MessageBoxButtons.OK);
                         return false;
@@ -484,12 +483,7 @@ namespace SmartEyeManager.NRUManager
                     if (cnNod.CheckState != CheckState.Unchecked)
                     {
                         isChecked = true;
-                        break;
                     }
-                }
-                if (isChecked)
-                {
-                    break;
                 }
             }
             if (!isChecked)

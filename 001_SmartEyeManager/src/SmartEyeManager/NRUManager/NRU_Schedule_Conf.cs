@@ -932,14 +932,11 @@ namespace SmartEyeManager.NRUManager
 
 
 
-                // The scan stops at the first device node that is checked or partly checked, so
-                // devices after it are not looked up.
+                // Every device node is scanned, so each checked device and channel is looked up.
                 if (node.CheckState != CheckState.Unchecked)
                 {
 
                     bHaveChecked = true;
-
-                    break;
 
                 }
 
@@ -951,9 +948,9 @@ namespace SmartEyeManager.NRUManager
                     foreach (TriStateTreeNode child in node.Nodes)
                     {
 
-                        // Channel numbers are taken as 0-based below DeviceCount; for example,
-                        // with DeviceCount 4 only channels 0–3 pass.
-                        if ((int)child.Tag >= p.channel.DeviceCount && child.CheckState != CheckState.Unchecked)
+                        // A channel is gone when the device no longer lists its number; GPS
+                        // channels (65536 up) are listed too.
+                        if (null == p.getChannel((int)child.Tag) && child.CheckState != CheckState.Unchecked)
                         {
 
                             CuToInterface.showWinMsgBox(MultiLanguage.ConvertString2("SHOW_BOX_MSG", "设备已不存在: ")
@@ -971,20 +968,9 @@ namespace SmartEyeManager.NRUManager
 
                             bHaveChecked = true;
 
-                            break;
-
                         }
 
                     }
-
-                }
-
-
-
-                if (bHaveChecked)
-                {
-
-                    break;
 
                 }
 
