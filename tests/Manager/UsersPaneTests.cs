@@ -222,6 +222,13 @@ namespace Tests.Manager
                 Func<UserGroupInfo.ResourceInfo> hall = () => globalParam.userGroupInfo.getUser("patrol").resourceList.Cast<UserGroupInfo.ResourceInfo>().FirstOrDefault(res => res.puId == "PU_00000002");
                 LibraryHost.Pump(() => hall() != null);
                 Assert.True(hall().config);
+
+                // The manage right taken off again leaves each channel of the device browsable.
+                Find<TabControl>(page, "tabControlUserInfo").SelectedTab = rights.tabPageDeviceAuth;
+                Find<TreeView>(rights.tabPageDeviceAuth, "treeViewManager").Nodes["PU_00000002"].Checked = false;
+                TreeNodeCollection channels = Find<TreeView>(rights.tabPageDeviceAuth, "treeViewBrowse").Nodes["PU_00000002"].Nodes;
+                Assert.NotEmpty(channels);
+                Assert.All(channels.Cast<TreeNode>(), channel => Assert.True(channel.Checked));
             }
             finally
             {

@@ -1294,7 +1294,7 @@ namespace SmartEyeManager
             for (int j = 0; j < browseNode.Nodes.Count; ++j)
             {
                 TriStateTreeNode browseChannelNode = browseNode.Nodes[j] as TriStateTreeNode;
-                if (browseChannelNode.Checked)
+                if (!browseChannelNode.Checked)
                 {
                     treeViewBrowse.SetNodeState(browseChannelNode, true, false);
                 }
