@@ -265,6 +265,59 @@ namespace Tests.Manager
         }
 
         [Fact]
+        public void AGroupsChannelsMergedIntoAUsersDeviceAreListedOnceWithTheirBrowseRight()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = ManagerLoginTests.Start(out globalParam);
+            try
+            {
+                ManagerLoginTests.Login(globalParam, "admin123");
+                TreeNode group = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "G_0002");
+                TreeNode patrol = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "patrol");
+                TreeNode admin = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "admin");
+                ShowGroupInfo groupPage = globalParam.globalPage.groupInfo;
+                ShowUserInfo userPage = globalParam.globalPage.userInfo;
+                Func<UserGroupInfo.ResourceInfo, string> browsed = res => res == null ? "" : string.Join(",", res.channel.Cast<UserGroupInfo.ChannelPermission>()
+                    .Where(channel => channel.browse).Select(channel => channel.channelNo).OrderBy(no => no));
+                Func<IEnumerable<UserGroupInfo.ResourceInfo>, UserGroupInfo.ResourceInfo> hall = list => list.FirstOrDefault(res => res.puId == "PU_00000002");
+                Func<DeviceAuth, IEnumerable<string>> listed = rights => Find<TreeView>(rights.tabPageDeviceAuth, "treeViewBrowse").Nodes["PU_00000002"].Nodes
+                    .Cast<TreeNode>().Select(node => node.Name + ":" + node.Checked).OrderBy(text => text);
+
+                // The group browses both channels of the hall camera, patrol its first one alone.
+                DeviceAuth rights = DeviceRights(globalParam, group, groupPage, "tabControlBaseInfo");
+                Find<TabControl>(rights.tabPageDeviceAuth, "tabControlDetailAuth").SelectedIndex = 1;
+                Find<TreeView>(rights.tabPageDeviceAuth, "treeViewBrowse").Nodes["PU_00000002"].Checked = true;
+                Find<Button>(groupPage, "buttonConfig").PerformClick();
+                ManagerJobTests.Click(admin.TreeView, admin);
+                ManagerJobTests.Click(group.TreeView, group);
+                LibraryHost.Pump(() => browsed(hall(globalParam.userGroupInfo.getGroup("G_0002").resourceList.Cast<UserGroupInfo.ResourceInfo>())) == "0,1");
+                DeviceRights(globalParam, patrol, userPage, "tabControlUserInfo");
+                Find<TabControl>(rights.tabPageDeviceAuth, "tabControlDetailAuth").SelectedIndex = 1;
+                TreeNode device = Find<TreeView>(rights.tabPageDeviceAuth, "treeViewBrowse").Nodes["PU_00000002"];
+                device.Checked = false;
+                device.Nodes["0"].Checked = true;
+                Find<Button>(userPage, "buttonConfig").PerformClick();
+                ManagerJobTests.Click(admin.TreeView, admin);
+                ManagerJobTests.Click(patrol.TreeView, patrol);
+                LibraryHost.Pump(() => browsed(hall(globalParam.userGroupInfo.getUser("patrol").resourceList.Cast<UserGroupInfo.ResourceInfo>())) == "0");
+
+                // Patrol's device holds its own channel and the group's other one, once each, both browsed.
+                Find<TabControl>(userPage, "tabControlUserInfo").SelectedTab = rights.tabPageDeviceAuth;
+                Assert.Equal(new[] { "0:True", "1:True" }, listed(rights));
+
+                // A channel the device no longer lists is left out of the group's device.
+                CuSession.Pu pu = globalParam.garnemexSession.getPu(globalParam.garnemexSession.DefaultSessionName, "PU_00000002");
+                pu.channel.deviceInfo.Remove(pu.getChannel(0));
+                DeviceRights(globalParam, group, groupPage, "tabControlBaseInfo");
+                Assert.Equal(new[] { "1:True" }, listed(rights));
+            }
+            finally
+            {
+                ManagerLoginTests.Stop(globalParam, manager);
+            }
+        }
+
+        [Fact]
         public void DeviceResourcesImportedFromCsvForAGroupAreListedInItsUsersResourceList()
         {
             ManagerGlobalParam globalParam;

@@ -468,8 +468,8 @@ namespace SmartEyeManager
         }
 
         /// <summary>
-        /// Pairs the j-th permission with the j-th child of DeviceNode. This holds only while each
-        /// entry adds exactly one child, in list order, to a device that had no children before.
+        /// Each permission's state goes to DeviceNode's child with its channel number; a number the
+        /// device does not report has no child and sets nothing.
         /// </summary>
         private void AddResChannelNode(TreeNode DeviceNode, ArrayList resChannelList)
         {
@@ -485,7 +485,7 @@ namespace SmartEyeManager
                 TriStateTreeNode channelNode = null;
                 if (DeviceNode.Nodes.Count > 0)
                 {
-                    channelNode = DeviceNode.Nodes[j] as TriStateTreeNode;
+                    channelNode = findChannelNode(DeviceNode, channel.channelNo) as TriStateTreeNode;
                 }
                 if (null != channelNode)
                 {
@@ -660,7 +660,7 @@ namespace SmartEyeManager
                                 }
                                 if(!isExistChan)
                                 {
-                                    AddResChannelNode(treeViewBrowse.Nodes[j], groupResItem.channel);
+                                    AddResChannelNode(treeViewBrowse.Nodes[j], new ArrayList { groupChannel });
                                 }
                             }
                             isExist = true;
