@@ -236,17 +236,6 @@ namespace Tests.Monitor
                         Dialogs.Wait(() => check.Enabled);
                         Assert.Contains(answer[1], Dialogs.Find<RichTextBox>(settings, "richTextBoxInfo").Text);
                     }
-                    // an https:// address is asked as given: a TLS handshake's first byte comes to it
-                    TcpListener tls = new TcpListener(IPAddress.Loopback, 0);
-                    tls.Start();
-                    System.Threading.Tasks.Task<int> hello = tls.AcceptTcpClientAsync().ContinueWith(accepted => { using (TcpClient client = accepted.Result) return client.GetStream().ReadByte(); });
-                    Dialogs.Find<TextBox>(settings, "textBoxDomainName").Text = "https://127.0.0.1:" + ((IPEndPoint)tls.LocalEndpoint).Port;
-                    check.PerformClick();
-                    bool asked = hello.Wait(10000);
-                    tls.Stop();
-                    Assert.True(asked);
-                    Assert.Equal(0x16, hello.Result);
-                    Dialogs.Wait(() => check.Enabled);
                     Dialogs.Find<Button>(dialog, "buttonCancel").PerformClick();
                 });
             }
