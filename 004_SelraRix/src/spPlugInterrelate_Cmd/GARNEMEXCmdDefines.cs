@@ -187,7 +187,6 @@ namespace spPlugInterrelate_Cmd {
     public enum FtpMethod {
         GARNEMEX_FTP_METHOD_SEARCH_RECORDFILE = 1,
         CMD_GET_DIR_RECORD_FILE = GARNEMEX_FTP_METHOD_SEARCH_RECORDFILE, // names the FTP handler uses
-        CMD_TRANSFER_CLOSE = 8,
         GARNEMEX_FTP_METHOD_SEARCH_FILE = 2,
         GARNEMEX_FTP_METHOD_DEL_RECORDFILE = 3,
         GARNEMEX_FTP_METHOD_DEL_FILE = 4,
