@@ -237,6 +237,45 @@ namespace Tests.Manager
         }
 
         [Fact]
+        public void ADeviceLoggedOnAgainAfterTheBrowseListWasBuiltIsTickedForManaging()
+        {
+            ManagerGlobalParam globalParam;
+            BVManager manager = ManagerLoginTests.Start(out globalParam);
+            try
+            {
+                ManagerLoginTests.Login(globalParam, "admin123");
+                TreeNode admin = ManagerJobTests.Node(globalParam.globalPage.userLeft, "treeViewUserInfo", "admin");
+                TreeNode hall = ManagerJobTests.Node(globalParam.globalPage.deviceLeft, "treeViewPuInfo", "PU_00000002");
+                Func<bool> listed = () => globalParam.garnemexSession.getPu(globalParam.garnemexSession.DefaultSessionName, "PU_00000002") != null;
+                ManagerJobTests.Click(admin.TreeView, admin);
+                DeviceAuth rights = globalParam.globalPage.deviceAuth;
+                Find<TabControl>(globalParam.globalPage.userInfo, "tabControlUserInfo").SelectedTab = rights.tabPageDeviceAuth;
+                TabControl trees = Find<TabControl>(rights.tabPageDeviceAuth, "tabControlDetailAuth");
+
+                // The hall camera is deleted, every device is listed while it is away, and it logs on again (3 s later).
+                WithDialogs(dialog => Confirm(dialog), () =>
+                {
+                    RightClickMenu(hall, "toolStripMenuItemDelDevice");
+                    LibraryHost.Pump(() => !listed());
+                });
+                Find<CheckBox>(rights.tabPageDeviceAuth, "checkBoxAllDevice").Checked = true;
+                trees.SelectedIndex = 1;
+                LibraryHost.Pump(listed);
+                trees.SelectedIndex = 0;
+
+                // The manage list now holds it, the browse list not yet: it is ticked all the same.
+                TreeNode managed = Find<TreeView>(rights.tabPageDeviceAuth, "treeViewManager").Nodes["PU_00000002"];
+                Assert.Null(Find<TreeView>(rights.tabPageDeviceAuth, "treeViewBrowse").Nodes["PU_00000002"]);
+                managed.Checked = true;
+                Assert.True(managed.Checked);
+            }
+            finally
+            {
+                ManagerLoginTests.Stop(globalParam, manager);
+            }
+        }
+
+        [Fact]
         public void AGroupsBrowseRightOfAChannelAppliedIsReadBackFromTheServer()
         {
             ManagerGlobalParam globalParam;

@@ -1256,8 +1256,8 @@ namespace SmartEyeManager
         }
 
         /// <summary>
-        /// Expects the browse tree to hold a device node with the same Name as puNode. Only nodes
-        /// that are currently checked are changed.
+        /// Changes the browse tree's device node with the same Name as puNode, if it holds one.
+        /// Only nodes that are currently checked are changed.
         /// </summary>
         private void CancelBrowseCheck(TriStateTreeNode puNode)
         {
@@ -1265,6 +1265,11 @@ namespace SmartEyeManager
             //设备树
             TreeNode browseNode = findBrowseNode(puNode.Name);
             TriStateTreeNode browsePuNode = browseNode as TriStateTreeNode;
+            if (null == browsePuNode)
+            {
+                treeViewBrowse.EndUpdate();
+                return;
+            }
             if (browsePuNode.Checked)
             {
                 treeViewBrowse.SetNodeState(browsePuNode, false, false);
@@ -1286,6 +1291,11 @@ namespace SmartEyeManager
             treeViewBrowse.BeginUpdate();
             TreeNode browseNode = findBrowseNode(puNode.Name);
             TriStateTreeNode browsePuNode = browseNode as TriStateTreeNode;
+            if (null == browsePuNode)
+            {
+                treeViewBrowse.EndUpdate();
+                return;
+            }
             if (!browsePuNode.Checked)
             {
                 treeViewBrowse.SetNodeState(browsePuNode, true, false);
