@@ -95,13 +95,14 @@ static EncoderChannel *encoderBlock(const EncoderChannel *c)
     return b;
 }
 
-/* a camera's channel before any set: a storage and a transfer stream, one slice of the whole day each */
+/* a camera's channel before any set: a storage stream with one slice of the whole day, and a
+ * transfer stream with two (00:00:00-11:59:59, and 12:00:00-23:59:59 at 20 fps) */
 static EncoderChannel *encoderDefault(void)
 {
-    EncoderParam p[2]; EncoderStream s[2]; EncoderChannel c;
+    EncoderParam p[3]; EncoderStream s[2]; EncoderChannel c;
     const AudioCodec g711a = { 0x10007, { 1 }, { 16 }, { 8000 }, { 64000 } }, aac = { 0x15002, { 1, 2 }, { 16 }, { 8000, 16000, 44100 }, { 32000, 64000, 128000 } };
     memset(p, 0, sizeof p); memset(s, 0, sizeof s); memset(&c, 0, sizeof c);
-    for (int i = 0; i < 2; i++) {
+    for (int i = 0; i < 3; i++) {
         const int codecs[4] = { 28, 174 }, rates[4] = { 0, 1, 2, -1 }, sizes[8][2] = { { 1920, 1080 }, { 1280, 720 }, { 704, 576 }, { 352, 288 } }, kbpsMin[6] = { 64, 128, 256, 512, 1024, 2048 };
         p[i].stTime[3] = 23; p[i].stTime[4] = p[i].stTime[5] = 59;
         p[i].bVideoEnable = 1; memcpy(p[i].iVideoCodecAll, codecs, sizeof codecs); memcpy(p[i].iRateControlAll, rates, sizeof rates);
@@ -109,8 +110,9 @@ static EncoderChannel *encoderDefault(void)
         p[i].iRateControl = 2; p[i].iImageSizeIndex = i ? 2 : 0; /* H.264, CVBR; the transfer stream at 704x576 */
         p[i].iFramesPerSec = 25000; p[i].iKeyFrameInterval = 50; p[i].iImageQuality = 4; p[i].iKbpsLimitMax = 8192; p[i].iKbpsLimitCurrent = i ? 1024 : 4096;
         p[i].bAudioEnable = 1; p[i].iAudioCodecAll[0] = g711a; p[i].iAudioCodecAll[1] = aac;
-        s[i].iCount = 1; s[i].pstParams = &p[i]; s[i].iStreamType = i; /* 0 storage, 1 transfer */
     }
+    p[1].stTime[3] = 11; p[2].stTime[0] = 12; p[2].iFramesPerSec = 20000;
+    for (int i = 0; i < 2; i++) { s[i].iCount = i + 1; s[i].pstParams = &p[i]; s[i].iStreamType = i; } /* 0 storage, 1 transfer */
     c.iCount = 2; c.pParams = s;
     return encoderBlock(&c);
 }

@@ -574,6 +574,8 @@ namespace Tests.Manager
             Assert.Equal(new object[] { "存储流", "传输流" }, Field<ComboBox>(encoder, "comboBoxEncodeStreamType").Items.Cast<object>());
             Assert.Equal("704 X 576", Field<ComboBox>(encoder, "comboBoxImageRect").SelectedItem);
             Assert.Equal(25m, frameRate.Value);
+            // the transfer stream's second slice, never shown, counts at the device's 20 fps
+            Assert.Equal(20, page.puConfigChannel.GetMinFrameRate());
             frameRate.Value = 15;
             ApplyChannel(Field<TabPage>(page.puConfigChannel, "tabPageEncoder"));
             Idle(300);

@@ -1515,8 +1515,8 @@ namespace SmartEyeManager
         //1.获取传输流分段中最小的帧率
         public int getMinFrameRateofTransferStream()
         {
-            // Returns -1 when the transfer stream has never been shown. Every entry is read, so
-            // each of its slots must have been shown once. For example, 25000 and 15000 give 15.
+            // Returns -1 when the transfer stream has never been shown. A slot not shown yet has
+            // no entry, so the device's rate stands for it. For example, 25000 and 15000 give 15.
             if (null == m_timeSliceAVParamTransfor)
             {
                 return (-1);//非法参数 错误，转存流参数未获取
@@ -1526,9 +1526,11 @@ namespace SmartEyeManager
                 int iMinFrameRate = m_timeSliceAVParamTransfor[0].frameRate;
                 for (int i = 0; i < m_timeSliceAVParamTransfor.Length; i++)
                 {
-                    if (m_timeSliceAVParamTransfor[i].frameRate < iMinFrameRate)
+                    int iFrameRate = (null != m_timeSliceAVParamTransfor[i]) ? m_timeSliceAVParamTransfor[i].frameRate
+                        : ((PuEncoderParam)m_encoderStreamTransfer.encoderParamList[i]).videoEncoderParam.framesPerSec;
+                    if (iFrameRate < iMinFrameRate)
                     {
-                        iMinFrameRate = m_timeSliceAVParamTransfor[i].frameRate;
+                        iMinFrameRate = iFrameRate;
                     }
                 }
                 return iMinFrameRate / 1000;
